@@ -1,0 +1,12 @@
+using TorvoDex;
+
+namespace DrariNo
+{
+    public interface IDocumentos_Arbol : IItem
+    {
+        /// <summary>
+        /// Changes the node's description.
+        /// </summary>
+        void ModificaDescripcion();
+    }
+}

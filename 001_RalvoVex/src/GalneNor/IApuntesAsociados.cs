@@ -1,0 +1,9 @@
+using DraviVex;
+
+namespace GalneNor
+{
+    public interface IApuntesAsociados
+    {
+        void VerApuntes(IForm propietario = null);
+    }
+}

@@ -1,0 +1,10 @@
+using JalsaVel;
+using DraviVex;
+
+namespace JalsaVel
+{
+	public interface IfrmGestionIconos : IForm
+	{
+		public void CargaIconos();
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace RalvoVex
+{
+	public class CntGanttColumns : ICntGanttColumns, IEnumerable<ICntGanttColumn>, IEnumerable
+	{
+		private CntGantt parentControl;
+
+		public ICntGanttColumn this[int index] => (ICntGanttColumn)parentControl.C().Columns[index];
+
+		public int Count => parentControl.C().Columns.Count;
+
+		public CntGanttColumns(CntGantt controlPadre)
+		{
+			parentControl = controlPadre;
+		}
+
+		/// <summary>
+		/// The field name comes from the prefix plus the index, so two columns with the same index
+		/// would share one data-table column. In that case DataTable.Columns.Add throws a
+		/// duplicate-name error after the tree column has already been added.
+		/// </summary>
+		public ICntGanttColumn Add(int index, string caption, int width, bool resizable)
+		{
+			CntGanttColumn cntGanttColumn = new CntGanttColumn(parentControl);
+			string fieldName = aou.atu.iB() + index;
+			cntGanttColumn.Index = index;
+			cntGanttColumn.Caption = caption;
+			cntGanttColumn.Width = width;
+			cntGanttColumn.FieldName = fieldName;
+			cntGanttColumn.Resizable = resizable;
+			cntGanttColumn.FieldNameSort = fieldName;
+			// Columns with the empty caption are added but are not made visible.
+			if (caption != aou.atu.c())
+			{
+				cntGanttColumn.VisibleIndex = index;
+				cntGanttColumn.Visible = true;
+			}
+			parentControl.C().Columns.Add(cntGanttColumn);
+			parentControl.cmq.Columns.Add(fieldName);
+			return cntGanttColumn;
+		}
+
+		public void DeleteAll()
+		{
+			// This clears only the tree columns. The data-table columns named in Add stay in
+			// place, so adding the same indexes again can collide.
+			parentControl.C().Columns.Clear();
+		}
+
+		public IEnumerator<ICntGanttColumn> GetEnumerator()
+		{
+			return parentControl.Columns.GetEnumerator();
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return GetEnumerator();
+		}
+	}
+}

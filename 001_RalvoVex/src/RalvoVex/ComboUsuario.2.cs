@@ -1,0 +1,999 @@
+using DraviVex;
+using RalvoVex.Properties;
+using TorvoDex;
+using LorlaRo;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Layout.ViewInfo;
+using Microsoft.SqlServer.Management.SqlParser.Parser;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using static TorvoDex.ControlUsuario;
+using static LorlaRo.EnumsYEventos;
+
+namespace RalvoVex
+{
+    public partial class ComboUsuario : XtraUserControl, IComboUsuario, IControlScriptable, IControlEnlazable, DraviVex.IControl, IControlTraducible, DraviVex.IControlFont, IControlArray, IComboBuscable, ICampoPintable
+    {
+        private void AjustaTextoAlAbrir()
+        {
+            // Logs entry to this method.
+            this.A(aou.atu.aHP(), aou.atu.c());
+            //si el combo no esta abierto o no hay nada cargado en el combo
+            if (!dyq.IsPopupOpen || dvr == null)
+            {
+                if (
+                    !AgregarFueraDeLista &&
+                    !Agregar &&
+                    dyq.EditValue != null)
+                {
+                    dyq.MaskBox.EditText = dyq.EditValue.ToString();
+                    dyq.MaskBox.Focus();
+                    dyq.SelectionStart = dyq.Text.Length;
+                }
+                return;
+            }
+
+            //filtrar
+            if (((PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit).AutoSearchText.Length > 0)
+            {
+                dyq.MaskBox.EditText = ((PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit).AutoSearchText;
+            }
+            else if (dyq.EditValue != null)
+            {
+                dyq.MaskBox.EditText = dyq.EditValue.ToString();
+            }
+            dyq.SelectionStart = dyq.MaskBox.EditText.Length;
+            if (
+                dvr.Rows != null &&
+                dvr.Rows.Count > 0 &&
+                dyq.EditValue != null &&
+                ak())
+            {
+                // dvj marks this block as an internal text change; it must be reset before
+                // g(false) runs.
+                if (dyq.EditValue.ToString() != dyq.MaskBox.EditText)
+                {
+                    dvj = true;
+                    if (AgregarFueraDeLista)
+                    {
+                        //Necesario para AgregarFueraDeLista
+                        dyq.EditValue = dyq.MaskBox.EditValue;
+                    }
+                    // An emptied editor must not clear the selection, so the previous value and
+                    // text are put back.
+                    if (dyq.MaskBox.EditText.Length == 0)
+                    {
+                        //si es vacio reestablecer al EditText anterior
+                        dws = dyq.EditValue.ToString();
+                        dyq.MaskBox.EditValue = dyq.EditValue;
+                        dyq.MaskBox.EditText = dws;
+                    }
+                    else if (AgregarFueraDeLista)
+                    {
+                        dyq.EditValue = dyq.MaskBox.EditValue;
+                    }
+                    dvj = false;
+
+                    g(false);
+                }
+                //Filtra las filas del grid del combo si deja de ser visible la fila seleccionada
+                dyq.Properties.View.ApplyFindFilter(dyq.MaskBox.EditText);
+                dyq.Properties.View.ApplyColumnsFilter();
+                dyq.Properties.View.FocusedRowHandle = 0;
+            }
+            dyq.MaskBox.Focus();
+            dyq.SelectionStart = dyq.Text.Length;
+            dyq.SelectionLength = 0;
+        }
+
+        /// <summary>
+        /// Para saber si el campo se ha modificado y saber si hay q guardarlo
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        [System.ComponentModel.Browsable(false)]
+        public bool Modificado
+        {
+            get
+            {
+                return t;
+            }
+            set
+            {
+                t = value;
+            }
+        }
+        /// <summary>
+        /// Objeto origen que se usará para enlazar el control
+        /// </summary>
+        [System.ComponentModel.DefaultValue("")]
+        [System.ComponentModel.Category("Ahora")]
+        [System.ComponentModel.Description("Objeto origen que se usará para enlazar el control")]
+        public string ObjOrigen
+        {
+            get
+            {
+                return dxm;
+            }
+            set
+            {
+                dxm = value;
+            }
+        }
+        /// <summary>
+        /// Nombre de la propiedad del objeto origen (ObjOrigen) que se usará para enlazar el control
+        /// </summary>
+        [System.ComponentModel.DefaultValue("")]
+        [System.ComponentModel.Category("Ahora")]
+        [System.ComponentModel.Description("Nombre de la propiedad del objeto origen (ObjOrigen) que se usará para enlazar el control")]
+        public string ObjPOrigen
+        {
+            get
+            {
+                return dxn;
+            }
+            set
+            {
+                dxn = value;
+            }
+        }
+        [System.ComponentModel.Browsable(false)]
+        public virtual Valor Inicializa
+        {
+            set
+            {
+                // Initialisation resets state: the internal row cache dvr is cleared so the next
+                // lookup reloads data, and dwr marks that initialisation is in progress until the
+                // end of this setter.
+                this.A(aou.atu.aHp(), aou.atu.aHQ() + value);
+                this.r = false;
+                this.dwr = true;
+                this.dvr = null;
+                bool text_changed = false;
+                // A disabled form is recorded in dwu so that later steps can behave differently.
+                if (FindForm() != null && !FindForm().Enabled)
+                {
+                    this.dwu = true;
+                }
+                if (CompruebaDatosOKYGuardaValorReal(value, Name))
+                {
+                    // When the real stored value changes, the modified flag is cleared because the
+                    // new value comes from the data source and not from the user.
+                    if (dvo != dvp)
+                    {
+                        dvo = dvp;
+                        Modificado = false;
+                    }
+                    if (!Modificado)
+                    {
+                        this.dvs = true;
+                    }//y si no se ha modificado actualizar el texto
+                    if (!dvp.IsNull() && Text != dvp)
+                    {
+                        Text = dvp;
+                        text_changed = true;
+                    }
+                    this.dvs = false;
+                }
+                this.dvi = false;
+                // For query-driven combos (ag() not empty and no internal list), the description
+                // is looked up unless the text was already set above.
+                if (!this.dvl && this.ag() != aou.atu.c())
+                {
+                    this.dwt = false;
+                    if (!text_changed)
+                    {
+                        BuscaValor(value, false);
+                    }
+                    this.dwm = false;
+                    // An empty value clears both the text and the editor mask so that no old
+                    // description remains.
+                    if (value.ToString().Length == 0)
+                    {
+                        Text = DBNull.Value;
+                        dyq.MaskBox.SetEditValue(null, null, true);
+                    }
+                    this.dwj = false;
+                    this.dwn = true;
+                    this.Modificado = false;
+                    this.dwt = true;
+                }//Rellenar lista interna, desde el codigo
+                // Combos filled from an internal list look the value up in that list instead.
+                if (dvl && value.ToString() != aou.atu.c())
+                {
+                    BuscaValor(value);
+                }
+                this.dwr = false;
+            }
+        }
+
+        private void BuscaValor(Valor ab, bool al = true)
+        {
+            string am = this.ag();
+            string an = aou.atu.c();
+            string bg = aou.atu.aHq();
+            this.A(bg, aou.atu.aHR() + ab);
+            if (am == aou.atu.c())
+            {
+                //sencillo, datos desde un array
+                if (this.dyq.MaskBox != null)
+                {
+                    this.dyq.MaskBox.SetEditValue(this.dyq.EditValue, ab, true);
+                }
+                if (!this.dvl)
+                {
+                    this.dws = dyq.Text;
+                }
+                else
+                {
+                    //buscar de la lista interna de registros
+                    foreach (RegistroCombo cb in this.dvn)
+                    {
+                        // Two passes per record: n = 1 compares against the column before the
+                        // active one and n = 0 against the active one itself. Column indexes of
+                        // zero or below are skipped, so with CActiva = 1 only the n = 0 pass runs.
+                        for (int n = 1; n >= 0; n--)
+                        {
+                            if (this.CActiva - n <= 0)
+                            {
+                                continue;
+                            }
+
+                            if (cb.GetValor(this.CActiva - n) == ab)
+                            {
+                                //seleccionar la fila, sin avisar
+                                this.AsignaValorCombo(cb.GetValor(this.CActiva).ToString(), n == 1);
+                                //actualizar el valor
+                                this.dyq.MaskBox.SetEditValue(this.dyq.EditValue, cb.C1Valor.ToString(), true);
+                                this.dyq.DoValidate();
+                                this.dws = dyq.Text;
+                                this.dvp = new Valor(this.dyq.EditValue);
+                                // The break only leaves the inner column loop; the outer loop
+                                // keeps scanning the remaining records.
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                //buscar
+                LorlaRo.CadenaSqlSelect cadenaSql = LorlaRo.CadenaSqlSelect.ParseSql(am);
+                string text = aou.atu.c();
+                string aq = aou.atu.c();
+                this.dwm = true;
+                // The filter column follows CActiva: 2 and 3 map to their columns, and any other
+                // value, including 0 or out of range, falls back to the first column.
+                switch (this.CActiva)
+                {
+                    case 2:
+                        text = this.C2Nombre;
+                        break;
+                    case 3:
+                        text = this.C3Nombre;
+                        break;
+                    default:
+                        text = this.C1Nombre;
+                        break;
+                }
+                if (cadenaSql.OrderBy != null
+                    && cadenaSql.OrderBy.Length > 0)
+                {
+                    // The ORDER BY clause is stripped from the query text before it is wrapped,
+                    // because the whole query is embedded inside the outer select built below.
+                    am = am.Replace(cadenaSql.OrderBy, aou.atu.c());
+                }
+                an = aou.atu.aHr();
+                if (cadenaSql.CamposSelectSoloAlias.Count == 0)
+                {
+                    // With no aliased fields in the query, only the first column is selected,
+                    // using its own name as the alias.
+                    an = an + aou.atu.aHS() + this.C1Nombre + aou.atu.ax() + this.C1Nombre;
+                }
+                else
+                {
+                    for (int n = 0; n < cadenaSql.CamposSelectSoloAlias.Count; n++)
+                    {
+                        string cd = cadenaSql.CamposSelectSoloAlias[n];
+                        if (cadenaSql.CamposSelectSinAlias[n].Equals(aou.atu.aT(), StringComparison.OrdinalIgnoreCase))
+                        {
+                            an = an + aou.atu.aHs() + cd + aou.atu.ad();
+                        }
+                        else
+                        {
+                            an = an + aou.atu.aHS() + cd + aou.atu.ax() + cd + aou.atu.ad();
+                        }
+                    }
+                    // Every select field appended above ends with a separator, so the last
+                    // character is dropped to leave a valid column list.
+                    an = an.Substring(0, an.Length - 1);
+                }
+                O = false;
+                if (ab.ToString() != aou.atu.c())
+                {
+                    bool need_return = false;
+                    // The base query wraps the user query as a subquery and filters on the active
+                    // column's name, so the ORDER BY removed above cannot end up inside the
+                    // subquery.
+                    string consultaBase = aou.atu.cV() + an + aou.atu.aHT() + am + aou.atu.aHt() + text + aou.atu.aHU();
+                    List<Valor> list = new List<Valor>();
+                    if (this.pSqlParams != null)
+                    {
+                        list.AddRange(this.pSqlParams);
+                    }
+                    list.Add(ab);
+                    // The query parameter index is the position of the looked-up value in the
+                    // parameter list: with two entries in pSqlParams the value is appended third,
+                    // so the suffix is "2". The code value must stay the last element for this to
+                    // hold.
+                    string cmdText = consultaBase + Convert.ToString(list.Count - 1);
+                    Valor[] parametros = list.ToArray();
+                    IRecordSet recordSet = this.dvc.OpenResultSet(cmdText, parametros);
+                    // O is set when the count field returned by the lookup is zero, meaning the
+                    // code was not found; later steps use it to clear the text or skip reloading
+                    // the data source.
+                    if (recordSet[aou.atu.aHu()].Value == 0)
+                    {
+                        O = true;
+                    }
+                    // The description is read by the first column's name when the result contains
+                    // it, otherwise by position 1.
+                    if (recordSet.Campos.ContainsKey(this.C1Nombre))
+                    {
+                        aq = (string)recordSet[this.C1Nombre].Value;
+                    }
+                    else
+                    {
+                        aq = (string)recordSet[1].Value;
+                    }
+                    if (this.dyq.ForeColor != this.dwb)
+                    {
+                        this.dyq.ForeColor = this.dwb;
+                    }
+                    // During initialisation an empty description ends the lookup early. Unless
+                    // free entry outside the list is allowed, the text turns red to flag a code
+                    // with no match.
+                    if (dwr && aq == aou.atu.c())
+                    {
+                        if (!AgregarFueraDeLista)
+                        {
+                            need_return = true;
+                            this.dyq.ForeColor = Color.Red;
+                        }
+                        this.dyq.MaskBox.SetEditValue(null, dvp, true);
+                        return;
+                    }
+                    else if (dvr == null & al)
+                    {
+                        /* si no hay info cargada,
+                            * mostrar nueva info, pero pasar o ocultar el panel para no
+                            * afectar al usuario */
+                        bool pass = !Visible;
+                        this.A(am, pass);
+                    }
+                    // When the description matches the code in value but not in exact form (for
+                    // example a different case), the code is replaced by the form stored in the
+                    // database, and only when filtering on the first column.
+                    if (!O
+                        && aq == ab
+                        && !aq.Equals(ab)
+                        && text == C1Nombre
+                        )
+                    {
+                        ab = aq;
+                    }
+                    this.AsignaValorCombo(ab, false);
+                    if (this.dyq.MaskBox != null)
+                    {
+                        // dvk is raised only around SetEditValue so that handlers triggered by
+                        // this internal update can tell it apart from user input.
+                        this.dvk = true;
+                        this.dyq.MaskBox.SetEditValue(this.dyq.EditValue,
+                            aq,
+                            true);
+                        this.dvk = false;
+                        if (!Visible && !Enabled)
+                        {
+                            this.dwv = true;
+                        }
+                        if (!Visible && Enabled)
+                        {
+                            this.dww = true;
+                        }
+                        if (ai() && !Enabled && !Visible)
+                        {
+                            A(am, false);
+                        }
+                    }
+                    this.dws = dyq.Text;
+                    if (aq != aou.atu.c()
+                        && dws == aou.atu.c())
+                    {
+                        dws = aq;
+                    }
+                    if (!O && Visible)
+                    {
+                        this.dyq.Properties.DataSource = this.ah();
+                    }
+                    // An empty description during initialisation, when no early return happened,
+                    // keeps the entered code as the text rather than leaving it blank.
+                    if (aq == aou.atu.c() //esta vacio
+                        && dwr &&
+                        !need_return)
+                    {
+                        G(false);
+                        this.Text = ab;
+                    }
+                }
+            }
+        }
+        public override Color BackColor
+        {
+            get { return pBackColor; }
+            set // override metodo set
+            {
+                pBackColor = value;
+                this.dyq.Properties.Appearance.BackColor = pBackColor;
+            }
+        }
+
+        #region IComboUsuario Members
+
+        /// <summary>
+        /// Determina si es un campo que deba tener valor a la hora de guardar los datos
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        [System.ComponentModel.Category("Ahora")]
+        [System.ComponentModel.Description("Determina si es un campo que deba tener valor a la hora de guardar los datos")]
+        public bool Necesario
+        {
+            get
+            {
+                return dxo;
+            }
+            set
+            {
+                dxo = value;
+            }
+        }
+        /// <summary>
+        /// Identificador del recurso para el texto de la etiqueta
+        /// </summary>
+        [System.ComponentModel.DefaultValue(0)]
+        [System.ComponentModel.Category("Ahora")]
+        [System.ComponentModel.Description("Identificador del recurso para el texto de la etiqueta")]
+        public int CaptionIdRecurso
+        {
+            get
+            {
+                return dxp;
+            }
+            set
+            {
+                dxp = value;
+            }
+        }
+        /// <summary>
+        /// Determina si el control va a mostrar sus cambios o es un dato calculado para uso interno
+        /// </summary>
+        [System.ComponentModel.DefaultValue(true)]
+        [System.ComponentModel.Browsable(false)]
+        public bool Actualizable
+        {
+            get
+            {
+                return dxq;
+            }
+            set
+            {
+                dxq = value;
+            }
+        }
+        /// <summary>
+        /// Associate an Ahora object (variant) with the control
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public Valor EObjetoValue
+        {
+            set
+            {
+                if (dyq.Text != value)
+                {
+                    dyq.Text = value;
+                }
+            }
+        }
+        /// <summary>
+        /// Get/Set the variant associated with the control
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DefaultValue(null)]
+        public Valor Text
+        {
+            get
+            {
+                // Text returns the stored display text dws when it is set, or when free entry is
+                // allowed and it differs from the editor value. Free entry returns the raw editor
+                // value when dws is empty or the other flags require it.
+                if ((P && dws != aou.atu.c())
+                    || (AgregarFueraDeLista
+                        && dyq.EditValue != null
+                        && dws != dyq.EditValue.ToString()))
+                {
+                    if (AgregarFueraDeLista)
+                    {
+                        if (dws.Length == 0
+                            || r
+                            || (M
+                                && dyq.EditValue == (object)(DBNull.Value)
+                                ))
+                        {
+                            return new Valor(dyq.EditValue.ToString());
+                        }
+                    }
+                    return dws;
+                }
+                else if (AgregarFueraDeLista
+                    && dyq.EditValue != null
+                    && dws.Equals(dyq.EditValue)
+                    && ai())
+                {
+                    return dws;
+                }
+                else
+                    if (dyq.EditValue == null ||
+                    dyq.EditValue.ToString() == aou.atu.c())
+                {
+                    return (Valor)aou.atu.c();
+                }
+                else if (dyq.EditValue != null &&
+                    //obtener el valor original, sin formatear
+                    this.dwz)
+                {
+                    return new Valor(dyq.EditValue.ToString());
+                }
+                else if (
+                    (Descripcion == null || this.Descripcion == aou.atu.c()) &&
+                    dyq.EditValue != null &&
+                    dyq.EditValue.ToString() != aou.atu.c())
+                {
+                    return dyq.EditValue.ToString();
+                }
+                return this.dvp;
+
+            }
+            set
+            {
+                if (
+                    value != null && //item in list
+                    value.ToString().Length > 0 &&
+                    dyq.EditValue != null &&
+                    Text.ToString().Length > 0 &&
+                    AgregarFueraDeLista
+                    )
+                {
+                    G(false);
+                }
+                if (value == null)
+                {
+                    value = new Valor(ValorEmpty.Value);
+                }
+                this.A(aou.atu.jA(), aou.atu.xK() + value + aou.atu.aHV() + dyq.EditValue + aou.atu.aHv() + dyq.Text);
+                //se puede poner a 0 el combo pasando el texto vacio
+                if (
+                    dvp.ToString().Length > 0 &&
+                    dvp == value &&
+                    //para extras sin agregar al grid
+                    dyq.EditValue != null &&
+                    dyq.MaskBox.EditText != aou.atu.c() &&
+                    dyq.MaskBox.EditValue.ToString() != aou.atu.c() &&
+                    !AgregarFueraDeLista)
+                {
+                    return;
+                }
+                /* ajustar el datasoruce antes de asignar el EditValue, para que esté filtrado
+                    * si el usuario no visita el combo */
+                this.A(aou.atu.aHW(), aou.atu.xK() + value);
+                bool ajusta_datasource = false;
+                if (value.ToString().Length > 0)
+                {
+                    //nueva asignación al combo. still to load data
+                    this.dwm = true;
+                }
+                if (value != null &&
+                    value.ToString() != aou.atu.c() &&
+                    value != (Valor)DBNull.Value)
+                {
+                    // Only CActiva values from 1 to 3 name a column, so other values skip
+                    // conversion to the column type.
+                    if (CActiva >= 1 && CActiva <= 3)
+                    {
+                        this.AsignaValorCombo(value, false);
+                    }
+                    /* cuando en table y column no vienen datos, sino en query solo, no ajustarlo otra vez */
+                    if (!dvl && ag() != aou.atu.c() && this.dvr == null)
+                    {
+                        this.dwt = false;
+                        BuscaValor(value, false);
+                        ajusta_datasource = true;
+                        this.dwt = true;
+                        this.dyq.Properties.DataSource = ah();
+                    }
+                    if (this.dyq.MaskBox != null && CActiva == 1)
+                    {
+                        /* shortcut */
+                        this.dyq.MaskBox.SetEditValue(value.ToString(), value.ToString(), true);
+                    }
+                    this.dws = dyq.Text;
+                    if ((Agregar || AgregarFueraDeLista)
+                        && dwj
+                        && this.ag() == this.Descripcion)
+                    {
+                        if (dvn != null)
+                        {
+                            foreach (RegistroCombo cb in dvn)
+                            {
+                                if (cb.GetValor(CActiva) == value)
+                                {
+                                    this.AsignaValorCombo(cb.GetValor(CActiva).ToString(), false);
+                                    this.dyq.MaskBox.SetEditValue(this.dyq.EditValue, cb.C1Valor.ToString(), true);
+                                    this.dyq.DoValidate();
+                                    dws = dyq.Text;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    else if (!dwr && dwt)
+                    {
+                        if (!ajusta_datasource)
+                        {
+                            BuscaValor(value, false);
+                        }
+                        // When the lookup found nothing, the text, display text and stored value
+                        // are all cleared.
+                        if (O)
+                        {
+                            this.dyq.MaskBox.SetEditValue(null, aou.atu.c(), true);
+                            this.dyq.Text = aou.atu.c();
+                            this.dws = dyq.Text;
+                            this.dvp = dyq.Text;
+                        }
+                        this.dws = dyq.Text;
+                    }
+                    // An empty stored value is filled from the editor value so that dvp is not
+                    // left empty while the editor shows a value.
+                    if (
+                        this.dvp.ToString().Length == 0 &&
+                        dyq.EditValue != null && dyq.EditValue.ToString().Length > 0)
+                    {
+                        this.dvp = new Valor(this.dyq.EditValue);
+                    }
+                }
+                else
+                {
+                    // Null, empty or DBNull values clear the editor completely and reset the
+                    // stored values.
+                    this.dwt = false;
+                    this.dyq.EditValue = null;
+                    if (this.dyq.MaskBox != null)
+                    {
+                        this.dyq.MaskBox.SetEditValue(null, aou.atu.c(), true);
+                    }
+                    this.dws = dyq.Text;
+                    this.dvp = dyq.Text;
+
+                }
+                ae();
+                this.dwt = true;
+            }
+        }
+        private void AsignaValorCombo(Valor ab, bool al = false)
+        {
+            string text = dyq.EditValue == null ? aou.atu.eG() : dyq.EditValue.ToString();
+            this.A(aou.atu.aHw(), aou.atu.aHX() + text + aou.atu.aHx() + ab);
+            int n = 0;
+            if (al)
+            {
+                n = 1;
+            }
+            // The data type comes from the active column, or from the previous column when al is
+            // set. The value is converted to that type, and anything that fails to parse becomes
+            // DBNull.
+            ETipoDatoColumnaCombo tDato = I(CActiva - n);
+            //El tipo de datos del campo de lookup es el que se usa para devolver el resultado.
+            object newValue;
+            switch (tDato)
+            {
+                case ETipoDatoColumnaCombo.Boolean:
+                    bool res;
+                    if (!bool.TryParse(ab, out res))
+                    {
+                        newValue = DBNull.Value;
+                    }
+                    else
+                    {
+                        // With an internal list (dvl) values are wrapped in Valor; otherwise the
+                        // raw CLR value is stored.
+                        newValue = !dvl ? (object)res : new Valor(res);
+                    }
+                    break;
+                case ETipoDatoColumnaCombo.Byte:
+                    byte resByte;
+                    if (!byte.TryParse(ab, out resByte))
+                    {
+                        newValue = DBNull.Value;
+                    }
+                    else
+                    {
+                        // Byte columns are widened to short, so "200" is stored as the short 200.
+                        newValue = !dvl ? (short)resByte : (Valor)(short)resByte;
+                    }
+                    break;
+                case ETipoDatoColumnaCombo.Doble:
+                    double numberDouble;
+                    if (!double.TryParse(ab, out numberDouble))
+                    {
+                        newValue = DBNull.Value;
+                    }
+                    else
+                    {
+                        newValue = !dvl ? (object)numberDouble : new Valor(numberDouble);
+                    }
+                    break;
+                case ETipoDatoColumnaCombo.Entero:
+                case ETipoDatoColumnaCombo.Long:
+                    if (!dvl)
+                    {
+                        if (int.TryParse(ab, out _))
+                        {
+                            newValue = int.Parse(ab);
+                        }
+                        else
+                        {
+                            newValue = DBNull.Value;
+                        }
+                    }
+                    else
+                    {
+                        if (int.TryParse(ab, out _))
+                        {
+
+                            newValue = int.Parse(ab);
+                        }
+                        else
+                        {
+                            // With an internal list, a non-numeric entry is matched
+                            // case-insensitively against the first column, and the matching record
+                            // supplies the integer value that is parsed next.
+                            foreach (RegistroCombo ccc in dvn)
+                            {
+                                if (ccc.GetValor(1).ToString().Equals(ab.ToString(), StringComparison.OrdinalIgnoreCase))
+                                {
+                                    AsignaValorCombo(ccc.GetValor(CActiva).ToString(), true);
+                                    dyq.MaskBox.SetEditValue(dyq.EditValue, ccc.C1Valor.ToString(), true);
+                                    dyq.DoValidate();
+                                    dws = dyq.Text; dvp = new Valor(dyq.EditValue);
+                                    ab = dvp;
+                                    break;
+                                }
+                            }
+                        }
+                        newValue = (Valor)int.Parse(ab);
+                    }
+                    break;
+                case ETipoDatoColumnaCombo.Fecha:
+                    DateTime dt;
+                    if (!DateTime.TryParse(ab, out dt))
+                    {
+                        newValue = DBNull.Value;
+                    }
+                    else
+                    {
+                        newValue = !dvl ? (object)dt : new Valor(dt);
+                    }
+                    break;
+                case ETipoDatoColumnaCombo.Simple:
+                case ETipoDatoColumnaCombo.Moneda:
+                    decimal x;
+                    if (!decimal.TryParse(ab, out x))
+                    {
+                        newValue = DBNull.Value;
+                    }
+                    else
+                    {
+                        newValue = !dvl ? (object)x : new Valor(x);
+                    }
+                    break;
+                default:
+                    newValue = dvl ? new Valor(ab.ToString()) : (object)ab.ToString();
+                    break;
+            }
+
+            if (newValue != dyq.EditValue)
+            {
+                dyq.EditValue = newValue;
+            }
+            this.dws = dyq.Text;
+            // When the editor shows no text but holds a value, that value becomes the display
+            // text, except during initialisation.
+            if (dyq.Text.Length == 0 && dyq.EditValue != null && dyq.EditValue.ToString().Length > 0 && !this.dwr)
+            {
+                this.dws = dyq.EditValue.ToString();
+            }
+        }
+        #endregion
+
+        #region IControlScriptable Members
+        /// <summary>
+        /// Información adicional del control.
+        /// </summary>
+        [System.ComponentModel.DefaultValue("")]
+        [System.ComponentModel.Category("Ahora")]
+        [System.ComponentModel.Description("Información adicional del control")]
+        public string Tag
+        {
+            get
+            {
+                return (string)base.Tag;
+            }
+            set
+            {
+                base.Tag = value;
+            }
+        }
+        #endregion
+
+        #region IControlEnlazable Members
+        /// <summary>
+        /// Actualiza la propiedad asociada 
+        /// </summary>
+        public void ActualizaObjeto()
+        {
+            EnlaceObjetos enlaceObjetos = ExtensionControl.EnlaceObjetosAsociado(this);
+            // The bound object is written only when the binding is synchronous and both the
+            // property name and the target item are set; the control is marked as modified either
+            // way.
+            if ((object)enlaceObjetos != null && enlaceObjetos.Sincrono && !string.IsNullOrEmpty(ObjPOrigen) && enlaceObjetos.ObjItem != null)
+            {
+                enlaceObjetos.ObjItem[ObjPOrigen] = Value;
+                enlaceObjetos.Modificado = true;
+            }
+
+            Modificado = true;
+        }
+
+        #endregion
+
+        #region IComboUsuario Members
+
+        /// <summary>
+        /// Selecciona todo el contenido del control
+        /// </summary>
+        public void SelectAll()
+        {
+            dyq.SelectAll();
+        }
+        [System.ComponentModel.Browsable(false)]
+        public Valor Value
+        {
+            get
+            {
+                // Value converts Text to the active column's type with Parse, so text that does
+                // not parse throws here instead of giving DBNull as AsignaValorCombo does. It
+                // returns null when CActiva is outside 1 to 3.
+                if (Text.ToString() == aou.atu.c())
+                {
+                    return new Valor(ValorEmpty.Value);
+                }
+                else if (CActiva >= 1 && CActiva <= 3)
+                {
+                    switch (I(CActiva))
+                    {
+                        case ETipoDatoColumnaCombo.Boolean:
+
+                            return bool.Parse(Text);
+                        case ETipoDatoColumnaCombo.Byte:
+                            return (short)byte.Parse(Text);
+                        case ETipoDatoColumnaCombo.Doble:
+                            return double.Parse(Text);
+                        case ETipoDatoColumnaCombo.Entero:
+                        case ETipoDatoColumnaCombo.Long:
+                            return int.Parse(Text);
+                        case ETipoDatoColumnaCombo.Fecha:
+                            return DateTime.Parse(Text);
+                        case ETipoDatoColumnaCombo.Simple:
+                        case ETipoDatoColumnaCombo.Moneda:
+                            return decimal.Parse(Text);
+                        default:
+                            return Text.ToString();
+                    }
+                }
+
+                return null;
+            }
+            set
+            {
+                // g(false) runs before the value is assigned through Text.
+                G(false);
+                this.Text = value;
+            }
+        }
+        #endregion
+
+        #region IComboUsuario Members
+
+
+        public bool EsTipoString()
+        {
+            // Only CActiva 1 to 3 can be a text column; any other value reports false.
+            switch (CActiva)
+            {
+                case 1:
+                    return C1TipoDato == ETipoDatoColumnaCombo.Texto;
+                case 2:
+                    return C2TipoDato == ETipoDatoColumnaCombo.Texto;
+                case 3:
+                    return C3TipoDato == ETipoDatoColumnaCombo.Texto;
+                default:
+                    return false;
+            }
+        }
+        /// <summary>
+        /// Tabla de donde se obtienen los datos. 
+        /// </summary>
+        [System.ComponentModel.DefaultValue((string)null)]
+        [System.ComponentModel.Browsable(false)]
+        public string TablaOrigen
+        {
+            get
+            {
+                return dxr;
+            }
+            set
+            {
+                dxr = value;
+            }
+        }
+        /// <summary>
+        /// Tabla de complemento. Ej. EmpresaDefecto
+        /// </summary>
+        [System.ComponentModel.DefaultValue((string)null)]
+        [System.ComponentModel.Browsable(false)]
+        public string TablaCOrigen
+        {
+            get
+            {
+                return dxs;
+            }
+            set
+            {
+                dxs = value;
+            }
+        }
+        [System.ComponentModel.DefaultValue(false)]
+        [System.ComponentModel.Browsable(false)]
+        public bool Resized
+        {
+            get
+            {
+                return dxt;
+            }
+            set
+            {
+                dxt = value;
+            }
+        }
+
+        #endregion
+
+    }
+}

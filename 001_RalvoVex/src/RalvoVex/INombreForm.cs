@@ -1,0 +1,10 @@
+namespace RalvoVex
+{
+    /// <summary>
+    /// Name the form goes by.
+    /// </summary>
+    public interface INombreForm
+    {
+        string NombreForm { get; set; }
+    }
+}

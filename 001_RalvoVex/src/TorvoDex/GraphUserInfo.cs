@@ -1,0 +1,8 @@
+namespace TorvoDex
+{
+    public class GraphUserInfo
+    {
+        string? emailValue;
+        public string? email { get => emailValue; set => emailValue = value; }
+    }
+}

@@ -1,0 +1,651 @@
+using System;
+using System.Data;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+using DevExpress.DataAccess.ConnectionParameters;
+using DevExpress.DataAccess.Sql;
+using DevExpress.XtraReports.Configuration;
+
+using Microsoft.Data.SqlClient;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+
+using DraviVex;
+
+namespace TorvoDex;
+
+internal partial class x : IConexion
+{
+    #region Eventos PRIVATE
+
+    /// <summary>
+    /// Runs one of two fixed statements on the given connection: bla when error is false, blb when
+    /// true. Nothing runs at all, in either mode, when bla is empty.
+    /// </summary>
+    private void OptionSetCore(SqlConnection oConn, SqlTransaction oTran, bool error)
+    {
+        if (string.IsNullOrEmpty(bla)) return;
+        using (SqlCommand oCmd = new (error ? blb : bla, oConn, oTran))
+        {
+            oCmd.CommandType = CommandType.Text;
+            // Only the bla statement takes the company parameter (bkq). The blb statement runs
+            // with no parameters.
+            if (!error)
+                _ = oCmd.Parameters.AddWithValue(LexicoOculto.Cache.EmpresaAsociada, bkq);
+            _ = oCmd.ExecuteNonQuery();
+        }
+    }
+
+    private void RefreshCacheCore()
+    {
+        try
+        {
+            var startRefreshCache = DateTime.Now;
+            bkm.LogInformation($"{LexicoOculto.Cache.RefrescoAplicacion}{DateTime.Now:dd/MM/yyyy HH:mm:ss}");
+
+            var oData = new DataSet();
+            var oDataTablesCached = new DataSet();
+            // Clearing blp resets ErroresCount to 0 for this operation.
+            blp = null;
+            using (SqlConnection oConn = new (bky))
+            {
+                oConn.Open();
+                OptionSetCore(oConn, null);
+                Spid(oConn, null);
+                OptionSetCore(oConn, null, false);
+                using (SqlCommand oCmd = new (LexicoOculto.Cache.StoreCargaAplicacion, oConn))
+                {
+                    oCmd.CommandType = CommandType.StoredProcedure;
+                    using (SqlDataAdapter oAdap = new (oCmd))
+                    {
+                        _ = oAdap.Fill(oData);
+                    }
+                }
+
+                OptionSetCore(oConn, null, true);
+                oConn.Close();
+            }
+
+
+            // The procedure returns tables in pairs. First comes a status table whose first row
+            // names the cache, then the data table itself. An odd table count or an empty status
+            // table throws, and the catch below logs it.
+            while (oData.Tables.Count > 0)
+            {
+                var oTableStatus = oData.Tables[0];
+                var dataColumnName = oTableStatus.Rows[0][LexicoOculto.Cache.Cache].ToString();
+                var dataColumnValue = oData.Tables[1];
+                // A DataTable can belong to only one DataSet, so both tables leave oData before
+                // the data table is added to the cache set. Removing them also moves the next pair
+                // to index 0.
+                oData.Tables.Remove(oTableStatus);
+                oData.Tables.Remove(dataColumnValue);
+                dataColumnValue.TableName = dataColumnName;
+                oDataTablesCached.Tables.Add(dataColumnValue);
+            }
+
+            // The new set replaces bmv in one assignment, after it is fully built. Readers see
+            // either the old cache or the complete new one. On failure bmv keeps its previous
+            // contents.
+            bmv = oDataTablesCached;
+
+            var elapsed = DateTime.Now - startRefreshCache;
+            bkm.LogInformation($"{LexicoOculto.Cache.LogRefrescoAplicacion}{elapsed}");
+        }
+        catch (Exception err)
+        {
+            bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Cache.CachearErrorAplicacion, 0, err.Message, false);
+        }
+    }    
+
+    private void DbSchemaCore()
+    {
+        try
+        {
+            var startDbSchema = DateTime.Now;
+            bkm.LogInformation($"{LexicoOculto.DbQueryBuilder.RefrescarCacheSchema}{DateTime.Now:dd/MM/yyyy HH:mm:ss}");
+
+            var dataSource = new SqlDataSource(new CustomStringConnectionParameters(new SqlConnection(bky).ConnectionString));
+            // Schema building gets five times the normal command timeout, so 60 seconds becomes
+            // 300.
+            dataSource.ConnectionOptions.DbCommandTimeout = CommandTimeOut * 5;
+            dataSource.RebuildResultSchema();
+            blh = dataSource.Connection.GetDBSchema();
+
+            var elapsed = DateTime.Now - startDbSchema;
+            bkm.LogInformation($"{LexicoOculto.DbQueryBuilder.LogCacheSchema}{elapsed}");
+        }
+        catch (Exception ex)
+        {
+            bkm.LogError($"Error caching SQL Query Schema: {ex}");
+            // A failed schema load leaves blh null, not a partial schema.
+            blh = null;
+        }
+    }
+
+    void IConexion.RefrescaCacheAplicacion(string dato)
+    {
+        try
+        {
+            var oData = new DataSet();
+            blp = null;
+            using (SqlConnection oConn = new(bky))
+            {
+                oConn.Open();
+                OptionSetCore(oConn, null);
+                OptionSetCore(oConn, null, false);
+                using (SqlCommand oCmd = new(LexicoOculto.Cache.StoreRefrescoAplicacion, oConn))
+                {
+                    oCmd.CommandType = CommandType.StoredProcedure;
+                    oCmd.Parameters.Add(new SqlParameter(LexicoOculto.Dispatcher.Params, dato));
+                    using (SqlDataAdapter oAdap = new(oCmd))
+                    {
+                        _ = oAdap.Fill(oData);
+                    }
+                }
+
+                OptionSetCore(oConn, null, true);
+            }
+
+            while (oData.Tables.Count > 0)
+            {
+                var oTableStatus = oData.Tables[0];
+                var columnName = oTableStatus.Rows[0][LexicoOculto.Cache.Cache].ToString();
+                var cachedTable = oData.Tables[1];
+
+                // Names with this prefix go to blf, and the name used there drops its first six
+                // characters. All other names go to ble under the name as returned.
+                if (columnName.StartsWith(LexicoOculto.Cache.StartsWithTable6))
+                {
+                    cachedTable.TableName = columnName.Substring(6);
+                    // The current table with the same name is dropped first, so the Add below does
+                    // not collide with it.
+                    blf.Tables.Remove(cachedTable.TableName);
+                    
+                    oData.Tables.Remove(oTableStatus);
+                    // The table is detached by name before it is added, because a DataTable cannot
+                    // be in two DataSets at once.
+                    oData.Tables.Remove(cachedTable.TableName);
+                    blf.Tables.Add(cachedTable);
+                }
+                else
+                {
+                    ble.Tables.Remove(columnName);
+                    cachedTable.TableName = columnName;
+                    
+                    oData.Tables.Remove(oTableStatus);
+                    oData.Tables.Remove(cachedTable.TableName);
+                    ble.Tables.Add(cachedTable);
+                }
+            }
+
+            Settings.Default.StorageOptions.RootDirectory = (string)bkk.ParametroValor(LexicoOculto.Cache.DirStorageOptions);
+            // Only a full refresh clears blj.
+            if(dato == LexicoOculto.Databases.TODAS)
+                blj.Clear();
+        }
+        catch (Exception err)
+        {
+            _ = DameError(err);
+            bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Cache.ErrorActualizarCacheAplicar, err);
+        }
+    }
+
+    void IConexion.RefrescaCacheSesion(string valueDato)
+    {
+        try
+        {
+            var oData = new DataSet();
+            blp = null;
+            using (var oConn = new SqlConnection(bky))
+            {
+                oConn.Open();
+                OptionSetCore(oConn, null);
+                OptionSetCore(oConn, null, false);
+                using (var oCmd = new SqlCommand(LexicoOculto.Cache.StoreCargaAplicacion, oConn))
+                {
+                    oCmd.CommandType = CommandType.StoredProcedure;
+                    oCmd.Parameters.Add(new SqlParameter(LexicoOculto.Dispatcher.Params, valueDato));
+                    using var oAdap = new SqlDataAdapter(oCmd);
+                    _ = oAdap.Fill(oData);
+                }
+
+                OptionSetCore(oConn, null, true);
+            }
+
+            while (oData.Tables.Count > 0)
+            {
+                var oTableStatus = oData.Tables[0];
+                var cacheName = oTableStatus.Rows[0][LexicoOculto.Cache.Cache].ToString();
+                var dataTable = oData.Tables[1];
+
+                bmv.Tables.Remove(cacheName);
+                dataTable.TableName = cacheName;
+                
+                oData.Tables.Remove(oTableStatus);
+                oData.Tables.Remove(dataTable);
+                bmv.Tables.Add(dataTable);
+            }            
+        }
+        catch (Exception err)
+        {
+            _ = DameError(err);
+            bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Cache.ErrorActualizarCacheSesion, err);
+        }
+    }
+    #endregion
+
+    #region Metodos Privados de Gesti0n de Conexión
+    private void ConexionConectaEmpresa()
+    {
+        try
+        {
+            Obj.Load();
+
+            var oForm = GalmeTix.Current.GetScopedService<IForm>();
+            (oForm as Form).Name = LexicoOculto.Sistema.FrmConectaEmpresa;
+
+            // The process exits only when all three checks fail: the connect process returned
+            // false, the session is not exclusive, and access verification failed. An
+            // administrator is warned on the main form first.
+            if (!(bool)AhoraProceso(LexicoOculto.Sistema.ProcesoConectaEmpresa, out bool _, new object[] { bkx, oForm }) && !bly && !VerificaAcceso())
+            {
+                if (EsAdmonUser)
+                    bkk.MainForm.Invoca(new MethodInvoker(AvisaAdministrador));
+                Environment.Exit(-1);
+            }
+
+            blu = new System.Timers.Timer();
+            blu.Elapsed += MainEmpresaRevisaLock;
+            // The lock check runs every 10 seconds on a thread-pool thread, not on the UI thread.
+            blu.Interval = 10000;
+            blu.Enabled = true;
+
+            if (bkk.ParametroBool("srvAvisosProgramados"))
+            {
+                _ = Task.Run(ServidorCreaServer);
+            }
+
+            // A configured timeout of 0 means the default of 60 seconds.
+            CommandTimeOut = bkk.ParametroValor(LexicoOculto.Cache.TimeOutSql) == 0 ? 60 : (int)bkk.ParametroValor(LexicoOculto.Cache.TimeOutSql);
+            Settings.Default.StorageOptions.RootDirectory = (string)Sesion.ParametroValor(LexicoOculto.Cache.DirStorageOptions);
+
+            _ = Task.Run(RefrescadorCache);
+
+            bmy?.Invoke(this, EventArgs.Empty);
+        }
+        catch (Exception err)
+        {
+            bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Sistema.ErrorConexionConectaEmpresa, 0, err.Message, false);
+        }
+    }
+    #endregion
+
+    #region Interface IConexion
+
+    public bool ConectaEmpresa(int idEmpleado, int idDepartamento, int idDelegacion, int idEmpresa, int idCalendario = 0, int idIdioma = 0)
+    {
+        if (!Sesion_Verifica(bkx, true))
+            return false;
+
+        // The stored procedure takes its arguments by position. Slot 9 comes back holding the
+        // server process id and slot 10 the server id, so the order here must match the procedure.
+        Valor[] columns = new Valor[]
+        {
+            null,
+            idEmpresa,
+            idDelegacion,
+            idEmpleado,
+            idDepartamento,
+            0,
+            bkk.Application.Title,
+            bly,
+            Environment.MachineName,
+            null,
+            null
+        };
+
+        if (!EjecutaStore(LexicoOculto.Sistema.SpEjecutaConectarEmpresa, ref columns))
+        {
+            bkj.Trace(TracerOrigen.TError, bkk.Application.Title, LexicoOculto.Sistema.KbSessionConectaEmpresa, 0, LexicoOculto.Sistema.ConnectEmpresaError, false);
+            return false;
+        }
+
+        bku = idEmpleado;
+        // The same process id is kept in two fields. SpId reports bkw.
+        bkv = (int)columns[9];
+        bkw = bkv;
+        bkz = LexicoOculto.Sistema.EstadoConexion;
+
+        bkk.IdCalendario = idCalendario;
+        bkk.IdIdioma = idIdioma;
+
+        bma = (int)bkk.ParametroValor(LexicoOculto.Server.SrvGestionWarning);
+        // The retry wait is configured in seconds and stored in milliseconds. A value of 2 gives
+        // 2000.
+        bmb = (int)(bkk.ParametroValor(LexicoOculto.Server.SrvGestionWarningReintento) * 1000);
+        bkk.PermitirModificarConfGrid = bkk.ParametroBool(LexicoOculto.Sistema.AdminPermitirCambiosGrid, false);
+
+        // The process key combines the thread id plus the process id with a timestamp in the
+        // FormatoIdProceso format.
+        bkx = (Thread.CurrentThread.ManagedThreadId + bkv).ToString() + DateTime.Now.ToString(LexicoOculto.Sistema.FormatoIdProceso);
+
+        var idServer = (int)columns[10];
+
+        var oArgs = new ConexionReconectaEmpresaEventArgs(idEmpleado, idDelegacion, idEmpresa, idCalendario, idDepartamento, idServer, bkv);
+        bmx(this, oArgs);
+
+        bmu = new Task(RefreshCacheCore);
+        bmu.Start();
+        // The continuation runs even when the refresh fails, because RefreshCacheCore catches and
+        // logs its own errors. CacheEmpresaCargada may therefore see the previous bmv.
+        bmu.ContinueWith(_ => CacheEmpresaCargada(oArgs));
+
+        // The schema load runs in parallel with the cache refresh, and ConectaEmpresa returns
+        // without waiting for either.
+        blg = new Task(DbSchemaCore);
+        blg.Start();
+
+        bmg = new DbContextERP();
+
+        return true;
+    }
+
+    public IObjetos Obj => bki ??= GalmeTix.Current.GetService<IObjetos>();
+    public ITracer Tr => bkj;
+    public ISesion Sesion => bkk ??= GalmeTix.Current.GetService<ISesion>();
+    #endregion
+
+    #region Ejecución de Store Procedures
+    public void OptionSet(string opcion, string valor)
+    {
+        try
+        {
+            blp = null;
+            if (blo == null && !UsaConexionCompartida())
+            {
+                using (SqlConnection oConn = new (bky))
+                {
+                    oConn.Open();
+                    OptionSetCore(oConn, null, opcion, valor);
+                    oConn.Close();
+                }
+            }
+            else
+            {
+                // The shared connection (bln) and transaction (blo) are used by only one caller at
+                // a time.
+                lock (blq)
+                {
+                    OptionSetCore(bln, blo, opcion, valor);
+                }
+            }
+
+        }
+        catch (Exception err)
+        {
+            _ = DameError(err);
+            bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Sistema.NoOpcionSet, err);
+        }
+    }
+    private void OptionSetCore(SqlConnection oConn, SqlTransaction oTran, string opcion, string valor)
+    {
+        Spid(oConn, oTran);
+        OptionSetCore(oConn, oTran, false);
+        // Single quotes are doubled because both values are formatted straight into the SQL text.
+        // For example, O'Neil becomes O''Neil.
+        using (SqlCommand oCmd = new (string.Format(LexicoOculto.Sistema.SpExecuteEscribirConf, opcion?.Replace("'", "''"), valor?.Replace("'", "''")), oConn, oTran))
+        {
+            oCmd.CommandType = CommandType.Text;
+            _ = oCmd.ExecuteNonQuery();
+        }
+
+        OptionSetCore(oConn, oTran, true);
+    }
+    public Valor DameValorCampo(string sql, Valor[] prmtrs)
+    {
+        return DameValorCampo(sql, prmtrs, null);
+    }
+
+    public Valor DameValorCampo(string sql, Valor[] parametros, string propiedad)
+    {
+        return DameValorCampo(sql, parametros, propiedad, true);
+    }
+
+    public Valor DameValorCampo(string sql, Valor[] prmtrs, string property, bool log)
+    {
+        Valor valorCampo;
+
+        try
+        {
+            blp = null;
+            if (blo == null && !UsaConexionCompartida())
+            {
+                using (var oConn = new SqlConnection(bky))
+                {
+                    oConn.Open();
+                    valorCampo = DameValorCampo(oConn, null, sql, prmtrs, property);
+                    oConn.Close();
+                }
+            }
+            else
+            {
+                lock (blq)
+                {
+                    valorCampo = DameValorCampo(bln, blo, sql, prmtrs, property);
+                }
+            }
+
+            // When the value is read under the lock, the trace reads blt's last date and duration
+            // without holding the lock.
+            if (log && bkj.SqlTraceActivo)
+            {
+                var sqlInfo = sql;
+                if (prmtrs != null && prmtrs.Length > 0)
+                {
+                    // Parameters are substituted from the highest index down. With eleven
+                    // parameters, @p10 is therefore replaced before @p1, so the @p1 pattern cannot
+                    // consume the start of @p10.
+                    for (var i = prmtrs.Length - 1; i >= 0; i--)
+                    {
+                        sqlInfo = Regex.Replace(sqlInfo, $@"@p{i}", prmtrs[i].ToSqlString(), RegexOptions.IgnoreCase);
+                    }
+                }
+
+                bkj.AddSqlTraceItem(new TracerSQLItem
+                {
+                    Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo,
+                    Fecha = blt.LastDate,
+                    Duracion = blt.LastDuration,
+                    Descrip = sqlInfo,
+                    Detalles = sqlInfo
+                });
+            }
+        }
+        catch (Exception ex)
+        {
+            var err = DameError(ex);
+            bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Sistema.NoEjecutaDameValorCampo, ex);
+
+            if (bkj.SqlTraceActivo)
+            {
+                var sqlInfo = sql;
+                if (prmtrs != null && prmtrs.Length > 0)
+                {
+                    for (var i = prmtrs.Length - 1; i >= 0; i--)
+                    {
+                        sqlInfo = Regex.Replace(sqlInfo, $@"@p{i}", prmtrs[i].ToSqlString(), RegexOptions.IgnoreCase);
+                    }
+                }
+
+                bkj.AddSqlTraceItem(new TracerSQLItem
+                {
+                    Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo,
+                    Fecha = blt.LastDate,
+                    Duracion = blt.LastDuration,
+                    Descrip = sqlInfo,
+                    Detalles = err
+                });
+            }
+
+            valorCampo = null;
+        }
+
+        return valorCampo;
+    }
+
+    public Valor DameValorCampo(string sql)
+    {
+        return DameValorCampo(sql, (Valor[])null);
+    }
+
+    public Valor DameValorCampo(string sql, string propiedad)
+    {
+        return DameValorCampo(sql, propiedad, true);
+    }
+
+    public Valor DameValorCampo(string sql, string property, bool log)
+    {
+        return DameValorCampo(sql, null, property, log);
+    }
+
+    private Valor DameValorCampo(SqlConnection connection, SqlTransaction transaction, string sql, Valor[] argPrmtrs, string colName = null)
+    {
+        Valor valorCampo = new (null);
+        // Retries happen only outside a transaction (TranCount 0). Inside one, the first failure
+        // is final. With bma = 3, at most four attempts are made.
+        var intentosSqlScalarPosibles = blr == 0 ? bma : 0;
+
+        while (intentosSqlScalarPosibles >= 0)
+        {
+            try
+            {
+                Spid(connection, transaction);
+                OptionSetCore(connection, transaction, false);
+                using (SqlCommand oCmd = new(sql, connection, transaction))
+                {
+                    oCmd.CommandTimeout = CommandTimeOut;
+                    if (argPrmtrs != null)
+                    {
+                        for (var i = 0; i < argPrmtrs.Length; i++)
+                        {
+                            oCmd.Parameters.AddFromValor($@"@p{i}", argPrmtrs[i]);
+                        }
+                    }
+
+                    using (var oLector = oCmd.ExecuteReader())
+                    {
+                        var value = (object) null;
+                        if (oLector.Read())
+                        {
+                            // Without a column name, the first column of the first row is
+                            // returned.
+                            if (colName == null)
+                                return new Valor(oLector[0]);
+
+                            for (var i = 0; i < oLector.FieldCount; i++)
+                            {
+                                // Column names are compared without regard to case. If several
+                                // columns match, the last match wins. With no match, the first
+                                // column is used.
+                                if (oLector.GetName(i).ToLower().Equals(colName.ToLower()))
+                                    value = oLector[i];
+                            }
+
+                            if (value == null)
+                                value = oLector[0];
+                        }
+
+                        oLector.Close();
+
+                        // When the query returns no rows, the result is a Valor wrapping null, not
+                        // a null reference.
+                        return new Valor(value);
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                // Only errors recognised by DetectaError22 are retried, after waiting bmb
+                // milliseconds. Any other error ends the loop at once.
+                if (DetectaError22(err))
+                {
+                    intentosSqlScalarPosibles--;
+                    Thread.Sleep(bmb);
+                }
+                else
+                {
+                    intentosSqlScalarPosibles = -1;
+                }
+
+                if (intentosSqlScalarPosibles < 0)
+                {
+                    // The final exception carries the server message and the SQL text, and keeps
+                    // the original exception as its inner exception.
+                    throw new Exception(LexicoOculto.Sistema.MsgSQLTRanFallo + err.Message + LexicoOculto.Sistema.MsgSQLTranSQLVal + sql, err);
+                }
+            }
+            finally
+            {
+                // This runs after every attempt, including the one that returns, so the blb
+                // statement always follows the bla statement that ran for that attempt.
+                OptionSetCore(connection, transaction, true);
+            }
+        }
+
+        return valorCampo;
+    }
+    #endregion IEjecución de Store Procedures
+
+    #region IConexion properties
+    public IVB6Collection<ICampoClaveCollection> Estructuras => bna;
+    public IVB6Collection<string> CadenasDefault => bnb;
+    public ETipoLicencia TipoLicencia => blv;
+    public int DiasCaduca => blx;
+    public string AppActual => Sesion.Application.Title;
+    public string AppPath => Sesion.Application.Path;
+    public string UsuarioActual => bkq;
+    public string LoginActual => bkr;
+    public string PwdActual => bks;    
+    public int IdEmpleado => bku;
+    /// <summary>
+    /// Reading this requires the Empleados table to be present in bmv with at least one row. Before
+    /// the first cache load it throws.
+    /// </summary>
+    public bool EsAdmonUser => (bool)bmv.Tables[LexicoOculto.Cache.Empleados].Rows[0][LexicoOculto.Cache.EsAdministrador];
+    public int IdDepartamento => Sesion.IdDepartamento;
+    public int IdDelegacion => bkk.IdDelegacion;
+    public int IdEmpresa => bkk.IdEmpresa;
+    public int IdCalendario => bkk.IdCalendario;
+    public int SpId => bkw;
+    public int TranCount => blr;
+    public bool ConexionOk => bln != null;
+    public string DateFormat => bkk.DateFormat;
+    public string BDAActual => bko;
+    public string SRVActual => bkn;
+
+    public DateTime Time => DateTime.Now;
+    public int CommandTimeOut
+    {
+        get => blc;
+        set => blc = value;
+    }
+    public string ConnectionString => bky;
+    /// <summary>
+    /// Reports 0 when no error has been recorded since the last reset.
+    /// </summary>
+    public int ErroresCount => blp != null ? blp.Errors.Count : 0;
+
+    public bool SeguridadWindows => bkp;
+
+    public bool Exclusiva => bly;
+    public bool Desconectando => blz;
+    public EProductoLicencia ProductoLicencia => blw;
+    public bool Bloqueada => bmo;
+    public bool Reconectando => bmp;
+    #endregion
+
+} //class
