@@ -175,6 +175,75 @@ namespace LorlaRo
             return sql;
         }
 
+        /// <summary>
+        /// Splits a SELECT into its clauses, each kept with its keyword ("FROM ...", "WHERE ...",
+        /// "ORDER BY ..."), with its select-list fields, its WHERE condition tree and, for set
+        /// operations, the following queries with their operators.
+        /// </summary>
+        public static CadenaSqlSelect ParseSql(string sql)
+        {
+            ParseResult parseResult = Parser.Parse(sql);
+            SqlSelectSpecification selectSpecification = (parseResult.Script.Batches[0].Statements[0] as SqlSelectStatement)
+                .SelectSpecification;
+            List<KeyValuePair<OperadorConsulta, SqlQuerySpecification>> consultas = new List<KeyValuePair<OperadorConsulta, SqlQuerySpecification>>();
+            _ConsultasDe(selectSpecification.QueryExpression, OperadorConsulta.Union, consultas);
+
+            CadenaSqlSelect CadenaSql = _DesdeConsulta(consultas[0].Value);
+            // ToString writes the ORDER BY after the concatenated queries only when there are some,
+            // so a single query keeps the list null.
+            if (consultas.Count > 1)
+            {
+                CadenaSql.ConsultasConcatenadas = consultas.Skip(1)
+                    .Select(c => new ConsultaConcatenada { Operador = c.Key, Consulta = _DesdeConsulta(c.Value) }).ToList();
+            }
+            CadenaSql.OrderBy = selectSpecification.OrderByClause?.Sql;
+            return CadenaSql;
+        }
+
+        private static void _ConsultasDe(SqlQueryExpression queryExpression, OperadorConsulta operador, List<KeyValuePair<OperadorConsulta, SqlQuerySpecification>> consultas)
+        {
+            if (queryExpression is SqlBinaryQueryExpression binaria)
+            {
+                _ConsultasDe(binaria.Left, operador, consultas);
+                _ConsultasDe(binaria.Right, (OperadorConsulta)Enum.Parse(typeof(OperadorConsulta), binaria.Operator.ToString()), consultas);
+            }
+            else
+            {
+                consultas.Add(new KeyValuePair<OperadorConsulta, SqlQuerySpecification>(operador, (SqlQuerySpecification)queryExpression));
+            }
+        }
+
+        private static CadenaSqlSelect _DesdeConsulta(SqlQuerySpecification consulta)
+        {
+            CadenaSqlSelect CadenaSql = new CadenaSqlSelect
+            {
+                Select = consulta.SelectClause.Sql,
+                From = consulta.FromClause?.Sql,
+                Where = consulta.WhereClause?.Sql,
+                GroupBy = consulta.GroupByClause?.Sql,
+                Having = consulta.HavingClause?.Sql,
+                CamposSelect = new List<string>(),
+                CamposSelectSinAlias = new List<string>(),
+                CamposSelectSoloAlias = new List<string>()
+            };
+            foreach (SqlCodeObject campo in consulta.SelectClause.Children)
+            {
+                CadenaSql.CamposSelect.Add(campo.Sql);
+                SqlSelectScalarExpression scalarExpression = campo as SqlSelectScalarExpression;
+                CadenaSql.CamposSelectSinAlias.Add(scalarExpression == null ? campo.Sql : scalarExpression.Expression.Sql);
+                // Without an alias, a column reference is known by its last name part and any other
+                // expression by its text.
+                SqlColumnRefExpression columna = scalarExpression?.Expression as SqlColumnRefExpression;
+                CadenaSql.CamposSelectSoloAlias.Add(scalarExpression?.Alias != null ? scalarExpression.Alias.Sql
+                    : columna != null ? columna.MultipartIdentifier.Identifiers.Last().Sql : CadenaSql.CamposSelectSinAlias.Last());
+            }
+            if (consulta.WhereClause != null)
+            {
+                CadenaSql.CondicionesWhere = _RecorreSqlBooleanExpression(consulta.WhereClause.Expression, CadenaSql, null);
+            }
+            return CadenaSql;
+        }
+
         /********** Public **********/
 
         public void AddWhere(string where)
