@@ -31,7 +31,7 @@ namespace TorvoDex
 			services.AddSingleton<IObjetos, Objetos>();
 			services.AddSingleton<ITracer, Tracer>();
 			services.AddSingleton<IDbContextERP, DbContextERP>();
-			services.AddSingleton<ISesion, Sesion>();
+			services.AddSingleton<ISesion, B.F>();
 			services.AddSingleton<IScreen, CScreen>();
 			services.AddSingleton<IAhoraAPI, AhoraAPI>();
 
@@ -41,12 +41,12 @@ namespace TorvoDex
 			services.AddTransient<IFrmLogin, FrmLogin>();
 			services.AddTransient<IFrmMenu, FrmMenu>();
 			services.AddTransient<IFrmConsola, FrmConsola>();
-			services.AddTransient<ICampoClave, CampoClave>();
+			services.AddTransient<ICampoClave, Fields.KeyField>();
 			services.AddTransient<IRecordSetCampo, RecordSetCampo>();
-			services.AddTransient<IRecordSetCampos, RecordSetCampos>();
+			services.AddTransient<IRecordSetCampos, B.RecordSetCampos>();
 			services.AddTransient<IRecordSet, RecordSet>();
-			services.AddTransient<IXArrayDB, XArrayDB>();
-			services.AddTransient<IEnlaceDepurador, EnlaceDepurador>();
+			services.AddTransient<IXArrayDB, DataAccess.XArrayDB>();
+			services.AddTransient<IEnlaceDepurador, clsEnlaceDepurador>();
 			services.AddTransient<IConexionCarga, ConexionCarga>();
 			services.AddTransient<IForm, RalvoVex.Form>();
 			services.AddTransient<IObEntorno, ObEntorno>();
@@ -54,23 +54,23 @@ namespace TorvoDex
 			services.AddTransient<IObjeto, Objeto>();
 			services.AddTransient<IColecciones, Colecciones>();
 			services.AddTransient<IDiccionario, Diccionario>();
-			services.AddTransient<ICapturador, Capturador>();
-			services.AddTransient<IPrinter, Printer>();
+			services.AddTransient<ICapturador, Internos.CapturadorInterno>();
+			services.AddTransient<IPrinter, DraviVex.PrinterAhora.CPrinter>();
 			services.AddTransient<IApp, CApp>();
 			services.AddTransient<IAhoraTool, AhoraTool>();
 			services.AddTransient<ICntScriptControl, CntScriptControl>();
 			services.AddTransient<IValueItems, ValueItems>();
 			services.AddTransient<IValueItem, ValueItem>();
 			services.AddTransient<ICntGridUsuarioComboColumn, CntGridUsuarioComboColumn>();
-			services.AddTransient<ICntGridUsuarioColumn, CntGridUsuarioColumn>();
+			services.AddTransient<ICntGridUsuarioColumn, E.CntGridUsuarioColumn>();
 			services.AddTransient<IWacom_Firmar, Wacom>();
-			services.AddTransient<IOutlookApplication, OutlookApplication>();
-			services.AddTransient<IWordApplication, WordApplication>();
+			services.AddTransient<IOutlookApplication, OutlookInterop.OutlookApplication>();
+			services.AddTransient<IWordApplication, DraviVex.Interop.WordApplication>();
 			services.AddTransient<IPowerPointApplication, PowerPointApplication>();
 			services.AddTransient<IExcelApplication, ExcelApplication>();
-			services.AddTransient<ICRApplication, CRApplication>();
+			services.AddTransient<ICRApplication, a.CRApplication>();
 			services.AddTransient<IFileSystemObject, FileSystemObject>();
-			services.AddTransient<IADOConnection, ADOConnection>();
+			services.AddTransient<IADOConnection, DataAccess.AdoConnection>();
 
 			return services;
 		}
