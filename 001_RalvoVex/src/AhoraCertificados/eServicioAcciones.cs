@@ -3,7 +3,6 @@ using System.Security.Cryptography.X509Certificates;
 
 using DraviVex;
 using AhoraCertificados;
-using AhoraAutomatizacionOffice;
 
 namespace AhoraCertificados
 {

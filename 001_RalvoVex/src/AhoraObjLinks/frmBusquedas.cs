@@ -3,18 +3,14 @@ using System.Windows.Forms;
 using TorroLio;
 using DraviVex;
 using TelmeTro;
-using TelmeTro.Formularios;
 using ZalroVik;
 using RalvoVex;
 using AhoraProduccion;
 using AhoraProyectos;
-using AhoraPublico;
 using TorvoDex;
 using DevExpress.Data.Filtering;
 using DevExpress.Spreadsheet.Functions;
 using Microsoft.SqlServer.Management.SqlParser.SqlCodeDom;
-using Microsoft.SqlServer.Management.SqlParser.SqlCodeDom.Expressions;
-using Microsoft.SqlServer.Management.SqlParser.SqlCodeDom.Visitors;
 
 namespace AhoraObjLinks;
 

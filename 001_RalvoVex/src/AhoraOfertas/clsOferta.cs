@@ -1,19 +1,14 @@
 using TorroLio;
 using DraviVex;
-using AhoraAdmin;
 using TelmeTro;
 using ZalroVik;
 using AhoraProduccion;
 using AhoraProyectos;
-using AhoraPublico;
 using TorvoDex;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Microsoft.SqlServer.Management.SqlParser.SqlCodeDom;
-using Microsoft.SqlServer.Management.SqlParser.SqlCodeDom.Expressions;
-using Microsoft.SqlServer.Management.SqlParser.SqlCodeDom.Visitors;
-using DraviVex.BD;
 using System.ComponentModel.Design;
 using RalvoVex;
 

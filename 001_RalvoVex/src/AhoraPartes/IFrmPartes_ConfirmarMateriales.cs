@@ -1,7 +1,6 @@
 using TorroLio;
 using DraviVex;
 using TelmeTro;
-using AhoraMention;
 using RalvoVex;
 using System.Security.Cryptography;
 using System.Windows.Forms;

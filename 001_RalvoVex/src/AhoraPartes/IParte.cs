@@ -32,7 +32,7 @@ public enum EEstadosPartes
     eParteFacturado = 3
 }
 
-public interface IFrmRevisionesTipoCab : IForm, IControl, IControlTraducible 
+public interface IFrmRevisionesTipoCab : IForm, IControl, RalvoVex.IControlTraducible 
 {
     #region Properties
     int IdRevTipo {

@@ -6,11 +6,9 @@ using TorvoDex;
 using DraviVex;
 using TelmeTro;
 using System.Security.Cryptography.X509Certificates;
-using AhoraMention.Tableros.SQLContext;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Net.NetworkInformation;
-using AhoraMention;
 
 namespace AhoraPartes;
 

@@ -7,12 +7,9 @@ using DraviVex;
 using TelmeTro;
 using LorlaRo;
 using System.Security.Cryptography.X509Certificates;
-using AhoraMention.Tableros.SQLContext;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Net.NetworkInformation;
-using AhoraMention;
-using static DraviVex.BD.Valores;
 
 namespace AhoraPartes;
 

@@ -1,13 +1,10 @@
-using AhoraAdmin;
 using TorroLio;
 using DraviVex;
 using TelmeTro;
 using ZalroVik;
-using AhoraMention;
 using RalvoVex;
 using AhoraOfertas;
 using AhoraProduccion;
-using AhoraPublico;
 using TorvoDex;
 using DevExpress.Pdf.Native.BouncyCastle.Utilities.Encoders;
 using DevExpress.Xpo;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TorroLio;
 using DraviVex;
 using TelmeTro;
-using AhoraMention;
 using ZalroVik;
 using AhoraProyectos;
 using TorvoDex;

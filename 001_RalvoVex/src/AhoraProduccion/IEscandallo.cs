@@ -5,7 +5,6 @@ using DraviVex;
 using TelmeTro;
 using ZalroVik;
 using RalvoVex;
-using AhoraPublico;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using System.Media;
@@ -16,7 +15,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.Charts.Native;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using AhoraMention;
 using System.Security.Cryptography.X509Certificates;
 
 namespace AhoraProduccion;

@@ -1,6 +1,6 @@
 using JalsaVel;
 using DraviVex;
-using static JalsaVel.frmDlg_InputBox;
+using static JalsaVel.IfrmDlg_InputBox;
 
 namespace JalsaVel
 {

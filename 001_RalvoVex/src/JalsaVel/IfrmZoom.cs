@@ -3,7 +3,7 @@ using DraviVex;
 using RalvoVex;
 using System.Drawing;
 
-using static JalsaVel.frmZoom;
+using static JalsaVel.IFrmZoom;
 
 
 namespace JalsaVel

@@ -1,5 +1,3 @@
-using AhoraConfig;
-using AhoraDB;
 using RalvoVex;
 using TorvoDex;
 using DraviVex;

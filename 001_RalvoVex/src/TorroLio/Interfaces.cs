@@ -2,7 +2,6 @@ using JalsaVel;
 using GalneNor;
 using DraviVex;
 using TelmeTro;
-using AhoraMatricial;
 using TorvoDex;
 using LorlaRo;
 using System;

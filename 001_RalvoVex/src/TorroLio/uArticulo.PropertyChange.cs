@@ -1,5 +1,4 @@
 using TorvoDex;
-using AhoraDB;
 using System;
 using System.Windows.Forms;
 using DraviVex;

@@ -1,7 +1,6 @@
 using System;
 using TorvoDex;
 using DraviVex;
-using AhoraDB;
 
 namespace ZalroVik
 {
