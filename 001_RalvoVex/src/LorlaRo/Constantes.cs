@@ -1,6 +1,6 @@
 namespace LorlaRo; 
 /* Almacen de constantes de formato de la aplicacion */
-public static class  Constantes 
+public static partial class  Constantes 
 {
     public const string cFmt_DateInt = "yyyymmdd";          // => Formato para la conversion de campos Date a campos int, y para nombres de parametros
 

@@ -1,0 +1,66 @@
+using static aou.atu;
+
+// Hidden strings reached as Cadena.X: their text is not in the first commit. Each member reads its own slot of
+// the vault (aou/atu.3.cs), which throws with no byte block; where C# needs a constant, it is its own name.
+internal static class Cadena {
+    public static string CancelarInputBox => ewp[5434] ?? ewq(5434, 243576, 0);
+    public static string ClassNameIfrmDlgInputBox => ewp[5435] ?? ewq(5435, 243576, 0);
+    public static string ClassoevMenuMenu => ewp[5436] ?? ewq(5436, 243576, 0);
+    public static string ClassoSQLDMONameApplication => ewp[5437] ?? ewq(5437, 243576, 0);
+    public static string ClassoSQLDMONameDatabase => ewp[5438] ?? ewq(5438, 243576, 0);
+    public static string ClassoSQLDMONameField => ewp[5439] ?? ewq(5439, 243576, 0);
+    public static string ClassoSQLDMONameSQLDirect => ewp[5440] ?? ewq(5440, 243576, 0);
+    public static string ClassoSQLDMONameSQLServer => ewp[5441] ?? ewq(5441, 243576, 0);
+    public static string ClassoSQLDMONameView => ewp[5442] ?? ewq(5442, 243576, 0);
+    public static string ClassoWshShell => ewp[5443] ?? ewq(5443, 243576, 0);
+    public static string COL_Element0NotExists => ewp[5444] ?? ewq(5444, 243576, 0);
+    public const string CreateObject_cntScriptControl = nameof(CreateObject_cntScriptControl);
+    public const string CreateObject_Friends = nameof(CreateObject_Friends);
+    public const string CreateObject_SCRCTRL = nameof(CreateObject_SCRCTRL);
+    public const string CreateObject_Shell = nameof(CreateObject_Shell);
+    public const string CreateObject_SQLDMO = nameof(CreateObject_SQLDMO);
+    public const string CreateObject_SQLDMO_2 = nameof(CreateObject_SQLDMO_2);
+    public const string CreateObject_sqldmo_2 = nameof(CreateObject_sqldmo_2);
+    public const string CreateObject_SQLDMO_2_sql = nameof(CreateObject_SQLDMO_2_sql);
+    public const string CreateObject_SQLDMO_3 = nameof(CreateObject_SQLDMO_3);
+    public const string CreateObject_SQLDMO_3_sql = nameof(CreateObject_SQLDMO_3_sql);
+    public const string CreateObject_SQLDMO_sql = nameof(CreateObject_SQLDMO_sql);
+    public const string CreateObject_WScript_shell = nameof(CreateObject_WScript_shell);
+    public const string CreateObject_WshShell = nameof(CreateObject_WshShell);
+    public static string CTEResultadoCodigo => ewp[5445] ?? ewq(5445, 243576, 0);
+    public static string CTEResultadoDetalle => ewp[5446] ?? ewq(5446, 243576, 0);
+    public static string CTEResultadoError => ewp[5447] ?? ewq(5447, 243576, 0);
+    public static string CTEResultadoMensaje => ewp[5448] ?? ewq(5448, 243576, 0);
+    public static string CTEResultadoRespuesta => ewp[5449] ?? ewq(5449, 243576, 0);
+    public static string CTEResultadoToken => ewp[5450] ?? ewq(5450, 243576, 0);
+    public static string eFacturaAutorizationBearer => ewp[5451] ?? ewq(5451, 243576, 0);
+    public static string EFacturaEndDameFrecuenciaUsoMinimo => ewp[5452] ?? ewq(5452, 243576, 0);
+    public static string EFacturaEndEnviarObjetoElectronico => ewp[5453] ?? ewq(5453, 243576, 0);
+    public static string EFacturaEndEstado => ewp[5454] ?? ewq(5454, 243576, 0);
+    public static string EFacturaEndIniciarServicio => ewp[5455] ?? ewq(5455, 243576, 0);
+    public static string EFacturaEndListarCertificados => ewp[5456] ?? ewq(5456, 243576, 0);
+    public static string EFacturaEndPararServicio => ewp[5457] ?? ewq(5457, 243576, 0);
+    public static string EFacturaEndReiniciarServicio => ewp[5458] ?? ewq(5458, 243576, 0);
+    public static string eFacturaExceptionGeneracionObjeto => ewp[5459] ?? ewq(5459, 243576, 0);
+    public static string EFacturaPeticionComplemento => ewp[5460] ?? ewq(5460, 243576, 0);
+    public static string eFacturaPeticionEndPoint01 => ewp[5461] ?? ewq(5461, 243576, 0);
+    public static string EFacturaProveedorServicio => ewp[5462] ?? ewq(5462, 243576, 0);
+    public static string MSG_ATENCION_Mostrar_Detalles => ewp[5463] ?? ewq(5463, 243576, 0);
+    public static string Punto() => ewp[5464] ?? ewq(5464, 243576, 0);
+    public static string RecursoMFG1170 => ewp[5465] ?? ewq(5465, 243576, 0);
+    public static string SCRIPTCONTROL => ewp[5466] ?? ewq(5466, 243576, 0);
+    public static string SEX_SetServeException => ewp[5467] ?? ewq(5467, 243576, 0);
+    public static string SubtypErrorOf => ewp[5468] ?? ewq(5468, 243576, 0);
+    public static string SWConsola => ewp[5469] ?? ewq(5469, 243576, 0);
+    public static string SWFrm => ewp[5470] ?? ewq(5470, 243576, 0);
+    public static string SWFrmMsgBox => ewp[5471] ?? ewq(5471, 243576, 0);
+    public static string SWIDBTN => ewp[5472] ?? ewq(5472, 243576, 0);
+    public static string SWIDBTNDETALLES => ewp[5473] ?? ewq(5473, 243576, 0);
+    public static string SWIDTXTDETALLES => ewp[5474] ?? ewq(5474, 243576, 0);
+    public static string SWText => ewp[5475] ?? ewq(5475, 243576, 0);
+    public static string Vacia() => ewp[5476] ?? ewq(5476, 243576, 0);
+    public static string VB_SERVICE_NOELEMENT => ewp[5477] ?? ewq(5477, 243576, 0);
+    public static string VB_SQLDMO => ewp[5478] ?? ewq(5478, 243576, 0);
+    public static string vbRTFAbre => ewp[5479] ?? ewq(5479, 243576, 0);
+    public static string WScript_shell => ewp[5480] ?? ewq(5480, 243576, 0);
+}

@@ -1,0 +1,9 @@
+using static aou.atu;
+
+namespace TorvoDex;
+
+// Hidden strings reached as CAC_AhoraAD.X: their text is not in the first commit. Each member reads its own slot of
+// the vault (aou/atu.3.cs), which throws with no byte block.
+internal static class CAC_AhoraAD {
+    public static string CLIENT_ID => ewp[5873] ?? ewq(5873, 243576, 0);
+}
