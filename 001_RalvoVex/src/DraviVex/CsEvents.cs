@@ -136,12 +136,17 @@ namespace DraviVex
 
         public void Select();
         public void Refresh();
+    }
+
+    public static class IControlExtensions
+    {
         /// <summary>
-        /// Default member: true only while the control sits on a form-template designer window.
+        /// IControl's default member, as an extension since net48 has none: true only while the
+        /// control sits on a form-template designer window.
         /// </summary>
-        public bool IsInDesignForm()
+        public static bool IsInDesignForm(this IControl control)
         {
-            var formActual = FindForm();
+            var formActual = control.FindForm();
             if (formActual != null && formActual is RalvoVex.IFrmPlantillaFormulario) return true;
             return false;
         }
@@ -490,6 +495,8 @@ namespace DraviVex
 
         private LoggingSettings _logging;
 
+        private FirstRunSettings _firstRun;
+
         public AutoLoginSettings AutoLogin
         {
             get
@@ -652,6 +659,21 @@ namespace DraviVex
             set
             {
                 _logging = value;
+            }
+        }
+
+        /// <summary>
+        /// Data of the first start; ConfiguraFirstRun reads it and empties it before saving.
+        /// </summary>
+        public FirstRunSettings FirstRun
+        {
+            get
+            {
+                return _firstRun;
+            }
+            set
+            {
+                _firstRun = value;
             }
         }
 

@@ -100,7 +100,8 @@ namespace DraviVex
 
         public void MoveFile(string source, string destination, bool overwrite = false)
         {
-            System.IO.File.Move(source, destination, overwrite);
+            if (overwrite && System.IO.File.Exists(destination)) System.IO.File.Delete(destination);
+            System.IO.File.Move(source, destination);
         }
 
         public ITextStream OpenTextFile(string path, IOMode mode, bool create = false)

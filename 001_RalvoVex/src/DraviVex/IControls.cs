@@ -21,26 +21,6 @@ namespace DraviVex
 		/// </summary>
 		IControl Add(string tipo, string nombre, IControl parent = null);
 	}
-    public interface IControl : RalvoVex.IControlTraducible
-    {
-        string Guid { get; set; }
-        bool Visible { get; set; }
-        string Tag { get; set; }
-        int TabIndex { get; set; }
-        int Width { get; set; }
-        int Height { get; set; }
-        int Left { get; set; }
-        int Top { get; set; }
-        IControl Parent { get; set; }
-        IVB6Collection<IControl> Controls { get; }
-        bool Enabled { get; set; }
-        string toolTipText { get; set; }
-        System.Windows.Forms.Control toolTipControl { get; }
-        public event EventHandler<DevExpress.Utils.ToolTipControllerShowEventArgs> toolTipControlShowing;
-        void Focus();
-        void Refresh();
-    }
-
     public interface IForm : IControl
 	{
 		string Text { get; set; }

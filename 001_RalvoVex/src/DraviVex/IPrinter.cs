@@ -1,4 +1,3 @@
-using System.Printing;
 using System.Drawing.Printing;
 
 namespace DraviVex

@@ -1,7 +1,7 @@
 using Newtonsoft.Json.Linq;
-using A = aou.atu;
 
 namespace DraviVex;
+using A = aou.atu;
 
 /// <summary>
 /// One chat message of a type and its text content, serialized as a JSON object with two fields.

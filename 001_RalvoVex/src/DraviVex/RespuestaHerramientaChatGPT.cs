@@ -1,6 +1,6 @@
-using A = aou.atu;
 
 namespace DraviVex;
+using A = aou.atu;
 
 /// <summary>
 /// Reply to a tool call for the chat assistant, carrying the call id, tool name and result content.

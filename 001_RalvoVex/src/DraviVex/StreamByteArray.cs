@@ -1,6 +1,6 @@
-using A = aou.atu;
 
 namespace DraviVex;
+using A = aou.atu;
 
 /// <summary>
 /// Reads and writes blocks framed by a 4-byte length prefix followed by that many bytes; both ends
@@ -21,7 +21,7 @@ public class StreamByteArray
         {
             // Estas son cuatro lecturas de 1 byte del datastream para formar un int de longitud para el texto a leer (32 bits)
             int length = BitConverter.ToInt32(new byte[]{(byte)this.ioStream.ReadByte(), (byte)this.ioStream.ReadByte(),
-                (byte)this.ioStream.ReadByte(), (byte)this.ioStream.ReadByte() });
+                (byte)this.ioStream.ReadByte(), (byte)this.ioStream.ReadByte() }, 0);
 
             // En el buffer leeremos el texto del datastream, colocando la posición 0 para comenzar desde ahí y el length es la longitud del texto a leer
             // es muy importante siempre tener esto bien medido antes de hacer la lectura del texto ya que al terminar si el length está bien el full pipe stream vendrá vacío

@@ -44,7 +44,7 @@ namespace DraviVex
             get
             {
 
-                if (keyOrIndex == null || keyOrIndex.IsBlank())
+                if (keyOrIndex is null || keyOrIndex.IsBlank())
                 {
                     throw new ArgumentNullException(Cadena.VB_SERVICE_NOELEMENT);
                 }

@@ -1,7 +1,4 @@
-using DraviVex.Interfaces.Ventanas;
-using AhoraDispositivos.Interfaces;
 using TorvoDex;
-using AhoraWPF.Interfaces.Ventanas;
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -9,7 +6,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using DraviVex.UDOControls;
 using System.IO;
 
 namespace DraviVex
@@ -24,7 +20,7 @@ namespace DraviVex
         public static int GetParent(int HWnd)
         {
             IntPtr ip;
-            IntPtr.TryParse(HWnd.ToString(), out ip);
+            ip = new IntPtr(HWnd);
             // FromHandle returns null for handles that are not Windows Forms controls, and in that
             // case the next line throws.
             Control myControl = Control.FromHandle(ip);
@@ -72,7 +68,7 @@ namespace DraviVex
         public static void SetWindowPos(int hWnd, int hWndInsertAfter, int X, int Y, int cx, int cy, int uFlags)
         {
             IntPtr ip;
-            IntPtr.TryParse(hWnd.ToString(), out ip);
+            ip = new IntPtr(hWnd);
             // The int handle is converted to IntPtr through its text form before the native call.
             SetWindowPos(ip, hWndInsertAfter, X, Y, cx, cy, uFlags);
         }

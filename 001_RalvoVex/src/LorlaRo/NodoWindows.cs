@@ -116,5 +116,13 @@ namespace LorlaRo {
 			void Resolve(IntPtr hwnd, int flags);
 			void SetPath([MarshalAs(UnmanagedType.LPWStr)] string file);
 		}
+
+		/// <summary>
+		/// The shell's ShellLink coclass; CrearLink creates it to get an IShellLinkW.
+		/// </summary>
+		[ComImport]
+		[Guid("00021401-0000-0000-C000-000000000046")]
+		internal class A {
+		}
 	}
 }

@@ -1,4 +1,3 @@
-using LorlaRo.Herramientas;
 using System;
 using System.IO;
 using System.Reflection;

@@ -54,7 +54,7 @@ namespace DraviVex.VBA
             //Hacemos la traza del mensaje que queremos mostrar
             if (oTracer.SqlTraceActivo)
             {
-                oTracer.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_MsgBox, Fecha = DateTime.Now, Duracion = 0, Descrip = (string)Prompt, Detalles = (string)Prompt });
+                oTracer.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_MsgBox, Fecha = System.DateTime.Now, Duracion = 0, Descrip = (string)Prompt, Detalles = (string)Prompt });
             }
 
             var oLista = new List<DialogResult>();
@@ -280,7 +280,7 @@ namespace DraviVex.VBA
             // value replaces the cancel marker.
             if (frm.CargaDevuelve(ref defaultResponse, prompt, title, eTiposDlgInputBox.eVariant, 123, 333))
             {
-                if (defaultResponse != null)
+                if (defaultResponse is not null)
                 {
                     defaulttextboxresponsefalse = defaultResponse;
                 }

@@ -1,4 +1,3 @@
-using LorlaRo.Herramientas;
 using System;
 
 namespace DraviVex.VBA

@@ -1,5 +1,4 @@
 using LorlaRo;
-using LorlaRo.Herramientas;
 using System;
 using System.Globalization;
 using System.Linq;

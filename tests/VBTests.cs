@@ -1,0 +1,33 @@
+using DraviVex;
+using Xunit;
+
+namespace Tests;
+using Conversion = DraviVex.VBA.Conversion;
+using Strings = DraviVex.VBA.Strings;
+
+public class VBTests {
+    [Fact]
+    public void ConversionFunctionsKeepVbRules() {
+        Assert.Equal(-3, Conversion.Int((Valor)(-2.5m)));
+        Assert.Equal(12m, Conversion.Val("12abc"));
+        Assert.Equal("FF", Conversion.Hex(255));
+        Assert.Equal(Color.Red.ToArgb(), Conversion.CColors(255).ToArgb());
+        Assert.Equal(Color.Empty, Conversion.CColors(new Valor(DBNull.Value)));
+        Assert.Equal(2m, DraviVex.VBA.Math.Round(2.5m));
+    }
+
+    [Fact]
+    public void StringAndDateFunctionsCountFromOneAndRollOver() {
+        Assert.Equal("bcd", Strings.Mid("abcdef", 2, 3));
+        Assert.Equal("def", Strings.Mid("abcdef", 4));
+        Assert.Equal(6, Strings.InStr(4, "abcabc", "c"));
+        Assert.Equal(0, Strings.InStr("abc", "C"));
+        Assert.Equal(3, Strings.InStr("abc", "C", VbCompareMethod.vbTextCompare));
+        Assert.Equal(4, Strings.InStrRev("abcabc", "a"));
+        Assert.Equal(new[] { "a", "b,c" }, Strings.Split("a,b,c", ",", 2));
+        Assert.Equal("xxx", Strings.String(3, "x"));
+        Assert.Throws<FormatException>(() => Strings.String(3, "xy"));
+        Assert.Equal(new DateTime(2021, 1, 31), DraviVex.VBA.DateTime.DateSerial(2020, 13, 31));
+        Assert.Equal(2, DraviVex.VBA.DateTime.DateDiff("m", new DateTime(2020, 12, 31), new DateTime(2021, 2, 1)));
+    }
+}
