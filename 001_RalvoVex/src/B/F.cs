@@ -8,10 +8,10 @@ using System.Runtime.InteropServices;
 using System.Text.Json;
 using DraviVex;
 using DraviVex.VBA;
+using DateTime = System.DateTime;
 using GalneNor;
 using AhoraEmpresa;
 using WelveRia;
-using AhoraObjetos;
 using RalvoVex;
 using TorvoDex;
 using LorlaRo;
@@ -632,7 +632,7 @@ namespace B
                 {
                     // Each entry is four tab-separated fields built by InicializaHistoricoObjetos;
                     // an entry with fewer fields throws here and aborts the whole save.
-                    string[] vars = item.Split(Variables.Tabulador, StringSplitOptions.None);
+                    string[] vars = item.Split(new[] { Variables.Tabulador }, StringSplitOptions.None);
                     if (i == 0)
                     {
                         sSql = sSql + Variables.sInSection;

@@ -1,4 +1,5 @@
 using DraviVex.VBA;
+using DateTime = System.DateTime;
 using TorvoDex;
 using LorlaRo;
 using System;

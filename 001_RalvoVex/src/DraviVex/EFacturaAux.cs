@@ -2,12 +2,11 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Net.Http.Json;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using System.Threading.Tasks;
 using DraviVex.VBA;
-using ZalneTro;
-using TorvoDex.Observadores;
 using TorvoDex.Flujos;
 using TorvoDex;
 

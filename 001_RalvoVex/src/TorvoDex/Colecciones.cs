@@ -1,7 +1,6 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.DependencyInjection;
 using WelveRia;
-using AhoraLink;
 using RalvoVex;
 using LorlaRo;
 using DraviVex;
@@ -14,12 +13,12 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using JalsaVel;
-using DraviVex.Document;
 using Microsoft.Identity.Client;
 using Microsoft.Extensions.Logging;
 
 namespace TorvoDex
 {
+    using Strings = DraviVex.VBA.Strings;
     public class Colecciones : IColecciones, IItemColeccion, ICapturador
     {
 
@@ -332,7 +331,7 @@ namespace TorvoDex
                 CampoClaveCollection claves = new CampoClaveCollection();
                 // The keys are copied with Where cleared so that the parent's collection is left
                 // unmodified. Only the destinations named in the mapping are re-enabled below.
-                foreach (CampoClave clav in Padre.Claves)
+                foreach (ICampoClave clav in Padre.Claves)
                 {
                     ICampoClave clave = clav.Duplica();
                     clave.Where = false;
@@ -543,7 +542,7 @@ namespace TorvoDex
                     {
                         throw new Exception(pConexion.Traducir(18959, I18N.aou_atu.acM()) + pDescripcion + I18N.aou_atu.O());
                     }
-                    miCol = pObjetos.DameObjStr((string)pObjetos[pTipo][I18N.aou_atu.Qd()], true);
+                    miCol = (IItem)pObjetos.DameObjStr((string)pObjetos[pTipo][I18N.aou_atu.Qd()], true);
                     Valor valVar = pObjetos[pTipo][I18N.aou_atu.acm()];
                     if (!String.IsNullOrEmpty((string)valVar))
                     {
@@ -572,7 +571,7 @@ namespace TorvoDex
                                 // next position on the parent. This only happens when the parent
                                 // has the same type as the new object; otherwise the keys from
                                 // Claves are assigned.
-                                string[] listWhereAdic = whereAdic.Split(I18N.aou_atu.ad());
+                                string[] listWhereAdic = whereAdic.Split(new[] { I18N.aou_atu.ad() }, StringSplitOptions.None);
                                 for (int i = listWhereAdic.GetLowerBound(0); i < listWhereAdic.GetUpperBound(0); i += 2)
                                 {
                                     ((IItemColeccion)miCol)[listWhereAdic[i]] = objPadre[listWhereAdic[i + 1]];
@@ -801,6 +800,35 @@ namespace TorvoDex
                 pTracer.Trace(TracerOrigen.TError, NombreClase, I18N.aou_atu.acs(), 0, ex.Message);
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Stores the order DameOrden gives back: in the attached query object when there is one,
+        /// otherwise as the user's order of the type.
+        /// </summary>
+        public void GuardaOrden(string orden)
+        {
+            if (pAhoraConsulta != null)
+                pAhoraConsulta[I18N.aou_atu.fy()] = orden;
+            else
+                pObjetos[(Valor)Tipo][AppNames.OrdenUsuario] = orden;
+        }
+
+        /// <summary>
+        /// Exports through the grid of the collection's maintenance screen: 0 to a spreadsheet, 1 to a
+        /// spreadsheet in bulk, 2 to an OpenOffice Calc sheet. Without that screen nothing is exported.
+        /// </summary>
+        public bool Exportar(int tipoExportacion)
+        {
+            if (!(pPantalla is IMantenimiento mantenimiento) || !(mantenimiento[pDescripcion] is ICntGridUsuario grid))
+                return false;
+            switch (tipoExportacion)
+            {
+                case 0: return grid.PasoExcel();
+                case 1: return grid.PasoExcelMasivo();
+                case 2: return grid.PasoAOpenOfficeCalc();
+            }
+            return false;
         }
 
         /// <summary>
@@ -1115,7 +1143,7 @@ namespace TorvoDex
                             throw new Exception(CUtil.Sprintf(I18N.aou_atu.acw(), (Valor)pTipo));
                         }
 
-                        IItem item = pObjetos.DameObjStr(claseObj, false);
+                        IItem item = (IItem)pObjetos.DameObjStr(claseObj, false);
                         if (item == null)
                         {
                             throw new Exception(CUtil.Sprintf(I18N.aou_atu.acX(), (Valor)claseObj));
@@ -1273,7 +1301,7 @@ namespace TorvoDex
 					{
                         // The field type from the database picks the display format. A null or
                         // unrecognised type leaves the column unformatted.
-                        var campoAlineacion = (string)pConexion.DameValorCampo(I18N.aou_atu.acy(),  Tabla, EmpFormatoNombre[I18N.aou_atu.fW()]);
+                        var campoAlineacion = (string)pConexion.DameValorCampo(I18N.aou_atu.acy(), new Valor[] { Tabla, EmpFormatoNombre[I18N.aou_atu.fW()] });
                         if(campoAlineacion != null)
                         {
                             if(campoAlineacion.Equals(I18N.aou_atu.uc(), StringComparison.OrdinalIgnoreCase))
@@ -1426,7 +1454,7 @@ namespace TorvoDex
 				frmManEnt = null;
 				if ((IDretorno != 0))
 				{
-					objeto = (IItem)pConexion.Obj.DameObjeto(pTipo, I18N.aou_atu.Qa(), IDretorno);
+					objeto = (IItem)pConexion.Obj.DameObjeto(pTipo, I18N.aou_atu.Qa(), new Valor[] { IDretorno });
 				}
 				else
 				{

@@ -107,7 +107,8 @@ namespace TorvoDex
                     // Setting the end time equal to the start time means a command still running
                     // reports a duration of zero rather than one carried over from the previous
                     // command.
-                    commandBegin = eventData.TimeStamp.ToLocalTime();
+                    // net48 event arguments carry no time stamp, so the time the event arrives is used.
+                    commandBegin = DateTime.Now;
                     commandEnd = commandBegin;
                     commandId = (int)eventData.Payload[0];
                     commandText = (string)eventData.Payload[3];
@@ -119,7 +120,7 @@ namespace TorvoDex
                     // last-command values are left empty instead of mixing two commands.
                     if ((int)eventData.Payload[0] == commandId)
                     {
-                        commandEnd = eventData.TimeStamp.ToLocalTime();
+                        commandEnd = DateTime.Now;
                     }
                     else
                     {

@@ -406,6 +406,11 @@ namespace TorvoDex
     public delegate void TracerSqlEventHandler(object sender, TracerSqlEventArgs args);
 
     /// <summary>
+    /// Raised by an object's environment when one of its menu options is chosen.
+    /// </summary>
+    public delegate void EntornoMenuObjetoEventHandler(object sender, EEvtMenuObj menu, Valor param);
+
+    /// <summary>
     /// States used when parsing a SQL filter into SqlStruct parts; the numbers are fixed and run 0
     /// to 7.
     /// </summary>
@@ -481,7 +486,9 @@ namespace TorvoDex
         TelemetryTrace_CriticalError,
 
         [System.ComponentModel.Description("invalid_os")]
-        TelemetryTrace_InvalidOs
+        TelemetryTrace_InvalidOs,
+
+        FormLoad
     }
 
     // Constantes del sistema de tracer y profiling integrado.
@@ -490,7 +497,8 @@ namespace TorvoDex
         TMsg = 0,
         TDebug = 1,
         TError = 2,
-        TAdoError = 3
+        TAdoError = 3,
+        BaseDeDatos = 4
     }
 
     public enum TracerConst

@@ -1,5 +1,4 @@
 using DraviVex;
-using DraviVex.Enum;
 using BridaLor;
 using RalvoVex;
 using LorlaRo;

@@ -56,6 +56,11 @@ namespace TorvoDex
         // 'Colección de filtros
         private VB6Collection<ICampoClaveCollection> filtros;
         internal Dictionary<string, string> relaciones;
+        /// <summary>
+        /// Field defaults copied into every record of this kind a collection adds; null until
+        /// CargaCamposDuplicados runs.
+        /// </summary>
+        internal Dictionary<string, string> CamposDuplicados;
         private string orden;
         private string ordenUsuario;
         private int historico;
@@ -121,6 +126,15 @@ namespace TorvoDex
                 return new DataView(mem, string.Format(AppNames.ObjcategVarios, s, S), AppNames.campo, DataViewRowState.CurrentRows);
             }
             return null;
+        }
+
+        /// <summary>
+        /// The first commit names no table for these defaults, so none is read and the kind gets an
+        /// empty set; it is loaded once, like the other extras.
+        /// </summary>
+        internal void CargaCamposDuplicados()
+        {
+            CamposDuplicados = new Dictionary<string, string>();
         }
 
         /// <summary>

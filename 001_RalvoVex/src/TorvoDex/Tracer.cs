@@ -11,17 +11,14 @@ using System.Windows.Forms;
 using aou;
 using DraviVex;
 using DraviVex.VBA;
-using AhoraNT;
+using DateTime = System.DateTime;
 using AhoraObjLinks;
 using RalvoVex;
 
 using A;
 
 using static aou.atu;
-using static DraviVex.VB;
 
-using static TorvoDex.STradeModule;
-using static TorvoDex.STValid;
 
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.DependencyInjection;
@@ -345,9 +342,9 @@ namespace TorvoDex
 
 			// El DebugExtendido muestra un mensaje más detallado
 			string vDebug = vInterno.DebugExtendido ?
-				aou.atu.c() : ex.ProcesaMensaje(verTracerRutaArchivo: true);
+				aou.atu.c() : ex.ProcesaMensaje(extendido: true);
 
-			Trace(origen, objetoOrigen, funcionOrigen, ex.ProcesaMensaje(verTracerRutaArchivo: vInterno.DebugExtendido), vDebug);
+			Trace(origen, objetoOrigen, funcionOrigen, ex.ProcesaMensaje(extendido: vInterno.DebugExtendido), vDebug);
 		}
 		
 		public void Trace(TracerOrigen origen, string objetoOrigen, string funcionOrigen, int num, string mensaje, bool formIgnorar = false)
@@ -362,7 +359,7 @@ namespace TorvoDex
 			// The inner exception is preferred for the debug text, since it usually holds the root
 			// cause.
 			string vDebug = ex.InnerException != null ?
-				ex.InnerException.ProcesaMensaje(verTracerRutaArchivo: true) : ex.ProcesaMensaje(verTracerRutaArchivo: true);
+				ex.InnerException.ProcesaMensaje(extendido: true) : ex.ProcesaMensaje(extendido: true);
 
 			Trace(origen, objetoOrigen, funcionOrigen, mensaje, vDebug);
 		}
