@@ -26,6 +26,9 @@ public class FrmAyuda : Form, IFrmAyuda
 
 	private Microsoft.Web.WebView2.WinForms.WebView2 _WChatBot;
 
+	// The connection every screen holds (RalvoVex.Form), under the name this file reaches it by.
+	private IConexion UtilInformes => connection;
+
 	protected override bool ShowWithoutActivation => true;
 
 	public IForm FormularioPadre
@@ -82,7 +85,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "DameTipoApertura", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "DameTipoApertura", 0, ex.Message, false);
 			return EAperturaFormularioAyuda.EFlotante;
 		}
 	}
@@ -100,13 +103,13 @@ public class FrmAyuda : Form, IFrmAyuda
 			Botonera.BotAsociados = false;
 			// The "Atrás" button is added hidden. Botonera_ToolClicked handles it by marking every
 			// help node of the parent as dismissed.
-			Botonera.BotonAdd("Atrás", "Atrás", "", ETipo_Menu.eTipo_Menu_Boton, bVisible: false, 104, "", 0, "", "");
+			Botonera.BotonAdd("Atrás", "Atrás", "", ETipo_Menu.eTipo_Menu_Boton, false, 104, "", 0, "", "").Visible = false;
 			Botonera.HabilitaBotones(false);
 			CargaAyuda();
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "OnLoadForm", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "OnLoadForm", 0, ex.Message, false);
 		}
 	}
 
@@ -201,7 +204,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "FrmAyuda_Shown", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "FrmAyuda_Shown", 0, ex.Message, false);
 		}
 	}
 
@@ -247,7 +250,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "ColocaAyuda", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "ColocaAyuda", 0, ex.Message, false);
 		}
 	}
 
@@ -262,7 +265,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "PotentialRefresh", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "PotentialRefresh", 0, ex.Message, false);
 		}
 	}
 
@@ -291,7 +294,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "FrmAyuda_FormClosing", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "FrmAyuda_FormClosing", 0, ex.Message, false);
 		}
 	}
 
@@ -322,7 +325,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "PosicionateDerecha", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "PosicionateDerecha", 0, ex.Message, false);
 		}
 	}
 
@@ -352,7 +355,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "PosicionateIzquierda", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "PosicionateIzquierda", 0, ex.Message, false);
 		}
 	}
 
@@ -401,7 +404,7 @@ public class FrmAyuda : Form, IFrmAyuda
 			string text = " WHERE TR027_Nodo_Ayuda = '" + sNodo + "' AND TR027_Cod_Soc = '" + sUsuario + "' ";
 			// Upsert: updates the user's row for this node if one exists, otherwise inserts one
 			// with a new GUID key.
-			if (UtilInformes.CuentaRegistros("SELECT TR027_Cod_Soc FROM SAPSOCIEDAD_SOL_FTIC " + text, null, bCreaCache: true) > 0)
+			if (UtilInformes.CuentaRegistros("SELECT TR027_Cod_Soc FROM SAPSOCIEDAD_SOL_FTIC " + text, null, true) > 0)
 			{
 				UtilInformes.ExecuteSql("UPDATE SAPSOCIEDAD_SOL_FTIC SET TR027_Vezes_Mostrar = " + iActualizar + ", TR027_Nodo_Count = " + iVeces + text);
 			}
@@ -415,7 +418,7 @@ public class FrmAyuda : Form, IFrmAyuda
 		}
 		catch (Exception ex)
 		{
-			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "setContadores", 0, ex.Message, bRegistrarIncidencia: false);
+			UtilInformes.Tr.Trace(TracerOrigen.TError, "FrmAyuda", "setContadores", 0, ex.Message, false);
 		}
 	}
 

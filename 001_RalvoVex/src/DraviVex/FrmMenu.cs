@@ -10,7 +10,6 @@ using AhoraObjLinks;
 using TelmeTro;
 using JalsaVel;
 using System.Linq;
-using RalvoVex.Common;
 
 using static DraviVex.VBA.Interaction;
 using static DraviVex.VBA.Conversion;
@@ -30,7 +29,7 @@ namespace DraviVex
 	/// Context-menu host form. Set Instancia before calling PopupMenu, because the setter is what
 	/// adapts the items to the object's type and permissions.
 	/// </summary>
-	public class FrmMenu: Form, IFrmMenu
+	public class FrmMenu: RalvoVex.Form, IFrmMenu
 	{
         private const string VBMenu = "vbBarMenu";
         private const string vbmnuGeneralVer = "vbmnuGeneralVer";
@@ -414,7 +413,7 @@ namespace DraviVex
             if (aprProcesos != null)
             {
                 ICntMenuFormulario cntMenu = new CntMenuFormulario();
-                (cntMenu as CntMenuFormulario).Init(barManager1);
+                (cntMenu as CntMenuFormulario).MenuBarManager = barManager1;
                 cntMenu.MenuProcesos((IItem)Instancia);
 
                 foreach (string Tipo in gObjetos.Objetos[(Valor)Instancia.Tipo].Adicionales)
@@ -429,8 +428,8 @@ namespace DraviVex
                             if (gObjetos.Objetos[(Valor)Instancia.Tipo].ColeccionExcluida(aprProcesos.Clave, Tipo) == false)
                             {
                                 var mnuBtn = (AhoraTool)cntMenu.MenuItemAdd((string)lTipoObj[tbltodos.DescripcionObjeto], lTipoObj.Clave.ToString(), string.Empty, ETipo_Menu.eTipo_Menu_Boton, false, false, (Valor)lTipoObj[tbltodos.ImagenPequeña].ToString(), string.Empty, string.Empty, 0);
-                                mnuBtn.Item().Tag = "R";
-                                barG4.ItemLinks.Add(mnuBtn.Item());
+                                mnuBtn.Item.Tag = "R";
+                                barG4.ItemLinks.Add(mnuBtn.Item);
                             }
                         }
                     }

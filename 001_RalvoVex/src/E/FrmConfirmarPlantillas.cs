@@ -1,9 +1,5 @@
 using TelmeTro;
-using AhoraObjetos;
 using System;
-using AhoraAcceso;
-using AhoraHelp;
-using AhoraDao;
 using LorlaRo;
 
 namespace E
@@ -15,6 +11,9 @@ namespace E
 		public RalvoVex.TextoMultilinea TXTDescUlitmoTurno;
 		public RalvoVex.TextoMultilinea TXTNumeroAviso;
 		public RalvoVex.EnlaceObjetos btENDecimal1;
+
+		// The connection every screen holds (RalvoVex.Form), under the name this file reaches it by.
+		private TorvoDex.IConexion ebw => connection;
 
 		//Form overrides dispose to clean up the component list.
 		protected override void Dispose(bool disposing)

@@ -26,6 +26,9 @@ public class FrmCambiaCrystalDB : Form, IFrmCambiaCrystalDB
 
     private string nombreFormulario = "FrmCambiaCrystalDB";
 
+    // The connection every screen holds (RalvoVex.Form), under the name this file reaches it by.
+    private IConexion ebw => connection;
+
     public FrmCambiaCrystalDB()
     {
         InitializeComponent();

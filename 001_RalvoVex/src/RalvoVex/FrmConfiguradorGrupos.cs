@@ -9,6 +9,7 @@ using DraviVex;
 
 namespace RalvoVex
 {
+	using Strings = DraviVex.VBA.Strings;
 	public partial class FrmConfiguradorGrupos : Form
 	{
 		public delegate void frmConfiguradorGruposControlModificadoEventHandler(object sender, frmConfiguradorGruposControlModificadoEventArgs args);
@@ -26,6 +27,9 @@ namespace RalvoVex
 		private string m_idPadre = "";
 		private string m_idHijo = "";
 		private string m_tipo = "";
+
+		// The connection every screen holds (RalvoVex.Form), under the name this file and its designer part reach it by.
+		private IConexion Renravia => connection;
 
 		private void Botonera_ToolClicked(object sender, ToolClickedEventArgs args)
 		{
@@ -209,6 +213,9 @@ namespace RalvoVex
 		/// A non-zero scale height means the screen is not at 100% scale, so the warning label is
 		/// shown and the list is shortened from 170 to 115 scaled pixels to make room for it.
 		/// </summary>
+		// The screen's scale against its design size, as growth: empty at 100%.
+		private SizeF ObtenerFactorEscala() => new SizeF(AutoScaleFactor.Width - 1f, AutoScaleFactor.Height - 1f);
+
 		private void AjustaEscala()
 		{
 			if (ObtenerFactorEscala().Height != 0f)
@@ -861,7 +868,7 @@ namespace RalvoVex
 										{
 											case -206:
 											{
-												ETipoDato cETipoDato = Enum.Parse<ETipoDato>((string)vValue);
+												ETipoDato cETipoDato = (ETipoDato)Enum.Parse(typeof(ETipoDato), (string)vValue);
 												(m_control as IControlEnlazable).TipoDato = cETipoDato;
 												(ControlCopia as IControlEnlazable).TipoDato = cETipoDato;
 												break;
@@ -869,7 +876,7 @@ namespace RalvoVex
 
 											case -106:
 											{
-												EFormatoCampo cEFormatoCampo = Enum.Parse<EFormatoCampo>(vValue.ToString().Replace("'", Constantes.cVacio));
+												EFormatoCampo cEFormatoCampo = (EFormatoCampo)Enum.Parse(typeof(EFormatoCampo), vValue.ToString().Replace("'", Constantes.cVacio));
 												(m_control as IControlEnlazable).Formato = cEFormatoCampo;
 												(ControlCopia as IControlEnlazable).Formato = cEFormatoCampo;
 												break;
@@ -877,7 +884,7 @@ namespace RalvoVex
 
 											case -104:
 											{
-												ETipoDatoColumnaCombo cETipoDatoColumnaCombo = Enum.Parse<ETipoDatoColumnaCombo>((string)vValue);
+												ETipoDatoColumnaCombo cETipoDatoColumnaCombo = (ETipoDatoColumnaCombo)Enum.Parse(typeof(ETipoDatoColumnaCombo), (string)vValue);
 												if (cfield == "C1TipoDato")
 												{
 													(m_control as IComboUsuario).C1TipoDato = cETipoDatoColumnaCombo;
@@ -1151,7 +1158,7 @@ namespace RalvoVex
 
 				if (Strings.Len(cSqlEnumerado) > 0)
 				{
-					AgregarEnumerado(vItem, cSqlEnumerado, Interaction.IIf((bool)aRs.Campos["LeerControl"].Value, vValorControl, vValor));
+					AgregarEnumerado(vItem, cSqlEnumerado, (Valor)Interaction.IIf((bool)aRs.Campos["LeerControl"].Value, vValorControl, vValor));
 				}
 
 				if (vIdentificacion.Personalizado)

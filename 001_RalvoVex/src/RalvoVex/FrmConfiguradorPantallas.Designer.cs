@@ -1,6 +1,5 @@
 using System;
 using DraviVex;
-using DraviVex.VARIANT;
 using DraviVex.VBA;
 using WelveRia;
 using TorvoDex;
@@ -28,6 +27,9 @@ namespace RalvoVex
         public delegate void frmConfiguradorPantallasControlModificadoEventHandler(object sender, frmConfiguradorPantallasControlModificadoEventArgs args);
         
         private System.ComponentModel.IContainer components;
+
+        // The connection every screen holds (RalvoVex.Form), under the name this file reaches it by.
+        private IConexion ebw => connection;
 
         public CntBotonera BotoneraTabulaciones;
 

@@ -7,7 +7,7 @@ namespace RalvoVex
         /// <summary>
         /// Loads the layout configuration of the given form.
         /// </summary>
-        void Carga(Form formOrigen);
+        void Carga(System.Windows.Forms.Form formOrigen);
 
         /// <summary>
         /// Nombre completo del fichero de configuración local activo

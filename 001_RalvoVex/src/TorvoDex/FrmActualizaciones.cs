@@ -1,10 +1,8 @@
 using DraviVex;
 using DraviVex.Enumerations;
 using DraviVex.Interfaces;
-using DraviVex.Helpers;
 using DraviVex.VB;
 using DraviVex.VBA;
-using DraviVex.ValueObject;
 using WelveRia;
 using RalvoVex;
 using LorlaRo;
@@ -67,6 +65,9 @@ namespace TorvoDex
         private Version gVersionInstalar;
 
         private FrmActualizacionesProgreso gProgreso;
+
+        // The connection every screen holds (RalvoVex.Form), under the name this file reaches it by.
+        private IConexion ebw => connection;
 
         public static IAhoraAPI gApi = GalmeTix.Current.GetService<IAhoraAPI>();
         private static string AHORA_SVN_PORTA_PATH = "http://10.0.1.49:8910";
@@ -531,15 +532,15 @@ namespace TorvoDex
 
                     case EOperacion.eProcesoOperacion_GetEjecutable:
                         if (cVersionFinal.Equals(string.Empty))
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, objVersion.ToString(), 3);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, new Valor[] { objVersion.ToString(), 3 });
                         else
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, objVersion.ToString(), cVersionFinal, 3);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, new Valor[] { objVersion.ToString(), cVersionFinal, 3 });
 
                         if (vRc.IsBlank())
                             throw new Exception(CMens.PROCES_ACTUALIZACION_MSG_NO_ENCONTRADO_Get());
 
                         // Confirmación de las sesiones abiertas
-                        if (!Invoke((Func<bool>)Comprueba_Sesiones))
+                        if (!(bool)Invoke((Func<bool>)Comprueba_Sesiones))
                             return;
 
                         // Creación del formulario del porcentaje de descarga
@@ -550,7 +551,7 @@ namespace TorvoDex
                             gProgreso.BringToFront();
                         }));
 
-                        objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, (int)vRc));
+                        objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, new Valor[] { (int)vRc }));
                         var postData = new
                         {
                             idVersion = (int)vRc,
@@ -754,14 +755,14 @@ namespace TorvoDex
                     case EOperacion.eProcesoOperacion_Get_WH_Descargas:
 
                         if (cVersionFinal.Equals(string.Empty))
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, objVersion.ToString(), -1);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, new Valor[] { objVersion.ToString(), -1 });
                         else
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, objVersion.ToString(), cVersionFinal, -1);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, new Valor[] { objVersion.ToString(), cVersionFinal, -1 });
 
                         if (vRc.IsBlank())
                             throw new Exception(CMens.PROCES_ACTUALIZACION_MSG_NO_ENCONTRADO_WH_Get());
 
-                        objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, (int)vRc));
+                        objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, new Valor[] { (int)vRc }));
 
                         using (var aResEjecutable_PostAsync = httpClient.PostAsJsonAsync(cURLServidoresAPI + CAhoraAPI.APIA_ROUTE + CAhoraAPI.URL_GET_INFO_VERSION_ENVIARWH, (int)vRc))
                         {
@@ -802,14 +803,14 @@ namespace TorvoDex
                     case EOperacion.eProcesoOperacion_Get_WH_Reintento:
 
                         if (cVersionFinal.Equals(string.Empty))
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, objVersion.ToString(), -2);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, new Valor[] { objVersion.ToString(), -2 });
                         else
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, objVersion.ToString(), cVersionFinal, -2);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, new Valor[] { objVersion.ToString(), cVersionFinal, -2 });
 
                         if (vRc.IsBlank())
                             throw new Exception(CMens.PROCES_ACTUALIZACION_MSG_NO_ENCONTRADO_REINTENTO_Get());
 
-                        objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, (int)vRc));
+                        objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, new Valor[] { (int)vRc }));
 
                         using (var aResReintento = httpClient.PostAsJsonAsync(cURLServidoresAPI + CAhoraAPI.APIA_ROUTE + CAhoraAPI.URL_GET_INFO_VERSION_REINTENTO, (int)vRc))
                         {
@@ -849,13 +850,13 @@ namespace TorvoDex
 
                     case EOperacion.eProcesoOperacion_Get_URL_Descargas_Used:
                         if (cVersionFinal.Equals(string.Empty))
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, objVersion.ToString(), 0);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_FINAL, new Valor[] { objVersion.ToString(), 0 });
                         else
-                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, objVersion.ToString(), cVersionFinal, 0);
+                            vRc = ebw.DameValorCampo(CSql.VERSIONES_BUSCA_SVN_PAQUETE, new Valor[] { objVersion.ToString(), cVersionFinal, 0 });
 
                         if (!vRc.IsBlank())
                         {
-                            objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, (int)vRc));
+                            objVersionServe = new Version((string)ebw.DameValorCampo(CSql.VERSIONES_DIRECTORIO, new Valor[] { (int)vRc }));
 
                             using (var aResProcesoOperacion_Get_URL_Descargas_Used = httpClient.PostAsJsonAsync(cURLServidoresAPI + CAhoraAPI.APIA_ROUTE + CAhoraAPI.URL_GET_URL_DESCARGAS, (int)vRc))
                             {
@@ -911,7 +912,7 @@ namespace TorvoDex
                 // Buscamos la relación entre la versión instalada y la del servidor
                 if (objVersionServe != null)
                 {
-                    vRc = ebw.DameValorCampo(CSql.PRIVA_VER_APLICACIONES_GET, objVersion.ToString(), objVersionServe.ToString());
+                    vRc = ebw.DameValorCampo(CSql.PRIVA_VER_APLICACIONES_GET, new Valor[] { objVersion.ToString(), objVersionServe.ToString() });
                 }
 
                 if (vRc.IsBlank())
@@ -924,10 +925,10 @@ namespace TorvoDex
                 }
 
                 // Averiguamos el color
-                int nColor = (int)ebw.DameValorCampo(CSql.PRIVA_VER_COLOR_DE_APLI, vRc);
+                int nColor = (int)ebw.DameValorCampo(CSql.PRIVA_VER_COLOR_DE_APLI, new Valor[] { vRc });
 
                 gEsta = (Estados)nColor;
-                gHistoria = (string)ebw.DameValorCampo(CSql.PRIVA_VER_DESCRIPCION_ESTADO_NEGOCIO_APLICACION, vRc);
+                gHistoria = (string)ebw.DameValorCampo(CSql.PRIVA_VER_DESCRIPCION_ESTADO_NEGOCIO_APLICACION, new Valor[] { vRc });
 
                 // Captura del recurso según el estado
                 switch (gEsta)
@@ -956,7 +957,7 @@ namespace TorvoDex
                     case Estados.Test:
                         gMensaje = ebw.Traducir(0, CMens.CORRECTA_A2_TEST_Get() + objVersionServe);
                         string cLineasLog = string.Empty;
-                        foreach (string cLinea in gHistoria.Split(CMens.BD_CR_LF, System.StringSplitOptions.None))
+                        foreach (string cLinea in gHistoria.Split(new[] { CMens.BD_CR_LF }, System.StringSplitOptions.None))
                         {
                             if (cLinea.Contains(CInforSVN.TAG_COMMIT_LOG_PREFIX, System.StringComparison.OrdinalIgnoreCase))
                                 cLineasLog = cLineasLog + cLinea.Substring(cLinea.IndexOf(CInforSVN.TAG_COMMIT_LOG_PREFIX, System.StringComparison.OrdinalIgnoreCase) + 25);
@@ -1102,7 +1103,7 @@ namespace TorvoDex
             // Restablecemos el botón
             Botonera.Boton(EBotones.eBot_Ini).Enabled = true;
 
-            _ = (bool)ebw.DameValorCampo(CSql.PARAMETROS_BDAACTUAL, 0);
+            _ = (bool)ebw.DameValorCampo(CSql.PARAMETROS_BDAACTUAL, new Valor[] { 0 });
 
             // Revisamos la visibilidad de los botones según el estado
             Botonera.Boton(EBotones.eBot_AbrirCarpeta).Visible = (gEsta == Estados.Prioritaria);
@@ -1332,7 +1333,7 @@ namespace TorvoDex
                         cVersionFinal = (string)cboVersion.Value;
 
                         // Reglas de negocio o seguridad
-                        cboVersion.Enabled = 0 == ebw.DameValorCampo(CSql.PRIVA_VER_POWER_CONTROL_DE_VERSION, 2, 4);
+                        cboVersion.Enabled = 0 == ebw.DameValorCampo(CSql.PRIVA_VER_POWER_CONTROL_DE_VERSION, new Valor[] { 2, 4 });
                     }
                 }));
             }
@@ -1380,7 +1381,7 @@ namespace TorvoDex
         {
             try
             {
-                int nSesion = (int)ebw.DameValorCampo(CSql.COMPRUEBAN_SESIONES1, ebw.Sesion.IdDocSesion);
+                int nSesion = (int)ebw.DameValorCampo(CSql.COMPRUEBAN_SESIONES1, new Valor[] { ebw.Sesion.IdDocSesion });
                 if (nSesion == 0)
                     return true;
 

@@ -9,7 +9,7 @@ namespace TorvoDex
     /// Fixed-size update window with no control box, so the user cannot close it from the title bar
     /// while the update runs.
     /// </summary>
-    public class FrmActualizacionesProgreso : Form
+    public class FrmActualizacionesProgreso : RalvoVex.Form
     {
         private System.ComponentModel.IContainer components = null;
         public ProgressPanel ppMensaje;

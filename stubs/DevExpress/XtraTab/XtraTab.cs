@@ -10,6 +10,7 @@ namespace DevExpress.XtraTab {
         public XtraTabPageCollection TabPages { get; }
         public XtraTabPage SelectedTabPage { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
+        public DevExpress.Utils.DefaultBoolean MultiLine { get; set; }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event EventHandler CloseButtonClick;

@@ -1,0 +1,33 @@
+using DraviVex;
+
+namespace RalvoVex
+{
+    /// <summary>
+    /// The screen configurator's code pane (FrmConfiguradorForms docks it): Carga names the
+    /// screen (module and form) whose script code it is for. Editor is the script editor the pane
+    /// shows; nothing in the project implements ICntSyntaxEditor, so it stays null until one is set.
+    /// </summary>
+    public class FrmConfigurarCodigo : Form
+    {
+        /// <summary>
+        /// The configurator that holds this pane.
+        /// </summary>
+        public IFrmConfiguradorForms FormularioPadre { get; set; }
+
+        public ICntSyntaxEditor Editor { get; set; }
+
+        public string IdModulo { get; private set; }
+
+        public string Formulario { get; private set; }
+
+        /// <summary>
+        /// The configurator passes the screen's module and form, no control (the whole screen),
+        /// division 0 and no event.
+        /// </summary>
+        public void Carga(IControl aControl, string aIdModulo, string aForm, int aDivision, IControl aControlCopia, string aEvento)
+        {
+            IdModulo = aIdModulo;
+            Formulario = aForm;
+        }
+    }
+}
