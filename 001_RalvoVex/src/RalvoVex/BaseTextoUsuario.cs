@@ -309,7 +309,7 @@ namespace RalvoVex {
                 this.pTr = asl.GetService<ITracer>();
                 this.pObj = asl.GetService<IObjetos>();
                 var skin=CommonSkins.GetSkin(UserLookAndFeel.Default);
-                var svgPalette = skin.SvgPalettes[asl.SkinPalette];
+                var svgPalette = skin.SvgPalettes[Skin.DefaultSkinPaletteName];
                 if (svgPalette != null) {
                     DevExpress.Utils.Svg.SvgColor colorNormal = svgPalette.GetSvgColor("ControlText");
                     if (colorNormal != null) {
@@ -1141,7 +1141,7 @@ namespace RalvoVex {
             // to TextoUsuario, so calling it from another subclass fails at the cast.
             if ((this.Enabled && !this.ReadOnly) && (this.TipoDato == ETipoDato.Date)) {
                 bool Nuevo;
-                IFrmFechas f = (IFrmFechas)this.pCn.RenraviaProceso("Asistente_Fechas", out Nuevo, this.pCn);
+                IFrmFechas f = (IFrmFechas)this.pCn.AhoraProceso("Asistente_Fechas", out Nuevo, this.pCn);
                 f.Ver((TextoUsuario)this, false, false);
             }
 
@@ -1153,7 +1153,7 @@ namespace RalvoVex {
         protected void MuestraAsistenteZoom() {
             if (this.Enabled) {
                 bool Nuevo;
-                IFrmZoom frm = (IFrmZoom)this.pCn.RenraviaProceso("Asistente_Zoom", out Nuevo, this.pCn);
+                IFrmZoom frm = (IFrmZoom)this.pCn.AhoraProceso("Asistente_Zoom", out Nuevo, this.pCn);
                 frm.Ver((IControl)this, false, 0, null);
             }
 
@@ -1539,7 +1539,7 @@ namespace RalvoVex {
                             // SinDecimales stores the value rounded to zero decimals; with
                             // Math.Round's default midpoint rule 2.5 becomes 2 and 3.5 becomes 4.
                             if (Formato == EFormatoCampo.SinDecimales)
-                                pValorReal = (decimal)Math.Round((decimal)NTexto, 0);
+                                pValorReal = (decimal)System.Math.Round((decimal)NTexto, 0);
                             else
                                 pValorReal = (decimal)NTexto;
                         }
@@ -1565,7 +1565,7 @@ namespace RalvoVex {
                         // For dates (not hour formats) that parse, the value is rebuilt from its
                         // date, hour and minute, so seconds and fractions are dropped: 10:15:42
                         // becomes 10:15:00 on the same day.
-                        if ((Formato != EFormatoCampo.HoraLarga & Formato != EFormatoCampo.HoraCorta) && DateTime.TryParse((string)NTexto, out d)) {
+                        if ((Formato != EFormatoCampo.HoraLarga & Formato != EFormatoCampo.HoraCorta) && System.DateTime.TryParse((string)NTexto, out d)) {
                             var D2 = (System.DateTime)NTexto;
                             d = D2.Date;
                             d = d.AddHours(D2.Hour);
@@ -1578,11 +1578,11 @@ namespace RalvoVex {
                         // Text that is not empty and does not parse as a date goes through
                         // FormateaTextoFecha first; only if the result still does not parse is the
                         // entry rejected below.
-                        if (NTexto.ToString().Length > 0 && !DateTime.TryParse((string)NTexto, out d) && NTexto != "")
+                        if (NTexto.ToString().Length > 0 && !System.DateTime.TryParse((string)NTexto, out d) && NTexto != "")
                             NTexto = NTexto.ToString().FormateaTextoFecha();
                         // Comprobamos que el valor sea de tipo fecha
 
-                        if (!DateTime.TryParse((string)NTexto, out d) && NTexto != "") {
+                        if (!System.DateTime.TryParse((string)NTexto, out d) && NTexto != "") {
                             // Mostramos un mensaje de error
                             NTexto = (Valor)"";
                             // On a bad date the control text and the real value are both cleared
@@ -1720,12 +1720,12 @@ namespace RalvoVex {
                             case EFormatoCampo.FechaCorta:
                             {
                                 // Formateamos como fecha corta
-                                return Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_DateCorto);
+                                return DraviVex.VBA.Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_DateCorto);
                             }
                             case EFormatoCampo.FechaAnyoCompleto:
                             {
                                 // Formateamos como fecha completa
-                                return Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_Date);
+                                return DraviVex.VBA.Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_Date);
                             }
                             case EFormatoCampo.FechaMediana:
                             {
@@ -1735,11 +1735,11 @@ namespace RalvoVex {
                             }
                             case EFormatoCampo.HoraCorta:
                             {
-                                return Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_Hora);
+                                return DraviVex.VBA.Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_Hora);
                             }
                             case EFormatoCampo.HoraLarga:
                             {
-                                return Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_HoraLarga);
+                                return DraviVex.VBA.Strings.Format(valorAFormatear, LorlaRo.Constantes.cFmt_HoraLarga);
                             }
                             default:
                             {

@@ -1265,7 +1265,7 @@ namespace RalvoVex
             }
         }
 
-        Form IControl.FindForm()
+        System.Windows.Forms.Form IControl.FindForm()
         {
             return base.FindForm();
         }

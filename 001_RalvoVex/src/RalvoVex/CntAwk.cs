@@ -41,7 +41,7 @@ namespace RalvoVex
                 string sExpr = L;
                 // Tokens must be separated by single spaces; "2+3" is one token and is handed to
                 // Variable as a name.
-                var dXP = sExpr.Split(" ");
+                var dXP = sExpr.Split(' ');
                 bool esCalculable = false;
 
                 for (int i = 0; i < dXP.Length; i++)

@@ -369,7 +369,7 @@ namespace RalvoVex
 			{
 				this,
 				new Valor(indexBoton),
-				new Valor(valor: false)
+				new Valor(false)
 			};
 			(FindForm() as IForm).EjecutaScript(nombre, aParametros);
 			// The script reports cancellation by changing the third parameter, which starts as
@@ -681,7 +681,7 @@ namespace RalvoVex
 				base.Parent=value;
 			}
 		}
-		Form DraviVex.IControl.FindForm()
+		System.Windows.Forms.Form DraviVex.IControl.FindForm()
 		{
 			return base.FindForm();
 		}

@@ -233,7 +233,7 @@ namespace RalvoVex
             // Exposed as decimal for older forms; converting from float can show values like 8.25
             // exactly but other sizes may carry float rounding.
             get { return (decimal)cntGrpBox1.Font.Size; }
-            set { cntGrpBox1.Font = cntGrpBox1.Font.CambiaFuente(size: (float)value); }
+            set { cntGrpBox1.Font = cntGrpBox1.Font.CambiaFuente(nuevoTamanyo: (float)value); }
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace RalvoVex
         int DraviVex.IControl.TabIndex { get => base.TabIndex; set => base.TabIndex = value; }
         bool DraviVex.IControl.TabStop { get => base.TabStop; set => base.TabStop = value; }
         Control DraviVex.IControl.Parent { get => base.Parent; set => base.Parent = value; }
-        Form DraviVex.IControl.FindForm()
+        System.Windows.Forms.Form DraviVex.IControl.FindForm()
         {
             return base.FindForm();
         }

@@ -145,7 +145,7 @@ using WelveRia;
         public decimal FontSize
         {
             get { return (decimal)Font.Size; }
-            set { Font = Font.CambiaFuente(size: (float)value); }
+            set { Font = Font.CambiaFuente(nuevoTamanyo: (float)value); }
         }
 
         [Browsable(false)]

@@ -45,21 +45,21 @@ namespace RalvoVex
         /// The setters pass values straight to the base bar with no range checks. Any validation or
         /// clamping is left to the DevExpress control.
         /// </summary>
-        void ICntHScrollBar.set_Minimum(int value)
+        int ICntHScrollBar.Minimum
         {
-            base.Minimum = value;
+            get => base.Minimum; set => base.Minimum = value;
         }
 
 
-        void ICntHScrollBar.set_Maximum(int value)
+        int ICntHScrollBar.Maximum
         {
-            base.Maximum = value;
+            get => base.Maximum; set => base.Maximum = value;
         }
 
 
-        void ICntHScrollBar.set_Value(int value)
+        int ICntHScrollBar.Value
         {
-            base.Value = value;
+            get => base.Value; set => base.Value = value;
         }
 
 
@@ -174,7 +174,7 @@ namespace RalvoVex
         }
 
 
-        Form IControl.FindForm()
+        System.Windows.Forms.Form IControl.FindForm()
         {
             return base.FindForm();
         }

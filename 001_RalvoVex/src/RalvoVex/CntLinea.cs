@@ -211,7 +211,7 @@ namespace RalvoVex
       set => this.Parent = value;
     }
 
-    Form IControl.FindForm() => this.FindForm();
+    System.Windows.Forms.Form IControl.FindForm() => this.FindForm();
 
     void IControl.BringToFront() => this.BringToFront();
 

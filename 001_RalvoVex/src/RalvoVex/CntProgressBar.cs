@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DraviVex;
-using DraviVex.Scripting;
 
 namespace RalvoVex
 {
@@ -130,7 +129,7 @@ namespace RalvoVex
 		bool IControl.TabStop { get => TabStop; set => TabStop = value; }
 
 		Control IControl.Parent { get => Parent; set => Parent = value; }
-		Form IControl.FindForm()
+		System.Windows.Forms.Form IControl.FindForm()
 		{
 			return base.FindForm();
 		}

@@ -47,21 +47,21 @@ namespace RalvoVex
         /// Minimum, Maximum and Value go straight to the base bar, and this wrapper adds no
         /// ordering or range checks.
         /// </summary>
-        void ICntVScrollBar.set_Minimum(int value)
+        int ICntVScrollBar.Minimum
         {
-            base.Minimum = value;
+            get => base.Minimum; set => base.Minimum = value;
         }
 
 
-        void ICntVScrollBar.set_Maximum(int value)
+        int ICntVScrollBar.Maximum
         {
-            base.Maximum = value;
+            get => base.Maximum; set => base.Maximum = value;
         }
 
 
-        void ICntVScrollBar.set_Value(int value)
+        int ICntVScrollBar.Value
         {
-            base.Value = value;
+            get => base.Value; set => base.Value = value;
         }
 
 
@@ -176,7 +176,7 @@ namespace RalvoVex
         }
 
 
-        Form IControl.FindForm()
+        System.Windows.Forms.Form IControl.FindForm()
         {
             return base.FindForm();
         }

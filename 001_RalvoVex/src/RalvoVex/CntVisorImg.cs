@@ -112,11 +112,11 @@ namespace RalvoVex
 		{
 			get
 			{
-				return pictureEdit.BorderStyle;
+				return (EBorderStyles)pictureEdit.BorderStyle;
 			}
 			set
 			{
-				pictureEdit.BorderStyle = value;
+				pictureEdit.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
 			}
 		}
 
@@ -677,7 +677,7 @@ namespace RalvoVex
 			base.SetBounds(x, y, width, height);
 		}
 
-		Form DraviVex.IControl.FindForm()
+		System.Windows.Forms.Form DraviVex.IControl.FindForm()
 		{
 			return base.FindForm();
 		}
@@ -990,7 +990,7 @@ namespace RalvoVex
 			base.OnSizeChanged(e);
 			// Skipped while the form is minimized, when the control's size can drop to nothing and
 			// would leave a tiny rescaled bitmap behind.
-			Form form = FindForm();
+			System.Windows.Forms.Form form = FindForm();
 			if (form != null && form.WindowState != FormWindowState.Minimized)
 			{
 				PonerImagen();
@@ -1189,7 +1189,7 @@ namespace RalvoVex
 				color = Color.Red;
 			}
 			new ImageEditorControl().pictureEdit.LoadAsync(fileName);
-			WatermarkGraphicOperation watermarkGraphicOperation = new WatermarkGraphicOperation(text, color, fontSize, wrapText: true);
+			WatermarkGraphicOperation watermarkGraphicOperation = new WatermarkGraphicOperation(text, color, fontSize, repeat: true);
 			pictureEdit.Image = watermarkGraphicOperation.Apply(pictureEdit.Image);
 		}
 

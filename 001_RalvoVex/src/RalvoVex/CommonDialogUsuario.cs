@@ -662,7 +662,7 @@ namespace RalvoVex
         int IControl.TabIndex { get => base.TabIndex; set => base.TabIndex = value; }
         bool IControl.TabStop { get => base.TabStop; set => base.TabStop = value; }
         System.Windows.Forms.Control IControl.Parent { get => base.Parent; set => base.Parent = value; }
-        Form IControl.FindForm() { return base.FindForm(); }
+        System.Windows.Forms.Form IControl.FindForm() { return base.FindForm(); }
         void IControl.BringToFront() { base.BringToFront(); }
         void IControl.SendToBack() { base.SendToBack(); }
         /// <summary>

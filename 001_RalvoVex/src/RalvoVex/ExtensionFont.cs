@@ -1,5 +1,4 @@
 using System.Drawing;
-using TalviTec;
 
 namespace RalvoVex
 {

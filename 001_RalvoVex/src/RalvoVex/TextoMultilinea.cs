@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TorvoDex;
-using RDomas;
 using DraviVex;
-using WelbeFen;
 using LorlaRo;
 
 namespace RalvoVex
@@ -170,7 +168,7 @@ namespace RalvoVex
                             if (FindForm() != null)
                             {
                                 SizeF sDesigner;
-                                sDesigner = (FindForm() as System.Windows.Forms.Form).GetAutoScaleDimensionsGuardado();
+                                sDesigner = (FindForm() as Form)?.GetScaleSize() ?? SizeF.Empty;
                                 if (!sDesigner.IsEmpty)
                                 {
                                     float scale;
@@ -339,7 +337,7 @@ namespace RalvoVex
             }
             set
             {
-                txtResultado.BorderStyle = value;
+                txtResultado.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
             }
         }
 

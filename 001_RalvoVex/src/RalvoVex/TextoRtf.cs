@@ -10,7 +10,6 @@ using DevExpress.XtraBars;
 using System.ComponentModel;
 
 using TorvoDex;
-using DraviVex.Properties;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -137,7 +136,7 @@ namespace RalvoVex
             set
             {
                 // Builds a new font from the current one with only the name changed.
-                rtcTexto.Font = DraviVex.ExtensionFont.CambiaFuente(rtcTexto.Font, value);
+                rtcTexto.Font = ExtensionFont.CambiaFuente(rtcTexto.Font, value);
             }
         }
 
@@ -156,7 +155,7 @@ namespace RalvoVex
             }
             set
             {
-                rtcTexto.Font = DraviVex.ExtensionFont.CambiaFuente(rtcTexto.Font, null, (float)value);
+                rtcTexto.Font = ExtensionFont.CambiaFuente(rtcTexto.Font, null, (float)value);
             }
         }
 
@@ -167,11 +166,11 @@ namespace RalvoVex
         {
             get
             {
-                return rtcTexto.BorderStyle;
+                return (EBorderStyles)rtcTexto.BorderStyle;
             }
             set
             {
-                rtcTexto.BorderStyle = value;
+                rtcTexto.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
             }
         }
 
@@ -336,8 +335,6 @@ namespace RalvoVex
                 if (blnEventoCambioDisparado)
                 {
                     Texto_AfterUpdate(this, new EventArgs());
-                    if (ActivarScripts)
-                        CalculaScripts();
                 }
             }
         }
@@ -376,8 +373,6 @@ namespace RalvoVex
                 {
                     Text = value;
                     Texto_AfterUpdate(this, new System.EventArgs());
-                    if (ActivarScripts)
-                        CalculaScripts();
                 }
             }
         }
@@ -532,7 +527,7 @@ namespace RalvoVex
             VieneDelControl = false;
             if (Modificado)
             {
-                Valor vObjetoAnterior = Text;
+                DraviVex.Valor vObjetoAnterior = Text;
                 bool blnCancel = false;
 
                 // Modificado is cleared and pNoModificar is set before anything writes to the
@@ -550,8 +545,6 @@ namespace RalvoVex
                     // scripts run, all before the plain document text is written back into Text.
                     AvisaCambio();
                     Texto_AfterUpdate(this, new System.EventArgs());
-                    if (ActivarScripts)
-                        CalculaScripts();
                     // Copies the document's plain text into Text, so the RTF formatting is not
                     // kept in Text on this path. This write can also raise AfterUpdate again, when
                     // the text differs from pValorAnterior.

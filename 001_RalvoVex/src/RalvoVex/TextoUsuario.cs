@@ -25,7 +25,7 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 
 	private IContainer components;
 
-    private TextBoxAhora txt;
+    private A.s txt;
 
 	public override Font Font
 	{
@@ -136,11 +136,11 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 	{
 		get
 		{
-			return txt.BorderStyle;
+			return (EBorderStyles)txt.BorderStyle;
 		}
 		set
 		{
-			txt.BorderStyle = value;
+			txt.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
 		}
 	}
 
@@ -721,7 +721,7 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
         {
             pInitialAutoScaleDimensions = AutoScaleDimensions;
             lblCaption.InitialAutoScaleDimensions = pInitialAutoScaleDimensions;
-            txt.InitialAutoScaleDimensions = pInitialAutoScaleDimensions;
+            txt.OriginalSize = pInitialAutoScaleDimensions;
         }
 
         // Cuando estamos en el DDA forzamos que se cree el handle porque de otra manera el ScaleControl devuelve unos valores descuadrados
@@ -735,7 +735,7 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 
     public IBaseTextoUsuario CrearNuevoControl(IForm form, string nombreControl, string caption, int left, int top, int width, int height, IControl controlContenedor, bool captionVisible, ETipoDato tipoDato, int captionWidth, int tabIndex)
 	{
-		return (ITextoUsuario)CrearNuevoControlBase(inicializaDatos: true, form, nombreControl, caption, left, top, width, height, controlContenedor, captionVisible, tipoDato, captionWidth, tabIndex);
+		return (ITextoUsuario)CrearNuevoControlBase(textoUsuario: true, form, nombreControl, caption, left, top, width, height, controlContenedor, captionVisible, tipoDato, captionWidth, tabIndex);
 	}
 
 	/// <summary>
@@ -781,7 +781,7 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 				((Control)lblCaption).Height = 13;
 				if (FindForm() != null)
 				{
-					SizeF autoScaleDimensions = (FindForm() as Form).GetInitialAutoScaleDimensions();
+					SizeF autoScaleDimensions = (FindForm() as Form)?.GetScaleSize() ?? SizeF.Empty;
 					if (!autoScaleDimensions.IsEmpty)
 					{
 						// The 13-pixel caption height is scaled by the ratio between the current
@@ -837,7 +837,7 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 
     private void InitializeComponent()
     {
-        this.txt = new A.TextBoxAhora();
+        this.txt = new A.s();
         ((System.ComponentModel.ISupportInitialize)(this.txt.Properties)).BeginInit();
         base.SuspendLayout();
         // 

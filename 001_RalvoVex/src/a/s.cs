@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.LookAndFeel;
 
-using A.UCTextF;
 using DevExpress.XtraGrid.Registrator;
 using DevExpress.Skins;
 using size = System.Drawing.SizeF;

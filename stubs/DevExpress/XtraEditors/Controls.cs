@@ -12,7 +12,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Controls {
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003, Default }
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Ellipsis, Undo, Redo, Delete, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, Plus, Minus, DropDown, Search, Clear, Separator }
     public enum CameraMenuItemVisibility { Auto, Always, Never }
     public enum CheckBoxStyle { Default, Custom, Radio, SvgCheckBox1, SvgRadio1, SvgToggle1, SvgStar1, SvgFlag1, SvgHeart1, SvgLock1, SvgThumb1 }

@@ -34,7 +34,7 @@ namespace DevExpress.XtraEditors.Repository {
         public bool ReadOnly { get; set; }
         public bool AutoHeight { get; set; } = true;
         public bool AllowFocused { get; set; } = true;
-        public BorderStyles BorderStyle { get; set; }
+        public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
@@ -139,7 +139,9 @@ namespace DevExpress.XtraEditors.Repository {
 
     public class RepositoryItemGridLookUpEditBase : RepositoryItemLookUpEditBase {
         public XtraGrid.Views.Grid.GridView View { get; set; } = new XtraGrid.Views.Grid.GridView();
-        public XtraGrid.Views.Base.ColumnView PopupView => View;
+        public XtraGrid.Views.Base.ColumnView PopupView { get => View; set => View = (XtraGrid.Views.Grid.GridView)value; }
+        public DefaultBoolean AllowNullInput { get; set; }
+        public PopupFilterMode PopupFilterMode { get; set; }
 
         // The row of the data source whose ValueMember holds the key, or null.
         public object GetRowByKeyValue(object keyValue) {
@@ -157,8 +159,6 @@ namespace DevExpress.XtraEditors.Repository {
     }
 
     public class RepositoryItemSearchLookUpEdit : RepositoryItemGridLookUpEditBase {
-        public DefaultBoolean AllowNullInput { get; set; }
-        public PopupFilterMode PopupFilterMode { get; set; }
         // As a click on the clear button: the editor's value goes.
         public void ClearClick() { if (OwnerEdit != null) OwnerEdit.EditValue = null; }
         public override BaseEdit CreateEditor() => new SearchLookUpEdit();

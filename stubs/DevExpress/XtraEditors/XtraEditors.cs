@@ -74,7 +74,7 @@ namespace DevExpress.XtraEditors {
     public class PanelControl : Panel {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public new BorderStyles BorderStyle { get; set; }
+        public new BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
     }
 
     public class GroupControl : PanelControl, ISupportInitialize {
@@ -146,8 +146,13 @@ namespace DevExpress.XtraEditors {
     }
 
     public class LabelControl : Label {
+        Font font;
+        // A DevExpress control's font is its own (its appearance's), never taken from its parent.
+        public override Font Font { get => font ?? WindowsFormsSettings.DefaultFont; set { font = value; base.Font = value; } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public LabelAutoSizeMode AutoSizeMode { get; set; }
+        public new BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
+        public string ToolTip { get; set; }
         public Color LineColor { get; set; }
         public LabelLineOrientation LineOrientation { get; set; }
         public LineLocation LineLocation { get; set; }
@@ -164,6 +169,7 @@ namespace DevExpress.XtraEditors {
     // Editors: the value sits in EditValue, the settings in Properties (a RepositoryItem made by CreateProperties).
     public class BaseEdit : Control {
         object editValue;
+        Font font;
 
         public BaseEdit() {
             Properties = CreateProperties();
@@ -172,9 +178,11 @@ namespace DevExpress.XtraEditors {
 
         protected virtual RepositoryItem CreateProperties() => new RepositoryItem();
         public RepositoryItem Properties { get; }
+        // A DevExpress control's font is its own (its appearance's), never taken from its parent.
+        public override Font Font { get => font ?? WindowsFormsSettings.DefaultFont; set { font = value; base.Font = value; } }
         public EditorContainer EditorContainer { get; internal set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public BorderStyles BorderStyle { get; set; }
+        public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
         public bool EnterMoveNextControl { get; set; }
         public string ToolTip { get; set; }
         public SuperToolTip SuperTip { get; set; }

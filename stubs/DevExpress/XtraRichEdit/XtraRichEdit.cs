@@ -17,7 +17,7 @@ namespace DevExpress.XtraRichEdit {
     public class RichEditControl : Control, IRichEditControl {
         public RichEditViewType ActiveViewType { get; set; } = RichEditViewType.PrintLayout;
         public RichEditAppearance Appearance { get; } = new RichEditAppearance();
-        public BorderStyles BorderStyle { get; set; }
+        public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
         public Document Document { get; private set; } = new Document();
         public DocumentLayoutUnit LayoutUnit { get; set; }
         public BarManager MenuManager { get; set; }
