@@ -1,6 +1,4 @@
-using DraviVex.Interfaces.Ventanas;
 using TorvoDex;
-using AhoraWPF.Interfaces.Ventanas;
 using System;
 using System.IO.Pipes;
 using System.Security.Principal;

@@ -1,5 +1,4 @@
 using DraviVex;
-using AhoraWPF.Interfaces.Ventanas;
 using System;
 using System.Linq;
 using System.IO.Pipes;
@@ -111,7 +110,7 @@ namespace DraviVex
                 // an error string, and then gets the same "Proceso Wacom:" prefix as any other
                 // read failure.
                 if (scadena.Contains("Sessión cerrada")) {
-                    throw new Exception(conexion.Traducir(0, 8975)); 
+                    throw new Exception(conexion.Traducir(8975, scadena)); 
                 }
             }
             catch (Exception ex)

@@ -1,4 +1,3 @@
-using Ahora.Automation.Excel;
 using Renravia.Excel;
 using DraviVex;
 using System;
@@ -17,13 +16,13 @@ namespace InterpreteAIS
         /// Each access builds a new collection wrapper over a fresh COM reference; callers should
         /// dispose it.
         /// </summary>
-        public IExcelQueryTableCollection QueryTables => new ExcelQueryTableCollectionWrapper((comWorksheet as dynamic).QueryTables);
+        public IExcelQueryTableCollection QueryTables => new global::a.ExcelQueryTableCollection((comWorksheet as dynamic).QueryTables);
 
         public string Name { get => (comWorksheet as dynamic).Name; set => (comWorksheet as dynamic).Name = value; }
 
         public void Activate() => (comWorksheet as dynamic).Activate();
 
-        public IExcelColumn Columns(int index) => new ExcelColumnWrapper((comWorksheet as dynamic).Columns[index]);
+        public IExcelColumn Columns(int index) => new global::a.ExcelColumn((comWorksheet as dynamic).Columns[index]);
 
         public void Delete() => (comWorksheet as dynamic).Delete();
 
@@ -33,15 +32,15 @@ namespace InterpreteAIS
             // A null cell2 is passed to Cells as a second index, so the call needs both values or
             // a single item.
             object? c2 = cell2 is null ? null : cell2.ToObject();
-            return new ExcelRangeWrapper((comWorksheet as dynamic).Cells[c1, c2]);
+            return new ExcelRange((comWorksheet as dynamic).Cells[c1, c2]);
         }
 
         public IExcelRange get_Range(string cell1, string? cell2 = null)
         {
             if (cell2 == null)
-                return new ExcelRangeWrapper((comWorksheet as dynamic).Range[cell1]);
+                return new ExcelRange((comWorksheet as dynamic).Range[cell1]);
             else
-                return new ExcelRangeWrapper((comWorksheet as dynamic).Range[cell1, cell2]);
+                return new ExcelRange((comWorksheet as dynamic).Range[cell1, cell2]);
         }
 
         public void SaveAs(string path) => (comWorksheet as dynamic).SaveAs(path);

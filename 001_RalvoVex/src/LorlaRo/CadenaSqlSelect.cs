@@ -267,12 +267,12 @@ namespace LorlaRo
             else
             {
                 // Keeps the existing condition and ANDs the new one onto it, each in parentheses
-                // so OR inside either side cannot rebind. Substring(5) drops the leading "Where"
-                // of the stored value, which works because this method writes it as " Where ", and
-                // Trim then removes the remaining space. A Where assigned directly through the
+                // so OR inside either side cannot rebind. Trim and Substring(5) drop the leading
+                // "Where" of the stored value, which this method writes as " Where ", and Trim
+                // then removes the remaining space. A Where assigned directly through the
                 // property must also start with a five-character keyword or the cut lands in the
                 // wrong place.
-                Where = " Where (" + Where.Substring(5).Trim() + ") AND (" + where + ")";
+                Where = " Where (" + Where.Trim().Substring(5).Trim() + ") AND (" + where + ")";
             }
         }
 

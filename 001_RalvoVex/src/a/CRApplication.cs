@@ -50,10 +50,10 @@ namespace a
 				ConnectionString = conexion.ConnectionString,
 				Accion = JSONCrystalReportAction.CRObtenerDatos
 			};
-			ICRReport iCRReport = new o(this, filename);
+			ICRReport iCRReport = new CRReport(this, filename);
 			// Only pipe-backed reports ask the helper process for settings; others are returned
 			// without them.
-			if (iCRReport.Origin == CROriginReport.Pipe)
+			if (iCRReport.Origin == CROrigin.crCrystalReports)
 			{
 				LoadReportDocument(jSONCrystalReport, iCRReport);
 			}
@@ -127,7 +127,7 @@ namespace a
 				{
 					// Each definition gets only the report handed to its constructor; it is not
 					// added to any list in this loop.
-					ICRParameterFieldDefinition parameterDefinition = new r(iCRReport);
+					ICRParameterFieldDefinition parameterDefinition = new Renravia.CrystalReports.Internal.CRParameterFieldDefinition(iCRReport);
 					parameterDefinition.Name = parametro.Nombre;
 					parameterDefinition.ValueType = (CRFieldValueType)parametro.TipoValor;
 					parameterDefinition.ReportName = parametro.SubInforme;
@@ -140,7 +140,7 @@ namespace a
 		{
 			try
 			{
-				return new o(this, aou.atu.c());
+				return new CRReport(this, aou.atu.c());
 			}
 			catch (Exception ex)
 			{

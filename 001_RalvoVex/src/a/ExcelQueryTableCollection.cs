@@ -12,12 +12,12 @@ namespace a
 		}
 
 		/// <summary>
-		/// The range must be an M instance; any other IExcelRange makes the cast yield null and the
+		/// The range must be an ExcelRange instance; any other IExcelRange makes the cast yield null and the
 		/// dereference throw.
 		/// </summary>
 		public IExcelQueryTable Add(string connection, IExcelRange range, string sql = null)
 		{
-			dynamic queryTable = queryTables.Add(connection, (range as M).bbu, sql);
+			dynamic queryTable = queryTables.Add(connection, (range as ExcelRange)._range, sql);
 			return new ExcelQueryTable(queryTable);
 		}
 	}

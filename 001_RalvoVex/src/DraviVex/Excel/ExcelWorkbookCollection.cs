@@ -24,13 +24,13 @@ namespace DraviVex.Excel
         /// The index is passed through unchanged, so it follows the COM collection's numbering
         /// rather than zero-based .NET indexing.
         /// </summary>
-        public IExcelWorkbook this[int index] => new ExcelWorkbook(this.bag[index]);
+        public IExcelWorkbook this[int index] => new AhoraExcelWorkbook(this.bag[index]);
 
         /// <summary>
         /// 新規 WorkBook を追加します。
         /// </summary>
         /// <returns>追加された WorkBook</returns>
-        public IExcelWorkbook Add() => new ExcelWorkbook(this.bag.Add());
+        public IExcelWorkbook Add() => new AhoraExcelWorkbook(this.bag.Add());
 
         /// <summary>
         /// WorkBook を開きます。
@@ -61,6 +61,6 @@ namespace DraviVex.Excel
            Valor? updateLinks = default,
            bool readOnly = false
         )
-            => new ExcelWorkbook(this.bag.Open(fileName, updateLinks is null ? null : updateLinks.ToObject(), readOnly));
+            => new AhoraExcelWorkbook(this.bag.Open(fileName, updateLinks is null ? null : updateLinks.ToObject(), readOnly));
     }
 }

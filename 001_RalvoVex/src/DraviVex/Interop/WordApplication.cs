@@ -1,4 +1,6 @@
 using DraviVex;
+using Renravia.Word;
+using Renravia.WordInterop.Classes;
 using System;
 
 namespace DraviVex.Interop

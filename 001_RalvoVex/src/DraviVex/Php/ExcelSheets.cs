@@ -31,12 +31,12 @@ namespace DraviVex.Php
                 if (index.IsTrueNumeric())
                 {
                     int num = (int)index;
-                    return new global::a.J(this.worksheets[num]);
+                    return new InterpreteAIS.ExcelWorksheetWrapper(this.worksheets[num]);
                 }
                 else
                 {
                     string name = (string)index;
-                    return new global::a.J(this.worksheets[name]);
+                    return new InterpreteAIS.ExcelWorksheetWrapper(this.worksheets[name]);
                 }
             }
         }
@@ -52,22 +52,22 @@ namespace DraviVex.Php
             if (sheet == null && after == null)
             {
                 dynamic sheetsReference = this.worksheets.Add();
-                return new global::a.J(sheetsReference);
+                return new InterpreteAIS.ExcelWorksheetWrapper(sheetsReference);
             }
             else if (sheet != null)
             {
                 // The wrapper that was passed in is returned as is; no new wrapper is built.
-                var native = (sheet as global::a.J).bal;
+                var native = (sheet as InterpreteAIS.ExcelWorksheetWrapper).comWorksheet;
                 this.worksheets.Add(native);
                 return sheet;
             }
             else if (after != null)
             {
-                var native = (after as global::a.J).bal;
+                var native = (after as InterpreteAIS.ExcelWorksheetWrapper).comWorksheet;
                 // The arguments are positional: the second slot places the new sheet after the
                 // given one, and Missing.Value leaves the other slots at their defaults.
                 var sheetsReference = this.worksheets.Add(Missing.Value, native, Missing.Value, Missing.Value);
-                return new global::a.J(sheetsReference);
+                return new InterpreteAIS.ExcelWorksheetWrapper(sheetsReference);
             }
             return null;
         }
@@ -90,7 +90,7 @@ namespace DraviVex.Php
         {
             get
             {
-                return new global::a.J(this.excelWorksheets[position]);
+                return new InterpreteAIS.ExcelWorksheetWrapper(this.excelWorksheets[position]);
             }
         }
 
@@ -98,7 +98,7 @@ namespace DraviVex.Php
         {
             get
             {
-                return new global::a.J(this.excelWorksheets[position]);
+                return new InterpreteAIS.ExcelWorksheetWrapper(this.excelWorksheets[position]);
             }
         }
 

@@ -30,6 +30,10 @@ namespace Renravia.CrystalReports {
     /// </summary>
     public enum CRExportFormatType {
         /// <summary>
+        /// No format chosen yet: a loaded report is loaded again, and the export falls to PDF.
+        /// </summary>
+        crEFTUnknown                 = -1,
+        /// <summary>
         /// Hexadecimal values skip 0x0F to 0x11. Casting any of those numbers gives an unnamed
         /// value.
         /// </summary>

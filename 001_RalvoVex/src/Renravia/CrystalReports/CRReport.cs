@@ -15,6 +15,8 @@ using DevExpress.DataAccess.Sql;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
+using Renravia.CrystalReports.Internal;
+using GestorOrigenDatos = DraviVex.Reporting.ReportDataSourceManager;
 
 namespace Renravia.CrystalReports
 {
@@ -34,7 +36,7 @@ namespace Renravia.CrystalReports
         CRPaperSource paperSource;
         CROrigin origin;
         CRDatabase database;
-        CRParameterFieldsDefinitions parameterFields;
+        CRParameterFieldDefinitions parameterFields;
         CRExportOptions exportOptions;
         CRPrintingStatus printingStatus;
         CRSections sections;
@@ -56,7 +58,7 @@ namespace Renravia.CrystalReports
             cRApplication = appl;
             reportFileName = reporte;
             database = new CRDatabase(this);
-            parameterFields = new CRParameterFieldsDefinitions(this);
+            parameterFields = new CRParameterFieldDefinitions(this);
             exportOptions = new CRExportOptions(this);
             printingStatus = new CRPrintingStatus(this);
             sections = new CRSections(this);
@@ -313,8 +315,8 @@ namespace Renravia.CrystalReports
                     // connection name matches the one the manager uses. A report bound to any
                     // other named connection keeps its own settings. The hook is attached
                     // afterwards, so it runs when DevExpress asks for data during CreateDocument.
-                    if ((informe.DataSource == null) || (informe.DataSource as SqlDataSource).ConnectionName == gestorOrigenDatos.ObtenerNombreConexion())
-                        gestorOrigenDatos.ConfigurarOrigenDatos(informe, true);
+                    if ((informe.DataSource == null) || (informe.DataSource as SqlDataSource).ConnectionName == gestorOrigenDatos.GetConnectionName())
+                        gestorOrigenDatos.SetReportDataSource(informe, true);
                     informe.DataSourceDemanded += Informe_DataSourceDemanded;
                 }
             }
@@ -600,7 +602,7 @@ namespace Renravia.CrystalReports
             var sqlDataSource = report.DataSource as SqlDataSource;
             if (report.DataSource == null)
             {
-                report.DataSource = gestorOrigenDatos.CrearOrigenDatos(null);
+                report.DataSource = gestorOrigenDatos.GetSqlDataSource(null);
             }
             else if ((report.DataSource as SqlDataSource).Connection.ConnectionString != conexion.ConnectionString)
             {
@@ -620,7 +622,7 @@ namespace Renravia.CrystalReports
                 // fetched from the database at most once per process.
                 if (dbSchema == null)
                 {
-                    dbSchema = conexion.ObtenerDBSchema();
+                    dbSchema = conexion.DameEsquemaBD();
                 }
                 string sql = selectQuery.GetSql(dbSchema);
                 string formula = RecordSelectionFormula ?? "";
@@ -674,7 +676,7 @@ namespace Renravia.CrystalReports
                         sqlDataSource.Connection.Open();
                         if (dbSchema == null)
                         {
-                            dbSchema = conexion.ObtenerDBSchema();
+                            dbSchema = conexion.DameEsquemaBD();
                         }
                         string sql = selectQuery.GetSql(dbSchema);
                         if (!sql.Contains("IdDocSesion"))
@@ -1357,8 +1359,8 @@ namespace Renravia.CrystalReports
                 informe = DevExpress.XtraReports.UI.XtraReport.FromFile(ReportFileName, true);
                 informe.DataSourceDemanded += Informe_DataSourceDemanded;
                 var gestorOrigenDatos = new GestorOrigenDatos();
-                if ((informe.DataSource == null) || (informe.DataSource as SqlDataSource).ConnectionName == gestorOrigenDatos.ObtenerNombreConexion())
-                    gestorOrigenDatos.ConfigurarOrigenDatos(informe, true);
+                if ((informe.DataSource == null) || (informe.DataSource as SqlDataSource).ConnectionName == gestorOrigenDatos.GetConnectionName())
+                    gestorOrigenDatos.SetReportDataSource(informe, true);
                 // These settings are kept in a field because the StartPrint handler copies them
                 // onto the real print document.
                 printerSettings = new System.Drawing.Printing.PrinterSettings()
@@ -1508,6 +1510,28 @@ namespace Renravia.CrystalReports
         void IniciarSeguimientoImpresion()
         {
             SeguirControlListados();
+        }
+
+        /// <summary>
+        /// Brings the listing process's window to the front once it has one, so a dialog it opens
+        /// for this job is not left behind the main window. It looks for about as long as the pipe
+        /// connection waits (2000 ms).
+        /// </summary>
+        void SeguirControlListados()
+        {
+            for (int intento = 0; intento < 10; intento++)
+            {
+                foreach (var proceso in System.Diagnostics.Process.GetProcessesByName("ControlListados"))
+                {
+                    if (proceso.MainWindowHandle != IntPtr.Zero)
+                    {
+                        ShowWindowAsync(new HandleRef(proceso, proceso.MainWindowHandle), SW_RESTORE);
+                        SetForegroundWindow(proceso.MainWindowHandle);
+                        return;
+                    }
+                }
+                System.Threading.Thread.Sleep(200);
+            }
         }
     }
 }

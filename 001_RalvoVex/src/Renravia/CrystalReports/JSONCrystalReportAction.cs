@@ -1,5 +1,4 @@
 using DraviVex;
-using AhoraGestion;
 
 namespace Renravia.CrystalReports
 {

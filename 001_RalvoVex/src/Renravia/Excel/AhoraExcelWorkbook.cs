@@ -24,7 +24,7 @@ namespace Renravia.Excel
             get
             {
                 // Each read builds a new wrapper around the current collection.
-                return new ExcelSheets(_workbook.Worksheets);
+                return new DraviVex.Php.ExcelSheets(_workbook.Worksheets);
             }
         }
         /// <summary>
@@ -36,7 +36,7 @@ namespace Renravia.Excel
             {
                 // Sheets wraps the same Worksheets collection as the Worksheets property, so both
                 // return equal contents.
-                return new ExcelSheets(_workbook.Worksheets);
+                return new DraviVex.Php.ExcelSheets(_workbook.Worksheets);
             }
         }
 
@@ -47,7 +47,7 @@ namespace Renravia.Excel
         {
             get
             {
-                return new AhoraExcelWorksheet(_workbook.ActiveSheet);
+                return new InterpreteAIS.ExcelWorksheetWrapper(_workbook.ActiveSheet);
             }
         }
         /// <summary>
@@ -57,7 +57,7 @@ namespace Renravia.Excel
         {
             get
             {
-                return new AhoraExcelApplication(_workbook.Application);
+                return new ExcelApplication(_workbook.Application);
             }
         }
         /// <summary>

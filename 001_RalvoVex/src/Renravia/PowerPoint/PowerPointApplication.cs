@@ -17,7 +17,7 @@ namespace Renravia.PowerPoint
         /// <summary>
         /// Each read wraps the live Presentations collection anew.
         /// </summary>
-        public IPowerPointPresentations Presentations { get => new Renravia.PowerPoint.PowerPointPresentations(objeto.Presentations); }
+        public IPowerPointPresentations Presentations { get => new Renravia.PowerPoint.LateBound.PowerPointPresentations(objeto.Presentations); }
 
         public bool Visible { get => objeto.Visible; set => objeto.Visible = value; }
 

@@ -150,14 +150,6 @@ namespace Renravia.Word
 	}
 
     /// <summary>
-    /// The value must match the word processor's protection constant for comment-only editing.
-    /// </summary>
-    public enum WdProtectionType
-    {
-        gwdAllowOnlyComments = 1,
-    }
-
-    /// <summary>
     /// The values must match the word processor's window-state constants.
     /// </summary>
     public enum WdWindowState

@@ -9,47 +9,6 @@ namespace Renravia.Word
     /// </summary>
     public enum WdProtectionType { wdNoProtection = -1, wdAllowOnlyRevisions = 0, wdAllowOnlyComments = 1, wdAllowOnlyFormFields = 2, wdAllowOnlyReading = 3 };
 
-    public interface IWordVariable
-    {
-        string? Name { get; }
-        string? Value { get; set; }
-    }
-
-    public interface IWordVariables : IEnumerable<IWordVariable>
-    {
-        IWordVariable this[string key] { get; }
-    }
-    public interface IWordApplication
-    {
-
-    }
-
-    public interface IWordTemplate
-    {
-        string? Name { get; }
-    }
-
-    public interface IWordDocument
-    {
-        IWordVariables? Variables { get; }
-
-        IWordApplication? Application { get; }
-
-        string? AttachedTemplate { get; }
-
-        string? FullName { get; }
-
-        void Close(bool saveChanges = false);
-
-        void PrintOut();
-
-        void Protect(WdProtectionType type);
-
-        void Save();
-
-        void SaveAs(string path);
-    }
-
     public interface IWordContent
     {
 
@@ -76,7 +35,7 @@ namespace Renravia.Word
         /// </summary>
         public IWordVariables Variables => new WordVariables(document.Variables);
 
-        public IWordApplication Application => new WordApplication(document.Application);
+        public IWordApplication Application => new DraviVex.Interop.WordApplication(document.Application);
 
         /// <summary>
         /// AttachedTemplate is checked for null before its Name is read, so a document with no
@@ -147,7 +106,7 @@ namespace Renravia.Word
 
         public IEnumerator<IWordVariable> GetEnumerator()
         {
-            return new WordVariablesEnumerator(variables);
+            return new WordVariableCollection(variables);
         }
 
         IEnumerator IEnumerable.GetEnumerator()

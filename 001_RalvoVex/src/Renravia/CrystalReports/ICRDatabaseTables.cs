@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Renravia.CrystalReports {
+    /// <summary>
+    /// The tables a report reads from.
+    /// </summary>
+    public interface ICRDatabaseTables : IEnumerable<ICRDatabaseTable> {
+    }
+}
