@@ -5,5 +5,9 @@ namespace AhoraEmpresa
     /// </summary>
     public interface IEmpresa
     {
+        /// <summary>
+        /// A field of the company record by column name (the header colours EnlaceObjetos reads).
+        /// </summary>
+        DraviVex.Valor this[string campo] { get; }
     }
 }

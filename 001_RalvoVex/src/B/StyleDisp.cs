@@ -26,10 +26,10 @@ namespace B
                 this.column = gridColumn;
                 // The column is cast to k; when FetchStyle is set, the colours stored on the
                 // column replace those of the appearance once, at construction.
-                if(((k)this.column).FetchStyle)
+                if(((CntGridUsuarioColumn)this.column).FetchStyle)
                 {
-                    this.appearance.ForeColor = ((k)gridColumn).ForeColor;
-                    this.appearance.BackColor = ((k)gridColumn).BackColor;
+                    this.appearance.ForeColor = ((CntGridUsuarioColumn)gridColumn).ForeColor;
+                    this.appearance.BackColor = ((CntGridUsuarioColumn)gridColumn).BackColor;
                 }
             }
         }

@@ -82,7 +82,7 @@ namespace DataAccess
                 // The incoming string is split into its parts, and any part whose normalized,
                 // lower-cased form contains the filtered key is dropped. Every kept part gets the
                 // separator appended again, so the rebuilt string always ends with one.
-                string[] connStrArray = value.Split(aou.atu.UY());
+                string[] connStrArray = value.Split(new[] { aou.atu.UY() }, StringSplitOptions.None);
                 string connStr = aou.atu.c();
                 foreach (string connStrItem in connStrArray)
                 {
@@ -162,16 +162,16 @@ namespace DataAccess
                 // While a boolean column is edited in a check editor on the grid's current row,
                 // the value comes from the editor. The table value is not read, so the caller sees
                 // the state the user has not yet committed.
-                if(Grid != null && Grid.SoloArray && table.Columns[iColumn - columnLowerBound].DataType == typeof(bool) && (Grid as RalvoVex.CntGridUsuario).P() is CheckEdit && Grid.Row == iRow)
+                if(Grid != null && Grid.SoloArray && table.Columns[iColumn - columnLowerBound].DataType == typeof(bool) && (Grid as RalvoVex.CntGridUsuario).ObtenerGridView().ActiveEditor is CheckEdit && Grid.Row == iRow)
                 {
-                    return new DraviVex.Valor((Grid as RalvoVex.CntGridUsuario).p());
+                    return new DraviVex.Valor((Grid as RalvoVex.CntGridUsuario).ObtenerGridView().EditingValue);
                 }
                 if (Grid != null)
                 {
                     // When a grid is attached, the row is read from the grid view at that position
                     // instead of from the table. If the grid shows rows in another order, the two
                     // can differ.
-                    var row = ((Grid as RalvoVex.CntGridUsuario).i().GetRow(iRow - rowLowerBound) as DataRowView).Row;
+                    var row = ((Grid as RalvoVex.CntGridUsuario).ObtenerGridView().GetRow(iRow - rowLowerBound) as DataRowView).Row;
                     var field = table.Rows[iRow - rowLowerBound];
                     return new DraviVex.Valor(row[iColumn - columnLowerBound]);
                 }

@@ -3,10 +3,7 @@ using DraviVex.VBA;
 using RalvoVex;
 using TorvoDex;
 using LorlaRo;
-using LorlaRo.Api;
 using LorlaRo.Interfaces;
-using LorlaRo.Models.Api;
-using LorlaRo.WebServices;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -22,6 +19,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
+using DateTime = System.DateTime;
 using static LorlaRo.ConstantesLicencias;
 
 namespace DraviVex
@@ -58,7 +56,7 @@ namespace DraviVex
 				}
 				catch (Exception ex)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "VERSION_MAJOR o VERSION_MINOR faltan (o el valor es incorrecto) en la tabla PARAMETROS de B.D.  " + ex.Message, traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "VERSION_MAJOR o VERSION_MINOR faltan (o el valor es incorrecto) en la tabla PARAMETROS de B.D.  " + ex.Message, formIgnorar: false);
 					return false;
 				}
 				string versionWeb = "0.0.0.0";
@@ -72,7 +70,7 @@ namespace DraviVex
 				}
 				catch (Exception ex2)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "VERSION_MAJOR o VERSION_MINOR faltan (o el valor es incorrecto) en la tabla PARAMETROS de B.D.  " + ex2.Message, traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "VERSION_MAJOR o VERSION_MINOR faltan (o el valor es incorrecto) en la tabla PARAMETROS de B.D.  " + ex2.Message, formIgnorar: false);
 					return false;
 				}
 				if (versionWeb != "0.0.0.0")
@@ -94,7 +92,7 @@ namespace DraviVex
 				// turns that into false.
 				if (version < aplicacionActual)
 				{
-					if (ParametroBool("PUEDE_ACTUALIZAR_APLICACION"))
+					if (Sesion.ParametroBool("PUEDE_ACTUALIZAR_APLICACION"))
 					{
 						if (Interaction.MsgBox($"La aplicación instalada ({aplicacionActual}) no coincide con la versión base ({version}) de la B.D.; la aplicación es posterior.\r\nDesea realizar la actualización de la aplicación.", VbMsgBoxStyle.vbYesNo | VbMsgBoxStyle.vbQuestion, "Actualización de la aplicación") == VbMsgBoxResult.vbYes)
 						{
@@ -108,7 +106,7 @@ namespace DraviVex
 			}
 			catch (Exception ex3)
 			{
-				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, ex3.Message, traceCondicional: false);
+				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, ex3.Message, formIgnorar: false);
 				return false;
 			}
 		}
@@ -197,7 +195,7 @@ namespace DraviVex
 			}
 			catch (Exception ex3)
 			{
-				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "", 0, ex3.Message, traceCondicional: false);
+				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "", 0, ex3.Message, formIgnorar: false);
 				return false;
 			}
 		}
@@ -207,16 +205,16 @@ namespace DraviVex
 			string carpetaConPaquetes;
 			try
 			{
-				carpetaConPaquetes = (string)ParametroValor("RUTA_PAQUETES");
+				carpetaConPaquetes = (string)Sesion.ParametroValor("RUTA_PAQUETES");
 				if (string.IsNullOrEmpty(carpetaConPaquetes))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "La ruta de los paquetes no está especificado.", traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "La ruta de los paquetes no está especificado.", formIgnorar: false);
 					return;
 				}
 				carpetaConPaquetes = Path.Combine(carpetaConPaquetes, "Actualizaciones");
 				if (!Directory.Exists(carpetaConPaquetes))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "No existe la ruta '" + carpetaConPaquetes + "'.", traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "No existe la ruta '" + carpetaConPaquetes + "'.", formIgnorar: false);
 					return;
 				}
 				string strPaqueteMenosVersion = nuevaVersion.ToString().Replace("00", "0");
@@ -226,11 +224,11 @@ namespace DraviVex
 				// traced, and nothing is launched.
 				if (instaladores.Length == 0)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "No se ha encontrado ningún paquete de instalación en '" + carpetaConPaquetes + "'.", traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "No se ha encontrado ningún paquete de instalación en '" + carpetaConPaquetes + "'.", formIgnorar: false);
 				}
 				else if (instaladores.Length > 1)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "En la carpeta '" + carpetaConPaquetes + "' no puede haber más de un paquete de instalació.", traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "VersionIncorrecta", 0, "En la carpeta '" + carpetaConPaquetes + "' no puede haber más de un paquete de instalació.", formIgnorar: false);
 				}
 				else
 				{
@@ -264,7 +262,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "EjecutarPaqueteActualizacion", 0, ex.Message, traceCondicional: false);
+				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "EjecutarPaqueteActualizacion", 0, ex.Message, formIgnorar: false);
 			}
 		}
 
@@ -280,13 +278,13 @@ namespace DraviVex
 				}
 				// Only the licence row with the highest ID_LICENCIA is used.
 				DataTable tbLicencia = GetDataTable("SELECT TOP 1 ID_LICENCIA, LICENCIA FROM LICENCIAS WITH (NOLOCK) ORDER BY ID_LICENCIA DESC");
-				int ID_BASE_DATOS = (int)ParametroValor("ID_BASE_DATOS");
-				int ID_EMPLEADO = (int)ParametroValor("ID_EMPLEADO", IdEmpleado);
+				int ID_BASE_DATOS = (int)Sesion.ParametroValor("ID_BASE_DATOS");
+				int ID_EMPLEADO = (int)Sesion.ParametroValor("ID_EMPLEADO", IdEmpleado);
 				// A missing or empty licence opens the licence form on the UI thread and refuses
 				// the connection.
 				if (tbLicencia.Rows.Count == 0 || tbLicencia.Rows[0]["LICENCIA"].ToString() == "")
 				{
-					bkk.MainForm.Invoca(new MethodInvoker(ShowLicenciaForm));
+					bkk.MainForm.Invoca(new MethodInvoker(g));
 					return false;
 				}
 				Dictionary<string, object> dictionary;
@@ -294,11 +292,11 @@ namespace DraviVex
 				{
 					// The stored licence is decrypted and then parsed as a JSON object. Any
 					// failure in either step counts as an invalid product key.
-					dictionary = JsonSerializer.Deserialize<Dictionary<string, object>>(LorlaRo.CriptoHelper.Decrypt(tbLicencia.Rows[0]["LICENCIA"].ToString()));
+					dictionary = JsonSerializer.Deserialize<Dictionary<string, object>>(global::A.G.A(tbLicencia.Rows[0]["LICENCIA"].ToString()));
 				}
 				catch (Exception)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, "Coherencia de la clave del producto.", traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, "Coherencia de la clave del producto.", formIgnorar: false);
 					return false;
 				}
 				int NumeroClaves = 0;
@@ -306,7 +304,7 @@ namespace DraviVex
 				// validation stops with a trace naming that field.
 				if (!dictionary.ContainsKey("NumeroClaves") || dictionary["NumeroClaves"] == null || !int.TryParse(dictionary["NumeroClaves"].ToString(), out NumeroClaves))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(25418, "Número de claves sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(25418, "Número de claves sea válido."), formIgnorar: false);
 					return false;
 				}
 				// The seat count is raised by one before it is compared with ID_BASE_DATOS. For
@@ -315,65 +313,65 @@ namespace DraviVex
 				DateTime FechaFinPrueba = DateTime.Now;
 				if (!dictionary.ContainsKey("FechaFinPrueba") || dictionary["FechaFinPrueba"] == null || !DateTime.TryParse(dictionary["FechaFinPrueba"].ToString(), out FechaFinPrueba))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(25419, "Fecha de fin de prueba sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(25419, "Fecha de fin de prueba sea válido."), formIgnorar: false);
 					return false;
 				}
 				bool Suspendida = false;
 				if (!dictionary.ContainsKey("Suspendida") || dictionary["Suspendida"] == null || !bool.TryParse(dictionary["Suspendida"].ToString(), out Suspendida))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(25420, "Licencia suspendida sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(25420, "Licencia suspendida sea válido."), formIgnorar: false);
 					return false;
 				}
 				int TipoLicencia = -1;
 				if (!dictionary.ContainsKey("TipoLicencia") || dictionary["TipoLicencia"] == null || !int.TryParse(dictionary["TipoLicencia"].ToString(), out TipoLicencia))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "TipoLicencia sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "TipoLicencia sea válido."), formIgnorar: false);
 					return false;
 				}
 				int IdProducto = -1;
 				if (!dictionary.ContainsKey("IdProducto") || dictionary["IdProducto"] == null || !int.TryParse(dictionary["IdProducto"].ToString(), out IdProducto))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "IdProducto sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "IdProducto sea válido."), formIgnorar: false);
 					return false;
 				}
 				int Dias = -1;
 				if (!dictionary.ContainsKey("Dias") || dictionary["Dias"] == null || !int.TryParse(dictionary["Dias"].ToString(), out Dias))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "Dias sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "Dias sea válido."), formIgnorar: false);
 					return false;
 				}
 				string ClaveLicencia = null;
 				if (!dictionary.ContainsKey("ClaveLicencia") || dictionary["ClaveLicencia"] == null || string.IsNullOrEmpty(dictionary["ClaveLicencia"].ToString()))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "ClaveLicencia sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "ClaveLicencia sea válido."), formIgnorar: false);
 					return false;
 				}
 				ClaveLicencia = dictionary["ClaveLicencia"].ToString();
 				DateTime FechaFinLCMcertificar = DateTime.Now;
 				if (!dictionary.ContainsKey("FechaFinLCMcertificar") || dictionary["FechaFinLCMcertificar"] == null || !DateTime.TryParse(dictionary["FechaFinLCMcertificar"].ToString(), out FechaFinLCMcertificar))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "FechaFinLCMcertificar sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "FechaFinLCMcertificar sea válido."), formIgnorar: false);
 					return false;
 				}
 				string VersionProducto = null;
 				// VersionProducto may be null, which is read as "", but the key itself must exist.
 				if (!dictionary.ContainsKey("VersionProducto"))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "VersionProducto sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "VersionProducto sea válido."), formIgnorar: false);
 					return false;
 				}
 				VersionProducto = ((dictionary["VersionProducto"] != null) ? dictionary["VersionProducto"].ToString() : "");
 				string VersionDesde = null;
 				if (!dictionary.ContainsKey("VersionDesde") || dictionary["VersionDesde"] == null || string.IsNullOrEmpty(dictionary["VersionDesde"].ToString()))
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "VersionDesde sea válido."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "VersionDesde sea válido."), formIgnorar: false);
 					return false;
 				}
 				VersionDesde = dictionary["VersionDesde"].ToString();
 				// A licence whose Dias value is not 2 is rejected as belonging to another product.
 				if (Dias != 2)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Licencia no pertenece al Producto."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Licencia no pertenece al Producto."), formIgnorar: false);
 					return false;
 				}
 				// With CONEXION_SENSEI set, only product 16 is accepted. Otherwise product 15 maps
@@ -382,7 +380,7 @@ namespace DraviVex
 				{
 					if (IdProducto != 16)
 					{
-						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Licencia no pertenece al producto homologado Verifactu."), traceCondicional: false);
+						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Licencia no pertenece al producto homologado Verifactu."), formIgnorar: false);
 						return false;
 					}
 					blw = EProductoLicencia.eProductoLicenciaSensei;
@@ -391,19 +389,19 @@ namespace DraviVex
 				{
 					if (IdProducto != 15 && IdProducto != 16)
 					{
-						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Licencia no pertenece a la Base de Datos."), traceCondicional: false);
+						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Licencia no pertenece a la Base de Datos."), formIgnorar: false);
 						return false;
 					}
 					blw = ((IdProducto != 15) ? EProductoLicencia.eProductoLicenciaVerifactu : EProductoLicencia.eProductoLicenciaNoVerifactu);
 				}
 				if (ID_BASE_DATOS > NumeroClaves)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El número de claves es inferior al manejado por la Licencia actual."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El número de claves es inferior al manejado por la Licencia actual."), formIgnorar: false);
 					return false;
 				}
 				if (Suspendida)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La licencia está suspendida."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La licencia está suspendida."), formIgnorar: false);
 					return false;
 				}
 				// Days are counted on dates only. A negative value means the trial has expired. A
@@ -412,7 +410,7 @@ namespace DraviVex
 				TimeSpan timeSpanPrueba = FechaFinPrueba.Date - DateTime.Today.Date;
 				if (timeSpanPrueba.Days < 0)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La licencia de prueba ha caducado."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La licencia de prueba ha caducado."), formIgnorar: false);
 					return false;
 				}
 				if (timeSpanPrueba.Days < 7)
@@ -423,7 +421,7 @@ namespace DraviVex
 				// outright, instead of returning false.
 				if (ID_EMPLEADO == 0)
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Empleado asignado al usuario no es correcto."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Empleado asignado al usuario no es correcto."), formIgnorar: false);
 					try
 					{
 						if (ProcessTF != null)
@@ -438,12 +436,12 @@ namespace DraviVex
 				}
 				if (VersionProducto.Trim().ToLower() != this.VERSION_INSTALACION().Trim().ToLower())
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Versión de la Instalación no coincide."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La Versión de la Instalación no coincide."), formIgnorar: false);
 					return false;
 				}
 				if (VersionDesde.Trim().ToLower() != this.VERSION_PRODUCTO().Trim().ToLower())
 				{
-					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La versión de " + VERSION_NOMBRE + " no coincide en el Servidor."), traceCondicional: false);
+					bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "La versión de " + VERSION_NOMBRE + " no coincide en el Servidor."), formIgnorar: false);
 					return false;
 				}
 				string clientHash = this.ID_CLIENTE();
@@ -468,18 +466,18 @@ namespace DraviVex
 						}
 						else
 						{
-							bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Nombre del Host no es correcto."), traceCondicional: false);
+							bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Nombre del Host no es correcto."), formIgnorar: false);
 							return false;
 						}
 					}
 					if (dictLicenciaDB["DB"].ToString().Trim().ToLower() != dictLicenciaClient["DB"].ToString().Trim().ToLower())
 					{
-						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Nombre de la Base de Datos no es correcto."), traceCondicional: false);
+						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Nombre de la Base de Datos no es correcto."), formIgnorar: false);
 						return false;
 					}
 					if (dictLicenciaDB["User"].ToString().Trim().ToLower() != dictLicenciaClient["User"].ToString().Trim().ToLower())
 					{
-						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Nombre del Usuario no es correcto."), traceCondicional: false);
+						bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Nombre del Usuario no es correcto."), formIgnorar: false);
 						return false;
 					}
 					// Only licence type 3 also binds to HOSTID and HOSTKEA.
@@ -487,12 +485,12 @@ namespace DraviVex
 					{
 						if (dictLicenciaDB["HOSTID"].ToString() != dictLicenciaClient["HOSTID"].ToString())
 						{
-							bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Identificador único del Servidor no coincide."), traceCondicional: false);
+							bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El Identificador único del Servidor no coincide."), formIgnorar: false);
 							return false;
 						}
 						if (dictLicenciaDB["HOSTKEA"].ToString() != dictLicenciaClient["HOSTKEA"].ToString())
 						{
-							bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El identificador del Usuario del sistema no coincide.\r\nPóngase en contacto con el Administrador del sistema."), traceCondicional: false);
+							bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, Traducir(0, "El identificador del Usuario del sistema no coincide.\r\nPóngase en contacto con el Administrador del sistema."), formIgnorar: false);
 							return false;
 						}
 					}
@@ -515,7 +513,7 @@ namespace DraviVex
 			}
 			catch (Exception ex3)
 			{
-				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, ex3.Message, traceCondicional: false);
+				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "LicenciaIncorrecta", 0, ex3.Message, formIgnorar: false);
 				return false;
 			}
 		}
@@ -548,7 +546,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "", 0, ex.Message, traceCondicional: false);
+				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "", 0, ex.Message, formIgnorar: false);
 			}
 		}
 
@@ -566,7 +564,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "", 0, ex.Message, traceCondicional: false);
+				bkj.Trace(TracerOrigen.TError, nameof(Conexion), "", 0, ex.Message, formIgnorar: false);
 				return false;
 			}
 		}
@@ -589,13 +587,13 @@ namespace DraviVex
 			blu.Stop();
 			// When a session row exists for the user, it is deleted, the user is told, and the
 			// process exits. The timer is restarted only when no such row was found.
-			if ((int)ValorEnTablaConexion("SELECT COUNT(ID_USUARIO) FROM SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false) > 0)
+			if ((int)DameValorCampo("SELECT COUNT(ID_USUARIO) FROM SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false) > 0)
 			{
-				string NOMBRE_USUARIO = (string)ValorEnTablaConexion("SELECT NOMBRE_USUARIO FROM USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false);
+				string NOMBRE_USUARIO = (string)DameValorCampo("SELECT NOMBRE_USUARIO FROM USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false);
 				ExecuteSql("DELETE SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv });
 				if (bkk != null && bkk.MainForm != null)
 				{
-					bkk.MainForm.Invoca(new MethodInvoker(MostrarDesconexionBloqueo));
+					bkk.MainForm.Invoca(new MethodInvoker(H));
 				}
 				Interaction.MsgBox(CUtil.Sprintf(Traducir(26172, "Se ha perdido la conexión de la sesión de BD para el usuario system: " + NOMBRE_USUARIO + "\r\nLa aplicación se va a cerrar."), Array.Empty<Valor>()), VbMsgBoxStyle.vbCritical, Traducir(18969, "Error de Conexión"));
 				Desconecta();
@@ -622,7 +620,7 @@ namespace DraviVex
 					// procedure prepares the data and the second returns the result sets.
 					cnn.Open();
 					TransaccionErp(cnn, null);
-					TransaccionErp(cnn, null, isCommit: false);
+					OptionSetCore(cnn, null, false);
 					using (SqlCommand cmd3 = new SqlCommand("WApk_ExecuteMultiTable", cnn))
 					{
 						cmd3.CommandType = CommandType.StoredProcedure;
@@ -634,7 +632,7 @@ namespace DraviVex
 						using SqlDataAdapter da = new SqlDataAdapter(cmd2);
 						da.Fill(ds);
 					}
-					TransaccionErp(cnn, null, isCommit: true);
+					OptionSetCore(cnn, null, true);
 				}
 				// Result sets arrive in pairs: a header table whose first row holds TABLENAME,
 				// followed by its data table. Both are removed from ds on each pass, so the loop
@@ -664,13 +662,13 @@ namespace DraviVex
 				ble = dsLog;
 				// The add-in lookup is started without waiting for it, after ble has been
 				// published.
-				_ = Task.Run(new Action(consultarAddInAplicacion));
+				_ = Task.Run(new Action(ComprobarAddInAplicacion));
 				TimeSpan interval = DateTime.Now - start;
 				bkm.LogInformation($"Consulta masiva por segundo plano terminado en {interval}", Array.Empty<object>());
 			}
 			catch (Exception ex)
 			{
-				InterceptarExcepcion(ex);
+				a(ex);
 				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", ex);
 			}
 		}
@@ -695,7 +693,7 @@ namespace DraviVex
 			}
 			catch (Exception excepcion)
 			{
-				InterceptarExcepcion(excepcion);
+				a(excepcion);
 				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", excepcion);
 			}
 		}
@@ -716,7 +714,7 @@ namespace DraviVex
 					{
 						DataRow dr = rows[0];
 						sc = GalmeTix.Current.GetService<SettingsErp>();
-						ConexionSettings confConexion = sc.Conexiones.Where((ConexionSettings c) => c.Name == (string)ParametroValor("NAME_SERVER")).FirstOrDefault();
+						ConexionSettings confConexion = sc.Conexiones.Where((ConexionSettings c) => c.NombreConexion == (string)Sesion.ParametroValor("NAME_SERVER")).FirstOrDefault();
 						if (confConexion == null)
 						{
 							return;
@@ -745,7 +743,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", 0, InterceptarExcepcion(ex), traceCondicional: false);
+				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", 0, a(ex), formIgnorar: false);
 			}
 		}
 

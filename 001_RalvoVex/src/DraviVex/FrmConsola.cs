@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using A = aou.atu;
 
 namespace DraviVex;
+using A = aou.atu;
 
 /// <summary>
 /// Developer console: the memo holds the script, F5 runs it against the connection and replaces the

@@ -65,6 +65,9 @@ namespace DraviVex
 		dbgNoAddNew = 0,
 		dbgAddNewCurrent = 1,
 		dbgAddNewPending = 2,
+		etAddNewFromArray = 3,
+		etAddNewFromCollection = 4,
+		etEditarDesdeColeccion = 5,
 	}
 	public enum ECellTipPresentationConstants
 	{

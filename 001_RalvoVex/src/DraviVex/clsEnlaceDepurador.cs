@@ -169,7 +169,7 @@ namespace DraviVex
                                 // In any other mode the change is queued and only handled in
                                 // AlSalirDepurador when the IDE exits. m_pendientes stays null
                                 // until one of the Depurar methods creates it.
-                                m_pendientes.Add(new FicheroPendiente { Fecha = DateTime.Now, Modificado = true, Archivo = args.FullPath });
+                                m_pendientes.Add(new FicheroPendiente { Fecha = System.DateTime.Now, Modificado = true, Archivo = args.FullPath });
                             }
 
                         }
@@ -215,17 +215,17 @@ namespace DraviVex
                         if (Interaction.MsgBox(aou.atu.NR() + args.FullPath + aou.atu.Ns(), VbMsgBoxStyle.vbYesNo | VbMsgBoxStyle.vbQuestion) == VbMsgBoxResult.vbNo)
                             return;
 
-                        m_conexion.ExecuteSql(aou.atu.NT(), l_namespace, l_libreria);
+                        m_conexion.ExecuteSql(aou.atu.NT(), new Valor[] { l_namespace, l_libreria });
                         m_conexion.RefrescaCacheSesion(aou.atu.LW());
                     }
                     else if (m_seguimiento == ESeguimientoFicherosDepuracion.AutoGuardado)
                     {
-                        m_conexion.ExecuteSql(aou.atu.NT(), l_namespace, l_libreria);
+                        m_conexion.ExecuteSql(aou.atu.NT(), new Valor[] { l_namespace, l_libreria });
                         m_conexion.RefrescaCacheSesion(aou.atu.LW());
                     }
                     else
                     {
-                        m_pendientes.Add(new FicheroPendiente { Fecha = DateTime.Now, Eliminado = true, Archivo = args.FullPath });
+                        m_pendientes.Add(new FicheroPendiente { Fecha = System.DateTime.Now, Eliminado = true, Archivo = args.FullPath });
                     }
                 }
                 // The development assembly is recognised by a name ending in Bd, then BDAActual
@@ -293,7 +293,7 @@ namespace DraviVex
                     }
                     else
                     {
-                        m_pendientes.Add(new FicheroPendiente { Fecha = DateTime.Now, Creado = true, Archivo = args.FullPath });
+                        m_pendientes.Add(new FicheroPendiente { Fecha = System.DateTime.Now, Creado = true, Archivo = args.FullPath });
                     }
                 }
                 // Creating the development assembly points the session's DebugAssemblyPath at it.
@@ -359,7 +359,7 @@ namespace DraviVex
                     }
                     else
                     {
-                        m_pendientes.Add(new FicheroPendiente { Fecha = DateTime.Now, Modificado = true, Archivo = args.FullPath });
+                        m_pendientes.Add(new FicheroPendiente { Fecha = System.DateTime.Now, Modificado = true, Archivo = args.FullPath });
                     }
                 }
                 // A rebuilt development assembly updates DebugAssemblyPath to the file just
@@ -500,7 +500,7 @@ namespace DraviVex
                             string l_codigo = System.IO.File.ReadAllText(l_pendienteActualizar.Archivo);
                             if (ValidaFichero(l_pendienteActualizar.Archivo, l_codigo, ref l_namespace, ref l_libreria, ref l_clase))
                             {
-                                m_conexion.ExecuteSql(aou.atu.NT(), l_libreria, l_clase);
+                                m_conexion.ExecuteSql(aou.atu.NT(), new Valor[] { l_libreria, l_clase });
                                 m_conexion.RefrescaCacheSesion(aou.atu.LW());
                             }
                         }
@@ -766,7 +766,7 @@ namespace DraviVex
                 if (string.IsNullOrEmpty(l_clase))
                 {
                     l_clase = aou.atu.BD() + l_librerias + aou.atu.ni() + l_nameSpace + aou.atu.nJ() + l_nameSpace + aou.atu.nj() + l_nameSpace + aou.atu.nK() + l_nameSpace + aou.atu.nk() + l_nameSpace + aou.atu.nL();
-                    m_conexion.ExecuteSql(aou.atu.nl(), (Valor)l_clase, (Valor)l_puntoMontaje);
+                    m_conexion.ExecuteSql(aou.atu.nl(), new Valor[] { l_clase, l_puntoMontaje });
                 }
                 GeneraProyecto(EOrigenCodigoDepurador.EOrigenDDA, l_puntoMontaje.ToString(), l_clase);
                 // DDA sessions always save automatically, whatever this user has set.
@@ -1124,7 +1124,7 @@ namespace DraviVex
             public bool Modificado { get; set; }
             public bool Eliminado { get; set; }
             public string Archivo { get; set; }
-            public DateTime Fecha { get; set; }
+            public System.DateTime Fecha { get; set; }
         }
     }
 }

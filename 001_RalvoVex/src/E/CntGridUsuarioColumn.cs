@@ -242,7 +242,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		}
 	}
 
-	public bool GarmeFen
+	public bool EsAhoraRecurso
 	{
 		get
 		{
@@ -251,11 +251,11 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		set
 		{
 			garmeFen = value;
-			((base.View.GridControl.Parent as CntGridUsuario)).k();
+			((base.View.GridControl.Parent as CntGridUsuario)).CompruebaCustomDrawCell();
 		}
 	}
 
-	public int GarmeFenTamanyo
+	public int EsAhoraRecursoTamanyo
 	{
 		get
 		{
@@ -796,11 +796,11 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		bool cancelado = false;
 		if (cntGridUsuario.ActivarScripts)
 		{
-			cancelado = cntGridUsuario.A(aou.atu.xO(), base.AbsoluteIndex, valorAnterior);
+			cancelado = cntGridUsuario.EjecutaScriptColCancel(aou.atu.xO(), base.AbsoluteIndex, valorAnterior);
 		}
 		if (!cancelado)
 		{
-			cancelado = cntGridUsuario.A(base.View.FocusedColumn.AbsoluteIndex, valorAnterior);
+			cancelado = cntGridUsuario.OnValidate(base.View.FocusedColumn.AbsoluteIndex, valorAnterior);
 		}
 		if (cancelado)
 		{
@@ -865,7 +865,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			{
 				return;
 			}
-			IComboGrid comboGrid = (base.View.GridControl.Parent as CntGridUsuario).b(Nombre);
+			IComboGrid comboGrid = (base.View.GridControl.Parent as CntGridUsuario).Combo(Nombre);
 			if (comboGrid != null)
 			{
 				comboGrid.Sql = value;
@@ -926,7 +926,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		set
 		{
 			formatoDuracion = value;
-			((base.View.GridControl.Parent as CntGridUsuario)).j();
+			((base.View.GridControl.Parent as CntGridUsuario)).CompruebaCustomDisplayText();
 		}
 	}
 
@@ -996,6 +996,17 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 	/// as a numeric format with 2 decimals. Any other format is looked up in the application cache,
 	/// which gives the real format string and whether it is numeric or a date.
 	/// </summary>
+	/// <summary>
+	/// How the column shows its value (general or personalized display); set by the grid
+	/// configuration.
+	/// </summary>
+	public ETipoVisualizacionCampo TipoVisualizacion { get; set; }
+
+	/// <summary>
+	/// Field whose current value filters this column's combo; the combo reloads when it changes.
+	/// </summary>
+	public string FiltroCombo { get; set; }
+
 	public string Formato
 	{
 		get
@@ -1066,7 +1077,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 						repositoryItemDateEdit.Buttons.Clear();
 						column.ColumnEdit = repositoryItemDateEdit;
 					}
-					cntGridUsuario.j();
+					cntGridUsuario.CompruebaCustomDisplayText();
 					return;
 				}
 			}
@@ -1163,7 +1174,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			CntGridUsuario cntGridUsuario = base.View.GridControl.Parent as CntGridUsuario;
 			if (cntGridUsuario != null)
 			{
-				return (cntGridUsuario.b(Nombre)).TipoBusquedaCombo;
+				return (cntGridUsuario.Combo(Nombre)).TipoBusquedaCombo;
 			}
 			return ETipoBusquedaCombos.EBusquedaContiene;
 		}
@@ -1176,7 +1187,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			CntGridUsuario cntGridUsuario = base.View.GridControl.Parent as CntGridUsuario;
 			if (cntGridUsuario != null)
 			{
-				IComboGrid comboGrid = cntGridUsuario.b(Nombre);
+				IComboGrid comboGrid = cntGridUsuario.Combo(Nombre);
 				if (comboGrid != null)
 				{
 					comboGrid.TipoBusquedaCombo = value;
@@ -1234,7 +1245,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		if (!DesactivaAsist && (ConAsistente || !string.IsNullOrEmpty(Combo)) && asistente == null)
 		{
 			TorvoDex.IConexion service = GalmeTix.Current.GetService<TorvoDex.IConexion>();
-			asistente = (IAsistente)service.DorveRo(aou.atu.aGM(), out bool _, service);
+			asistente = (IAsistente)service.AhoraProceso(aou.atu.aGM(), out bool _, service);
 		}
 		return asistente;
 	}
@@ -1314,7 +1325,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 	{
 		// Editing is allowed when the selected row's new-or-existing state matches the
 		// Agregar/Editar permissions. With no selected row, the add-new mode is used in its place.
-		bool puedeEditar = ((aCnt.Seleccionado != null) ? ((aCnt.Editar && !aCnt.Seleccionado.Nuevo) || (aCnt.Agregar && aCnt.Seleccionado.Nuevo)) : ((aCnt.Editar && aCnt.AddNewMode == EAddNewMode.eAddEditar) || (aCnt.Agregar && aCnt.AddNewMode != EAddNewMode.eAddEditar)));
+		bool puedeEditar = ((aCnt.Seleccionado != null) ? ((aCnt.Editar && !aCnt.Seleccionado.Nuevo) || (aCnt.Agregar && aCnt.Seleccionado.Nuevo)) : ((aCnt.Editar && aCnt.AddNewMode == EAddNewModeConstants.etEditarDesdeColeccion) || (aCnt.Agregar && aCnt.AddNewMode != EAddNewModeConstants.etEditarDesdeColeccion)));
 		if (!puedeEditar)
 		{
 			return new Valor(null);
@@ -1363,13 +1374,13 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 
 	public Valor MuestraAsistenteBuscador(TorvoDex.IItem aBuscador, ICntGridUsuario aCnt, Valor aValue = default(Valor), string pColumnaDevuelta = "")
 	{
-		bool puedeEditar = ((aCnt.Seleccionado != null) ? ((aCnt.Editar && !aCnt.Seleccionado.Nuevo) || (aCnt.Agregar && aCnt.Seleccionado.Nuevo)) : ((aCnt.Editar && aCnt.AddNewMode == EAddNewMode.eAddEditar) || (aCnt.Agregar && aCnt.AddNewMode != EAddNewMode.eAddEditar)));
+		bool puedeEditar = ((aCnt.Seleccionado != null) ? ((aCnt.Editar && !aCnt.Seleccionado.Nuevo) || (aCnt.Agregar && aCnt.Seleccionado.Nuevo)) : ((aCnt.Editar && aCnt.AddNewMode == EAddNewModeConstants.etEditarDesdeColeccion) || (aCnt.Agregar && aCnt.AddNewMode != EAddNewModeConstants.etEditarDesdeColeccion)));
 		if (!puedeEditar)
 		{
 			return ValorEmpty.Value;
 		}
 		TorvoDex.IConexion service = GalmeTix.Current.GetService<TorvoDex.IConexion>();
-		IFrmAsistenteBuscador frmAsistenteBuscador = (IFrmAsistenteBuscador)service.DorveRo(aou.atu.aGQ(), out bool _);
+		IFrmAsistenteBuscador frmAsistenteBuscador = (IFrmAsistenteBuscador)service.AhoraProceso(aou.atu.aGQ(), out bool _);
 		string pwhere = aou.atu.c();
 		// A configured FROM that already starts with the checked keyword is used as is, with the
 		// where appended. Otherwise a select statement is built from the data field and the FROM.
@@ -1540,7 +1551,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 	{
 		for (int i = 0; i < comboGrid.Columns.Count; i++)
 		{
-			asistente.AddField(recordSet[i].Name, recordSet[i].Name, TipoDato(recordSet[i].Tipo), comboGrid.Columns[i].Width, aAutoSize: true, comboGrid.Columns[i].Width == 0, i == 0);
+			asistente.AddField(recordSet[i].Name, recordSet[i].Name, TipoDato(recordSet[i].Tipo), comboGrid.Columns[i].Width, autosize: true, comboGrid.Columns[i].Width == 0, i == 0);
 		}
 	}
 
@@ -1564,7 +1575,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			}
 			else
 			{
-				(base.View.GridControl.Parent as CntGridUsuario).A(DataField, value);
+				(base.View.GridControl.Parent as CntGridUsuario).SetValue(DataField, value);
 			}
 		}
 	}
@@ -1699,7 +1710,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		}
 	}
 
-	public IStyleDisp Style => new B.H(base.AppearanceCell, this);
+	public IStyleDisp Style => new B.StyleDisp(base.AppearanceCell, this);
 
 	public string FooterText
 	{
@@ -2201,14 +2212,16 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		}
 	}
 
-	int ICntGridUsuarioColumn.h()
+	int ICntGridUsuarioColumn.OrdenInterno
 	{
-		return ordenInicial;
-	}
-
-	void ICntGridUsuarioColumn.c(int value)
-	{
-		ordenInicial = value;
+		get
+		{
+			return ordenInicial;
+		}
+		set
+		{
+			ordenInicial = value;
+		}
 	}
 
 	/// <summary>

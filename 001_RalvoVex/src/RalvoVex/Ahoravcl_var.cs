@@ -34,7 +34,6 @@ using DevExpress.XtraBars.Navigation;
 using DevExpress.Utils.Win;
 using TorvoDex;
 using LorlaRo;
-using AhoraVar;
 using DraviVex;
 
 namespace RalvoVex;

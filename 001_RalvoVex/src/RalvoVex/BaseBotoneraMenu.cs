@@ -400,7 +400,7 @@ namespace RalvoVex
                 if ((this is CntMenuFormulario) && (barManager == null))
                 {
                     CntMenuFormulario cnt = this as CntMenuFormulario;
-                    cnt.cambiaObjeto();
+                    cnt.I();
                 }
 
                 // BeginUpdate is paired with the EndUpdate further down. An exception in between
@@ -583,9 +583,9 @@ namespace RalvoVex
 
                 AhoraTool aForm = new AhoraTool(barManager, aTipo, pShowTextBelowIcons);
 
-                aForm.ImageSvgReal = null;
-                aForm.ImageReal32 = null;
-                aForm.TenemosPaleta = pTenemosPaleta;
+                aForm.SvgIcono = null;
+                aForm.Imagen = null;
+                aForm.ColorearIcono = pTenemosPaleta;
                 #region Calculamos Resource32
                 // An SVG icon is used when one exists, otherwise a 16-pixel bitmap resized to the
                 // tool's SizeImage. With a palette, top-level toolbar icons are recoloured for
@@ -595,17 +595,17 @@ namespace RalvoVex
                     DevExpress.Utils.Svg.SvgImage aSvgImage = pCn.DameIconoSvg((int)aResId);
                     if (aSvgImage != null)
                     {
-                        aForm.ImageSvgReal = aSvgImage;
+                        aForm.SvgIcono = aSvgImage;
                         aForm.Item.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
                         if ((this is CntBotonera) && (aPadre == ""))
                         {
-                            aForm.Is32 = true;
+                            aForm.ColorPorEstado = true;
                             if (pTenemosPaleta)
                             {
                                 aForm.Item.ImageOptions.SvgImage = WelveRia.SvgImageUtil.ColoreaSvg(aSvgImage, pColorImagenBotonesMenus);
                                 aForm.Item.ImageOptions.DisabledSvgImage = WelveRia.SvgImageUtil.ColoreaSvg(aSvgImage, pColorIconosDesactivados);
-                                aForm.ColorSvgReal = pColorImagenBotonesMenus;
-                                aForm.ColorDisabledSvgReal = pColorIconosDesactivados;
+                                aForm.ColorIcono = pColorImagenBotonesMenus;
+                                aForm.ColorIconoDeshabilitado = pColorIconosDesactivados;
                             }
                             else
                             {
@@ -614,11 +614,11 @@ namespace RalvoVex
                         }
                         else if (this is CntMenuFormulario)
                         {
-                            aForm.Is32 = false;
+                            aForm.ColorPorEstado = false;
                             if (pTenemosPaleta)
                             {
                                 aForm.Item.ImageOptions.SvgImage = WelveRia.SvgImageUtil.ColoreaSvg(aSvgImage, pColorTextoMenus);
-                                aForm.ColorSvgUnCheckedReal = pColorTextoMenus;
+                                aForm.ColorIconoDefecto = pColorTextoMenus;
                             }
                             else
                             {
@@ -630,7 +630,7 @@ namespace RalvoVex
                             if (pTenemosPaleta)
                             {
                                 aForm.Item.ImageOptions.DisabledSvgImage = WelveRia.SvgImageUtil.ColoreaSvg(aSvgImage, pColorIconosDesactivados);
-                                aForm.ColorDisabledSvgReal = pColorIconosDesactivados;
+                                aForm.ColorIconoDeshabilitado = pColorIconosDesactivados;
                             }
                             aForm.Item.ImageOptions.SvgImage = aSvgImage;
                         }
@@ -641,9 +641,9 @@ namespace RalvoVex
 
                         if (aImage32 != null)
                         {
-                            aForm.ImageReal32 = aImage32;
+                            aForm.Imagen = aImage32;
                             aForm.Item.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-                            aForm.Item.Glyph = new Bitmap(aImage32, aForm.SizeImage);
+                            aForm.Item.Glyph = new Bitmap(aImage32, aForm.TamanoIcono);
                         }
                     }
                 }
@@ -840,7 +840,7 @@ namespace RalvoVex
 
                 if ((barBotonera != null))
                 {
-                    frm.ecc.Add(aIdUltClick);
+                    frm.pendingTaskIds.Add(aIdUltClick);
                     CntBotonera_ToolClick(e);
                 }
 
@@ -855,7 +855,7 @@ namespace RalvoVex
             }
             finally
             {
-                frm.ecc.Remove(aIdUltClick);
+                frm.pendingTaskIds.Remove(aIdUltClick);
             }
         }
 

@@ -296,7 +296,7 @@ namespace RalvoVex
                 // #1426: Si tenemos un objeto asignado
                 //Leemos la seguridad de este
                 //Necesitamos la seguridad actualizada para mostrar los campos correctos (los debemos ocultar)
-                if (Objeto != null && Objeto.Entorno.ValoresMenu(Objeto.Estado()) != EMenu.eMenuRefrescar && SeguridadObjeto != EMenu.eMenusNinguno)
+                if (Objeto != null && Objeto.Entorno.ValoresMenu(Objeto.Estado()) != EMenu.eMenuRefrescar && SeguridadObjeto != EMenu.eMenuNinguno)
                 {
                     // Security is the complement of the menu values for the object's current
                     // state: every option the state reports is removed from the full set. This
@@ -323,7 +323,7 @@ namespace RalvoVex
                 // the record is not new and saving is not allowed. A read-only form therefore
                 // still offers a way out.
                 btnCerrar.Visible = (BotonesMantenimiento & EBotonesMant.eBotMant_Cerrar) == EBotonesMant.eBotMant_Cerrar
-                                    || (SeguridadObjeto != EMenu.eMenusNinguno && !nuevoPrevio && (SeguridadObjeto & EMenu.eMenuGuardar) != EMenu.eMenuGuardar);
+                                    || (SeguridadObjeto != EMenu.eMenuNinguno && !nuevoPrevio && (SeguridadObjeto & EMenu.eMenuGuardar) != EMenu.eMenuGuardar);
 
                 IObjeto padre = null;
                 var formulario = ObjetoFormulario;
@@ -576,16 +576,16 @@ namespace RalvoVex
                 // Agent and help buttons are aligned to the right, apart from the standard
                 // buttons.
                 btnAgente.ForzarColorIcono = true;
-                (btnAgente as AhoraTool).BarItem.Alignment = BarItemLinkAlignment.Right;
-                (btnAgente as AhoraTool).BarItem.Hint = pDesignMode ? string.Empty : pCn.Traducir(0, "Ayuda Agente IA para este formulario");
+                (btnAgente as AhoraTool).Item.Alignment = BarItemLinkAlignment.Right;
+                (btnAgente as AhoraTool).Item.Hint = pDesignMode ? string.Empty : pCn.Traducir(0, "Ayuda Agente IA para este formulario");
 
                 pColTools.Add(btnVer, btnAgente.Name);
 
                 // Issue #924 Información Extendida Ctrl+F1
                 btnAyuda = BotonAdd(string.Empty, "Extend", string.Empty, ETipo_Menu.eTipo_Menu_Boton, false, cntIAyuda, string.Empty, 0, string.Empty, string.Empty);
                 btnAyuda.ForzarColorIcono = true;
-                (btnAyuda as AhoraTool).BarItem.Alignment = BarItemLinkAlignment.Right;
-                (btnAyuda as AhoraTool).BarItem.Hint = pDesignMode ? string.Empty : pCn.Traducir(0, "Ayuda en este formulario (Ctrl + F1)");
+                (btnAyuda as AhoraTool).Item.Alignment = BarItemLinkAlignment.Right;
+                (btnAyuda as AhoraTool).Item.Hint = pDesignMode ? string.Empty : pCn.Traducir(0, "Ayuda en este formulario (Ctrl + F1)");
 
                 pColTools.Add(btnVer, btnAyuda.Name);
 
@@ -651,16 +651,16 @@ namespace RalvoVex
             // rebuilds them.
             if (btnAsociados != null)
             {
-                if ((btnAsociados as AhoraTool).SubItems != null)
+                if ((btnAsociados as AhoraTool).Childs != null)
                 {
-                    (btnAsociados as AhoraTool).SubItems.Clear();
+                    (btnAsociados as AhoraTool).Childs.Clear();
                 }
 
                 for (int i = 1; i < pColTools.Count; i++)
                 {
                     if (pColTools[(Valor)i].Group == "BtnAsociados")
                     {
-                        (pColTools[(Valor)i] as AhoraTool).BarItem.Links.Clear();
+                        (pColTools[(Valor)i] as AhoraTool).Item.Links.Clear();
                         pColTools.Items.Remove((Valor)i);
                     }
                 }
@@ -669,7 +669,7 @@ namespace RalvoVex
                 {
                     if (pColTools[(Valor)i].Name == "BtnAsociados")
                     {
-                        (pColTools[(Valor)i] as AhoraTool).BarItem.Links.Clear();
+                        (pColTools[(Valor)i] as AhoraTool).Item.Links.Clear();
                         pColTools.Items.Remove((Valor)i);
                     }
                 }
@@ -781,7 +781,7 @@ namespace RalvoVex
             get { return base.Parent; }
             set { base.Parent = value; }
         }
-        Form IControl.FindForm()
+        System.Windows.Forms.Form IControl.FindForm()
         {
             return base.FindForm();
         }

@@ -750,7 +750,7 @@ namespace RalvoVex
             }
         }
 
-        Form IControl.FindForm()
+        System.Windows.Forms.Form IControl.FindForm()
         {
             return base.FindForm();
         }

@@ -291,7 +291,7 @@ public class CntFormaPago : ComboUsuario, ICntFormaPago, IControlEnlazable, ICon
 		}
 	}
 
-	Form IControl.FindForm()
+	System.Windows.Forms.Form IControl.FindForm()
 	{
 		return base.FindForm();
 	}

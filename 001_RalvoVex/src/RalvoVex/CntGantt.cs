@@ -377,6 +377,14 @@ namespace RalvoVex
         }
 
         /// <summary>
+        /// True between BeginUpdate and its EndUpdate.
+        /// </summary>
+        internal bool IsLayoutSuspended()
+        {
+            return scheduler.IsUpdateLocked;
+        }
+
+        /// <summary>
         /// Copies each record's values into the matching resource row, for columns 0 through
         /// trackCount+1; records past the table's row count are skipped.
         /// </summary>
@@ -384,13 +392,13 @@ namespace RalvoVex
         {
             for (int row = 0; row < records.Count; row++)
             {
-                if (records.a(row) && resourceTable.Rows.Count > row)
+                if (records.ContainsIndex(row) && resourceTable.Rows.Count > row)
                 {
                     for (int column = 0; column <= trackCount + 1; column++)
                     {
-                        if (records[row].a(column) != null)
+                        if (records[row].GetRecordItem(column) != null)
                         {
-                            resourceTable.Rows[row][Const.gttr_pp + column.ToString()] = records[row].a(column).Value;
+                            resourceTable.Rows[row][Const.gttr_pp + column.ToString()] = records[row].GetRecordItem(column).Value;
                         }
                     }
                 }
@@ -891,13 +899,13 @@ namespace RalvoVex
             CntGanttItem cmTrackItem = new CntGanttItem(this, cmIndex);
             
             
-            cmTrackItem.row = resourceTable.NewRow();
-            cmTrackItem.row[Const.gttr_rid] = cmIndex;
-            cmTrackItem.row[Const.gttr_rn] = Const.ID;
+            cmTrackItem.dataRow = resourceTable.NewRow();
+            cmTrackItem.dataRow[Const.gttr_rid] = cmIndex;
+            cmTrackItem.dataRow[Const.gttr_rn] = Const.ID;
             // The row's data column has to exist before the row is added to the table.
             cmTrackItem.PrepareColumn(cmIndex);
             
-            resourceTable.Rows.Add(cmTrackItem.row);
+            resourceTable.Rows.Add(cmTrackItem.dataRow);
             this.trackItems.Add(cmTrackItem);
             trackCount++;
             return cmTrackItem;
@@ -1184,7 +1192,7 @@ namespace RalvoVex
             }
         }
 
-        Form DraviVex.IControl.FindForm()
+        System.Windows.Forms.Form DraviVex.IControl.FindForm()
         {
             return base.FindForm();
         }

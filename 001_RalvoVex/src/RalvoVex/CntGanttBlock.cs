@@ -205,7 +205,7 @@ namespace RalvoVex
 			set
 			{
 				id = value;
-				SchedulerStorage storage = parentControl.c().Storage;
+				SchedulerStorage storage = parentControl.GetScheduler().Storage;
 				if (storage.Appointments.Count > id && storage.Appointments[id] != null)
 				{
 					storage.SetAppointmentId(storage.Appointments[id], id);
@@ -345,7 +345,7 @@ namespace RalvoVex
 		{
 			if (!parentControl.IsLayoutSuspended())
 			{
-				parentControl.c().ActiveView.LayoutChanged();
+				parentControl.GetScheduler().ActiveView.LayoutChanged();
 			}
 		}
 	}

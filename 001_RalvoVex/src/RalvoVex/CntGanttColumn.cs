@@ -209,6 +209,10 @@ namespace RalvoVex
 		/// </summary>
 		int ICntGanttColumn.Width
 		{
+			get
+			{
+				return base.Width;
+			}
 			set
 			{
 				base.Width = value;

@@ -8,9 +8,9 @@ namespace RalvoVex
 	{
 		private CntGantt parentControl;
 
-		public ICntGanttColumn this[int index] => (ICntGanttColumn)parentControl.C().Columns[index];
+		public ICntGanttColumn this[int index] => (ICntGanttColumn)parentControl.GetResourcesTree().Columns[index];
 
-		public int Count => parentControl.C().Columns.Count;
+		public int Count => parentControl.GetResourcesTree().Columns.Count;
 
 		public CntGanttColumns(CntGantt controlPadre)
 		{
@@ -38,8 +38,8 @@ namespace RalvoVex
 				cntGanttColumn.VisibleIndex = index;
 				cntGanttColumn.Visible = true;
 			}
-			parentControl.C().Columns.Add(cntGanttColumn);
-			parentControl.cmq.Columns.Add(fieldName);
+			parentControl.GetResourcesTree().Columns.Add(cntGanttColumn);
+			parentControl.resourceTable.Columns.Add(fieldName);
 			return cntGanttColumn;
 		}
 
@@ -47,7 +47,7 @@ namespace RalvoVex
 		{
 			// This clears only the tree columns. The data-table columns named in Add stay in
 			// place, so adding the same indexes again can collide.
-			parentControl.C().Columns.Clear();
+			parentControl.GetResourcesTree().Columns.Clear();
 		}
 
 		public IEnumerator<ICntGanttColumn> GetEnumerator()

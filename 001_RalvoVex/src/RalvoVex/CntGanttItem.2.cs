@@ -71,7 +71,7 @@ namespace RalvoVex
 		/// </summary>
 		public ICntGanttBlock AddBlock(bool isKey, int position, int length)
 		{
-			DateTime dateTime = parentControl.cms;
+			DateTime dateTime = parentControl.startDate;
 			CntGanttBlock cntGanttBlock = new CntGanttBlock(parentControl);
 			if (parentControl.CalendarMode)
 			{
@@ -92,9 +92,17 @@ namespace RalvoVex
 				cntGanttBlock.Position = position;
 			}
 			// The block is stored and the counter is bumped together, so both must stay in step.
-			parentControl.cmk.Add(cntGanttBlock);
-			parentControl.cmr++;
+			parentControl.blocks.Add(cntGanttBlock);
+			parentControl.appointmentId++;
 			return cntGanttBlock;
+		}
+
+		/// <summary>
+		/// Only looks the column up and discards the result, so it adds nothing to the table.
+		/// </summary>
+		internal void PrepareColumn(int pColumn)
+		{
+			_ = dataRow.Table.Columns[Const.gttr_pp + pColumn];
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace RalvoVex
 		/// Recupera el formulario que contiene directa o indirectamente el control especificado.
 		/// </summary>
 		/// <returns></returns>
-		Form DraviVex.IControl.FindForm() => this.FindForm();
+		System.Windows.Forms.Form DraviVex.IControl.FindForm() => this.FindForm();
 		/// <summary>
 		/// Lleva el control a la parte superior del orden z del control padre
 		/// </summary>

@@ -1,5 +1,4 @@
 using DraviVex;
-using DraviVex.Comun;
 using WelveRia;
 using TorvoDex;
 using LorlaRo;
@@ -30,23 +29,23 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		{
 			return;
 		}
-		OleDragAdapter dragAdapter = new OleDragAdapter(new DataObject(row), this, null, true);
+		Transferencia.DataDragDrop dragAdapter = new Transferencia.DataDragDrop(new DataObject(row), this, null, true);
 		DragDropEffects effect;
 		OLEStartDragEventArgs e = new OLEStartDragEventArgs(dragAdapter, (int)DragDropEffects.Copy);
-		OnStartDrag?.Invoke(this, e);
+		csp?.Invoke(this, e);
 		(base.FindForm() as Form).focusRestoreControl = this;
 		// DoDragDrop blocks until the drop ends. The completion events therefore fire afterwards
 		// with the final effect, translated to the legacy constants.
 		effect = DoDragDrop(row, DragDropEffects.Copy);
-		OLECompleteDragEventArgs e2 = new OLECompleteDragEventArgs(dragAdapter.A(effect));
-		OnOLECompleteDrag?.Invoke(this, e2);
-		OnCompleteDrag?.Invoke(this, e2);
+		OLECompleteDragEventArgs e2 = new OLECompleteDragEventArgs(dragAdapter.ToOLEDropEffect(effect));
+		OLECompleteDrag?.Invoke(this, e2);
+		GridOLECompleteDrag?.Invoke(this, e2);
 	}
 
 	private void OnGridDragOver(object sender, DragEventArgs e)
 	{
-		OleDragAdapter dragAdapter = new OleDragAdapter(e.Data, this, null, true);
-		OLEDropEffectConstants oleEffect = dragAdapter.A(e.Effect);
+		Transferencia.DataDragDrop dragAdapter = new Transferencia.DataDragDrop(e.Data, this, null, true);
+		OLEDropEffectConstants oleEffect = dragAdapter.ToOLEDropEffect(e.Effect);
 		int keyboard = (int)ModifierKeys;
 		// The button is always reported as Left, whatever button is actually held.
 		MouseButtons button = MouseButtons.Left;
@@ -55,7 +54,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		int x = point.X;
 		point = PointToClient(Cursor.Position);
 		OLEDragOverEventArgs oLEDragOverEventArgs = new OLEDragOverEventArgs(dragAdapter, ref oleEffect, keyboard, button, x, point.Y, lState);
-		OnOLEDragOver?.Invoke(sender, oLEDragOverEventArgs);
+		csq?.Invoke(sender, oLEDragOverEventArgs);
 		// The handler's choice replaces e.Effect. Any value other than scroll, copy or move
 		// refuses the drop.
 		switch (oLEDragOverEventArgs.Effect)
@@ -84,17 +83,17 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		{
 			return;
 		}
-		OleDragAdapter dragAdapter = new OleDragAdapter(e.Data, this, null, true);
-		OLEDropEffectConstants effect = dragAdapter.A(e.Effect);
+		Transferencia.DataDragDrop dragAdapter = new Transferencia.DataDragDrop(e.Data, this, null, true);
+		OLEDropEffectConstants effect = dragAdapter.ToOLEDropEffect(e.Effect);
 		int keyboard = (int)ModifierKeys;
 		MouseButtons button = MouseButtons.Left;
 		int xPosition = e.X;
 		int yPosition = e.Y;
 		OLEDragDropEventArgs oLEDragDropEventArgs = new OLEDragDropEventArgs(dragAdapter, effect, button, keyboard, xPosition, yPosition);
-		OnOLEDragDrop?.Invoke(sender, oLEDragDropEventArgs);
-		OnOLEDropped?.Invoke(sender, oLEDragDropEventArgs);
+		OLEDragDrop?.Invoke(sender, oLEDragDropEventArgs);
+		GridOLEDragDrop?.Invoke(sender, oLEDragDropEventArgs);
 		DragDropEventArgs dragDropEventArgs = new DragDropEventArgs((IControl)(base.FindForm() as Form).focusRestoreControl, e.X, e.Y);
-		OnDropped?.Invoke(sender, dragDropEventArgs);
+		DragDrop?.Invoke(sender, dragDropEventArgs);
 		cqa = false;
 	}
 
@@ -147,7 +146,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 			{
 				// Passing -1 as the previous handle makes the first focused row go through the
 				// row-change handling as if newly focused.
-				A(new FocusedRowChangedEventArgs(-1, gridView.FocusedRowHandle), (FocusedColumnChangedEventArgs)null);
+				ProcesaCambioFilaColumna(new FocusedRowChangedEventArgs(-1, gridView.FocusedRowHandle), (FocusedColumnChangedEventArgs)null);
 			}
 		}
 	}
@@ -164,7 +163,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 
 	private void OnToolTipGetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
 	{
-		if (e.Info != null || e.SelectedControl != gridControl || CellTips == CellTipRows.NoShowCellTips)
+		if (e.Info != null || e.SelectedControl != gridControl || CellTips == ECellTipPresentationConstants.dbgNoCellTips)
 		{
 			return;
 		}
@@ -173,12 +172,12 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		{
 			return;
 		}
-		CellTipInfo appearance = new CellTipInfo(gridView.Appearance.FocusedCell, gridView.FocusedColumn);
+		B.StyleDisp appearance = new B.StyleDisp(gridView.Appearance.FocusedCell, gridView.FocusedColumn);
 		// Any negative focused row handle is passed as -5. The tip is built from the focused cell,
 		// not the hovered one.
 		int lColumnNumber = ((gridView.FocusedRowHandle < 0) ? (-5) : gridView.FocusedRowHandle);
 		GridFetchCellTipsEventArgs fetchArgs = new GridFetchCellTipsEventArgs(gridView.FocusedColumn.AbsoluteIndex, lColumnNumber, ResourceStrings.c(), true, appearance);
-		OnFetchCellTips?.Invoke(this, fetchArgs);
+		crw?.Invoke(this, fetchArgs);
 		string cellTip = fetchArgs.CellTip;
 		// Fall back to the control's ToolTipText. If both are empty, no tip is shown.
 		if (string.IsNullOrEmpty(cellTip))
@@ -198,7 +197,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		string ownerCollection;
 		GridBeforeShowMenuEventArgs gridBeforeShowMenuEventArgs;
 
-		LogArbol(type, ResourceStrings.wY() + e.MenuType + ResourceStrings.wy() + e.HitInfo.RowHandle);
+		Traza(type, ResourceStrings.wY() + e.MenuType + ResourceStrings.wy() + e.HitInfo.RowHandle);
 		if (((IControl)this).IsInDesignForm())
 		{
 			e.Allow = false;
@@ -281,7 +280,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 				pMenu[new Valor(ResourceStrings.XA())].Visible = false;
 			}
 			gridBeforeShowMenuEventArgs = new GridBeforeShowMenuEventArgs();
-			GridBeforeShowMenu?.Invoke(this, gridBeforeShowMenuEventArgs);
+			csn?.Invoke(this, gridBeforeShowMenuEventArgs);
 			// A GridBeforeShowMenu handler can still cancel after all tools have been prepared.
 			if (gridBeforeShowMenuEventArgs.ACancel)
 			{
@@ -665,7 +664,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		}
 		else
 		{
-			GridMenuClick?.Invoke(this, new GridMenuClickEventArgs(tool));
+			cso?.Invoke(this, new GridMenuClickEventArgs(tool));
 		}
 		if (ActivarScripts)
 		{

@@ -9,8 +9,6 @@ using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
-using FARO;
-using FARO.depuracion;
 using System;
 using System.Windows.Forms;
 

@@ -738,7 +738,7 @@ namespace RalvoVex
                         if (!o.Booleano)
                         {
                             o.NumberFormat = (order["formato"].ToString());
-                            o.Alignment = string.IsNullOrEmpty(o.NumberFormat) ? DraviVex.AlignmentConstants.Left : DraviVex.AlignmentConstants.Right;
+                            o.Alignment = string.IsNullOrEmpty(o.NumberFormat) ? DraviVex.AlignmentConstants.vbLeftJustify : DraviVex.AlignmentConstants.vbRightJustify;
                         }
 
                         o.Default = (DraviVex.Valor)order["defecto"].ToString();

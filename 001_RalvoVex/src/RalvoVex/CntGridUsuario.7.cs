@@ -655,17 +655,17 @@ namespace RalvoVex
             // A null row under focus means an insert. For these combo editors a new row is added
             // before editing starts.
             if (gridView.FocusedColumn.ColumnEdit != null
-                && (gridView.FocusedColumn.ColumnEdit == cpp || gridView.FocusedColumn.ColumnEditName.StartsWith(aou.atu.YQ()))
+                && (gridView.FocusedColumn.ColumnEdit == repositoryItemComboBox || gridView.FocusedColumn.ColumnEditName.StartsWith(aou.atu.YQ()))
                 && gridView.GetRow(gridView.FocusedRowHandle) == null)
             {
                 // row seleccionada es nula significa que se va a insertar
                 gridView.AddNewRow();
             }
-            else if (gridView.GetRow(gridView.FocusedRowHandle) == null && gridView.FocusedColumn != null && ((gridView.FocusedColumn as CntGridUsuarioColumn).Campo != null))
+            else if (gridView.GetRow(gridView.FocusedRowHandle) == null && gridView.FocusedColumn != null && ((gridView.FocusedColumn as E.CntGridUsuarioColumn).Campo != null))
             {
                 // Other columns start a new row only when their field has a non-empty default
                 // value.
-                if ((gridView.FocusedColumn as CntGridUsuarioColumn).Campo.Default != null && (gridView.FocusedColumn as CntGridUsuarioColumn).Campo.Default.ToString().Length > 0)
+                if ((gridView.FocusedColumn as E.CntGridUsuarioColumn).Campo.Default is not null && (gridView.FocusedColumn as E.CntGridUsuarioColumn).Campo.Default.ToString().Length > 0)
                 {
                     gridView.AddNewRow();
                 }

@@ -128,11 +128,11 @@ namespace RalvoVex
             }
             // The combo repository item is looked up by the name "cmb" + column name. Columns
             // without such an item skip this block.
-            var combo = (CntRepositoryItemCombo)gridControl.RepositoryItems["cmb" + CampoActual];
+            var combo = gridControl.RepositoryItems["cmb" + CampoActual] as global::d.o;
             if (combo != null)
             {
-                combo.SetTextoFiltroActual(null);
-                if (gridView.ActiveEditor is CntSearchLookUpEdit)
+                combo.TextoInicial = null;
+                if (gridView.ActiveEditor is A.K)
                 {
                     SearchLookUpEdit cmb = gridView.ActiveEditor as SearchLookUpEdit;
                     Debug(origen, "Cargando datos en combo... " + combo.Name);
@@ -140,7 +140,7 @@ namespace RalvoVex
                     // does not store its data in the combo.
                     if ((campo.DatoEnCombo == false & cmb.EditValue != null) && cmb.EditValue.ToString().Length > 0)
                     {
-                        combo.SetTextoFiltroActual(cmb.EditValue.ToString());
+                        combo.TextoInicial = cmb.EditValue.ToString();
                     }
                     // Text waiting to be pasted is used once. Both the flag and the text are
                     // cleared, so later editor openings do not filter by it again.
@@ -149,7 +149,7 @@ namespace RalvoVex
                         pPegarTexto = false;
                         if (string.IsNullOrEmpty(pPegarTextoAPegar) == false)
                         {
-                            combo.SetTextoFiltroActual(pPegarTextoAPegar);
+                            combo.TextoInicial = pPegarTextoAPegar;
                             pPegarTextoAPegar = "";
                         }
                     }
@@ -208,7 +208,7 @@ namespace RalvoVex
         protected virtual bool OnBeforeColEdit(int colIndex)
         {
             GridBeforeColEditEventArgs e = new GridBeforeColEditEventArgs(colIndex, (DraviVex.Valor)DraviVex.ValorEmpty.Value, 0);
-            crj?.Invoke(this, e);
+            GridBeforeColEdit?.Invoke(this, e);
             return (e.Cancel != 0);
         }
 
@@ -294,9 +294,9 @@ namespace RalvoVex
                 }
             }
             //Los combos que tengan el currenteditvalue como filtro tendremos que volver a cargarlos
-            foreach (ICampoGrid campoFiltraCombo in (from DevExpress.XtraGrid.Columns.GridColumn g in gridView.Columns where !string.IsNullOrEmpty(((ICampoGrid)g).FiltroCombo) select g))
+            foreach (ICampoGrid campoFiltraCombo in (from DevExpress.XtraGrid.Columns.GridColumn g in gridView.Columns where !string.IsNullOrEmpty(((E.CntGridUsuarioColumn)g).FiltroCombo) select g))
             {
-                CntRepositoryItemCombo repoCombo = (CntRepositoryItemCombo)gridControl.RepositoryItems["cmb" + campoFiltraCombo.Nombre];
+                var repoCombo = gridControl.RepositoryItems["cmb" + campoFiltraCombo.Nombre] as global::d.o;
                 if (repoCombo != null)
                 {
                     repoCombo.CargaCombo();
@@ -314,13 +314,13 @@ namespace RalvoVex
             }
 
             GridAfterColEditEventArgs e = new GridAfterColEditEventArgs(y.Column.AbsoluteIndex);
-            crd?.Invoke(this, e);
+            GridAfterColEdit?.Invoke(this, e);
         }
 
         protected virtual void OnAfterColUpdate(DevExpress.XtraGrid.Columns.GridColumn col)
         {
             GridAfterColUpdateEventArgs e = new GridAfterColUpdateEventArgs(col.AbsoluteIndex);
-            crf?.Invoke(this, e);
+            GridAfterColUpdate?.Invoke(this, e);
         }
 
         private void gridView_ValidateEditor(object x, BaseContainerValidateEditorEventArgs y)
@@ -330,11 +330,11 @@ namespace RalvoVex
             var campo = gridView.FocusedColumn as ICampoGrid;
             // A value picked in a combo takes the place of the editor value. It is cleared once
             // used, so it is applied a single time.
-            var edit = this.gridControl.RepositoryItems["cmb" + campo.Nombre] as CntRepositoryItemCombo;
-            if (edit != null && edit.pCurrentEditValue != null)
+            var edit = this.gridControl.RepositoryItems["cmb" + campo.Nombre] as global::d.o;
+            if (edit != null && edit.TextoEscrito != null)
             {
-                y.Value = edit.pCurrentEditValue;
-                edit.pCurrentEditValue = null;
+                y.Value = edit.TextoEscrito;
+                edit.TextoEscrito = null;
             }
             if (!string.IsNullOrEmpty(campo.FormatoDuracion))
             {
@@ -387,7 +387,7 @@ namespace RalvoVex
         internal virtual bool BeforeCellUpdate(int colIndex, DraviVex.Valor vl)
         {
             GridBeforeColUpdateEventArgs e = new GridBeforeColUpdateEventArgs(colIndex, vl, 0);
-            crk?.Invoke(this, e);
+            GridBeforeColUpdate?.Invoke(this, e);
             return (e.Cancel != 0);
         }
 
@@ -408,7 +408,7 @@ namespace RalvoVex
             }
             if (pObjeto != null)
             {
-                Refresh(pObjeto);
+                SincronizaFilaConObjeto(pObjeto);
             }
             else if (EditarPorObjeto == true && pObjeto == null)
             {
@@ -465,7 +465,7 @@ namespace RalvoVex
             GridBeforeInsertEventArgs e = new GridBeforeInsertEventArgs(0);
             // This flag is true only while BeforeInsert subscribers run.
             pInBeforeInsertEvent = true;
-            crm?.Invoke(this, e);
+            GridBeforeInsert?.Invoke(this, e);
             pInBeforeInsertEvent = false;
             if (e.Cancel != 0)
             {
@@ -480,7 +480,7 @@ namespace RalvoVex
                     gridView.SetFocusedRowCellValue(columna, valorInicial);
                 }
             }
-            CanUpdate(false);
+            CanUpdate();
             csf?.Invoke(this, new System.EventArgs());
         }
 
@@ -527,7 +527,7 @@ namespace RalvoVex
                 }
             }
             GridBeforeUpdateEventArgs e = new GridBeforeUpdateEventArgs(0);
-            cro?.Invoke(this, e);
+            GridBeforeUpdate?.Invoke(this, e);
             y.Valid = (e.Cancel == 0);
             if (y.Valid == false)
             {
@@ -595,14 +595,14 @@ namespace RalvoVex
             if (nuevoElemento == true)
             {
                 pEditandoNuevaFila = false;
-                crh?.Invoke(this, null);
+                GridAfterInsert?.Invoke(this, null);
             }
         }
 
         protected virtual void OnAfterUpdate()
         {
             EventArgs e = new System.EventArgs();
-            cri?.Invoke(this, e);
+            GridAfterUpdate?.Invoke(this, e);
             if (this.ActivarScripts == true)
             {
                 this.EjecutaScript("ON_AFTER_UPDATE");
@@ -636,7 +636,7 @@ namespace RalvoVex
                 }
                 else
                 {
-                    crb?.Invoke(this, new ItemUpdatedEventArgs(pObjeto));
+                    ItemUpdated?.Invoke(this, new ItemUpdatedEventArgs(pObjeto));
                     this.CanUpdate();
                     return true;
                 }
@@ -663,11 +663,11 @@ namespace RalvoVex
                             {
                                 pTr.Trace(TracerOrigen.TAdoError, "CntGridUso.OnBeforeRowUpdate", "Validando datos", 0, msgErr, false);
                             }
-                            crb?.Invoke(this, new ItemUpdatedEventArgs(null));
+                            ItemUpdated?.Invoke(this, new ItemUpdatedEventArgs(null));
                             return ejecutado;
                         }
                     }
-                    crb?.Invoke(this, new ItemUpdatedEventArgs(null));
+                    ItemUpdated?.Invoke(this, new ItemUpdatedEventArgs(null));
                     return true;
                 }
             }

@@ -1,5 +1,4 @@
 using DraviVex;
-using AhoraPersistencia;
 using TorvoDex;
 using DevExpress.Utils;
 using DevExpress.Utils.Svg;
@@ -34,7 +33,7 @@ using System.Runtime.Versioning;
 
 namespace RalvoVex {
   public partial class CntGridUsuario : DevExpress.XtraEditors.XtraUserControl, ICntGridUsuario,
-  DraviVex.IControl, DraviVex.IControlResizable, DraviVex.IControlScriptable, DraviVex.IControlArray, DraviVex.IControlFont {
+  DraviVex.IControl, IControlResizable, IControlScriptable, IControlArray, DraviVex.IControlFont {
 
     int DraviVex.IControl.Left {
       get {
@@ -181,7 +180,7 @@ namespace RalvoVex {
       }
     }
     protected void OnButtonClick(int colIndex) {
-      crp?.Invoke(this, new GridButtonClickEventArgs(colIndex));
+      GridButtonClick?.Invoke(this, new GridButtonClickEventArgs(colIndex));
     }
     /// <summary>
     /// Items with an image go into an image combo; when no item has an image a lookup editor bound
@@ -325,10 +324,10 @@ namespace RalvoVex {
     public void RefetchRow(DraviVex.Valor Bookmark = null) {
       // Funcionalidad no implementada en este grid no vinculado a BD
     }
-    void ICntGridUsuario.h() {
+    void ICntGridUsuario.RefrescarInterno() {
       r();
     }
-    private void EjecutarRefreshCalculado() {
+    internal void r() {
       if (pLockedRefreshArray == null) {
         return;
       }
@@ -463,7 +462,7 @@ namespace RalvoVex {
         return gridView.Appearance.Row.Font.Name;
       }
       set {
-        gridView.Appearance.Row.Font = gridView.Appearance.Row.Font.CambiaFuente(sFontName: value);
+        gridView.Appearance.Row.Font = gridView.Appearance.Row.Font.CambiaFuente(nuevoNombre: value);
       }
     }
     [DefaultValue(8.25), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
@@ -472,7 +471,7 @@ namespace RalvoVex {
         return (decimal)gridView.Appearance.Row.Font.Size;
       }
       set {
-        gridView.Appearance.Row.Font = gridView.Appearance.Row.Font.CambiaFuente(fFontSize: (float)value);
+        gridView.Appearance.Row.Font = gridView.Appearance.Row.Font.CambiaFuente(nuevoTamanyo: (float)value);
       }
     }
     #endregion
@@ -530,7 +529,7 @@ namespace RalvoVex {
       if (pDesignMode) {
         return;
       }
-      PrintLog("GuardarConfiguracionUsuario", "Inicio " + PermitirGuardarConfiguracionUsuario);
+      Traza("GuardarConfiguracionUsuario", "Inicio " + PermitirGuardarConfiguracionUsuario);
       if (PermitirGuardarConfiguracionUsuario) {
         string rutaCompleta = RutaConfiguracionUsuario();
         // An empty path means there is nowhere to save, so the layout is not written.
@@ -598,12 +597,12 @@ namespace RalvoVex {
       this.ctf = new System.ComponentModel.Container();
       this.gridControl = new CntGridControl();
       this.gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
-      this.cth = new BarManager(ctf);
+      this._handle = new BarManager(ctf);
       this.cti = new DevExpress.Utils.ToolTipController(this.ctf);
       this.ctg = new System.ComponentModel.BackgroundWorker();
       ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.gridView)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.cth)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this._handle)).BeginInit();
       this.SuspendLayout();
       // 
       // gridControl
@@ -641,7 +640,7 @@ namespace RalvoVex {
       this.Size = new System.Drawing.Size(406, 274);
       ((System.ComponentModel.ISupportInitialize)(this.gridControl)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.gridView)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.cth)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this._handle)).EndInit();
       this.ResumeLayout(false);
       this.PerformLayout();
 

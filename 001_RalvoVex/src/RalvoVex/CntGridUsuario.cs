@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Ahora8.BM;
 using DraviVex;
 using TorvoDex;
 using LorlaRo;
@@ -159,7 +158,7 @@ namespace RalvoVex
 
 		protected bool pConfigurable = true;
 
-		private List<ICntGridUsuarioColumn> _gridColumns = new List<ICntGridUsuarioColumn>();
+		private List<ICntGridUsuarioColumn> cqb = new List<ICntGridUsuarioColumn>();
 
 		protected List<string> pLockedCells = new List<string>();
 
@@ -272,7 +271,7 @@ namespace RalvoVex
 
 		private bool _ABMLista;
 
-		private bool _opcionSesionGrid;
+		private bool cqf;
 
 		private bool _HayErroresProceso;
 
@@ -300,103 +299,107 @@ namespace RalvoVex
 
 		private bool _copiadoErroresProceso;
 
-		private ICntGridUsuario.ItemSelectedHandler ItemSelectedEvent;
+		public event ICntGridUsuario.ItemSelectedHandler ItemSelected;
 
-		private ICntGridUsuario.ItemUpdatedHandler ItemUpdatedEvent;
+		public event ICntGridUsuario.ItemUpdatedHandler ItemUpdated;
 
-		private ICntGridUsuario.ItemDeletedHandler ItemDeletedEvent;
+		public event ICntGridUsuario.ItemDeletedHandler ItemDeleted;
 
-		private ICntGridUsuario.GridAfterColEditHandler GridAfterColEditEvent;
+		public event ICntGridUsuario.GridAfterColEditHandler GridAfterColEdit;
 
-		private ICntGridUsuario.GridAfterColMoveHandler GridAfterColMoveEvent;
+		public event ICntGridUsuario.GridAfterColMoveHandler GridAfterColMove;
 
-		private ICntGridUsuario.GridAfterColUpdateHandler GridAfterColUpdateEvent;
+		public event ICntGridUsuario.GridAfterColUpdateHandler GridAfterColUpdate;
 
-		private EventHandler GridAfterDelColEvent;
+		public event EventHandler GridAfterDelete;
 
-		private EventHandler GridAfterDelRowEvent;
+		public event EventHandler GridAfterInsert;
 
-		private EventHandler GridAfterInsColEvent;
+		public event EventHandler GridAfterUpdate;
 
-		private ICntGridUsuario.GridBeforeColEditHandler GridBeforeColEditEvent;
+		public event ICntGridUsuario.GridBeforeColEditHandler GridBeforeColEdit;
 
-		private ICntGridUsuario.GridBeforeColUpdateHandler GridBeforeColUpdateEvent;
+		public event ICntGridUsuario.GridBeforeColUpdateHandler GridBeforeColUpdate;
 
-		private ICntGridUsuario.GridBeforeDeleteHandler GridBeforeDeleteEvent;
+		public event ICntGridUsuario.GridBeforeDeleteHandler GridBeforeDelete;
 
-		private ICntGridUsuario.GridBeforeInsertHandler GridBeforeInsertEvent;
+		public event ICntGridUsuario.GridBeforeInsertHandler GridBeforeInsert;
 
-		private ICntGridUsuario.GridBeforeRowChangeHandler GridBeforeRowChangeEvent;
+		public event ICntGridUsuario.GridBeforeRowChangeHandler GridBeforeRowChange;
 
-		private ICntGridUsuario.GridBeforeUpdateHandler GridBeforeUpdateEvent;
+		public event ICntGridUsuario.GridBeforeUpdateHandler GridBeforeUpdate;
 
-		private ICntGridUsuario.GridButtonClickHandler GridButtonClickEvent;
+		public event ICntGridUsuario.GridButtonClickHandler GridButtonClick;
 
-		private EventHandler GridClickEvent;
+		public event EventHandler GridClick;
 
-		private ICntGridUsuario.GridColResizeHandler GridColResizeEvent;
+		public event ICntGridUsuario.GridColResizeHandler GridColResize;
 
-		private ICntGridUsuario.GridComboSelectHandler GridComboSelectEvent;
+		private ICntGridUsuario.GridComboSelectHandler crs;
 
-		private ICntGridUsuario.GridComboCloseHandler GridComboCloseEvent;
+		private ICntGridUsuario.GridComboCloseHandler crt;
 
-		private EventHandler GridDblClickEvent;
+		private EventHandler cru;
 
-		private ICntGridUsuario.GridFetchCellStyleHandler GridFetchCellStyleEvent;
+		private ICntGridUsuario.GridFetchCellStyleHandler crv;
 
-		private ICntGridUsuario.GridFetchCellTipsHandler GridFetchCellTipsEvent;
+		private ICntGridUsuario.GridFetchCellTipsHandler crw;
 
-		private ICntGridUsuario.GridFetchRowStyleHandler GridFetchRowStyleEvent;
+		private ICntGridUsuario.GridFetchRowStyleHandler crx;
 
-		private EventHandler GridGotFocusEvent;
+		private EventHandler cry;
 
-		private ICntGridUsuario.GridHeadClickHandler GridHeadClickEvent;
+		private ICntGridUsuario.GridHeadClickHandler crz;
 
-		private KeyEventHandler GridKeyDownEvent;
+		private KeyEventHandler csa;
 
-		private ICntGridUsuario.GridKeyPressHandler GridKeyPressEvent;
+		private ICntGridUsuario.GridKeyPressHandler csb;
 
-		private EventHandler GridLostFocusEvent;
+		private EventHandler csd;
 
-		private EventHandler GridOnAddNewEvent;
+		private EventHandler csf;
 
-		private ICntGridUsuario.GridMouseDownHandler GridMouseDownEvent;
+		private ICntGridUsuario.GridMouseDownHandler cse;
 
 		private EventHandler GridRowResizeEvent;
 
-		private ICntGridUsuario.GridRowColChangeHandler GridRowColChangeEvent;
+		private ICntGridUsuario.GridRowColChangeHandler csg;
 
-		private ICntGridUsuario.GridRowChangeHandler GridRowChangeEvent;
+		private ICntGridUsuario.GridRowChangeHandler csh;
 
 		private EventHandler OLECompleteDragEvent;
 
-		private ICntGridUsuario.PropiedadValorHandler PropiedadValorEvent;
+		private ICntGridUsuario.PropiedadValorHandler csj;
 
-		private ICntGridUsuario.BeforeGridLoadHandler BeforeGridLoadEvent;
+		private ICntGridUsuario.BeforeGridLoadHandler csk;
 
-		private ICntGridUsuario.DropDownOpenHandler DropDownOpenEvent;
+		private ICntGridUsuario.DropDownOpenHandler csl;
 
-		private ICntGridUsuario.GridComboSelChangeHandler GridComboSelChangeEvent;
+		private ICntGridUsuario.GridComboSelChangeHandler csm;
 
-		private ICntGridUsuario.GridBeforeShowMenuEventHandler GridBeforeShowMenuEvent;
+		private ICntGridUsuario.GridBeforeShowMenuEventHandler csn;
 
-		private ICntGridUsuario.GridMenuClickEventHandler GridMenuClickEvent;
+		private ICntGridUsuario.GridMenuClickEventHandler cso;
 
-		private ICntGridUsuario.CntGridUsuarioOLEStartDragEventHandler CntGridUsuarioOLEStartDragEvent;
+		private ICntGridUsuario.CntGridUsuarioOLEStartDragEventHandler csp;
 
-		private ICntGridUsuario.CntGridUsuarioOLEDragOverEventHandler CntGridUsuarioOLEDragOverEvent;
+		private ICntGridUsuario.CntGridUsuarioOLEDragOverEventHandler csq;
 
-		private ICntGridUsuario.CntGridUsuarioOLEDragDropEventHandler CntGridUsuarioOLEDragDropEvent;
+		private EventHandler csc;
 
-		private ICntGridUsuario.CntGridUsuarioOLECompleteDragEventHandler CntGridUsuarioOLECompleteDragEvent;
+		private EventHandler csi;
 
-		private ICntGridUsuario.CntGridUsuarioGridOLECompleteDragEventHandler CntGridUsuarioGridOLECompleteDragEvent;
+		public event ICntGridUsuario.CntGridUsuarioOLEDragDropEventHandler OLEDragDrop;
 
-		private ICntGridUsuario.CntGridUsuarioDragDropEventHandler CntGridUsuarioDragDropEvent;
+		public event ICntGridUsuario.CntGridUsuarioOLECompleteDragEventHandler OLECompleteDrag;
 
-		private ICntGridUsuario.CntGridUsuarioGridDragCellEventHandler CntGridUsuarioGridDragCellEvent;
+		public event ICntGridUsuario.CntGridUsuarioGridOLECompleteDragEventHandler GridOLECompleteDrag;
 
-		private ICntGridUsuario.CntGridUsuarioGridOLEDragDropEventHandler CntGridUsuarioGridOLEDragDropEvent;
+		public new event ICntGridUsuario.CntGridUsuarioDragDropEventHandler DragDrop;
+
+		public event ICntGridUsuario.CntGridUsuarioGridDragCellEventHandler GridDragCell;
+
+		public event ICntGridUsuario.CntGridUsuarioGridOLEDragDropEventHandler GridOLEDragDrop;
 
 		private double _altoDataError;
 
@@ -410,21 +413,21 @@ namespace RalvoVex
 
 		private bool _AllowDrop;
 
-		private bool _ColumnFootersSummaryTotals;
+		private bool ctd;
 
-		private bool pSelecting;
+		private bool cte;
 
-		private IContainer components;
+		private IContainer ctf;
 
 		protected CntGridControl gridControl;
 
 		protected GridView gridView;
 
-		private BackgroundWorker bw;
+		private BackgroundWorker ctg;
 
-		private BarManager barManager1;
+		private BarManager _handle;
 
-		private ToolTipController toolTipController;
+		private ToolTipController cti;
 
 		#endregion
 
@@ -437,7 +440,7 @@ namespace RalvoVex
 			{
 				// Builds a new collection on every read, keyed by column name, so changes to the
 				// returned object do not affect the view.
-				ColumsCol columsCol = new ColumsCol();
+				CntGridUsuarioColumns columsCol = new CntGridUsuarioColumns();
 				foreach (ICntGridUsuarioColumn column in ((ColumnView)gridView).Columns)
 				{
 					columsCol.Add(column, column.Nombre);
@@ -569,7 +572,7 @@ namespace RalvoVex
 				_initialized = true;
 				// Session parameters decide whether grid settings are taken from the session and
 				// whether the loading panel is shown.
-				_opcionSesionGrid = pCn.Sesion.ParametroBool(aou.atu.wi(), null);
+				cqf = pCn.Sesion.ParametroBool(aou.atu.wi(), null);
 				MuestraPanelCarga = pCn.Sesion.ParametroBool(aou.atu.wJ(), null);
 				// Column moving and quick-hide are tied to whether the user may save their
 				// configuration, so layout changes the user cannot keep are not offered.
@@ -613,7 +616,7 @@ namespace RalvoVex
 			base.OnVisibleChanged(e);
 			// Auto-resize runs only when this control takes part, has a handle, sits directly on
 			// an IForm, and that form has at least one control with ResizeEnabled.
-			if (ResizeEnabled && IsHandleCreated && Parent is IForm && ((IEnumerable<IControl>)((IForm)Parent).Controls).Where((IControl x) => x.ResizeEnabled).Count() > 0)
+			if (ResizeEnabled && IsHandleCreated && Parent is IForm && ((IEnumerable<IControl>)((IForm)Parent).Controls).Where((IControl x) => (x as IControlResizable)?.ResizeEnabled == true).Count() > 0)
 			{
 				// Form_AutoResize receives null when the parent is an IForm that is not a Form.
 				CUtil.Form_AutoResize(Parent as Form, null);

@@ -11,9 +11,9 @@ using LorlaRo;
 using Microsoft.VisualBasic;
 using DevExpress.LookAndFeel;
 using System.Data;
-using AhoraVar;
 
 namespace RalvoVex;
+using Strings = Microsoft.VisualBasic.Strings;
 [ToolboxItem(true)]
 public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
         private bool pReady = false;
@@ -279,7 +279,7 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
                 if (Boton(TORVODEX_PCC) != null && aColumnas != null && aColumnas.Count >= 1)
                 {
                     int aCantVisibles = 0;
-                    DevExpress.XtraBars.BarSubItem aItemMenu = (pColTools[TORVODEX_PCC] as AhoraTool).Buscar() as DevExpress.XtraBars.BarSubItem;
+                    DevExpress.XtraBars.BarSubItem aItemMenu = (pColTools[TORVODEX_PCC] as AhoraTool).Item as DevExpress.XtraBars.BarSubItem;
                     if (aItemMenu != null)
                     {
                         foreach (DevExpress.XtraBars.LinkPersistInfo lp in aItemMenu.LinksPersistInfo)
@@ -312,7 +312,7 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
                 // A new popup is filled with the submenu's items, so the popup shares those items
                 // with the bar instead of copying them.
                 DevExpress.XtraBars.PopupMenu aPopMenu = new DevExpress.XtraBars.PopupMenu();
-                foreach (DevExpress.XtraBars.BarItemLink obj in (((AhoraTool)Boton(aTool)).Buscar() as DevExpress.XtraBars.BarSubItem).ItemLinks)
+                foreach (DevExpress.XtraBars.BarItemLink obj in (((AhoraTool)Boton(aTool)).Item as DevExpress.XtraBars.BarSubItem).ItemLinks)
                 {
                     aPopMenu.ItemLinks.Add(obj.Item);
                 }
@@ -390,7 +390,7 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
                     return null;
                 }
                 // Links returns every place the item appears, across both menu bars and popups.
-                return ((AhoraTool)pColTools[aName]).Buscar().Links;
+                return ((AhoraTool)pColTools[aName]).Item.Links;
             }
             catch (Exception e)
             {
@@ -410,7 +410,7 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
                     throw new ArgumentNullException(ACV_MENU_PROC_25 + aName + ACV_MENU_PROC_26);
                 }
 
-                ((AhoraTool)Boton(aName)).Ejecutar();
+                ((AhoraTool)Boton(aName)).Execute();
             }
             catch (Exception e)
             {
@@ -612,7 +612,7 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
             var aTool = Boton(aRow[CDB_PERM_TOOL].ToString());
             // Reuses the item already made from the menu data; a button row whose tool was not
             // created in the menu data gives a null item here.
-            barMenuBotonera.InsertItem(null, ((AhoraTool)aTool).Buscar());
+            barMenuBotonera.InsertItem(null, ((AhoraTool)aTool).Item);
             return;
         }
 

@@ -14,9 +14,6 @@ using System.Windows.Forms.VisualStyles;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using DevExpress.Utils.Svg;
-using static RalvoVex.CLogFile;
-using DraviVex.Scripting;
-using RalvoVex.Properties;
 using System.Data.Common;
 
 namespace RalvoVex
@@ -366,7 +363,7 @@ namespace RalvoVex
 		public decimal FontSize
 		{
 			get { return (decimal)Appearance.Font.Size; }
-			set { Appearance.Font = Appearance.Font.CambiaFuente(tamaño: (float)value); }
+			set { Appearance.Font = Appearance.Font.CambiaFuente(nuevoTamanyo: (float)value); }
 		}
 
 		#endregion
@@ -407,7 +404,7 @@ namespace RalvoVex
 		bool IControl.TabStop { get => TabStop; set => TabStop = value; }
 
 		Control IControl.Parent { get => Parent; set => Parent = value; }
-		Form IControl.FindForm()
+		System.Windows.Forms.Form IControl.FindForm()
 		{
 			return base.FindForm();
 		}

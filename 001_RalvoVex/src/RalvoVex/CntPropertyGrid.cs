@@ -20,7 +20,7 @@ namespace RalvoVex {
     /// <summary>
     /// No es el control original VB6 - DevExpress ya lo tiene, y te permite añadir controles dentro del grid
     /// </summary>
-    [Designer(typeof(i))]
+    [Designer(typeof(ParentDesigner))]
     public class CntPropertyGrid : VGridControl,ICntPropertyGrid,IControl
     {
         /// <summary>

@@ -153,7 +153,7 @@ namespace RalvoVex
         }
 
 
-        Form DraviVex.IControl.FindForm()
+        System.Windows.Forms.Form DraviVex.IControl.FindForm()
         {
             return base.FindForm();
         }

@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace RalvoVex{
-[Designer(typeof(A.i))]
+[Designer(typeof(A.ParentDesigner))]
 public class CntSplitter : SplitContainerControl, ICntSplitter, IControl, IControlResizable
 {
 			
@@ -377,7 +377,7 @@ public class CntSplitter : SplitContainerControl, ICntSplitter, IControl, IContr
 				set{ base.Parent = value;}
 			}
 			
-			Form IControl.FindForm()
+			System.Windows.Forms.Form IControl.FindForm()
 			{
 				return base.FindForm();
 			}
@@ -557,7 +557,7 @@ public class CntSplitterPane : SplitGroupPanel, ICntSplitterPane
 				// be added as a child.
 				set{
 					if(this.Controls.Count>0){
-						Form f = this.FindForm();
+						System.Windows.Forms.Form f = this.FindForm();
 						while(this.Controls.Count>0){
 							this.Controls[0].Parent = f;
 						}

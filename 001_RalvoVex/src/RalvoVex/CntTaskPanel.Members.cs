@@ -83,7 +83,7 @@ namespace RalvoVex
             get { return base.Parent; }
             set { base.Parent = value; }
         }
-        Form IControl.FindForm()
+        System.Windows.Forms.Form IControl.FindForm()
         {
             return base.FindForm();
         }

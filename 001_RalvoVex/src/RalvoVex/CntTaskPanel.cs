@@ -14,7 +14,7 @@ using DevExpress.XtraBars.Navigation;
 
 namespace RalvoVex
 {
-    [Designer(typeof(A.i))]
+    [Designer(typeof(A.ParentDesigner))]
     public partial class CntTaskPanel : AccordionControl, ICntTaskPanel
     {
         private CntImageList _imageList;
@@ -139,8 +139,8 @@ namespace RalvoVex
         public void SetImageList(ICntImageList imageList)
         {
             this._imageList = (CntImageList)imageList;
-            object obj = (imageList as CntImageList).h() ? this._imageList.i() : this._imageList.i();
-            // The accordion takes its element images from whatever object i() returns.
+            object obj = (imageList as CntImageList).HasSvgImages() ? this._imageList.GetImageCollection() : this._imageList.GetImageCollection();
+            // The accordion takes its element images from whatever object GetImageCollection() returns.
             base.Images = obj;
         }
 

@@ -336,7 +336,7 @@ namespace RalvoVex
 
 		public event ICntTree.BeforeLabelEditEventHandler BeforeLabelEdit;
 
-		private void OnTreeShowingEditor(object sender, CancelEventArgs e)
+		private void OnTreeShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			BeforeLabelEditEventArgs beforeLabelEditEventArgs = new BeforeLabelEditEventArgs(false);
 			BeforeLabelEdit?.Invoke(this, beforeLabelEditEventArgs);
@@ -373,7 +373,7 @@ namespace RalvoVex
 			ICntTreeNode cntTreeNode = (ICntTreeNode)(object)e.Node;
 			// A node with an ExpandedImage switches its image index on expand and back on
 			// collapse.
-			if (cntTreeNode.ExpandedImage != null)
+			if (cntTreeNode.ExpandedImage is not null)
 			{
 				(cntTreeNode as CntTreeNode).ApplyImageIndex(true);
 			}
@@ -404,7 +404,7 @@ namespace RalvoVex
 		private void OnTreeAfterCollapse(object sender, DevExpress.XtraTreeList.NodeEventArgs e)
 		{
 			ICntTreeNode cntTreeNode = (ICntTreeNode)(object)e.Node;
-			if (cntTreeNode.ExpandedImage != null)
+			if (cntTreeNode.ExpandedImage is not null)
 			{
 				(cntTreeNode as CntTreeNode).ApplyImageIndex(false);
 			}
@@ -846,13 +846,13 @@ namespace RalvoVex
 				{
 					CntImageList cntImageList = (CntImageList)(object)ImageList;
 					object images;
-					if (cntImageList.h())
+					if (cntImageList.HasSvgImages())
 					{
-						images = cntImageList.J();
+						images = cntImageList.GetSvgImageCollection();
 					}
 					else
 					{
-						images = cntImageList.i();
+						images = cntImageList.GetImageCollection();
 					}
 					base.ColumnsImageList = images;
 					base.StateImageList = images;
@@ -884,13 +884,13 @@ namespace RalvoVex
 			set
 			{
 				object obj;
-				if ((value as CntImageList).h())
+				if ((value as CntImageList).HasSvgImages())
 				{
-					obj = (value as CntImageList).J();
+					obj = (value as CntImageList).GetSvgImageCollection();
 				}
 				else
 				{
-					obj = (value as CntImageList).i();
+					obj = (value as CntImageList).GetImageCollection();
 				}
 				// While UseImageList is false, the list is only stored. It is applied to the view
 				// when UseImageList becomes true.

@@ -1,8 +1,4 @@
-using RenraviaAdodb;
-
 using DraviVex;
-
-using RenraviaForm;
 
 
 
@@ -104,6 +100,19 @@ namespace RalvoVex
         {
 
             dsh.ImageList.ListImages.Add(key, item);
+        }
+
+        /// <summary>
+        /// The image list keeps no order of its own to insert into, so before is not used.
+        /// </summary>
+        public void Add(WelveRia.IBelbeRia item, string key, string before)
+        {
+            dsh.ImageList.ListImages.Add(key, item);
+        }
+
+        public bool Contains(WelveRia.IBelbeRia element)
+        {
+            return Values.Contains(element);
         }
 
         /// <summary>

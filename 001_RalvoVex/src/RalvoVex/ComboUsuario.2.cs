@@ -1,5 +1,4 @@
 using DraviVex;
-using RalvoVex.Properties;
 using TorvoDex;
 using LorlaRo;
 using DevExpress.XtraBars;
@@ -15,14 +14,12 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static TorvoDex.ControlUsuario;
-using static LorlaRo.EnumsYEventos;
 
 namespace RalvoVex
 {
     public partial class ComboUsuario : XtraUserControl, IComboUsuario, IControlScriptable, IControlEnlazable, DraviVex.IControl, IControlTraducible, DraviVex.IControlFont, IControlArray, IComboBuscable, ICampoPintable
     {
-        private void AjustaTextoAlAbrir()
+        private void aB()
         {
             // Logs entry to this method.
             this.A(aou.atu.aHP(), aou.atu.c());
@@ -182,7 +179,7 @@ namespace RalvoVex
                     }
                     this.dvs = false;
                 }
-                this.dvi = false;
+                this.seleccionPorUsuario = false;
                 // For query-driven combos (ag() not empty and no internal list), the description
                 // is looked up unless the text was already set above.
                 if (!this.dvl && this.ag() != aou.atu.c())
@@ -573,7 +570,7 @@ namespace RalvoVex
             set
             {
                 if (
-                    value != null && //item in list
+                    value is not null && //item in list
                     value.ToString().Length > 0 &&
                     dyq.EditValue != null &&
                     Text.ToString().Length > 0 &&
@@ -582,7 +579,7 @@ namespace RalvoVex
                 {
                     G(false);
                 }
-                if (value == null)
+                if (value is null)
                 {
                     value = new Valor(ValorEmpty.Value);
                 }
@@ -608,7 +605,7 @@ namespace RalvoVex
                     //nueva asignación al combo. still to load data
                     this.dwm = true;
                 }
-                if (value != null &&
+                if (value is not null &&
                     value.ToString() != aou.atu.c() &&
                     value != (Valor)DBNull.Value)
                 {

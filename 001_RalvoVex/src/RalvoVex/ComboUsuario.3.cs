@@ -90,7 +90,7 @@ namespace RalvoVex
             // here does not stay on for later loads.
             var lForzarRecargaDatosCombo = ForzarRecargaDatosCombo;
             ForzarRecargaDatosCombo = true;
-            af();
+            Recargar();
             ForzarRecargaDatosCombo = lForzarRecargaDatosCombo;
         }
 
@@ -582,14 +582,14 @@ namespace RalvoVex
                         Modificado = false;
                         dvs = true;
                         BeforeUpdateEventArgs beu = new BeforeUpdateEventArgs(cancelarUpdate);
-                        this.A(this, beu);
+                        this.LanzaBeforeUpdate(this, beu);
                         if (!beu.Cancel)
                         {
                             // The object is updated before aK, D and the after-update script run,
                             // so they see the new value.
                             ActualizaObjeto();
                             aK();
-                            D(this, EventArgs.Empty);
+                            LanzaAfterUpdate(this, EventArgs.Empty);
                             if (ActivarScripts)
                             {
                                 EjecutaScript(aou.atu.aHd());
@@ -630,7 +630,7 @@ namespace RalvoVex
             MuestraObjetoEventArgs moe = new MuestraObjetoEventArgs(dwh);
             // Handlers receive dwh before it is used. When dwh is null, the collection is opened
             // only if ColeccionWhere produces a non-empty filter.
-            this.A(this, moe);
+            this.LanzaMuestraObjeto(this, moe);
             if (dwh != null)
             {
                 dwh.Show(null, false, false);

@@ -45,7 +45,7 @@ namespace RalvoVex
 		/// Server mode is never used in design mode. An explicit ConsultaServidor value takes
 		/// priority over the computed one.
 		/// </summary>
-		private bool EsConsultaServidor()
+		private bool ai()
 		{
 			if (pDesignMode)
 			{
@@ -96,7 +96,7 @@ namespace RalvoVex
 		private void OnDataError(object sender, ColumnViewDataErrorEventArgs e)
 		{
 			A(aou.atu.ahP(), aou.atu.wp() + e.DataException.Message + aou.atu.BD() + e.DisplayMessage);
-			dvc.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.ahP(), 0, e.DataException.Message, bPermitirLognEnLog: false);
+			dvc.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.ahP(), 0, e.DataException.Message, false);
 			e.Handled = true;
 		}
 
@@ -391,7 +391,7 @@ namespace RalvoVex
 			}
 			catch (Exception ex)
 			{
-				dvc.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.zU(), 0, ex.Message, bPermitirLognEnLog: false);
+				dvc.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.zU(), 0, ex.Message, false);
 				return aou.atu.c();
 			}
 		}
@@ -700,12 +700,12 @@ namespace RalvoVex
 								{
 									num2 = 0;
 								}
-								iAsistente.AddField(text2, text, TipoCampo(aou.atu.c(), i), num2, bRellenar: false, i == CActiva, flag, eFormatoCampo);
+								iAsistente.AddField(text2, text, TipoCampo(aou.atu.c(), i), num2, autosize: false, i == CActiva, flag, eFormatoCampo);
 								flag = false;
 							}
 							else
 							{
-								iAsistente.AddField(text2, text2, ETipoDato.String, 0, bRellenar: false, i == CActiva, bBusqueda: false, eFormatoCampo);
+								iAsistente.AddField(text2, text2, ETipoDato.String, 0, autosize: false, i == CActiva, searchfiled: false, eFormatoCampo);
 							}
 						}
 						CadenaSqlSelect cadenaSqlSelect = CadenaSqlSelect.ParseSql(ag());
@@ -723,7 +723,7 @@ namespace RalvoVex
 						}
 						cadenaSqlSelect.OrderBy = null;
 						string text5 = cadenaSqlSelect.ToString();
-						return iAsistente.Carga(text5, null, text4, i(CActiva).Trim(), ((Control)dyq).Text, 0, 0, (IForm)FindForm(), AceptaEliminarBotonBorrar: false, JalsaVel.EAsistenteFoco.EFiltrarPor);
+						return iAsistente.Carga(text5, null, text4, NombreColumna(CActiva).Trim(), ((Control)dyq).Text, 0, 0, (IForm)FindForm(), load: false, JalsaVel.EAsistenteFoco.EFiltrarPor);
 					}
 				}
 				return null;
@@ -732,11 +732,11 @@ namespace RalvoVex
 			{
 				if (Columns.Count != NColumnas)
 				{
-					dvd.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, dvc.Traducir(0, aou.atu.ahx() + ex.ToString()), bPermitirLognEnLog: false);
+					dvd.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, dvc.Traducir(0, aou.atu.ahx() + ex.ToString()), false);
 				}
 				else
 				{
-					dvd.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, dvc.Traducir(0, aou.atu.bx() + ex.ToString()), bPermitirLognEnLog: false);
+					dvd.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, dvc.Traducir(0, aou.atu.bx() + ex.ToString()), false);
 				}
 				return null;
 			}
@@ -811,7 +811,7 @@ namespace RalvoVex
 			{
 				// P is true only while the not-in-list handlers run.
 				P = true;
-				NotInListEventArgs notInListEventArgs = new NotInListEventArgs(bMuestraMensaje: false);
+				NotInListEventArgs notInListEventArgs = new NotInListEventArgs(false);
 				this.dxh?.Invoke(this, notInListEventArgs);
 				P = false;
 				// A handler that sets MuestraMensaje rejects the typed value. The exception leaves
@@ -822,12 +822,12 @@ namespace RalvoVex
 					string text2 = dvc.Traducir(19680, aou.atu.ahy());
 					throw new ArgumentNullException(aou.atu.CV(), text + aou.atu.M() + text2);
 				}
-				D(this, EventArgs.Empty);
+				LanzaAfterUpdate(this, EventArgs.Empty);
 			}
 			o = true;
 		}
 
-		internal void MarcarEnlaceModificado()
+		internal void aK()
 		{
 			// Only a control bound to both a source object and a source property marks its binding
 			// as modified.

@@ -18,7 +18,7 @@ namespace RalvoVex
     using System.ComponentModel ;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.Utils;
-    using CntLabel = LabelUsuario;
+    using Strings = DraviVex.VBA.Strings;
     
     /// <summary>
     /// Define un control combinado dentro de la aplicación.
@@ -229,7 +229,7 @@ namespace RalvoVex
             this.dyq.Properties.DataSource = this.dvr;
             this.n = false;
             this.dyq.Enabled = this.Enabled;
-            TrazaDepuracion("CargaDatos_RunWorkerCompleted", $"dwk: {this.dwk}, dwm: {this.dwm}, dwr: {this.dwr}, dwt: {this.dwt}");
+            A("CargaDatos_RunWorkerCompleted", $"dwk: {this.dwk}, dwm: {this.dwm}, dwr: {this.dwr}, dwt: {this.dwt}");
             // The drop-down opens only when a popup was requested, the control is visible, and
             // none of the blocking flags is set. Otherwise only dwy is set.
             if (this.dyq.Properties.DataSource != null && this.dwk && !this.dwm && this.Visible && !this.dwr && this.dwt && !this.dww)
@@ -266,9 +266,9 @@ namespace RalvoVex
         /// Lanza la carga del combo si no está en carga perezosa.
         /// </summary>
         /// <param name="mostrarPopup">Indica si debe mostrarse el desplegable al terminar.</param>
-        private void LanzarCarga(bool mostrarPopup = false)
+        private void G(bool mostrarPopup = false)
         {
-            if (!this.dwj && this.dvx != null)
+            if (!this.dwj && this.scriptModo != null)
             {
                 // A popup is requested only if the caller asked for one and dwl is not set.
                 this.dwk = mostrarPopup && !this.dwl;
@@ -304,7 +304,7 @@ namespace RalvoVex
             return tabla;
         }
 
-        internal ETipoDatoColumnaCombo TipoDatoColumna(int columna)
+        internal ETipoDatoColumnaCombo I(int columna)
         {
             switch (columna)
             {
@@ -446,7 +446,7 @@ namespace RalvoVex
         }
         #endregion
 
-        private void TrazaDepuracion(string origen, string mensaje)
+        private void A(string origen, string mensaje)
         {
         }
 
@@ -482,23 +482,23 @@ namespace RalvoVex
             this.dyq.Properties.PopupView = this.dyr;
             this.dyq.TabIndex = 0;
             this.dyq.Properties.Appearance.Options.UseFont = true;
-            this.dyq.KeyPress += new KeyPressEventHandler(this.A);
-            this.dyq.KeyDown += new KeyEventHandler(this.A);
-            this.dyq.KeyUp += new KeyEventHandler(this.a);
-            this.dyq.TextChanged += new EventHandler(this.G);
-            this.dyq.Click += new EventHandler(this.b);
-            this.dyq.MouseClick += new MouseEventHandler(this.A);
-            this.dyq.GotFocus += new EventHandler(this.c);
-            this.dyq.QueryPopUp += new CancelEventHandler(this.A);
-            this.dyq.Popup += new EventHandler(this.d);
-            this.dyq.QueryCloseUp += new CancelEventHandler(this.a);
-            this.dyq.ProcessNewValue += new ProcessNewValueEventHandler(this.A);
-            this.dyq.DoubleClick += new EventHandler(this.C);
-            this.dyq.EditValueChanged += new EventHandler(this.H);
-            this.dyq.MaskBox.TextChanged += new EventHandler(this.h);
-            this.dyq.MaskBox.KeyDown += new KeyEventHandler(this.B);
-            this.dyq.ButtonClick += new ButtonPressedEventHandler(this.A);
-            this.dyq.EnabledChanged += new EventHandler(this.g);
+            this.dyq.KeyPress += new KeyPressEventHandler(this.Combo_KeyPress);
+            this.dyq.KeyDown += new KeyEventHandler(this.Combo_KeyDown);
+            this.dyq.KeyUp += new KeyEventHandler(this.Combo_KeyUp);
+            this.dyq.TextChanged += new EventHandler(this.Combo_SeleccionaTexto);
+            this.dyq.Click += new EventHandler(this.Combo_Click);
+            this.dyq.MouseClick += new MouseEventHandler(this.Combo_MouseDown);
+            this.dyq.GotFocus += new EventHandler(this.ComprobarCambioTexto);
+            this.dyq.QueryPopUp += new CancelEventHandler(this.Combo_QueryPopUp);
+            this.dyq.Popup += new EventHandler(this.Combo_Popup);
+            this.dyq.QueryCloseUp += new CancelEventHandler(this.cboCombo_Validating);
+            this.dyq.ProcessNewValue += new ProcessNewValueEventHandler(this.cboCombo_ProcessNewValue);
+            this.dyq.DoubleClick += new EventHandler(this.Combo_DoubleClick);
+            this.dyq.EditValueChanged += new EventHandler(this.Combo_EditValueChanging);
+            this.dyq.MaskBox.TextChanged += new EventHandler(this.MaskBox_TextChanged);
+            this.dyq.MaskBox.KeyDown += new KeyEventHandler(this.Popup_KeyDown);
+            this.dyq.ButtonClick += new ButtonPressedEventHandler(this.Combo_ButtonPressed);
+            this.dyq.EnabledChanged += new EventHandler(this.ReiniciarEstadoFoco);
             // 
             // dyr
             // 
@@ -506,7 +506,7 @@ namespace RalvoVex
             this.dyr.Name = "tableView";
             this.dyr.OptionsSelection.EnableAppearanceFocusedCell = false;
             this.dyr.OptionsView.ShowGroupPanel = false;
-            this.dyr.DataError += new EventHandler<ColumnViewDataErrorEventArgs>(this.A);
+            this.dyr.DataError += new EventHandler<ColumnViewDataErrorEventArgs>(this.OnDataError);
             // 
             // dys
             // 
@@ -514,8 +514,8 @@ namespace RalvoVex
             this.dys.Name = "lblCaption";
             this.dys.Size = new Size(47, 20);
             this.dys.TabIndex = 0;
-            this.dys.Click += new EventHandler(this.f);
-            this.dys.MouseHover += new EventHandler(this.F);
+            this.dys.Click += new EventHandler(this.CaptionClicked);
+            this.dys.MouseHover += new EventHandler(this.AhoraComboUsuario_MouseEnter);
             // 
             // dyu
             // 
@@ -530,8 +530,8 @@ namespace RalvoVex
             this.Controls.Add(this.dyq);
             this.Name = nameof(ComboUsuario);
             this.Size = new Size(291, 26);
-            this.Resize += new EventHandler(this.E);
-            this.Disposed += new EventHandler(this.e);
+            this.Resize += new EventHandler(this.AhoraGridCombo_Resize);
+            this.Disposed += new EventHandler(this.cboCombo_Disposed);
             ((ISupportInitialize)(this.dyq.Properties)).EndInit();
             ((ISupportInitialize)(this.dyr)).EndInit();
             this.ResumeLayout(false);
@@ -574,7 +574,7 @@ namespace RalvoVex
             set { base.Parent = value; }
         }
 
-        Form DraviVex.IControl.FindForm()
+        System.Windows.Forms.Form DraviVex.IControl.FindForm()
         {
             return base.FindForm();
         }

@@ -30,7 +30,7 @@ namespace RalvoVex
 
         #region "-> Declaraciones"
         protected bool pDesignMode = false;
-        internal readonly IConexion conexion; private readonly ITracer tracer; private readonly IObjetos objetos;
+        internal readonly IConexion dvc; private readonly ITracer dvd; private readonly IObjetos objetos;
         protected ICntScriptControl pScript;
         protected int pCaptionWidth;
         protected SizeF pInitialAutoScaleDimensions;
@@ -50,44 +50,44 @@ namespace RalvoVex
         protected Color pBackColor;
 
         bool contextoCargado;
-        private IDbContextERP contextoErp;
+        private IDbContextERP dvg;
         protected Valor[] pSqlParams;
 
         bool seleccionPorUsuario = false;
-        bool cambiandoOrigen = false;
-        bool ignorarFiltro = false;
-        bool recargaPendiente = false;
-        bool ignorarCambioValor = false;
+        bool dvj = false;
+        bool dvk = false;
+        bool dvl = false;
+        bool dvm = false;
 
-        ListaInternaCombo listaInterna = null;
-        string consultaCombo;
-        DataTable tablaDatos = null;
-        bool asignandoTextoInicial = false;
-        string filtroActual = null;
-        bool aplicandoEstilo = false;
-        AlignmentConstants alineacionCaption;
-        ECaptionPosition posicionCaption;
+        ListaInternaCombo dvn = null;
+        string dvq;
+        DataTable dvr = null;
+        bool dvs = false;
+        string dvt = null;
+        bool dvu = false;
+        AlignmentConstants dvv;
+        ECaptionPosition dvw;
         string scriptModo;
 
         // colores basados en los colores de los skin de la aplicación
         Color colorTexto;
         Color colorFoco;
         Color colorNecesario;
-        Color colorDeshabilitado;
+        Color dwb;
         Color colorFondo;
         Color colorFondoAlterno;
         Color colorResaltado;
 
-        internal IItem itemActual;
-        string textoAnterior;
+        internal IItem dwh;
+        string dwi;
 
-        bool origenBusquedaCargado = false;
-        bool moviendoValor = false;
-        bool validando = false;
-        bool actualizando = false;
-        bool cerrandoPopup = false;
-        bool pulsadoBotonDesplegar = false;
-        bool tieneFoco = false;
+        bool dwj = false;
+        bool dwk = false;
+        bool dwl = false;
+        bool dwm = false;
+        bool dwn = false;
+        bool dwo = false;
+        bool dwq = false;
         bool saliendo = false;
 
         internal bool enlazado;
@@ -104,7 +104,7 @@ namespace RalvoVex
         bool ordenAplicado = false;
         bool agregandoItem = false;
         bool esquemaCargado = false;
-        bool paletaEncontrada = false;
+        bool Q = false;
         bool coloresValidos = false;
         bool recalcularAnchura = false;
         bool verificando = false;
@@ -112,28 +112,28 @@ namespace RalvoVex
 
         bool ejecutandoScript = false;
         bool bloqueado = false;
-        ETipoDato tipoDato;
-        EFormatoCampo formato;
-        EFormatoCampo presentacion;
-        bool necesario = false;
-        string objOrigen;
-        string objPOrigen;
-        bool actualizable = false;
-        int indiceControl;
-        bool captionLinkOnLocked = false;
-        string captionControl;
-        string toolTipTexto;
+        ETipoDato dxj;
+        EFormatoCampo dxk;
+        EFormatoCampo dxl;
+        bool dxo = false;
+        string dxm;
+        string dxn;
+        bool dxq = false;
+        int dxp;
+        bool s = false;
+        string dxr;
+        string dxs;
         bool agregar = false;
-        private readonly Valor valorVacio;
-        int alturaInicial;
-        bool anchuraAuto = false;
-        ETipoDatoColumnaCombo c1TipoDato;
-        ETipoDatoColumnaCombo c2TipoDato;
-        ETipoDatoColumnaCombo c3TipoDato;
-        int c1Anchura;
-        int c2Anchura;
-        int c3Anchura;
-        string c1Descrip;
+        private readonly Valor dxu;
+        int dxv;
+        bool dxw = false;
+        ETipoDatoColumnaCombo dxy;
+        ETipoDatoColumnaCombo dxz;
+        ETipoDatoColumnaCombo dya;
+        int dyb;
+        int dyc;
+        int dyd;
+        string dye;
         string c2Descrip;
         string c3Descrip;
         int columnaActiva;
@@ -142,28 +142,28 @@ namespace RalvoVex
         string descripcion;
         string coleccion;
         bool autorizadoPintado = false;
-        bool activarScripts = false;
-        bool modificado = false;
+        bool T = false;
+        bool t = false;
 
-        private IContainer components;
-        internal A.R cmb;
-        private GridView vistaGrid;
-        private CntLabel lbl;
-        private DevExpress.Utils.ToolTipController toolTipController;
-        private BackgroundWorker worker;
+        private IContainer dyp;
+        internal A.R dyq;
+        private GridView dyr;
+        private CntLabel dys;
+        private DevExpress.Utils.ToolTipController dyt;
+        private BackgroundWorker dyu;
 
-        bool primeraVez = true;
-        Valor valorConfirmado = (Valor)aou.atu.c();
-        Valor valorPendiente = (Valor)aou.atu.c();
-        Color colorMarco = Color.Transparent;
-        Color colorFondoControles = Color.Transparent;
-        DateTime ultimaCarga = DateTime.MinValue;
+        bool dvh = true;
+        Valor dvo = (Valor)aou.atu.c();
+        Valor dvp = (Valor)aou.atu.c();
+        Color dwf = Color.Transparent;
+        Color dwg = Color.Transparent;
+        DateTime dwp = DateTime.MinValue;
         string claveItemNuevo = aou.atu.c();
         bool permitirRecarga = true;
         bool estiloPendiente = true;
-        string c1Nombre = aou.atu.c();
-        string c2Nombre = aou.atu.c();
-        string c3Nombre = aou.atu.c();
+        string dxa = aou.atu.c();
+        string dxb = aou.atu.c();
+        string dxc = aou.atu.c();
         #endregion
 
         #region "-> Constructor/Destructor"
@@ -171,13 +171,14 @@ namespace RalvoVex
 
         public ComboUsuario() : base()
         {
-            aL();
+            InitializeComponent();
             this.Enter += Control_Enter;
             this.SizeChanged += Control_SizeChanged;
-            this.cmb.Properties.View.CustomDrawColumnHeader += A;
-            cmb.Paint += Combo_Paint;
-            cmb.EditValueChanging += Combo_EditValueChanging;
-            cmb.CloseUp += Combo_CloseUp;
+            this.dyq.Properties.View.CustomDrawColumnHeader += cboCombo_CustomDrawColumnHeader;
+            this.dyq.Properties.View.SubstituteFilter += cboCombo_Filtrando;
+            dyq.Paint += Combo_Paint;
+            dyq.EditValueChanging += Combo_EditValueChanging;
+            dyq.CloseUp += Combo_CloseUp;
             this.GotFocus += Control_GotFocus;
 
             DraviVex.GalmeTix localizador = DraviVex.GalmeTix.Current;
@@ -186,8 +187,8 @@ namespace RalvoVex
             pDesignMode = (localizador == null);
             if ((localizador != null))
             {
-                conexion = localizador.GetService<TorvoDex.IConexion>();
-                tracer = localizador.GetService<TorvoDex.ITracer>();
+                dvc = localizador.GetService<TorvoDex.IConexion>();
+                dvd = localizador.GetService<TorvoDex.ITracer>();
                 objetos = localizador.GetService<TorvoDex.IObjetos>();
 
 
@@ -230,42 +231,42 @@ namespace RalvoVex
                     SvgColor colorBorde = paleta.GetSvgColor(aou.atu.aCx());
                     if (colorBorde != null)
                     {
-                        colorMarco = colorBorde.Value;
+                        dwf = colorBorde.Value;
                     }
                     SvgColor colorFondoCtl = paleta.GetSvgColor(aou.atu.aCY());
                     if (colorFondoCtl != null)
                     {
-                        colorFondoControles = colorFondoCtl.Value;
+                        dwg = colorFondoCtl.Value;
                     }
 
 
                     // Border colours are drawn only when both the frame colour and the control
                     // background colour were found in the palette. Combo_Paint checks this flag,
                     // so a skin lacking either colour draws no required-field frame.
-                    if (colorMarco != Color.Transparent && colorFondoControles != Color.Transparent)
+                    if (dwf != Color.Transparent && dwg != Color.Transparent)
                     {
                         coloresValidos = true;
                     }
-                    paletaEncontrada = true;
+                    Q = true;
                 }
 
                 else
                 {
-                    paletaEncontrada = false;
+                    Q = false;
                 }
             }
 
-            cmb.Properties.Buttons[0].Kind = DevExpress.XtraEditors.Controls.ButtonPredefines.Combo;
-            cmb.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
+            dyq.Properties.Buttons[0].Kind = DevExpress.XtraEditors.Controls.ButtonPredefines.Combo;
+            dyq.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
 
-            cmb.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            cmb.Properties.NullText = aou.atu.c();
+            dyq.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
+            dyq.Properties.NullText = aou.atu.c();
             // Validation on the inner editor is turned off. Value commits go through the
             // BeforeUpdate and AfterUpdate path in this control.
-            cmb.CausesValidation = false;
+            dyq.CausesValidation = false;
             this.CaptionVisible = false;
 
-            this.CaptionWidth = Convert.ToInt32(lbl.Width);
+            this.CaptionWidth = Convert.ToInt32(dys.Width);
             this.CaptionAlign = DraviVex.AlignmentConstants.vbLeftJustify;
             this.CaptionPosition = ECaptionPosition.eCaptionPositionLeft;
             this.FontBold = false;
@@ -289,9 +290,9 @@ namespace RalvoVex
             // The flag stays raised only while the initial null text is assigned, so code that
             // reads it can tell this construction-time assignment apart from a real change of
             // value. It must be lowered straight after the assignment.
-            asignandoTextoInicial = true;
+            dvs = true;
             this.Text = (Valor)System.DBNull.Value;
-            asignandoTextoInicial = false;
+            dvs = false;
 
             this.Tag = aou.atu.c();
 
@@ -340,10 +341,10 @@ namespace RalvoVex
             AplicaEstilo();
             // Focus and caption colours are applied after AplicaEstilo, so the skin colours take
             // precedence over whatever the style pass set.
-            if (paletaEncontrada)
+            if (Q)
             {
-                cmb.Properties.AppearanceFocused.BackColor = colorFoco;  // se que el combobox se pone el color de focus en este punto
-                this.lbl.ForeColor = colorTexto;
+                dyq.Properties.AppearanceFocused.BackColor = colorFoco;  // se que el combobox se pone el color de focus en este punto
+                this.dys.ForeColor = colorTexto;
             }
 
 
@@ -362,14 +363,14 @@ namespace RalvoVex
 
             //Establecer Auto Complete Mode
             //===============================
-            cmb.Properties.SearchMode = DevExpress.XtraEditors.Repository.GridLookUpSearchMode.AutoSearch;
-            cmb.Properties.View.OptionsView.ShowIndicator = false;
+            dyq.Properties.SearchMode = DevExpress.XtraEditors.Repository.GridLookUpSearchMode.AutoSearch;
+            dyq.Properties.View.OptionsView.ShowIndicator = false;
 
             // The starts-with search mode is chosen from a session parameter, so it is set only
             // when a connection exists.
-            if (conexion is not null)
+            if (dvc is not null)
             {
-                if (conexion.Sesion.ParametroBool(aou.atu.xk()))
+                if (dvc.Sesion.ParametroBool(aou.atu.xk()))
                 {
                     TipoBusquedaCombo = ETipoBusquedaCombos.EBusquedaEmpiezaPor;
                 }
@@ -391,8 +392,8 @@ namespace RalvoVex
             
             // Focus is passed on to the inner editor. If it still cannot take focus while enabled,
             // a keystroke is sent as a fallback.
-            this.cmb.Focus(); 
-            if (!this.cmb.Focused && Enabled == true)
+            this.dyq.Focus(); 
+            if (!this.dyq.Focused && Enabled == true)
             {
                 System.Windows.Forms.SendKeys.Send(aou.atu.agX()); this.A(aou.atu.agx(), aou.atu.c());
             }
@@ -430,7 +431,7 @@ namespace RalvoVex
                     // draws its outline width + 1 by height + 1 pixels. For a 100 by 20 clip, the
                     // frame covers exactly 0..99 by 0..19.
                     Rectangle marco = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
-                    grafico.DrawRectangle(new Pen(colorMarco), marco);
+                    grafico.DrawRectangle(new Pen(dwf), marco);
                 }
             }
         }
@@ -446,36 +447,36 @@ namespace RalvoVex
         private void Control_Enter(object sender, EventArgs e)
         {
 
-            this.A(aou.atu.aHB(), aou.atu.c()); this.cmb.Focus();
+            this.A(aou.atu.aHB(), aou.atu.c()); this.dyq.Focus();
         }
 
         void Combo_Click(object sender, EventArgs e)
         {
-            this.A(aou.atu.aHb(), aou.atu.aHC() + this.cmb.SelectedText);
+            this.A(aou.atu.aHb(), aou.atu.aHC() + this.dyq.SelectedText);
 
             // The first click on an empty selection selects all the text, so typing replaces it.
             // Later clicks leave the selection to the user.
-            if (cmb.SelectedText == aou.atu.c() & seleccionPorUsuario == false)
+            if (dyq.SelectedText == aou.atu.c() & seleccionPorUsuario == false)
             {
                 seleccionPorUsuario = true;
-                cmb.SelectAll();
+                dyq.SelectAll();
             }
 
             string valor = claveItemNuevo.ToString();
-            string texto = cmb.Text;
+            string texto = dyq.Text;
             bool esOrigenBusqueda = false;
 
 
-            if (cmb.Properties.DataSource is not null && cmb.Properties.DataSource is DataTable && (cmb.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()) && System.Convert.ToBoolean((cmb.Properties.DataSource as DataTable).Rows[0][aou.atu.aHD()]))
+            if (dyq.Properties.DataSource is not null && dyq.Properties.DataSource is DataTable && (dyq.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()) && System.Convert.ToBoolean((dyq.Properties.DataSource as DataTable).Rows[0][aou.atu.aHD()]))
             {
                 esOrigenBusqueda = true;
             }
 
             // The update runs when a pending value exists and the text was cleared, or when the
             // list is the search origin. The pending value becomes the candidate.
-            if ((valorPendiente.ToString() != aou.atu.c() & texto.Length == 0) | esOrigenBusqueda)
+            if ((dvp.ToString() != aou.atu.c() & texto.Length == 0) | esOrigenBusqueda)
             {
-                valor = valorPendiente.ToString();
+                valor = dvp.ToString();
                 this.aK();
 
                 Modificado = true;
@@ -487,8 +488,8 @@ namespace RalvoVex
                 // that order.
                 if (args.Cancel == false)
                 {
-                    valorConfirmado = (Valor)valor;
-                    valorPendiente = (Valor)valor;
+                    dvo = (Valor)valor;
+                    dvp = (Valor)valor;
                     this.ActualizaObjeto();
                     aK();
 
@@ -504,7 +505,7 @@ namespace RalvoVex
                 {
                     // On cancel, the text goes back to the last confirmed value, so the editor
                     // does not show a value that was rejected.
-                    Text = valorConfirmado;
+                    Text = dvo;
                 }
             }
             this.OnClick(e);
@@ -513,7 +514,7 @@ namespace RalvoVex
 
         private void Combo_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{origenBusquedaCargado}{aou.atu.aHF()}{cmb.IsPopupOpen}");
+            this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{dwj}{aou.atu.aHF()}{dyq.IsPopupOpen}");
             G(true);
 
         }
@@ -528,15 +529,15 @@ namespace RalvoVex
         void Combo_DoubleClick(object sender, EventArgs e)
         {
             if (Coleccion != null)
-                aF();
+                MostrarObjetoAsociado();
             this.OnDoubleClick(e);   // dispara tambien el control clasico
         }
 
         void Combo_SeleccionaTexto(object sender, EventArgs e)
         {
-            if (cmb.SelectedText == aou.atu.c())
+            if (dyq.SelectedText == aou.atu.c())
             {
-                cmb.SelectAll();
+                dyq.SelectAll();
 
             }
         }
@@ -600,7 +601,7 @@ namespace RalvoVex
         {
             try
             {
-                this.A(aou.atu.aHf(), $"{aou.atu.aHe()}{origenBusquedaCargado}");
+                this.A(aou.atu.aHf(), $"{aou.atu.aHe()}{dwj}");
 
                 // A missing sender cannot be inspected, so the popup is refused.
                 if (sender is null)
@@ -629,47 +630,47 @@ namespace RalvoVex
                 // popup. Combo_Popup then skips auto-filtering, so the full list is shown.
                 if (infoControl.ButtonInfoByPoint(control.PointToClient(Control.MousePosition)) != null)
                 {
-                    pulsadoBotonDesplegar = true;
+                    dwo = true;
                 }
 
                 // A data source that is still the search-origin table counts as not loaded. This
                 // forces the reload below on every opening until real rows replace it.
-                if (origenBusquedaCargado && cmb.Properties.DataSource is not null)
+                if (dwj && dyq.Properties.DataSource is not null)
                 {
-                    var tabla = cmb.Properties.DataSource as DataTable;
+                    var tabla = dyq.Properties.DataSource as DataTable;
                     if (tabla != null && tabla.TableName.Equals(aou.atu.aHc()))
                     {
-                        origenBusquedaCargado = false;
+                        dwj = false;
                     }
                 }
 
                 // estamos en el caso de que hemos cargado LookUpDataSource por primera vez, por lo que debemos recargar los datos (LookUpDataSource no cargará ningún dato pues no tendrá un key asociado )
-                if (!origenBusquedaCargado && !string.IsNullOrEmpty(ag()))
+                if (!dwj && !string.IsNullOrEmpty(ag()))
                 {
-                    if (cmb.Properties.DataSource is not null && cmb.Properties.DataSource is DataTable && (cmb.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()))
+                    if (dyq.Properties.DataSource is not null && dyq.Properties.DataSource is DataTable && (dyq.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()))
                     {
                         // While the data source is detached, these three flags are raised so the
                         // filter and value-change handlers skip the transient empty state. They
                         // are cleared in the same block, so they never stay raised past this swap.
-                        ignorarFiltro = true; cambiandoOrigen = true; ignorarCambioValor = true;
-                        cmb.Properties.DisplayMember = aou.atu.c();
-                        cmb.Properties.ValueMember = aou.atu.c();
+                        dvk = true; dvj = true; dvm = true;
+                        dyq.Properties.DisplayMember = aou.atu.c();
+                        dyq.Properties.ValueMember = aou.atu.c();
                         // Display and value members are emptied before the data source is set to
                         // null, so the editor never holds member names that point into a table
                         // that is gone.
-                        cmb.Properties.DataSource = null;
-                        ignorarFiltro = false; cambiandoOrigen = false; ignorarCambioValor = false;
+                        dyq.Properties.DataSource = null;
+                        dvk = false; dvj = false; dvm = false;
                     }
                     if (ai())
                     {
                         // When the current key is the new-item placeholder, this is marked as a
                         // value move so the reload keeps the value.
-                        moviendoValor = true;
+                        dwk = true;
                     }
                     this.A(ag(), true);
                     // The loaded state follows whether the reload actually produced a data source.
                     // A failed load leaves it false, and the next popup request tries again.
-                    origenBusquedaCargado = cmb.Properties.DataSource is not null;
+                    dwj = dyq.Properties.DataSource is not null;
                 }
 
                 bool sinEsquemaCombo = ai() == false && Count() == 0;
@@ -677,7 +678,7 @@ namespace RalvoVex
                 // The popup is refused when there is no data source, when the search origin has
                 // not been loaded, or when the combo has no schema and no rows. A closed dropdown
                 // is preferred to an empty grid.
-                e.Cancel = (control.Properties.DataSource is null || !origenBusquedaCargado) | sinEsquemaCombo;
+                e.Cancel = (control.Properties.DataSource is null || !dwj) | sinEsquemaCombo;
 
 
                 if (!e.Cancel)
@@ -685,7 +686,7 @@ namespace RalvoVex
                     // The popup height comes from the grid's real content height, measured inside
                     // a 500 by 500 box scaled for the current DPI. A short list opens a short
                     // popup, and a long one is capped near that bound.
-                    this.cmb.Properties.PopupFormSize = new Size(cmb.Properties.PopupFormWidth, ((GridView)(this.cmb.Properties.View)).GetViewInfo().CalcRealViewHeight(new Rectangle(0, 0, GetScaledWidth(500), GetScaledHeight(500)), true));
+                    this.dyq.Properties.PopupFormSize = new Size(dyq.Properties.PopupFormWidth, ((GridView)(this.dyq.Properties.View)).GetViewInfo().CalcRealViewHeight(new Rectangle(0, 0, GetScaledWidth(500), GetScaledHeight(500)), true));
                 }
 
                 this.A(aou.atu.aHf(), $"{aou.atu.aHH()}{e.Cancel}");
@@ -704,12 +705,12 @@ namespace RalvoVex
 
         void Combo_Popup(object sender, EventArgs e)
         {
-            this.A(aou.atu.aHh(), $"{aou.atu.aHI()}{cmb.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{pulsadoBotonDesplegar}");
+            this.A(aou.atu.aHh(), $"{aou.atu.aHI()}{dyq.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{dwo}");
 
-            if (cmb is null || sender is null) return;
+            if (dyq is null || sender is null) return;
 
             // An empty combo with recargarSiVacio set reloads its data before the list is shown.
-            if (recargarSiVacio && cmb.Text == aou.atu.c())
+            if (recargarSiVacio && dyq.Text == aou.atu.c())
             {
                 aB();
             }
@@ -720,17 +721,17 @@ namespace RalvoVex
             // once.
             if (pegadoDesdeMenu | pegadoPendiente)
             {
-                ((DevExpress.XtraEditors.PopupBaseAutoSearchEdit)cmb.MaskBox.OwnerEdit).AutoSearchText = Clipboard.GetText();
+                ((DevExpress.XtraEditors.PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit).AutoSearchText = Clipboard.GetText();
                 pegadoDesdeMenu = false;
                 pegadoPendiente = false;
             }
 
             bool filtrar = false; // al entrar al combo puede estar fuera de lista
-            if (cmb.EditValue != null && (cmb.EditValue).ToString() != aou.atu.c())
+            if (dyq.EditValue != null && (dyq.EditValue).ToString() != aou.atu.c())
             {
                 filtrar = true;
             }
-            if (!filtrar && this.cmb.Text is not null) // Si lo he metido con intro claro que interesa que si hay algo empiece a filtrar
+            if (!filtrar && this.dyq.Text is not null) // Si lo he metido con intro claro que interesa que si hay algo empiece a filtrar
             {
                 filtrar = true;
             }
@@ -745,20 +746,20 @@ namespace RalvoVex
 
             // Filtering applies only when the popup was not opened by the button. Then the first
             // row is focused so Enter picks the best match.
-            if (filtrar & pulsadoBotonDesplegar == false)
+            if (filtrar & dwo == false)
             {
-                var editorBusqueda = (DevExpress.XtraEditors.PopupBaseAutoSearchEdit)cmb.MaskBox.OwnerEdit;
+                var editorBusqueda = (DevExpress.XtraEditors.PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit;
                 string? textoBusqueda = editorBusqueda.AutoSearchText;
                 if (textoBusqueda is not null)
                 {
-                    cmb.StartAutoSearch(textoBusqueda, false);
+                    dyq.StartAutoSearch(textoBusqueda, false);
                 }
-                cmb.Properties.View.FocusedRowHandle = 0;
+                dyq.Properties.View.FocusedRowHandle = 0;
             }
 
             // Focus returns to the text box so typing keeps feeding the search while the popup is
             // open.
-            cmb.MaskBox.Focus();
+            dyq.MaskBox.Focus();
 
 
             DropDown?.Invoke(this, e);

@@ -15,9 +15,9 @@ namespace RalvoVex
         {
             // The trace key is the user's login plus the editor name; the null-conditional calls
             // leave only the name when there is no user information.
-            string mStrCuenta = string.Concat(dvc?.GetInformacionUsuario()?.Login.Trim(), ADO.COMCHAR, this.dyq.Name);
+            string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, this.dyq.Name);
 
-            EscribeTraza(mStrCuenta, string.Concat(ADO.IGUAL, dwo, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
+            A(mStrCuenta, string.Concat(ADO.IGUAL, dwo, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
 
             // While dvm is set, focus cannot leave the combo; returning here also keeps dwo
             // unchanged.
@@ -69,7 +69,7 @@ namespace RalvoVex
         {
             try
 			{
-				EscribeTraza(dvc?.GetInformacionUsuario()?.Login.Trim(), ADO.COMCHAR + this.dyq.Text);
+				A(dvc?.LoginActual?.Trim(), ADO.COMCHAR + this.dyq.Text);
 
 				// The typed text is kept so OnLeave can restore it after the editor reverts to a
 				// list value.
@@ -85,7 +85,7 @@ namespace RalvoVex
             }
             catch (Exception ex)
             {
-                dvd.Trace(TracerOrigen.TError, ADO.METODOACCION, dvc.GetInformacionUsuario()?.Login.Trim(), 0, dvc.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
+                dvd.Trace(TracerOrigen.TError, ADO.METODOACCION, dvc.LoginActual?.Trim(), 0, dvc.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
             }
 
         }
@@ -283,12 +283,12 @@ namespace RalvoVex
                 {
                     // With Q set, the themed link colour dwa is used; without it the link is plain
                     // blue, and switching the link off restores dvy only under Q.
-                    this.dys.ForeColor = Q ? dwa : System.Drawing.Color.Blue;
+                    this.dys.ForeColor = Q ? colorNecesario : System.Drawing.Color.Blue;
                 }
                 else
                 {
                     if (Q)
-                        this.dys.ForeColor = dvy;
+                        this.dys.ForeColor = colorTexto;
                 }
             }
         }
@@ -376,7 +376,7 @@ namespace RalvoVex
 				{
 					if (this.Q)
 					{
-						this.dyq.Properties.Appearance.BackColor = this.dwd;
+						this.dyq.Properties.Appearance.BackColor = this.colorFondoAlterno;
 					}
 				}
 			}
@@ -682,8 +682,8 @@ namespace RalvoVex
         [Description("Determina el formato del borde del control")]
         public EBorderStyles BorderStyle
         {
-            get => this.dyq.BorderStyle;
-            set => this.dyq.BorderStyle = value;
+            get => (EBorderStyles)this.dyq.BorderStyle;
+            set => this.dyq.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
         }
         #endregion
 
@@ -727,8 +727,8 @@ namespace RalvoVex
                     KeyDevEnter();
 
                 string mStrDevolver = (dyq.EditValue == null) ? ADO.VARIABLENULL : dyq.EditValue.ToString();
-                string mStrCuenta = string.Concat(dvc?.GetInformacionUsuario()?.Login.Trim(), ADO.COMCHAR, dyq.Name);
-                EscribeTraza(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, dwj, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, dyq.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
+                string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, dyq.Name);
+                A(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, dwj, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, dyq.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
 
                 if (dwj == true &&
                     this.dyq != null &&
@@ -749,7 +749,7 @@ namespace RalvoVex
 					{
 						Modificado = true;
 						showSelectItem();
-                        NotificaModificacion();
+                        aK();
 					}
 				}
 				else if (Agregar == true &&
@@ -772,13 +772,13 @@ namespace RalvoVex
                 // as a modification.
                 if (o && dyq.EditValue != null && (_strNotInList != ADO.VARIABLENULA && _strNotInList != dyq.EditValue.ToString()))
                 {                  
-                    actualizaEditValue(_strNotInList);
+                    AsignaValorCombo(_strNotInList);
 
                     if (this.dyq != null && _strNotInList != ADO.VARIABLENULA)
                     {
                         Modificado = true;
                         showSelectItem();
-                        NotificaModificacion();
+                        aK();
 					}
 				}
 				if (dyq.EditValue != null)
@@ -800,7 +800,7 @@ namespace RalvoVex
             {
                 // Any failure during leave is traced instead of thrown, so focus changes are not
                 // interrupted; base.OnLeave is then skipped.
-                dvd.Trace(TracerOrigen.TError, ADO.METODOACCION, dvc?.GetInformacionUsuario()?.Login.Trim(), 0, dvc.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
+                dvd.Trace(TracerOrigen.TError, ADO.METODOACCION, dvc?.LoginActual?.Trim(), 0, dvc.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
             }
         }
 
@@ -815,7 +815,7 @@ namespace RalvoVex
                 // headers get dwe when Q is set.
                 if (e.Column.AppearanceHeader.BackColor != System.Drawing.Color.Empty)
                     e.Info.AllowColoring = true;
-                e.Column.AppearanceHeader.BackColor = dwe;
+                e.Column.AppearanceHeader.BackColor = colorResaltado;
             }
         }
         #endregion

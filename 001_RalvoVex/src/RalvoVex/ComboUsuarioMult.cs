@@ -1213,7 +1213,7 @@ namespace RalvoVex
 				base.Parent = value;
 			}
 		}
-		Form DraviVex.IControl.FindForm()
+		System.Windows.Forms.Form DraviVex.IControl.FindForm()
 		{
 			return FindForm();
 		}

@@ -153,7 +153,7 @@ namespace RalvoVex
         /// <summary>
         /// Returns null when the control is not yet placed on a form.
         /// </summary>
-        Form IControl.FindForm()
+        System.Windows.Forms.Form IControl.FindForm()
         {
             return this.FindForm();
         }

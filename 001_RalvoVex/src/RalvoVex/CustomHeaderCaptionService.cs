@@ -23,8 +23,8 @@ namespace RalvoVex
 		{
 			System.DateTime startDate = header.Interval.Start.Date;
 			TimeLineLabelEventArgs e = new TimeLineLabelEventArgs();
-			e.Position = (startDate - parentControl.cms).Days + 1;
-			e = parentControl.A(e);
+			e.Position = (startDate - parentControl.startDate).Days + 1;
+			e = parentControl.OnTimeLineLabel(e);
 			string label = e.Label;
 			if (label != null && label.Length > 0)
 			{
@@ -32,7 +32,7 @@ namespace RalvoVex
 			}
 			if (!parentControl.CalendarMode)
 			{
-				return (startDate - parentControl.cms).Days.ToString();
+				return (startDate - parentControl.startDate).Days.ToString();
 			}
 			return base.GetTimeScaleHeaderCaption(header);
 		}

@@ -19,7 +19,7 @@ namespace RalvoVex
     partial class EnlaceObjetos
     {
         #region Navegación
-        private ResultSet cTABLAS;
+        private RecordSet cTABLAS;
         #endregion
         #region Auto generados
         /// <summary>

@@ -486,7 +486,7 @@ namespace RalvoVex
         /// returns the navigation set. The result is null when no load has completed for the
         /// current parent. Because of DoEvents, other UI events can run inside this call.
         /// </summary>
-        private ResultSet GetBackgroundWorkerApertura()
+        private RecordSet GetBackgroundWorkerApertura()
         {
             while (bDSWorker.IsBusy == true)
             {
@@ -1749,7 +1749,7 @@ namespace RalvoVex
             {
                 foreach (IControlEnlazable item in GetControlesEnlazables())
                 {
-                    if (item.CaptionControl.IsBlank())
+                    if (LorlaRo.CUtil.IsBlank(item.CaptionControl))
                     {
                         DataView o_dview;
                         // Exactly one catalogue row must match type and field for its description
@@ -2386,7 +2386,7 @@ namespace RalvoVex
             pCargandoNavegacion = true;
             CadenaSqlSelect oSql = CadenaSqlSelect.ParseSql((ObjGlobal.Padre as Colecciones).SqlAdicional.ToString());
             string strSql = $"SELECT * FROM {oSql.From} {oSql.Where} {oSql.OrderBy}";
-            cTABLAS = (ResultSet)pConexion.OpenResultSet(strSql, Array.Empty<Valor>());
+            cTABLAS = (RecordSet)pConexion.OpenResultSet(strSql, Array.Empty<Valor>());
         }
 
         /// <summary>

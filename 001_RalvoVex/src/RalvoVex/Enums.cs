@@ -317,6 +317,9 @@ namespace RalvoVex
         Texto = 8,
         Boolean = 11,
         Byte = 17,
+        Numerico = 20,
+        Monetario = 21,
+        Numerico2Dec = 22,
     }
 
     public enum ETipoEObjeto

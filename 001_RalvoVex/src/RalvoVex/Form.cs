@@ -755,6 +755,13 @@ namespace RalvoVex
             }
         }
         
+        /// <summary>
+        /// True while the form follows the application's default look and feel instead of a theme
+        /// of its own.
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public bool TemaDefecto => base.LookAndFeel.UseDefaultLookAndFeel;
+
         [System.ComponentModel.Browsable(false)]
         public WelveRia.IBelbeRia Icon
         {

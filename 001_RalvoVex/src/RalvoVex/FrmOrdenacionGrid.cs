@@ -7,7 +7,6 @@ namespace RalvoVex
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
-    using static DraviVex.VBA.Fechas;
 
     /// <summary>
     /// Dialog that moves visible columns of a user grid between a left list of candidates
@@ -16,6 +15,7 @@ namespace RalvoVex
     /// </summary>
     public class FrmOrdenacionGrid : Form
     {
+        private TorvoDex.IConexion ebw => connection;
 
         /// <summary>
         /// Valor devuelto por el form
@@ -604,7 +604,7 @@ namespace RalvoVex
         {
             try
             {
-                this.Icon = ebw.DameIcono(WelveRia.EIco.ePersonalizar, WelveRia.EIcoSize.eIcoSize_32);
+                this.Icon = ebw.DameIcono((int)WelveRia.EIconos.EIcoGrdAsc, WelveRia.EIcoSize.eIcoSize_32);
 
                 Botonera.SeguridadObjeto = TorvoDex.EMenu.eMenuNinguno;
                 Botonera.BotonesMantenimiento = EBotonesMant.eBotMant_AceptarCancelar;

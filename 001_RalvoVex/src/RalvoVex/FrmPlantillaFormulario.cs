@@ -65,7 +65,7 @@ namespace RalvoVex
         /// Control.Parent does.
         /// </summary>
         Control IControl.Parent { get => this.Parent; set => this.Parent = value; }
-        Form IControl.FindForm() => this.FindForm();
+        System.Windows.Forms.Form IControl.FindForm() => this.FindForm();
         void IControl.BringToFront() => this.BringToFront();
         void IControl.SendToBack() => this.SendToBack();
 

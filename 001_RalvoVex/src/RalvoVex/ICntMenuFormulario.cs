@@ -3,7 +3,6 @@ using AhoraScript;
 using TorvoDex;
 
 
-using static AhoraAuxiliares.Auxiliares;
 
 namespace RalvoVex;
 

@@ -1,4 +1,3 @@
-using AhoraAuxiliares;
 using DraviVex;
 using WelveRia;
 using TorvoDex;

@@ -1,7 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using RalvoVex.Extensiones;
-using AhoraApp.Extensiones;
 
 namespace RalvoVex
 {

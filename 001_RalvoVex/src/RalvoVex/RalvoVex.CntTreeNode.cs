@@ -40,7 +40,7 @@ namespace RalvoVex
         /// </summary>
         public CntTreeNode(int id, TreeListNodes owner) : base(id, owner)
         {
-            nodeFont = TreeList.Appearance.Row.Font.A();
+            nodeFont = TreeList.Appearance.Row.Font.ToJalleTix();
             Text = ResourceStrings.c();
         }
 
@@ -389,7 +389,7 @@ namespace RalvoVex
             // and are hidden from the designer and serialisation.
             set
             {
-                nodeFont = value.A();
+                nodeFont = value.ToJalleTix();
             }
         }
         [DefaultValue(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]

@@ -59,6 +59,15 @@ namespace RalvoVex
                 return FindNode(ownerTree.Nodes, keyOrIndex);
             }
         }
+
+        /// <summary>
+        /// Nodes are added and removed through Add and Remove; one cannot be put in another's place.
+        /// </summary>
+        ICntTreeNode IVB6Collection<ICntTreeNode>.this[Valor keyOrIndex]
+        {
+            get => this[keyOrIndex];
+            set => throw new NotSupportedException();
+        }
         /// <summary>
         /// Depth-first search where children are tried before the node itself, so a matching
         /// descendant wins over a matching ancestor. Every node must be a CntTreeNode or the
@@ -135,18 +144,18 @@ namespace RalvoVex
                 int Id = -1;
                 // A blank key is replaced with a new GUID string, so every node added here carries
                 // a non-blank key.
-                if (key == null || key.IsBlank())
+                if (key is null || key.IsBlank())
                 {
                     key = Guid.NewGuid().ToString();
                 }
                 CntTreeNode relativeTo = null;
-                if (relative != null)
+                if (relative is not null)
                 {
                     relativeTo = this[relative] as CntTreeNode;
                 }
                 CntTreeNode parentNode = null;
                 // With no relative, Id stays -1 and the node is appended at root level.
-                if (relative != null && !relative.IsEmpty())
+                if (relative is not null && !relative.IsEmpty())
                 {
                     // A child goes under the relative itself. Any other relationship uses the
                     // relative's parent, and a top-level relative keeps Id -1.
@@ -196,7 +205,7 @@ namespace RalvoVex
                 }
                 newItem.Key = key;
                 newItem.Text = text;
-                if (image != null)
+                if (image is not null)
                 {
                     newItem.Image = image;
                 }
@@ -298,6 +307,19 @@ namespace RalvoVex
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Like Add(item, key); before is not used, the node goes at the end of the root level.
+        /// </summary>
+        public void Add(ICntTreeNode item, string key, string before)
+        {
+            Add(item, key);
+        }
+
+        public bool Contains(ICntTreeNode element)
+        {
+            return ((IEnumerable<ICntTreeNode>)this).Contains(element);
         }
     }
 }

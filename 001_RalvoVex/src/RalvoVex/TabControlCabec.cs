@@ -10,15 +10,15 @@ namespace RalvoVex
     /// </summary>
     public class SelectedChangedEventArgs : EventArgs
     {
-        private IRenraviaTab tab;
+        private IAhoraTab tab;
 
-        public IRenraviaTab Item
+        public IAhoraTab Item
         {
             get { return this.tab; }
             set { this.tab = value; }
         }
 
-        public SelectedChangedEventArgs(IRenraviaTab item)
+        public SelectedChangedEventArgs(IAhoraTab item)
         {
             Item = item;
         }
@@ -30,10 +30,10 @@ namespace RalvoVex
     /// </summary>
     public class TabClosingEventArgs : EventArgs
     {
-        private IRenraviaTab tab;
+        private IAhoraTab tab;
         private bool cancel;
 
-        public IRenraviaTab Item
+        public IAhoraTab Item
         {
             get { return this.tab; }
             set { this.tab = value; }
@@ -48,7 +48,7 @@ namespace RalvoVex
         /// <summary>
         /// The cancel argument seeds the initial state that handlers start from.
         /// </summary>
-        public TabClosingEventArgs(IRenraviaTab item, bool cancel)
+        public TabClosingEventArgs(IAhoraTab item, bool cancel)
         {
             Item = item;
             Cancel = cancel;

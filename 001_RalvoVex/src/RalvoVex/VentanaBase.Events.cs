@@ -5,14 +5,12 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Security.Authentication;
 using System.Text.Json;
-using Renravia.Controles;
 using System.Data.SqlClient;
 
 using System.Windows.Forms;
 using System.Net.Http.Json;
 using System.Linq.Expressions;
 using System.Text.Json.Nodes;
-using Renravia.Presentacion.Controles.Properties;
 using System.Security.Cryptography.X509Certificates;
 using System.Drawing.Imaging;
 

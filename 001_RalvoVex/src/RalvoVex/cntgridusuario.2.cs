@@ -39,54 +39,54 @@ namespace RalvoVex
         /// </summary>
         private void AsignaEventos()
         {
-            this.gridView.Click += new EventHandler(this.h);
-            this.gridView.KeyDown += new KeyEventHandler(this.B);
-            this.gridView.KeyPress += new KeyPressEventHandler(this.a);
-            this.gridControl.ProcessGridKey += new KeyEventHandler(this.b);
+            this.gridView.Click += new EventHandler(this.GridView_Click);
+            this.gridView.KeyDown += new KeyEventHandler(this.ProcesaTeclaGrid);
+            this.gridView.KeyPress += new KeyPressEventHandler(this.GridView_KeyPress);
+            this.gridControl.ProcessGridKey += new KeyEventHandler(this.ProcesaNavegacionGrid);
             this.gridControl.EditorKeyDown += new KeyEventHandler(this.GridControl_EditorKeyDown);
-            this.gridControl.EditorKeyPress += new KeyPressEventHandler(this.A);
-            this.gridView.MouseDown += new MouseEventHandler(this.a);
-            this.gridView.MouseUp += new MouseEventHandler(this.B);
-            this.gridView.DoubleClick += new EventHandler(this.I);
-            this.gridView.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.A);
-            this.gridView.ColumnWidthChanged += new DevExpress.XtraGrid.Views.Base.ColumnEventHandler(this.A);
+            this.gridControl.EditorKeyPress += new KeyPressEventHandler(this.OnGridKeyPress);
+            this.gridView.MouseDown += new MouseEventHandler(this.GridView_MouseDown);
+            this.gridView.MouseUp += new MouseEventHandler(this.GridView_MouseUp);
+            this.gridView.DoubleClick += new EventHandler(this.GridView_DoubleClick);
+            this.gridView.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gridView_RowCellClick);
+            this.gridView.ColumnWidthChanged += new DevExpress.XtraGrid.Views.Base.ColumnEventHandler(this.GridView_ColumnWidthChanged);
             this.gridView.ColumnFilterChanged += new EventHandler(this.GridView_ColumnFilterChanged);
             this.gridView.ColumnPositionChanged += new EventHandler(this.GridView_ColumnPositionChanged);
             this.gridView.DataError += new EventHandler<DevExpress.XtraGrid.Views.Base.ColumnViewDataErrorEventArgs>(this.GridView_DataError);
-            this.Enter += new EventHandler(this.G);
-            this.Leave += new EventHandler(this.f);
-            this.gridView.BeforeLeaveRow += new DevExpress.XtraGrid.Views.Base.RowAllowEventHandler(this.A);
-            this.gridView.FocusedColumnChanged += new DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventHandler(this.A);
-            this.gridView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.A);
-            this.gridView.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.A);
-            this.gridView.InitNewRow += new DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler(this.A);
-            this.gridView.ValidateRow += new DevExpress.XtraGrid.Views.Base.ValidateRowEventHandler(this.A);
-            this.gridView.InvalidRowException += new DevExpress.XtraGrid.Views.Base.InvalidRowExceptionEventHandler(this.A);
-            this.gridView.RowUpdated += new DevExpress.XtraGrid.Views.Base.RowObjectEventHandler(this.A);
-            this.gridView.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.b);
-            this.gridView.ShownEditor += new EventHandler(this.i);
-            this.gridView.HiddenEditor += new EventHandler(this.j);
-            this.gridView.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.A);
-            this.gridView.InvalidValueException += new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler(this.A);
-            this.gridView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.A);
-            this.gridView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.A);
-            this.gridView.RowDeleting += new DevExpress.Data.RowDeletingEventHandler(this.A);
-            this.gridView.RowDeleted += new DevExpress.Data.RowDeletedEventHandler(this.A);
-            this.gridView.RowStyle += new DevExpress.XtraGrid.Views.Grid.RowStyleEventHandler(this.A);
-            this.gridView.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.A);
-            this.gridView.CustomDrawColumnHeader += new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler(this.A);
+            this.Enter += new EventHandler(this.Control_Enter);
+            this.Leave += new EventHandler(this.Control_Leave);
+            this.gridView.BeforeLeaveRow += new DevExpress.XtraGrid.Views.Base.RowAllowEventHandler(this.GridView_BeforeLeaveRow);
+            this.gridView.FocusedColumnChanged += new DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventHandler(this.GridView_FocusedColumnChanged);
+            this.gridView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.GridView_FocusedRowChanged);
+            this.gridView.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.GridView_SelectionChanged);
+            this.gridView.InitNewRow += new DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler(this.gridView_InitNewRow);
+            this.gridView.ValidateRow += new DevExpress.XtraGrid.Views.Base.ValidateRowEventHandler(this.gridView_ValidateRow);
+            this.gridView.InvalidRowException += new DevExpress.XtraGrid.Views.Base.InvalidRowExceptionEventHandler(this.gridView_InvalidRowException);
+            this.gridView.RowUpdated += new DevExpress.XtraGrid.Views.Base.RowObjectEventHandler(this.gridView_RowUpdated);
+            this.gridView.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.ProcesaMostrandoEditor);
+            this.gridView.ShownEditor += new EventHandler(this.gridView_ShownEditor);
+            this.gridView.HiddenEditor += new EventHandler(this.gridView_HiddenEditor);
+            this.gridView.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.gridView_ValidateEditor);
+            this.gridView.InvalidValueException += new DevExpress.XtraEditors.Controls.InvalidValueExceptionEventHandler(this.gridView_InvalidValueException);
+            this.gridView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_CellValueChanged);
+            this.gridView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.GridView_CustomSummaryCalculate);
+            this.gridView.RowDeleting += new DevExpress.Data.RowDeletingEventHandler(this.GridView_RowDeleting);
+            this.gridView.RowDeleted += new DevExpress.Data.RowDeletedEventHandler(this.GridView_RowDeleted);
+            this.gridView.RowStyle += new DevExpress.XtraGrid.Views.Grid.RowStyleEventHandler(this.GridView_RowStyle);
+            this.gridView.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.GridView_RowCellStyle);
+            this.gridView.CustomDrawColumnHeader += new DevExpress.XtraGrid.Views.Grid.ColumnHeaderCustomDrawEventHandler(this.OnGridCustomDrawColumnHeader);
             this.gridView.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.GridView_CustomDrawRowIndicator);
             this.gridView.CustomColumnDisplayText += new CustomColumnDisplayTextEventHandler(this.GridView_CustomColumnDisplayText);
             this.gridView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.GridView_CustomDrawCell);
-            this.cpp.QueryPopUp += new System.ComponentModel.CancelEventHandler(this.A);
+            this.repositoryItemComboBox.QueryPopUp += new System.ComponentModel.CancelEventHandler(this.Combo_QueryPopUp);
             this.gridView.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(this.GridView_CustomRowCellEdit);
             this.gridView.CustomRowCellEditForEditing += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(this.GridView_CustomRowCellEditForEditing);
-            this.gridView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.A);
+            this.gridView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.OnGridPopupMenuShowing);
             this.gridView.ShowCustomizationForm += new EventHandler(this.GridView_ShowCustomizationForm);
-            this.gridControl.ToolTipController.GetActiveObjectInfo += new DevExpress.Utils.ToolTipControllerGetActiveObjectInfoEventHandler(this.A);
-            this.gridControl.DragEnter += new DragEventHandler(this.A);
-            this.gridControl.DragDrop += new DragEventHandler(this.a);
-            this.gridControl.DragOver += new DragEventHandler(this.B);
+            this.gridControl.ToolTipController.GetActiveObjectInfo += new DevExpress.Utils.ToolTipControllerGetActiveObjectInfoEventHandler(this.OnToolTipGetActiveObjectInfo);
+            this.gridControl.DragEnter += new DragEventHandler(this.OnGridDragEnter);
+            this.gridControl.DragDrop += new DragEventHandler(this.OnGridDragDrop);
+            this.gridControl.DragOver += new DragEventHandler(this.OnGridDragOver);
             this.gridControl.MouseMove += new System.Windows.Forms.MouseEventHandler(this.GridControl_MouseMove);
             this.gridView.StartSorting += new EventHandler(this.GridView_StartSorting);
             this.gridView.EndSorting += new EventHandler(this.GridView_EndSorting);
@@ -138,7 +138,7 @@ namespace RalvoVex
 
             this.A(aou.atu.wL(), aou.atu.c());
 
-            E.k col = y.Column as E.k;
+            E.CntGridUsuarioColumn col = y.Column as E.CntGridUsuarioColumn;
 
             // Only data rows are drawn here. Negative row handles are not data rows.
             if (col != null && y.RowHandle >= 0 && col.EsAhoraRecurso)
@@ -246,8 +246,8 @@ namespace RalvoVex
             }
 
             // The sender is read as the moved column. A null sender is reported as old index -1.
-            int oldIndex = x == null ? -1 : (x as E.k).AbsoluteIndex;
-            this.cre?.Invoke(this, new GridAfterColMoveEventArgs(oldIndex));
+            int oldIndex = x == null ? -1 : (x as E.CntGridUsuarioColumn).AbsoluteIndex;
+            this.GridAfterColMove?.Invoke(this, new GridAfterColMoveEventArgs(oldIndex));
         }
 
         private void GridView_ColumnFilterChanged(object x, System.EventArgs y)
@@ -257,7 +257,7 @@ namespace RalvoVex
             {
                 // When editing by object, the object for the focused row is synced again, because
                 // the filter may have changed which record that handle points to.
-                this.a(this.A((Valor)this.gridView.FocusedRowHandle, this.AddNewMode, true));
+                this.SetItemDibujando(this.DameItemPosicionado((Valor)this.gridView.FocusedRowHandle, this.AddNewMode, true));
             }
 
             // After a filter, the bookmarked row is focused again if it is set, not negative and
@@ -272,7 +272,7 @@ namespace RalvoVex
                 gridView.FocusedRowHandle = 0;
             }
 
-            U();
+            ProcesaCambioFilaColumna(new FocusedRowChangedEventArgs(-1, this.gridView.FocusedRowHandle), (FocusedColumnChangedEventArgs)null);
         }
 
         private void GridView_DataError(object x, DevExpress.XtraGrid.Views.Base.ColumnViewDataErrorEventArgs y)
@@ -305,7 +305,7 @@ namespace RalvoVex
             pSorting = false;
             // Runs the focused-row logic with -1 as the previous handle, so the row that ends up
             // focused is handled as a new focus.
-            A(new FocusedRowChangedEventArgs(-1, this.gridView.FocusedRowHandle), (FocusedColumnChangedEventArgs)null);
+            ProcesaCambioFilaColumna(new FocusedRowChangedEventArgs(-1, this.gridView.FocusedRowHandle), (FocusedColumnChangedEventArgs)null);
         }
 
         private void GridView_StartSorting(object x, System.EventArgs y)
@@ -342,20 +342,20 @@ namespace RalvoVex
         {
             // Every column must implement ICampoGrid, because the cast result is used without a
             // null check. Display text handling runs for both general and personalized columns.
-            var cntdefault = gridView.Columns.Where(col => (col as ICampoGrid).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionGeneral).Count();
-            var cntcustom = gridView.Columns.Where(col => (col as ICampoGrid).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionPersonalizado).Count();
+            var cntdefault = gridView.Columns.Where(col => (col as E.CntGridUsuarioColumn).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionGeneral).Count();
+            var cntcustom = gridView.Columns.Where(col => (col as E.CntGridUsuarioColumn).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionPersonalizado).Count();
             this.pCustomDisplayText = (cntcustom + cntdefault) > 0;
         }
 
         internal void CompruebaCustomRowCellEditor()
         {
-            var cntcustom = gridView.Columns.Where(col => (col as ICampoGrid).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionPersonalizado).Count();
+            var cntcustom = gridView.Columns.Where(col => (col as E.CntGridUsuarioColumn).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionPersonalizado).Count();
             this.pCustomRowCellEditor = cntcustom > 0;
         }
 
         internal void CompruebaCustomDrawCell()
         {
-            var cntcustom = gridView.Columns.Where(col => (col as ICampoGrid).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionPersonalizado).Count();
+            var cntcustom = gridView.Columns.Where(col => (col as E.CntGridUsuarioColumn).TipoVisualizacion == ETipoVisualizacionCampo.eTipoVisualizacionPersonalizado).Count();
             this.pCustomDrawCell = cntcustom > 0;
         }
 
@@ -517,7 +517,7 @@ namespace RalvoVex
                 // The hit info is kept for use by the drag handlers.
                 pGridHitInfo = hitInfo;
                 GridDragCellEventArgs pe = new GridDragCellEventArgs(this.Bookmark, hitInfo.Column.AbsoluteIndex);
-                this.csv?.Invoke(x, pe);
+                this.GridDragCell?.Invoke(x, pe);
             }
         }
     }

@@ -2,9 +2,6 @@ using DevExpress.XtraReports.UI;
 using DraviVex;
 using LorlaRo;
 using TorvoDex;
-using AhoraUI;
-using ControlesAhora;
-using AhoraControlesNetcore;
 using WelveRia;
 using DevExpress.XtraEditors;
 using System.Drawing;
@@ -12,7 +9,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
 using DevExpress.XtraLayout;
-using AhoraDataAccess;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -25,9 +21,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using RalvoVex;
-using CAPADATOS;
-using CAPANEGOCIO;
-using CAPAPRESENTACION;
 
 
 

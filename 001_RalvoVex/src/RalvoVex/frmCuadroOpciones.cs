@@ -1,14 +1,9 @@
 using System;
-using CAPADATOS;
 using DraviVex;
 using TorvoDex;
-using AhoraUI;
-using ControlesAhora;
-using AhoraControlesNetcore;
 using LorlaRo;
 using WelveRia;
 using System.Windows.Forms;
-using AhoraDataAccess;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using System.Drawing;
@@ -24,8 +19,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using RalvoVex;
-using CAPANEGOCIO;
-using CAPAPRESENTACION;
 
 
 namespace RalvoVex
@@ -156,7 +149,7 @@ public partial class frmCuadroOpciones
 		catch (Exception excep)
 		{
 			strElementos = excep.Message;
-			DraviVex.VBA.Interaction.MsgBox((DraviVex.Valor) LorlaRo.CUtil.Sprintf(pCn.Traducir(19684), new DraviVex.Valor[]{(DraviVex.Valor) strElementos}), DraviVex.VbMsgBoxStyle.vbCritical, null, null);
+			DraviVex.VBA.Interaction.MsgBox((DraviVex.Valor) LorlaRo.CUtil.Sprintf(pCn.Traducir(19684, string.Empty), new DraviVex.Valor[]{(DraviVex.Valor) strElementos}), DraviVex.VbMsgBoxStyle.vbCritical, null, null);
 		}
 		// After a reported error this is whatever had been found so far, which is 0 unless the
 		// failure came after the choice was read.

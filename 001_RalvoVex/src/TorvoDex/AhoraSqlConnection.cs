@@ -18,9 +18,9 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using static LorlaRo.CUtil;
 
-namespace TorvoDex
+namespace DraviVex
 {
-    internal partial class AhoraSqlConnection : IConexion
+    internal partial class Conexion : IConexion
     {
         #region IConexion Members
         public IRecordSet EjecutaStoreResult(string nombre, ref Valor[] parametros, IVB6Collection<Valor> colParametros = null)
@@ -31,7 +31,7 @@ namespace TorvoDex
                 blp = null;
                 IRecordSet rs;
                 if (blo == null && 
-                    !TransaccionSinBloqueo())
+                    !ConexionPermanente)
                 {
                     using (SqlConnection conn = 
                         new SqlConnection(bky))
@@ -75,7 +75,7 @@ namespace TorvoDex
             }
             catch (Exception ex)
             {
-                string strError = TratarExcepcion(ex);
+                string strError = a(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -114,11 +114,11 @@ namespace TorvoDex
                         sb = new StringBuilder();
                         sb.Append($"exec {nombre}");
                     }
-                    connection.InfoMessage += Connection_InfoMessage;
+                    connection.InfoMessage += OnSQLInfoMessage;
                     bme = null;
-                    ParametrosInicialesSet(connection, transaction);
-                    InfoMessageIniciarCaptura(connection, transaction);
-                    ParametrosFinalesSet(connection, transaction, false);
+                    TransaccionErp(connection, transaction);
+                    AuditarSesion(connection, transaction);
+                    OptionSetCore(connection, transaction, false);
                     using (SqlCommand cmd = new SqlCommand(
                         nombre, 
                         connection, 
@@ -134,14 +134,14 @@ namespace TorvoDex
                             }
                             else
                             {
-                                addCommandParameters(cmd);
+                                A(cmd);
                                 for (int i = 1; i < cmd.Parameters.Count; i++)
                                 {
                                     string strVal = "NULL";
                                     string clave = i < cmd.Parameters.Count - 1
                                         ? ","
                                         : "";
-                                    if (parametros[i] != null &&
+                                    if (parametros[i] is not null &&
                                         !parametros[i].IsEmpty())
                                     {
                                         cmd.Parameters[i].Value = parametros[i].ToObject();
@@ -209,7 +209,7 @@ namespace TorvoDex
                 }
                 catch (Exception ex)
                 {
-                    if (HaSidoTransientError(ex))
+                    if (B(ex))
                     {
                         retryCount--;
                         Thread.Sleep(bmb);
@@ -222,8 +222,8 @@ namespace TorvoDex
                 }
                 finally
                 {
-                    ParametrosFinalesSet(connection, transaction, true);
-                    connection.InfoMessage -= Connection_InfoMessage;
+                    OptionSetCore(connection, transaction, true);
+                    connection.InfoMessage -= OnSQLInfoMessage;
                 }
             }
 
@@ -274,7 +274,7 @@ namespace TorvoDex
                 }
                 Valor[] vals = mapPropiedades.Values.ToArray();
                 string[] keys = mapPropiedades.Keys.ToArray();
-                bool flag = EjecutaStoreResult(storeName, ref vals, ref parametrosStr);
+                bool flag = EjecutaStore(storeName, ref vals, ref parametrosStr);
                 if (flag && actualizarPropiedades)
                 {
                     for (int index = 1; index < mapPropiedades.Count; ++index)
@@ -307,7 +307,7 @@ namespace TorvoDex
             }
             catch (Exception ex)
             {
-                string strError = TratarExcepcion(ex);
+                string strError = a(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError, 
                     "TERP", 
@@ -379,13 +379,13 @@ namespace TorvoDex
             {
                 blp = null;
                 if (blo == null && 
-                    !TransaccionSinBloqueo())
+                    !ConexionPermanente)
                 {
                     using (SqlConnection conn = 
                         new SqlConnection(bky))
                     {
                         conn.Open();
-                        res = ExecuteSql(conn, null, parametros, sentenciaSql, out errorString, out errorNumber, out rowNumber, limpiarErrores);
+                        res = ExecuteSqlConn(conn, null, parametros, sentenciaSql, out errorString, out errorNumber, out rowNumber, limpiarErrores);
                         conn.Close();
                     }
                 }
@@ -393,7 +393,7 @@ namespace TorvoDex
                 {
                     lock (blq)
                     {
-                        res = ExecuteSql(bln, blo, parametros, sentenciaSql, out errorString, out errorNumber, out rowNumber, limpiarErrores);
+                        res = ExecuteSqlConn(bln, blo, parametros, sentenciaSql, out errorString, out errorNumber, out rowNumber, limpiarErrores);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -419,7 +419,7 @@ namespace TorvoDex
             }
             catch (Exception ex)
             {
-                errorString = TratarExcepcion(ex);
+                errorString = a(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -499,13 +499,13 @@ namespace TorvoDex
                 if (bli.ContainsKey(nombre))
                     return bli[nombre];
 
-                Valor res = EjecutaStoreResult("select object_id(__PARAM_0)", new Valor[] { nombre });
+                Valor res = DameValorCampo("select object_id(__PARAM_0)", new Valor[] { nombre });
                 bli.Add(nombre, res != 0);
                 return bli[nombre];
             }
             catch (Exception ex)
             {
-                TratarExcepcion(ex);
+                a(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -548,7 +548,7 @@ namespace TorvoDex
             }
             catch (Exception ex)
             {
-                TratarExcepcion(ex);
+                a(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -593,7 +593,7 @@ namespace TorvoDex
             }
             catch (Exception ex)
             {
-                TratarExcepcion(ex);
+                a(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP", 
@@ -607,7 +607,7 @@ namespace TorvoDex
         {
             bool esCorrecto = true;
             string sql = @"select 1 from UsuarioCon where Usuario = __PARAM_0 and Instancia = __PARAM_1 and App = __PARAM_2";
-            int final = (int)EjecutaStoreResult(sql, new Valor[] { bkv, bkq, AppActual });
+            int final = (int)DameValorCampo(sql, new Valor[] { bkv, bkq, AppActual });
             if (final > 0)
             {
                 // Si tiene ya una sesión registrada en la App que quiere abrir.
@@ -623,7 +623,7 @@ namespace TorvoDex
             else
             {
                 sql = @"select 1 from UsuarioCon where Instancia = __PARAM_1 and App = __PARAM_2";
-                final = (int)EjecutaStoreResult(sql, new Valor[] { bkv, bkq, AppActual });
+                final = (int)DameValorCampo(sql, new Valor[] { bkv, bkq, AppActual });
                 if (final > 0 && mostrarMensajes &&
                     Interaction.MsgBox(Traducir(18994, "Atención:\nTiene ya una sesión abierta con \"__PARAM_0\" en el programa. ¿Continuar?").Sprintf(AppActual), VbMsgBoxStyle.vbYesNo | VbMsgBoxStyle.vbInformation, "Ahora") == VbMsgBoxResult.vbNo)
                 {
@@ -641,7 +641,7 @@ namespace TorvoDex
                 {
                     if (mostrarMensajes)
                     {
-                        _ = Interaction.MsgBox(Traducir(18993, "Error al establecer la sesión:") + vbCrLf + errStr, VbMsgBoxStyle.vbCritical, "Error");
+                        _ = Interaction.MsgBox(Traducir(18993, "Error al establecer la sesión:") + Constants.vbCrLf + errStr, VbMsgBoxStyle.vbCritical, "Error");
                     }
 
                     return false;
@@ -679,7 +679,7 @@ namespace TorvoDex
             {
                 blp = null;
                 if (blo == null && 
-                    !TransaccionSinBloqueo())
+                    !ConexionPermanente)
                 {
                     using (SqlConnection conn = 
                         new SqlConnection(bky))
@@ -719,7 +719,7 @@ namespace TorvoDex
             }
             catch (Exception ex)
             {
-                string strError = TratarExcepcion(ex);
+                string strError = a(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP", 
@@ -761,8 +761,8 @@ namespace TorvoDex
             {
                 try
                 {
-                    InfoMessageIniciarCaptura(connection, transaction);
-                    ParametrosFinalesSet(connection, transaction, false);
+                    AuditarSesion(connection, transaction);
+                    OptionSetCore(connection, transaction, false);
                     using (SqlCommand cmd = new SqlCommand(txt, connection, transaction))
                     {
                         cmd.CommandType = CommandType.Text;
@@ -791,7 +791,7 @@ namespace TorvoDex
                 }
                 catch (Exception ex)
                 {
-                    if (HaSidoTransientError(ex))
+                    if (B(ex))
                     {
                         retryCount--;
                         Thread.Sleep(bmb);
@@ -804,7 +804,7 @@ namespace TorvoDex
                 }
                 finally
                 {
-                    ParametrosFinalesSet(connection, transaction, true);
+                    OptionSetCore(connection, transaction, true);
                 }
             }
 

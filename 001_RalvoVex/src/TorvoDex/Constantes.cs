@@ -15,7 +15,9 @@ namespace TorvoDex
     public enum EProductoLicencia
     {
         eProductoLicenciaERP = 0,
-        eProductoLicenciaSensei = 1
+        eProductoLicenciaSensei = 1,
+        eProductoLicenciaVerifactu = 2,
+        eProductoLicenciaNoVerifactu = 3
     }
 
     /// <summary>

@@ -339,5 +339,6 @@ namespace TorvoDex
         bool ComprobarDuplicidadSesion { set; get; }
         bool ComprobarAvisos { set; get; }
         internal object ConvierteTipo(object valor, Type tipo);
+        internal bool QIdioma(int idioma);
     }
 }

@@ -13,11 +13,11 @@ using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 
-using DraviVex;
+using TorvoDex;
 
-namespace TorvoDex;
+namespace DraviVex;
 
-internal partial class x : IConexion
+internal partial class Conexion : IConexion
 {
     #region Eventos PRIVATE
 
@@ -53,8 +53,8 @@ internal partial class x : IConexion
             using (SqlConnection oConn = new (bky))
             {
                 oConn.Open();
-                OptionSetCore(oConn, null);
-                Spid(oConn, null);
+                TransaccionErp(oConn, null);
+                AuditarSesion(oConn, null);
                 OptionSetCore(oConn, null, false);
                 using (SqlCommand oCmd = new (LexicoOculto.Cache.StoreCargaAplicacion, oConn))
                 {
@@ -135,7 +135,7 @@ internal partial class x : IConexion
             using (SqlConnection oConn = new(bky))
             {
                 oConn.Open();
-                OptionSetCore(oConn, null);
+                TransaccionErp(oConn, null);
                 OptionSetCore(oConn, null, false);
                 using (SqlCommand oCmd = new(LexicoOculto.Cache.StoreRefrescoAplicacion, oConn))
                 {
@@ -189,7 +189,7 @@ internal partial class x : IConexion
         }
         catch (Exception err)
         {
-            _ = DameError(err);
+            _ = a(err);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Cache.ErrorActualizarCacheAplicar, err);
         }
     }
@@ -203,7 +203,7 @@ internal partial class x : IConexion
             using (var oConn = new SqlConnection(bky))
             {
                 oConn.Open();
-                OptionSetCore(oConn, null);
+                TransaccionErp(oConn, null);
                 OptionSetCore(oConn, null, false);
                 using (var oCmd = new SqlCommand(LexicoOculto.Cache.StoreCargaAplicacion, oConn))
                 {
@@ -232,7 +232,7 @@ internal partial class x : IConexion
         }
         catch (Exception err)
         {
-            _ = DameError(err);
+            _ = a(err);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Cache.ErrorActualizarCacheSesion, err);
         }
     }
@@ -251,15 +251,15 @@ internal partial class x : IConexion
             // The process exits only when all three checks fail: the connect process returned
             // false, the session is not exclusive, and access verification failed. An
             // administrator is warned on the main form first.
-            if (!(bool)AhoraProceso(LexicoOculto.Sistema.ProcesoConectaEmpresa, out bool _, new object[] { bkx, oForm }) && !bly && !VerificaAcceso())
+            if (!(bool)AhoraProceso(LexicoOculto.Sistema.ProcesoConectaEmpresa, out bool _, new object[] { bkx, oForm }) && !bly && !ConexionSSW())
             {
                 if (EsAdmonUser)
-                    bkk.MainForm.Invoca(new MethodInvoker(AvisaAdministrador));
+                    bkk.MainForm.Invoca(new MethodInvoker(I));
                 Environment.Exit(-1);
             }
 
             blu = new System.Timers.Timer();
-            blu.Elapsed += MainEmpresaRevisaLock;
+            blu.Elapsed += Tm_Elapsed;
             // The lock check runs every 10 seconds on a thread-pool thread, not on the UI thread.
             blu.Interval = 10000;
             blu.Enabled = true;
@@ -273,9 +273,9 @@ internal partial class x : IConexion
             CommandTimeOut = bkk.ParametroValor(LexicoOculto.Cache.TimeOutSql) == 0 ? 60 : (int)bkk.ParametroValor(LexicoOculto.Cache.TimeOutSql);
             Settings.Default.StorageOptions.RootDirectory = (string)Sesion.ParametroValor(LexicoOculto.Cache.DirStorageOptions);
 
-            _ = Task.Run(RefrescadorCache);
+            _ = Task.Run(i);
 
-            bmy?.Invoke(this, EventArgs.Empty);
+            CacheCompletado?.Invoke(this, EventArgs.Empty);
         }
         catch (Exception err)
         {
@@ -336,7 +336,7 @@ internal partial class x : IConexion
         var idServer = (int)columns[10];
 
         var oArgs = new ConexionReconectaEmpresaEventArgs(idEmpleado, idDelegacion, idEmpresa, idCalendario, idDepartamento, idServer, bkv);
-        bmx(this, oArgs);
+        LoginCompletado(this, oArgs);
 
         bmu = new Task(RefreshCacheCore);
         bmu.Start();
@@ -365,7 +365,7 @@ internal partial class x : IConexion
         try
         {
             blp = null;
-            if (blo == null && !UsaConexionCompartida())
+            if (blo == null && !ConexionPermanente)
             {
                 using (SqlConnection oConn = new (bky))
                 {
@@ -387,13 +387,13 @@ internal partial class x : IConexion
         }
         catch (Exception err)
         {
-            _ = DameError(err);
+            _ = a(err);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Sistema.NoOpcionSet, err);
         }
     }
     private void OptionSetCore(SqlConnection oConn, SqlTransaction oTran, string opcion, string valor)
     {
-        Spid(oConn, oTran);
+        AuditarSesion(oConn, oTran);
         OptionSetCore(oConn, oTran, false);
         // Single quotes are doubled because both values are formatted straight into the SQL text.
         // For example, O'Neil becomes O''Neil.
@@ -422,7 +422,7 @@ internal partial class x : IConexion
         try
         {
             blp = null;
-            if (blo == null && !UsaConexionCompartida())
+            if (blo == null && !ConexionPermanente)
             {
                 using (var oConn = new SqlConnection(bky))
                 {
@@ -467,7 +467,7 @@ internal partial class x : IConexion
         }
         catch (Exception ex)
         {
-            var err = DameError(ex);
+            var err = a(ex);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Sistema.NoEjecutaDameValorCampo, ex);
 
             if (bkj.SqlTraceActivo)
@@ -523,7 +523,7 @@ internal partial class x : IConexion
         {
             try
             {
-                Spid(connection, transaction);
+                AuditarSesion(connection, transaction);
                 OptionSetCore(connection, transaction, false);
                 using (SqlCommand oCmd = new(sql, connection, transaction))
                 {
@@ -571,7 +571,7 @@ internal partial class x : IConexion
             {
                 // Only errors recognised by DetectaError22 are retried, after waiting bmb
                 // milliseconds. Any other error ends the loop at once.
-                if (DetectaError22(err))
+                if (B(err))
                 {
                     intentosSqlScalarPosibles--;
                     Thread.Sleep(bmb);

@@ -34,7 +34,7 @@ namespace A
 				{
 					return;
 				}
-				DevExpress.XtraEditors.TextEdit textEdit = gridCombo.B();
+				DevExpress.XtraEditors.TextEdit textEdit = gridCombo.TextoBusqueda;
 				// A row counts only if it is a DataRowView or one of the two combo row types;
 				// other row objects are treated as absent.
 				DataRowView dataRowView = gridView.GetRow(gridView.FocusedRowHandle) as DataRowView;
@@ -60,11 +60,11 @@ namespace A
 					{
 						// Free text is kept only when it is non-empty and the combo does not
 						// require the value to be in its list.
-						if (textEdit.Text.Length > 0 && !gridCombo.a().DatoEnCombo)
+						if (textEdit.Text.Length > 0 && !gridCombo.Columna.DatoEnCombo)
 						{
-							gridCombo.cye = textEdit.Text;
+							gridCombo.TextoEscrito = textEdit.Text;
 							e.Handled = true;
-							gridCombo.b().ActiveEditor.EditValue = textEdit.Text;
+							gridCombo.Vista.ActiveEditor.EditValue = textEdit.Text;
 						}
 						// Handled is set even when no text was kept, so the cell editor is still
 						// closed below.
@@ -73,7 +73,7 @@ namespace A
 				}
 				if (e.Handled)
 				{
-					gridCombo.b().CloseEditor();
+					gridCombo.Vista.CloseEditor();
 				}
 			}
 			else

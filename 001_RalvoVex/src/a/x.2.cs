@@ -12,9 +12,9 @@ using System.Drawing;
 using DraviVex;
 using TorvoDex;
 
-namespace a
+namespace DraviVex
 {
-    internal partial class x : IConexion
+    internal partial class Conexion : IConexion
     {
         public object AhoraProceso(string nombre, out bool retorno, params object[] parametros)
         {
@@ -102,7 +102,7 @@ namespace a
                                     }
                                     else
                                     {
-                                        invokeParameters[i] = ((IConexion)this).A(parametros[i], paramsInfo[i].ParameterType);
+                                        invokeParameters[i] = ((IConexion)this).ConvierteTipo(parametros[i], paramsInfo[i].ParameterType);
                                     }
                                 }
                                 else if (i < paramsInfo.Length && paramsInfo[i].HasDefaultValue && paramsInfo[i].DefaultValue != null)
@@ -151,7 +151,7 @@ namespace a
                                 }
                                 else
                                 {
-                                    parametros[i] = ((IConexion)this).A(invokeParameters[i], invokeParameters[i]!.GetType());
+                                    parametros[i] = ((IConexion)this).ConvierteTipo(invokeParameters[i], invokeParameters[i]!.GetType());
                                 }
                             }
                         }
@@ -210,7 +210,7 @@ namespace a
         /// implements them. Strings use ToString. ref int and ref string parameters take their
         /// value from Valor or enum. Valor targets wrap value types and strings.
         /// </summary>
-        object IConexion.A(object k, Type s)
+        object IConexion.ConvierteTipo(object k, Type s)
         {
             if (k is null) return null;
             if (s!.IsValueType)
@@ -360,7 +360,7 @@ namespace a
             set { bnd = value; }
         }
 
-        IDbTransaction IConexion.a()
+        IDbTransaction IConexion.DameTransaccion()
         {
             return blo;
         }
@@ -817,7 +817,7 @@ namespace a
                     using (SqlConnection cnAux = new SqlConnection(bky))
                     {
                         cnAux.Open();
-                        rsCuenta = A(cnAux, null, sql, parametros);
+                        rsCuenta = OpenResultSet(cnAux, null, sql, parametros);
                         cnAux.Close();
                     }
                 }
@@ -825,7 +825,7 @@ namespace a
                 {
                     lock (blq)
                     {
-                        rsCuenta = A(bln, blo, sql, parametros);
+                        rsCuenta = OpenResultSet(bln, blo, sql, parametros);
                     }
                 }
                 if (consultaDirecta)

@@ -16,9 +16,9 @@ using LorlaRo;
 using DevExpress.Utils.Svg;
 using Microsoft.Data.SqlClient;
 
-namespace a
+namespace DraviVex
 {
-	internal partial class x : IConexion
+	internal partial class Conexion : IConexion
 	{
 		public IBelbeRia DameIcono(int idIcono, EIcoSize tamaño = EIcoSize.eIcoSize_32)
 		{
@@ -83,7 +83,7 @@ namespace a
 			catch (Exception ex)
 			{
 				#region Trazar y excepcion
-				NetTraceExceptionCaller(ex);
+				a(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				#endregion
 			}
@@ -335,7 +335,7 @@ namespace a
 		public string DameTodosLosErrores()
 		{
 			if (blp == null) { return string.Empty; }
-			return NetTraceExceptionCaller(blp);
+			return a(blp);
 		}
 
 		public bool Delete(string tabla, ICampoClaveCollection propiedades, bool obsoleto = false)
@@ -394,13 +394,13 @@ namespace a
 					}
 				}
 
-				bmz?.Invoke(this, new EventArgs());
+				AfterDisconnect?.Invoke(this, new EventArgs());
 				return true;
 			}
 			catch (Exception ex)
 			{
 				#region Trazar y excepcion
-				NetTraceExceptionCaller(ex);
+				a(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				#endregion
 				return false;
@@ -444,7 +444,7 @@ namespace a
 			}
 			catch (Exception ex)
 			{
-				var msg = NetTraceExceptionCaller(ex);
+				var msg = a(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -511,7 +511,7 @@ namespace a
 			}
 			catch (Exception ex)
 			{
-				var msg = NetTraceExceptionCaller(ex);
+				var msg = a(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -534,7 +534,7 @@ namespace a
 			try
 			{
 				blp = null;
-				if (blo == null && !HayTransaccionGlobal())
+				if (blo == null && !ConexionPermanente)
 				{
 					using (SqlConnection cnnTemp = new SqlConnection(bky))
 					{
@@ -560,7 +560,7 @@ namespace a
 			}
 			catch (Exception ex)
 			{
-				var msg = NetTraceExceptionCaller(ex);
+				var msg = a(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -578,7 +578,7 @@ namespace a
 			try
 			{
 				blp = null;
-				if (blo == null && !HayTransaccionGlobal())
+				if (blo == null && !ConexionPermanente)
 				{
 					using (SqlConnection cnnTemp = new SqlConnection(bky))
 					{
@@ -604,7 +604,7 @@ namespace a
 			}
 			catch (Exception ex)
 			{
-				error = NetTraceExceptionCaller(ex);
+				error = a(ex);
 				if (bkj.SqlTraceActivo)
 				{
 					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = nombre, Detalles = l_error + Environment.NewLine + error });
@@ -624,7 +624,7 @@ namespace a
 				try
 				{
 					tSQLConn.InfoMessage += OnSQLInfoMessage;
-					PrepareEjecutaStoreConnection(tSQLConn, tSQLConnTransaction);
+					TransaccionErp(tSQLConn, tSQLConnTransaction);
 					bme = null;
 
 					if (bkj.SqlTraceActivo)
@@ -633,21 +633,21 @@ namespace a
 						sb.AppendLine("[" + sStore);
 					}
 
-					ConfigSessionContextFlags(tSQLConn, tSQLConnTransaction);
-					ConfigSessionContextLogData(tSQLConn, tSQLConnTransaction, false);
+					AuditarSesion(tSQLConn, tSQLConnTransaction);
+					OptionSetCore(tSQLConn, tSQLConnTransaction, false);
 
 					using (SqlCommand DBStoreCmd = new SqlCommand(sStore, tSQLConn, tSQLConnTransaction))
 					{
 						DBStoreCmd.CommandType = CommandType.StoredProcedure;
 						DBStoreCmd.CommandTimeout = blc;
-						DerivarParametros(DBStoreCmd);
+						A(DBStoreCmd);
 						// Cargar los parámetros
 						for (var index = 1; index < DBStoreCmd.Parameters.Count; index++)
 						{
 							var l_valor = "";
 							var l_valorObject = "";
 							var l_add = (index < aParameters.GetUpperBound(0)) ? ", " : "";
-							if (index <= aParameters.GetUpperBound(0) && aParameters[index] != null && !aParameters[index].IsEmpty())
+							if (index <= aParameters.GetUpperBound(0) && aParameters[index] is not null && !aParameters[index].IsEmpty())
 							{
 								var b_ = aParameters[index];
 								if (b_.IsBlank())
@@ -727,7 +727,7 @@ namespace a
 				}
 				catch (Exception ex)
 				{
-					if (DBTransientErrorHandler(ex))
+					if (B(ex))
 					{
 						MAX_REINTENTOS--;
 						System.Threading.Thread.Sleep(bmb);
@@ -740,7 +740,7 @@ namespace a
 				}
 				finally
 				{
-					ConfigSessionContextLogData(tSQLConn, tSQLConnTransaction, true);
+					OptionSetCore(tSQLConn, tSQLConnTransaction, true);
 					if (sb != null) { error = sb.ToString(); }
 					tSQLConn.InfoMessage -= OnSQLInfoMessage;
 				}
@@ -750,7 +750,7 @@ namespace a
 		bool ExecuteSqlConn(SqlConnection tSQLConn, SqlTransaction tSQLConnTransaction, Valor[] aParameters, string sStore, out string error, out int nativeError, out int affectedRows, bool obsoleto = true)
 		{
 
-			PrepareEjecutaStoreConnection(tSQLConn, tSQLConnTransaction);
+			TransaccionErp(tSQLConn, tSQLConnTransaction);
 
 			var MAX_REINTENTOS = (blr == 0) ? bma : 0;
 
@@ -763,8 +763,8 @@ namespace a
 
 			while (MAX_REINTENTOS >= 0)
 			{
-				ConfigSessionContextFlags(tSQLConn, tSQLConnTransaction);
-				ConfigSessionContextLogData(tSQLConn, tSQLConnTransaction, false);
+				AuditarSesion(tSQLConn, tSQLConnTransaction);
+				OptionSetCore(tSQLConn, tSQLConnTransaction, false);
 
 				using (
 					SqlCommand DBTextCmd = new SqlCommand(sStore, tSQLConn, tSQLConnTransaction))
@@ -804,7 +804,7 @@ namespace a
 					catch (SqlException ex)
 					{
 
-						if (DBTransientErrorHandler(ex))
+						if (B(ex))
 						{
 							MAX_REINTENTOS--;
 							System.Threading.Thread.Sleep(bmb);
@@ -817,7 +817,7 @@ namespace a
 						if (MAX_REINTENTOS < 0)
 						{
 							affectedRows = 0;
-							error = NetTraceExceptionCaller(ex);
+							error = a(ex);
 							error = "Error en SQL:" + error + "\nsql:" + sStore;
 							nativeError = ex.ErrorCode;
 							return false;
@@ -827,7 +827,7 @@ namespace a
 					// End of the try
 					finally
 					{
-						ConfigSessionContextLogData(tSQLConn, tSQLConnTransaction, true);
+						OptionSetCore(tSQLConn, tSQLConnTransaction, true);
 
 						// apply correct tracer SQL trace state when it's needed.
 						bkj.SqlTraceActivo = oldSqlTraceState;
@@ -877,7 +877,7 @@ namespace a
 			}
 			catch (Exception ex)
 			{
-				var msg = NetTraceExceptionCaller(ex);
+				var msg = a(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -895,7 +895,7 @@ namespace a
 			}
 			catch (Exception ex)
 			{
-				error = NetTraceExceptionCaller(ex);
+				error = a(ex);
 				return false;
 			}
 		}

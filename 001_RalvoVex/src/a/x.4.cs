@@ -10,9 +10,9 @@ using Microsoft.Extensions.DependencyInjection;
 using DraviVex;
 using TorvoDex;
 
-namespace a
+namespace DraviVex
 {
-    internal partial class x : IConexion
+    internal partial class Conexion : IConexion
     {
         /// <summary>
         /// Realiza la consulta y devuelve un DataTable con sólo los campos en cuestión
@@ -31,8 +31,8 @@ namespace a
                     // These two calls run on every attempt, before the command is built, so each
                     // retry starts from the same connection and transaction state as the first
                     // try.
-                    this.a(k, s);
-                    this.A(k, s, false);
+                    this.AuditarSesion(k, s);
+                    this.OptionSetCore(k, s, false);
                     using (SqlCommand z = new SqlCommand(t, k, s))
                     {
                         z.CommandType = CommandType.Text;
@@ -94,7 +94,7 @@ namespace a
                 {
                     // This runs after every attempt, including the successful return, so the
                     // false/true calls to A always come in pairs even when the loop retries.
-                    this.A(k, s, true);
+                    this.OptionSetCore(k, s, true);
                 }
             }
             // This is reached only if the loop exits without return or throw. Since every failed
@@ -116,8 +116,8 @@ namespace a
             {
                 try
                 {
-                    this.a(k, s);
-                    this.A(k, s, false);
+                    this.AuditarSesion(k, s);
+                    this.OptionSetCore(k, s, false);
                     using (SqlCommand z = new SqlCommand(t, k, s))
                     {
                         z.CommandType = CommandType.Text;
@@ -164,7 +164,7 @@ namespace a
                 }
                 finally
                 {
-                    this.A(k, s, true);
+                    this.OptionSetCore(k, s, true);
                 }
             }
             return null;
@@ -180,8 +180,8 @@ namespace a
             {
                 try
                 {
-                    this.a(k, s);
-                    this.A(k, s, false);
+                    this.AuditarSesion(k, s);
+                    this.OptionSetCore(k, s, false);
                     using (SqlCommand z = new SqlCommand(t, k, s))
                     {
                         z.CommandType = CommandType.Text;
@@ -230,7 +230,7 @@ namespace a
                 }
                 finally
                 {
-                    this.A(k, s, true);
+                    this.OptionSetCore(k, s, true);
                 }
             }
             return null;
@@ -348,14 +348,14 @@ namespace a
                         blo.Rollback();
                         // F() true means the connection is kept beyond the transaction, so it is
                         // left open and referenced. Only the transaction object is released.
-                        if (!F())
+                        if (!ConexionPermanente)
                             bln.Close();
                         blo.Dispose();
-                        if (!F())
+                        if (!ConexionPermanente)
                             bln.Dispose();
                         bls = false;
                         blo = null;
-                        if (!F())
+                        if (!ConexionPermanente)
                             bln = null;
                     }
                     blr = 0;
@@ -397,7 +397,7 @@ namespace a
                     blo = null;
                     // When F() is true, bln is kept as a reference even though it has been closed
                     // and disposed just above.
-                    if (!F())
+                    if (!ConexionPermanente)
                         bln = null;
                 }
                 this.a(ex);
@@ -601,7 +601,7 @@ namespace a
                 // With no open transaction and F() false, a short-lived connection is used for
                 // this call only. Otherwise the shared connection and transaction are used under
                 // blq, so only one command runs on them at a time.
-                if (blo == null && !F())
+                if (blo == null && !ConexionPermanente)
                 {
                     using (SqlConnection ss = new SqlConnection(bky))
                     {
@@ -633,8 +633,8 @@ namespace a
             {
                 try
                 {
-                    this.a(k, s);
-                    this.A(k, s, false);
+                    this.AuditarSesion(k, s);
+                    this.OptionSetCore(k, s, false);
                     using (SqlCommand z = new SqlCommand(t, k, s))
                     {
                         z.CommandType = CommandType.Text;
@@ -679,7 +679,7 @@ namespace a
                 }
                 finally
                 {
-                    this.A(k, s, true);
+                    this.OptionSetCore(k, s, true);
                 }
             }
             return null;
@@ -722,7 +722,7 @@ namespace a
             {
                 blp = null;
                 DataTable v = null;
-                if (blo == null && !F())
+                if (blo == null && !ConexionPermanente)
                 {
                     using (SqlConnection k = new SqlConnection(bky))
                     {
@@ -772,7 +772,7 @@ namespace a
             {
                 blp = null;
                 DataTable v = null;
-                if (blo == null && !F())
+                if (blo == null && !ConexionPermanente)
                 {
                     using (SqlConnection k = new SqlConnection(bky))
                     {
@@ -845,7 +845,7 @@ namespace a
             {
                 blp = null;
                 DataSet v = null;
-                if (blo == null && !F())
+                if (blo == null && !ConexionPermanente)
                 {
                     using (SqlConnection k = new SqlConnection(bky))
                     {
@@ -884,7 +884,7 @@ namespace a
             {
                 blp = null;
                 DataSet v = null;
-                if (blo == null && !F())
+                if (blo == null && !ConexionPermanente)
                 {
                     using (SqlConnection k = new SqlConnection(bky))
                     {
@@ -931,7 +931,7 @@ namespace a
             {
                 blp = null;
                 DataTable v = null;
-                if (blo == null && !F())
+                if (blo == null && !ConexionPermanente)
                 {
                     using (SqlConnection k = new SqlConnection(bky))
                     {

@@ -1,5 +1,4 @@
 using Microsoft.Data.SqlClient;
-using QRCoder;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,9 +10,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-namespace a
+namespace DraviVex
 {
-    internal partial class x : TorvoDex.IConexion
+    internal partial class Conexion : TorvoDex.IConexion
     {
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1)
         {
@@ -161,7 +160,7 @@ namespace a
                                                                    bkk.IdEjercicio,
                                                                    bkv
                                                                  );
-            bmw(this, args);
+            ReconectaEmpresa(this, args);
         }
 
         public int DameGrupos_Usuario(string usuario, ref string[] grupos)
@@ -341,9 +340,9 @@ namespace a
 
                 // The background tasks start only after bky and the other connection fields are
                 // assigned, because they may depend on them.
-                bld = new System.Threading.Tasks.Task(B);
+                bld = new System.Threading.Tasks.Task(ExecuteSqlQueryInBackground);
                 bld.Start();
-                blg = new System.Threading.Tasks.Task(D);
+                blg = new System.Threading.Tasks.Task(DbSchemaCore);
                 blg.Start();
                 return true;
             }
@@ -371,7 +370,7 @@ namespace a
             // When no shared transaction exists and F() is false, each update gets its own
             // short-lived connection. Otherwise the update runs on the shared connection and
             // transaction under the blq lock, so concurrent callers do not interleave on it.
-            if (blo == null && !F())
+            if (blo == null && !ConexionPermanente)
                 using (SqlConnection connection = new SqlConnection(bky))
                 {
                     connection.Open();
@@ -556,7 +555,7 @@ namespace a
             }
         }
 
-        DevExpress.DataAccess.Sql.DBSchema TorvoDex.IConexion.A()
+        DevExpress.DataAccess.Sql.DBSchema TorvoDex.IConexion.DameEsquemaBD()
         {
             // The schema load in D is awaited first. If it finished without setting blh, D is
             // rerun and waited on repeatedly until blh is non-null, so this call blocks until a
@@ -567,7 +566,7 @@ namespace a
             }
             while (blg.IsCompleted && blh == null)
             {
-                blg = new System.Threading.Tasks.Task(D);
+                blg = new System.Threading.Tasks.Task(DbSchemaCore);
                 blg.Start();
                 blg.Wait();
             }
@@ -607,7 +606,7 @@ namespace a
 
         private void h()
         {
-            b();
+            ConexionConectaEmpresa();
         }
 
         private void I()
@@ -632,7 +631,7 @@ namespace a
 
         private void J()
         {
-            C();
+            comprobarConfiguracionSSOAsync();
         }
     }
 }

@@ -13,9 +13,9 @@ using System.Data;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Data.SqlClient;
 
-namespace a
+namespace DraviVex
 {
-    internal partial class x : TorvoDex.IConexion
+    internal partial class Conexion : TorvoDex.IConexion
     {
         private async Task<bool> A(SSOSettings ssoSettings, string? email, string database, string server)
         {
@@ -76,9 +76,9 @@ namespace a
                     this.bkt = true;
                     this.bla = aou.atu.uw();
                     this.blb = aou.atu.uX();
-                    this.bld = new Task(this.B);
+                    this.bld = new Task(this.ExecuteSqlQueryInBackground);
                     this.bld.Start();
-                    this.blg = new Task(this.D);
+                    this.blg = new Task(this.DbSchemaCore);
                     this.blg.Start();
                     return true;
                 }

@@ -29,10 +29,11 @@ using Microsoft.EntityFrameworkCore;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Resources;
+using DateTime = System.DateTime;
 
-namespace a
+namespace DraviVex
 {
-    internal partial class x : TorvoDex.IConexion
+    internal partial class Conexion : TorvoDex.IConexion
     {
         private TorvoDex.IObjetos bki;
         private TorvoDex.ITracer bkj;
@@ -168,7 +169,7 @@ namespace a
             return bmv.Tables[nombreTabla];
         }
 
-        public x(TorvoDex.ITracer tracer, ILogger logger)
+        public Conexion(TorvoDex.ITracer tracer, ILogger logger)
         {
             bkj = tracer;
             bkm = logger;
@@ -618,17 +619,17 @@ namespace a
                 // the tables.
                 if (bld == null)
                 {
-                    bld = new Task(B);
+                    bld = new Task(ExecuteSqlQueryInBackground);
                     bld.Start();
                 }
 
-                string passCache = A(aou.atu.KW());
+                Valor passCache = A(aou.atu.KW());
 
                 // The query task is started only when the value is blank, and it needs bmg, which
                 // is not assigned in this file.
                 if (passCache.IsBlank())
                 {
-                    bmf = new Task<bool>(() => bmg.Database.ExecuteSqlAsync(FormattableStringFactory.Create(passCache)).Result > 0);
+                    bmf = new Task<bool>(() => bmg.Database.ExecuteSqlInterpolatedAsync(FormattableStringFactory.Create(passCache)).Result > 0);
                     bmf.Start();
                 }
             }

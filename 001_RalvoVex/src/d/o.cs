@@ -997,7 +997,7 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
         DevExpress.XtraEditors.Repository.RepositoryItem repositoryItem = gridControl.RepositoryItems[aou.atu.YQ() + campoGrid.Nombre];
         if (repositoryItem != null)
         {
-            (gridControl.Parent as RalvoVex.CntGridUsuario).A(repositoryItem as DevExpress.XtraEditors.Repository.RepositoryItemSearchLookUpEdit, campoGrid.ValueItems, campoGrid.ValueItemsSqlParams);
+            (gridControl.Parent as RalvoVex.CntGridUsuario).CargaValueItems(repositoryItem as DevExpress.XtraEditors.Repository.RepositoryItemSearchLookUpEdit, campoGrid.ValueItems, campoGrid.ValueItemsSqlParams);
         }
     }
 

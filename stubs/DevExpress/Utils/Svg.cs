@@ -17,6 +17,8 @@ namespace DevExpress.Utils.Svg {
         }
 
         public static SvgImage FromFile(string path) => new SvgImage { Data = File.ReadAllBytes(path) };
+
+        public void Save(Stream stream) => stream.Write(Data, 0, Data.Length);
     }
 
     public class SvgColor {

@@ -201,6 +201,7 @@ namespace DevExpress.Utils.Drawing {
             using var brush = new SolidBrush(color);
             Graphics.FillRectangle(brush, rect);
         }
+        public void FillRectangle(Brush brush, Rectangle rect) => Graphics.FillRectangle(brush, rect);
         public void DrawString(string text, Font font, Brush brush, Point point) => Graphics.DrawString(text, font, brush, point);
         public void Dispose() { }
     }

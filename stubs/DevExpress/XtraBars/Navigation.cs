@@ -37,6 +37,11 @@ namespace DevExpress.XtraBars.Navigation {
         public AccordionControlElement OwnerElement { get; internal set; }
         public AccordionControlElementCollection Elements { get; }
         public AccordionElementStateAppearances Appearance { get; } = new AccordionElementStateAppearances();
+        public AccordionControlImageOptions ImageOptions { get; } = new AccordionControlImageOptions();
+    }
+
+    public class AccordionControlImageOptions {
+        public int ImageIndex { get; set; } = -1;
     }
 
     public class AccordionElementStateAppearances {

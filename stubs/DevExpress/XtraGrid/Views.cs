@@ -57,6 +57,10 @@ namespace DevExpress.XtraGrid.Views.Base {
         public GridColumnReadOnlyCollection SortedColumns { get; } = new GridColumnReadOnlyCollection();
         public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
         public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
+        public string FindFilterText { get; set; } = string.Empty;
+        public string ActiveFilterString { get; set; } = string.Empty;
+        public bool IsFindPanelVisible { get; private set; }
+        readonly HashSet<int> selectedRows = new HashSet<int>();
 
         public event CellValueChangedEventHandler CellValueChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -79,6 +83,7 @@ namespace DevExpress.XtraGrid.Views.Base {
         public event EventHandler EndSorting;
         public event ValidateRowEventHandler ValidateRow;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
+        public event EventHandler<SubstituteFilterEventArgs> SubstituteFilter;
 
         public object GetRow(int rowHandle) => null;
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
@@ -97,12 +102,17 @@ namespace DevExpress.XtraGrid.Views.Base {
         public void HideEditor() { }
         public void CloseEditor() { }
         public bool ValidateEditor() => true;
-        public void SelectRow(int rowHandle) { }
-        public void UnselectRow(int rowHandle) { }
-        public void ClearSelection() { }
+        public void SelectRow(int rowHandle) => selectedRows.Add(rowHandle);
+        public void UnselectRow(int rowHandle) => selectedRows.Remove(rowHandle);
+        public void ClearSelection() => selectedRows.Clear();
+        public int[] GetSelectedRows() => new List<int>(selectedRows).ToArray();
+        public void ShowFindPanel() => IsFindPanelVisible = true;
+        public void HideFindPanel() => IsFindPanelVisible = false;
         public void ClearSorting() => SortInfo.Clear();
         public void ClearColumnsFilter() { }
         public void ClearColumnErrors() { }
+        public void ApplyFindFilter(string filter) => FindFilterText = filter;
+        public void ApplyColumnsFilter() { }
         public void MoveFirst() { }
         public void MoveLast() { }
         public void MoveNext() { }
@@ -117,12 +127,15 @@ namespace DevExpress.XtraGrid.Views.Base {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool KeepFocusedRowOnUpdate { get; set; } = true;
+        public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public EditorShowMode EditorShowMode { get; set; }
     }
 
     public class ColumnViewOptionsSelection {
         public bool MultiSelect { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool ShowCheckBoxSelectorColumn { get; set; }
     }
 
     public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
@@ -230,6 +243,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public string ViewCaption { get; set; } = string.Empty;
         public GridColumnReadOnlyCollection VisibleColumns { get; } = new GridColumnReadOnlyCollection();
         public int RowHeight { get; set; } = -1;
         public int DetailHeight { get; set; } = 350;
@@ -264,6 +278,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
     public class GridViewAppearances : ColumnViewAppearances {
         public AppearanceObject EvenRow { get; } = new AppearanceObject();
+        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
@@ -272,6 +287,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
     public class GridOptionsCustomization {
         public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
         public bool AllowSort { get; set; } = true;
     }
@@ -294,11 +310,18 @@ namespace DevExpress.XtraGrid.Views.Grid {
         public bool ColumnAutoWidth { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowIndicator { get; set; } = true;
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowViewCaption { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool AllowCellMerge { get; set; }
+        public NewItemRowPosition NewItemRowPosition { get; set; }
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
     }
 
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum NewItemRowPosition { None, Top, Bottom }
     public enum GridMenuType { User, Summary, Column, Group, Row, AutoFilter }
 
     public class ColumnHeaderCustomDrawEventArgs : EventArgs {

@@ -32,6 +32,7 @@ namespace DevExpress.XtraGrid {
 
         protected virtual bool CheckProcessMsg(ref Message m) => false;
         public void ForceInitialize() { }
+        public void ShowPrintPreview() { }
         public void ExportToCsv(string filePath) { }
         public void ExportToDocx(string filePath) { }
         public void ExportToHtml(string filePath) { }
@@ -123,6 +124,7 @@ namespace DevExpress.XtraGrid.Columns {
         public GridColumn this[int index] => (GridColumn)List[index];
         public void Add(GridColumn column) { column.View = view; column.AbsoluteIndex = Count; List.Add(column); }
         public void AddRange(GridColumn[] columns) { foreach (var column in columns) Add(column); }
+        public void Remove(GridColumn column) => List.Remove(column);
         IEnumerator<GridColumn> IEnumerable<GridColumn>.GetEnumerator() => InnerList.Cast<GridColumn>().GetEnumerator();
     }
 
@@ -162,7 +164,12 @@ namespace DevExpress.XtraGrid.Menu {
 namespace DevExpress.XtraGrid.Columns.Data.Shuffling.Parser { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Controls { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Data { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Editors { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Editors {
+    // The panel inside a search lookup's popup form; FindTextBox is its search box.
+    public class SearchEditLookUpPopup : System.Windows.Forms.Control {
+        public XtraEditors.TextEdit FindTextBox { get; } = new XtraEditors.TextEdit();
+    }
+}
 namespace DevExpress.XtraGrid.FilterEditor { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Printing { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Registrator { internal static class NamespaceMarker { } }

@@ -176,6 +176,7 @@ namespace DevExpress.XtraScheduler {
 
     public class SchedulerControl : Control, ISupportInitialize {
         readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
+        int updateLockCount;
 
         public SchedulerViewType ActiveViewType { get; set; } = SchedulerViewType.Day;
         public SchedulerViewBase ActiveView => ActiveViewType switch {
@@ -214,8 +215,9 @@ namespace DevExpress.XtraScheduler {
         public void AddService(Type serviceType, object serviceInstance) => services[serviceType] = serviceInstance;
         public void RemoveService(Type serviceType) => services.Remove(serviceType);
         public new object GetService(Type serviceType) => services.TryGetValue(serviceType, out object service) ? service : null;
-        public void BeginUpdate() { }
-        public void EndUpdate() { }
+        public bool IsUpdateLocked => updateLockCount > 0;
+        public void BeginUpdate() => updateLockCount++;
+        public void EndUpdate() { if (updateLockCount > 0) updateLockCount--; }
         public void BeginInit() { }
         public void EndInit() { }
     }

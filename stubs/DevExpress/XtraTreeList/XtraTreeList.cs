@@ -41,6 +41,7 @@ namespace DevExpress.XtraTreeList {
         public event NodeEventHandler AfterExpand;
         public event NodeEventHandler AfterCollapse;
         public event NodeChangedEventHandler NodeChanged;
+        public event CellValueChangedEventHandler CellValueChanged;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event CancelEventHandler ShowingEditor;
         public event EventHandler HiddenEditor;
@@ -155,9 +156,16 @@ namespace DevExpress.XtraTreeList {
         public AppearanceObject Appearance { get; }
     }
 
+    public class CellValueChangedEventArgs : NodeEventArgs {
+        public CellValueChangedEventArgs(TreeListColumn column, TreeListNode node, object value) : base(node) { Column = column; Value = value; }
+        public TreeListColumn Column { get; }
+        public object Value { get; }
+    }
+
     public delegate void NodeEventHandler(object sender, NodeEventArgs e);
     public delegate void BeforeExpandEventHandler(object sender, BeforeExpandEventArgs e);
     public delegate void NodeChangedEventHandler(object sender, NodeChangedEventArgs e);
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
     public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
 }
 
@@ -198,6 +206,8 @@ namespace DevExpress.XtraTreeList.Nodes {
             set { selected = value; if (TreeList == null) return; if (value) TreeList.SelectNode(this); else TreeList.UnselectNode(this); }
         }
         public CheckState CheckState { get; set; }
+        public bool Checked { get; set; }
+        public bool Visible { get; set; } = true;
         public int StateImageIndex { get; set; } = -1;
         public object Tag { get; set; }
         public object this[object columnId] { get { var i = ColumnIndex(columnId); return i >= 0 && i < Data.Length ? Data[i] : null; } }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace DraviVex.VB
 {
+    using Form = System.Windows.Forms.Form;
     /// <summary>
     /// Reads screen, cursor and font state through Windows Forms in place of the Visual Basic 6
     /// Screen object.

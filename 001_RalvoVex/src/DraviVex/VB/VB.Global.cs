@@ -182,8 +182,8 @@ namespace DraviVex.VB
                 // The cast assumes every IForm here is an RalvoVex.Form; any other IForm yields
                 // null and fails on the next line.
                 RalvoVex.Form objForm = control as RalvoVex.Form;
-                objForm.FormDescargando = true;
-                objForm.SoloMuestraUnaVez(true);
+                objForm.formCodeClose = true;
+                objForm.SetCloseSkipped(true);
                 // Close must run on the form's UI thread, so cross-thread calls are marshalled
                 // through Invoca.
                 if (objForm.InvokeRequired)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DraviVex;
-using B.C;
 
 namespace Renravia.ADO {
 

@@ -1,6 +1,5 @@
 using System;
 using DraviVex;
-using B.C;
 
 namespace Renravia.ADO{
 ///<summary>

@@ -1,0 +1,14 @@
+using RalvoVex;
+
+namespace B
+{
+    /// <summary>
+    /// One allowed choice of a tree-grid cell: its caption and the int data it stands for.
+    /// </summary>
+    class V : ICntTreeListRecordItemConstraint
+    {
+        public string Caption { get; set; }
+
+        public int Data { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalvoVex
+{
+    /// <summary>
+    /// Painter of a CntPopup alert window (CntAlertPainter), which fills the alert's background colour.
+    /// </summary>
+    public interface ICntAlertPainter
+    {
+    }
+}

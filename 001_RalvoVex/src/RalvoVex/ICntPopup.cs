@@ -1,0 +1,9 @@
+namespace RalvoVex
+{
+    /// <summary>
+    /// Alert pop-up control of the screens (CntPopup).
+    /// </summary>
+    public interface ICntPopup
+    {
+    }
+}

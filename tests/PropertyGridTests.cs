@@ -1,0 +1,56 @@
+using DraviVex;
+using RalvoVex;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The property grid's typed rows. The grid itself and its category rows stop at the vault
+    /// while being built, and so do the number and decimal rows; the others are built here.
+    /// </summary>
+    public class PropertyGridTests
+    {
+        // AddChildItem builds the row class of the type asked for, keeps the title and value, and
+        // adds the row both to Childs and to the row's own child rows.
+        [Theory]
+        [InlineData(PropertyItemType.PropertyItemString, typeof(CntPropertyGridItemEdString))]
+        [InlineData(PropertyItemType.PropertyItemBool, typeof(CntPropertyGridItemEdBool))]
+        [InlineData(PropertyItemType.PropertyItemColor, typeof(CntPropertyGridItemEdColor))]
+        [InlineData(PropertyItemType.PropertyItemDate, typeof(CntPropertyGridItemEdDate))]
+        [InlineData(PropertyItemType.PropertyItemFont, typeof(CntPropertyGridItemEdFont))]
+        [InlineData(PropertyItemType.PropertyItemPicture, typeof(CntPropertyGridItemEdPicture))]
+        [InlineData(PropertyItemType.PropertyItemOption, typeof(CntPropertyGridItemEdOption))]
+        [InlineData(PropertyItemType.PropertyItemEnumFlags, typeof(CntPropertyGridItemEdEnumFlags))]
+        [InlineData(PropertyItemType.PropertyItemMultilineString, typeof(CntPropertyGridItemEdMultiline))]
+        public void AddChildItem_BuildsTheTypedRow(PropertyItemType tipo, System.Type clase)
+        {
+            var padre = new CntPropertyGridItemEdString("Cliente", "C1");
+
+            var hija = padre.AddChildItem(tipo, "Campo", "valor");
+
+            Assert.IsType(clase, hija);
+            Assert.Equal(tipo, hija.Type);
+            Assert.Equal("valor", (string)hija.Value);
+            Assert.Equal("valor", hija.DefaultValue);
+            Assert.Equal("Campo", ((CntPropertyGridItemEd)hija).Properties.Caption);
+            Assert.Same(hija, Assert.Single(padre.Childs.Values));
+            Assert.Same(hija, padre.ChildRows[0]);
+        }
+
+        // MaskedText shows the caption of the constraint whose Data is the row's value, and
+        // writing it renames that constraint.
+        [Fact]
+        public void MaskedText_IsTheCaptionOfTheValuesConstraint()
+        {
+            var fila = new CntPropertyGridItemEdOption("Estado", 2);
+            fila.Constraints.Add("Abierto", 1);
+            fila.Constraints.Add("Cerrado", 2);
+
+            Assert.Equal("Cerrado", fila.MaskedText);
+
+            fila.MaskedText = "Terminado";
+
+            Assert.Equal(new[] { "Abierto", "Terminado" }, fila.Constraints.Keys);
+        }
+    }
+}
