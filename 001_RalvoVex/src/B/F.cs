@@ -112,6 +112,8 @@ namespace B
             }
         }
 
+        public string ParametrosOrdenacion { get; set; }
+
         public string NodeJSPort
         {
             get

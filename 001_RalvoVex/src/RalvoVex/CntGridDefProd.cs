@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraGrid.Columns;
+using DraviVex.Extensions;
 using LorlaRo;
 using TorvoDex;
 using DraviVex;

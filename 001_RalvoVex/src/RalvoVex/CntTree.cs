@@ -482,8 +482,8 @@ namespace RalvoVex
 
 		private void OnTreeDragEnter(object sender, DragEventArgs e)
 		{
-			OleDragAdapter adapter = new OleDragAdapter(e.Data, this, null, true);
-			OLEDropEffectConstants oLEDropEffectConstants = adapter.A(e.Effect);
+			Transferencia.DataDragDrop adapter = new Transferencia.DataDragDrop(e.Data, this, null, true);
+			OLEDropEffectConstants oLEDropEffectConstants = adapter.ToOLEDropEffect(e.Effect);
 			int key = (int)System.Windows.Forms.Control.ModifierKeys;
 			MouseButtons button = MouseButtons.Left;
 			int state = 2;
@@ -537,8 +537,8 @@ namespace RalvoVex
 			{
 				return;
 			}
-			OleDragAdapter adapter = new OleDragAdapter(e.Data, this, null, true);
-			OLEDropEffectConstants oLEDropEffectConstants = adapter.A(e.Effect);
+			Transferencia.DataDragDrop adapter = new Transferencia.DataDragDrop(e.Data, this, null, true);
+			OLEDropEffectConstants oLEDropEffectConstants = adapter.ToOLEDropEffect(e.Effect);
 			int key = (int)System.Windows.Forms.Control.ModifierKeys;
 			MouseButtons button = MouseButtons.Left;
 			OLEDragDropEventArgs oLEDragDropEventArgs = new OLEDragDropEventArgs(adapter, oLEDropEffectConstants, button, key, (decimal)x, (decimal)y);
@@ -1097,7 +1097,7 @@ namespace RalvoVex
 		/// </summary>
 		private void StartNodeDrag()
 		{
-			OleDragAdapter adapter = new OleDragAdapter(new System.Windows.Forms.DataObject(dragHitInfo.Node), this, null, true);
+			Transferencia.DataDragDrop adapter = new Transferencia.DataDragDrop(new System.Windows.Forms.DataObject(dragHitInfo.Node), this, null, true);
 			OLEStartDragEventArgs oLEStartDragEventArgs = new OLEStartDragEventArgs(adapter, 1);
 			OLEStartDrag?.Invoke(this, oLEStartDragEventArgs);
 			// OLEStartDrag has already been raised at this point. Without the application's Form
@@ -1108,7 +1108,7 @@ namespace RalvoVex
 			}
 			(FindForm() as Form).focusRestoreControl = this;
 			DragDropEffects effects = DoDragDrop(dragHitInfo.Node, DragDropEffects.Copy);
-			OLECompleteDragEventArgs oLECompleteDragEventArgs = new OLECompleteDragEventArgs(adapter.A(effects));
+			OLECompleteDragEventArgs oLECompleteDragEventArgs = new OLECompleteDragEventArgs(adapter.ToOLEDropEffect(effects));
 			OLECompleteDrag?.Invoke(this, oLECompleteDragEventArgs);
 		}
 

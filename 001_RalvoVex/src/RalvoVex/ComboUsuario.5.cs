@@ -4,6 +4,8 @@ using System.Data;
 using System.Windows.Forms ;
 using DraviVex;
 using DraviVex.VBA;
+using DateTime = System.DateTime;
+using Math = System.Math;
 using System.Reflection;
 using DevExpress.XtraEditors;
 using System.Drawing;

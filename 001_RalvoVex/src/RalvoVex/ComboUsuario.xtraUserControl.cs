@@ -696,7 +696,7 @@ namespace RalvoVex
                 // The first scale seen is recorded as the base for GetScaledWidth and
                 // GetScaledHeight and passed on to both child controls.
                 pInitialAutoScaleDimensions = this.AutoScaleDimensions;
-                dys.pSizeF = pInitialAutoScaleDimensions;
+                dys.InitialAutoScaleDimensions = pInitialAutoScaleDimensions;
                 dyq.pSizeF = pInitialAutoScaleDimensions;
             }
 

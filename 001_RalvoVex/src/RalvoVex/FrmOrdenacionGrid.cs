@@ -769,7 +769,7 @@ namespace RalvoVex
             this.LblCamposFijos.Name = atu.akW;
             this.LblCamposFijos.Size = new System.Drawing.Size(108, 18);
             this.LblCamposFijos.TabIndex = 4;
-            this.LblCamposFijos.a_ = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.LblCamposFijos.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
             // 
             // PnlCampos
             // 

@@ -928,7 +928,7 @@ namespace TorvoDex
 
                 pPantalla = propietario;
 
-                ((Form)pPantalla).FormClosed += new FormClosedEventHandler(ListaColeccion_Form_Closed);
+                ((System.Windows.Forms.Form)pPantalla).FormClosed += new FormClosedEventHandler(ListaColeccion_Form_Closed);
             }
         }
 
@@ -942,7 +942,7 @@ namespace TorvoDex
         {
             if (pPantalla != null)
             {
-                ((Form)pPantalla).FormClosed -= ListaColeccion_Form_Closed;
+                ((System.Windows.Forms.Form)pPantalla).FormClosed -= ListaColeccion_Form_Closed;
                 pPantalla = null;
             }
         }

@@ -320,6 +320,10 @@ namespace TorvoDex
     {
         bool PermitirModificarConfGrid { get; set; }
         string NodeJSPort { get; set; }
+        /// <summary>
+        /// The column the user grids add, ascending, as their last sort key; none when null.
+        /// </summary>
+        string ParametrosOrdenacion { get; set; }
         Valor Estilo(string aPropiedad);
         Valor ParametroValor(string parametro, Valor defecto = null);
         bool  ParametroBool(string parametro, Valor defecto = null);

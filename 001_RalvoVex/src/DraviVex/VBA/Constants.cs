@@ -5,6 +5,9 @@ namespace DraviVex.VBA
         // vbNullString
         public const string vbNullString = null;
 
+        // an empty string, the initial value of texts built up later
+        public const string BLANK = "";
+
         // vbNullChar
         public const string vbNullChar = "\0";
 
