@@ -375,7 +375,7 @@ namespace RalvoVex
             {
                 // A non-numeric, non-empty resource value is taken as an object name and swapped
                 // for its Id_ResObjeto. A result of zero or less is stored as 0.
-                if (aResId != null)
+                if (aResId is not null)
                 {
                     if (!aResId.IsNumeric())
                     {
@@ -590,7 +590,7 @@ namespace RalvoVex
                 // An SVG icon is used when one exists, otherwise a 16-pixel bitmap resized to the
                 // tool's SizeImage. With a palette, top-level toolbar icons are recoloured for
                 // both the enabled and the disabled state.
-                if ((aResId != null) && (pCn != null))
+                if ((aResId is not null) && (pCn != null))
                 {
                     DevExpress.Utils.Svg.SvgImage aSvgImage = pCn.DameIconoSvg((int)aResId);
                     if (aSvgImage != null)

@@ -134,7 +134,7 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
             }
             // A tool whose Tag holds a non-empty value takes reports from that collection through
             // the process call, whatever record is passed in.
-            if (aToolListado != null && aToolListado.Tag != null && aToolListado.Tag.ToString().Length > 0)
+            if (aToolListado != null && aToolListado.Tag is not null && aToolListado.Tag.ToString().Length > 0)
             {
                 var aColObjs = pCn.Obj.DameColNothing((string)aToolListado.Tag);
                 IColecciones aCol = (IColecciones)pCn.AhoraProceso(ACV_MENU_PROC_9, out var aRes, pCn, aColObjs);
@@ -317,12 +317,12 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
                     aPopMenu.ItemLinks.Add(obj.Item);
                 }
                 aPopMenu.Manager = barManager;
-                if (aX == null)
+                if (aX is null)
                 {
                     // Missing coordinates default to the current cursor position on screen.
                     aX = Cursor.Position.X;
                 }
-                if (aY == null)
+                if (aY is null)
                 {
                     aY = Cursor.Position.Y;
                 }

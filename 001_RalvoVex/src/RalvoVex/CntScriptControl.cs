@@ -651,9 +651,9 @@ namespace RalvoVex
                 s_references.Add(MetadataReference.CreateFromFile(typeof(DraviVex.Valor).Assembly.Location));
                 s_references.Add(MetadataReference.CreateFromFile(typeof(DevExpress.Utils.Text.IStringImageProvider).Assembly.Location)); // DevExpress.Utils.v23.1
                 s_references.Add(MetadataReference.CreateFromFile(typeof(System.Data.OleDb.OleDbConnection).Assembly.Location));
-                s_references.Add(MetadataReference.CreateFromFile(Assembly.Load("Microsoft.CSharp").Location));
+                s_references.Add(MetadataReference.CreateFromFile(typeof(Microsoft.CSharp.RuntimeBinder.Binder).Assembly.Location));
                 // en principio, exponer todos los ensamblados implicados en el ensamblado Ahora
-                Assembly.GetEntryAssembly().GetReferencedAssemblies().ToList().ForEach(a => s_references.Add(MetadataReference.CreateFromFile(Assembly.Load(a).Location)));
+                Assembly.GetEntryAssembly()?.GetReferencedAssemblies().ToList().ForEach(a => s_references.Add(MetadataReference.CreateFromFile(Assembly.Load(a).Location)));
                 // ahora, cargar los ensamblados que pudiera haber tanto en la base de datos como en local
                 TorvoDex.IConexion cn = null;
                 var loc = GalmeTix.Current;

@@ -17,7 +17,8 @@ namespace RalvoVex
         string dws = string.Empty;   // last text shown by the editor
         bool dwr;                    // Inicializa in progress
         bool dwt;                    // change tracking on (off while the control itself rewrites the value)
-        bool dwu, dwv, dww, dwx, dwy, dwz, dyo;
+        internal bool dwu;            // the form was disabled (set by Form.Enabled)
+        bool dwv, dww, dwx, dwy, dwz, dyo;
         bool m, n, o, r, M, N, O, P, R;
         internal bool S;             // force Inicializa again after Recargar (set by ComboUsuarioMult)
         internal int f_;             // position of the combo inside a ComboUsuarioMult

@@ -566,7 +566,7 @@ namespace RalvoVex
                 // is given the same parent so navigation continues in the same collection.
                 IItemColeccion oPadreOBJ = oBJEcTOGLOBAL.Padre;
                 // Stops quietly if there is no set or the current row has no key in column 0.
-                if ((GetBackgroundWorkerApertura() == null) || (GetBackgroundWorkerApertura()[0] == null) || (GetBackgroundWorkerApertura()[0].Value == null))
+                if ((GetBackgroundWorkerApertura() == null) || (GetBackgroundWorkerApertura()[0] == null) || (GetBackgroundWorkerApertura()[0].Value is null))
                 {
                     return;
                 }
@@ -2400,7 +2400,7 @@ namespace RalvoVex
             {
                 return;
             }
-            if (GetBackgroundWorkerApertura() != null && GetBackgroundWorkerApertura().RecordCount() > 1 && oBJEcTOGLOBAL.Key[0] != null)
+            if (GetBackgroundWorkerApertura() != null && GetBackgroundWorkerApertura().RecordCount() > 1 && oBJEcTOGLOBAL.Key[0] is not null)
             {
                 NavegacionVisible(true);
                 int codigo = (int)oBJEcTOGLOBAL.Key[0];

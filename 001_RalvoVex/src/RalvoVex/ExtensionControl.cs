@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Reflection;
 using DraviVex;
 
 namespace RalvoVex
@@ -112,14 +111,12 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// The control's own visible flag. Control.Visible answers false while any parent is hidden;
-        /// this answers what the control itself was set to.
+        /// The visibility a copy of the control takes: its Visible. Windows Forms does not expose a
+        /// control's own visible flag, so under a hidden parent this answers false.
         /// </summary>
         public static bool InnerVisibility(this Control control)
         {
-            MethodInfo estado = typeof(Control).GetMethod("GetState", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(int) }, null);
-            // 2 is the Windows Forms state bit for the control's own visibility.
-            return estado != null ? (bool)estado.Invoke(control, new object[] { 2 }) : control.Visible;
+            return control.Visible;
         }
     }
 }

@@ -50,6 +50,10 @@ namespace TorvoDex
         /// </summary>
         ICampoClave Campos(string campo);
         /// <summary>
+        /// Values of the key fields (those the record is looked up by, Where), in order.
+        /// </summary>
+        Valor[] Key { get; }
+        /// <summary>
         /// Fields kept in the table named by TablaOtra, separate from the main fields.
         /// </summary>
         ICampoClaveCollection OtrasPropiedades { get; }          

@@ -240,6 +240,7 @@ namespace TorvoDex {
 		public ICampoClaveCollection Claves {
 			get { return pPropiedades; }
 		}
+		public Valor[] Key => pPropiedades.Where(c => c.Where).Select(c => c.Value).ToArray();
 		public ICampoClaveCollection OtrasPropiedades {
 			get { return pOtrasPropiedades; }
 		}
