@@ -30,4 +30,26 @@ public class VBTests {
         Assert.Equal(new DateTime(2021, 1, 31), DraviVex.VBA.DateTime.DateSerial(2020, 13, 31));
         Assert.Equal(2, DraviVex.VBA.DateTime.DateDiff("m", new DateTime(2020, 12, 31), new DateTime(2021, 2, 1)));
     }
+
+    [Fact]
+    public void Vb6CollectionsKeepKeysAndItemsPaired() {
+        var c = new VB6Collection<string>();
+        c.Add("uno", "A");
+        c.Add("dos", "B");
+        c.Add("cero", "Z", "A");
+        c.Add("tres", "C", "a");
+        Assert.Equal(new[] { "tres", "cero", "uno", "dos" }, c.Values);
+        Assert.Equal(new[] { "C", "Z", "A", "B" }, c.Keys);
+        Assert.True(c.ContainsKey("b") && c.Contains("dos"));
+
+        c.Remove(2);
+        c.Remove(0);
+        Assert.Equal(new[] { "tres", "uno", "dos" }, c);
+        Assert.Throws<ArgumentOutOfRangeException>(() => c.Remove(4));
+
+        var b0 = new VB6Base0Collection<string> { "x", "y" };
+        b0.Remove(0);
+        Assert.Equal(new[] { "y" }, b0.Values);
+        Assert.True(Guid.TryParse(b0.Keys[0], out _));
+    }
 }
