@@ -52,7 +52,7 @@ namespace RalvoVex
 
 		public IEnumerator<ICntGanttColumn> GetEnumerator()
 		{
-			return parentControl.Columns.GetEnumerator();
+			return parentControl.GetResourcesTree().Columns.Cast<ICntGanttColumn>().GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
