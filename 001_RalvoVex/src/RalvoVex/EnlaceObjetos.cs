@@ -2385,7 +2385,7 @@ namespace RalvoVex
             }
             pCargandoNavegacion = true;
             CadenaSqlSelect oSql = CadenaSqlSelect.ParseSql((ObjGlobal.Padre as Colecciones).SqlAdicional.ToString());
-            string strSql = $"SELECT * FROM {oSql.From} {oSql.Where} {oSql.OrderBy}";
+            string strSql = $"SELECT * {oSql.From} {oSql.Where} {oSql.OrderBy}";
             cTABLAS = (RecordSet)pConexion.OpenResultSet(strSql, Array.Empty<Valor>());
         }
 
