@@ -13,7 +13,7 @@ namespace DraviVex
                 /// Turns an encoded text back into its words. Its decoding is not in this build, so
                 /// it throws, as a hidden string does.
                 /// </summary>
-                internal static string _A5W(string codificado) => throw new System.InvalidOperationException(nameof(_A5W) + ": hidden text, not in this build");
+                internal static string _A5W(string codificado) => throw new System.InvalidOperationException(nameof(_A5W));
             }
         }
     }

@@ -28,11 +28,11 @@ namespace LorlaRo
         public const string CXML_AtribBool = nameof(CXML_AtribBool);
 
         /// <summary>
-        /// Hidden like the vault's texts and absent from this build: reading them throws.
+        /// Hidden strings: each reads its own slot of the vault (aou/atu.3.cs), which throws with no byte block.
         /// </summary>
-        public static string cControlMensaje => Oculto(nameof(cControlMensaje));
+        public static string cControlMensaje => aou.atu.ewp[6111] ?? aou.atu.ewq(6111, 243576, 0);
 
-        public static string c() => Oculto(nameof(c));
+        public static string c() => aou.atu.ewp[6112] ?? aou.atu.ewq(6112, 243576, 0);
 
         /// <summary>
         /// pComaPunto is the current decimal separator and pPuntoComa the other one of comma and
@@ -381,8 +381,6 @@ namespace LorlaRo
             var encontrados = Regex.Matches(mascara.ToString(), patron, RegexOptions.IgnoreCase).Cast<Match>();
             return (ultima ? encontrados.LastOrDefault() : encontrados.FirstOrDefault())?.Index ?? -1;
         }
-
-        private static string Oculto(string nombre) => throw new InvalidOperationException(nameof(CUtil) + "." + nombre + ": hidden text, not in this build");
 
         #endregion
     }
