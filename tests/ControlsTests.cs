@@ -359,6 +359,24 @@ namespace Tests
             }
         }
 
+        // A loaded script is the saved text: editing marks it modified, and RestablecerPantalla drops the edits.
+        [Fact]
+        public void CntSyntaxEditor_EditsAreModifiedUntilTheLoadedScriptIsRestored()
+        {
+            using (var editor = new CntSyntaxEditor { Script = "int a = 1;" })
+            {
+                Assert.False(editor.Modificado);
+                editor.SelStart = 8;
+                editor.SelText = "2";
+                Assert.True(editor.Modificado);
+                Assert.Equal("int a = 21;", editor.Script);
+
+                editor.RestablecerPantalla();
+                Assert.Equal("int a = 1;", editor.Script);
+                Assert.False(editor.Modificado);
+            }
+        }
+
         private static IEnumerable<int> Pixeles(Bitmap bmp)
         {
             for (int x = 0; x < bmp.Width; x++)

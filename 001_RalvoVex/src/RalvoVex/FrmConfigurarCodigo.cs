@@ -5,7 +5,7 @@ namespace RalvoVex
     /// <summary>
     /// The screen configurator's code pane (FrmConfiguradorForms docks it): Carga names the
     /// screen (module and form) whose script code it is for. Editor is the script editor the pane
-    /// shows; nothing in the project implements ICntSyntaxEditor, so it stays null until one is set.
+    /// shows.
     /// </summary>
     public class FrmConfigurarCodigo : Form
     {
@@ -15,6 +15,13 @@ namespace RalvoVex
         public IFrmConfiguradorForms FormularioPadre { get; set; }
 
         public ICntSyntaxEditor Editor { get; set; }
+
+        public FrmConfigurarCodigo()
+        {
+            var editor = new CntSyntaxEditor { Dock = DockStyle.Fill };
+            Controls.Add(editor);
+            Editor = editor;
+        }
 
         public string IdModulo { get; private set; }
 
