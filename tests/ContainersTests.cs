@@ -10,8 +10,8 @@ namespace Tests
 {
     /// <summary>
     /// Clears the service locator for one test and puts back the one the other tests set, so a
-    /// control is built as the code leaves it with no locator. Used by classes of the "Servicios"
-    /// collection, which never runs two of its tests at once.
+    /// control is built as the code leaves it with no locator. Used by every class that builds
+    /// controls or screens; the tests run one at a time (TestRunSettings.cs).
     /// </summary>
     internal sealed class SinLocalizador : IDisposable
     {

@@ -15,8 +15,12 @@ namespace Tests
     /// hidden string (the text controls, CntVisorImg and CommonDialogUsuario stop at the vault while
     /// being built; CntLinea needs WPF), each on a plain form under Xvfb.
     /// </summary>
-    public class ControlsTests
+    public class ControlsTests : IDisposable
     {
+        private readonly SinLocalizador sinLocalizador = new SinLocalizador();
+
+        public void Dispose() => sinLocalizador.Dispose();
+
         private static T EnFormulario<T>(Form form, T control) where T : Control
         {
             form.Controls.Add(control);

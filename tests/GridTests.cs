@@ -7,7 +7,11 @@ using Xunit;
 
 namespace Tests;
 
-public class GridTests {
+public class GridTests : IDisposable {
+    private readonly SinLocalizador sinLocalizador = new SinLocalizador();
+
+    public void Dispose() => sinLocalizador.Dispose();
+
     // The grids and combos register the function by name; its Name is a hidden string, so only the
     // evaluation is reached here, as the filter engine calls it.
     private static object QuitaAcentos(params object[] operandos) =>

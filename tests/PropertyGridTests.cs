@@ -8,8 +8,12 @@ namespace Tests
     /// The property grid's typed rows. The grid itself and its category rows stop at the vault
     /// while being built, and so do the number and decimal rows; the others are built here.
     /// </summary>
-    public class PropertyGridTests
+    public class PropertyGridTests : IDisposable
     {
+        private readonly SinLocalizador sinLocalizador = new SinLocalizador();
+
+        public void Dispose() => sinLocalizador.Dispose();
+
         // AddChildItem builds the row class of the type asked for, keeps the title and value, and
         // adds the row both to Childs and to the row's own child rows.
         [Theory]

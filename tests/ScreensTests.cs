@@ -10,8 +10,12 @@ namespace Tests
     /// <summary>
     /// The screens of issue 14 that can be built without a hidden string.
     /// </summary>
-    public class ScreensTests
+    public class ScreensTests : IDisposable
     {
+        private readonly SinLocalizador sinLocalizador = new SinLocalizador();
+
+        public void Dispose() => sinLocalizador.Dispose();
+
         private static SettingsErp Settings(out List<ConexionSettings> perfiles)
         {
             perfiles = new List<ConexionSettings>

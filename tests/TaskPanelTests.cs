@@ -10,8 +10,12 @@ namespace Tests
     /// <summary>
     /// The task panel's groups and items, on a plain form with no service locator.
     /// </summary>
-    public class TaskPanelTests
+    public class TaskPanelTests : IDisposable
     {
+        private readonly SinLocalizador sinLocalizador = new SinLocalizador();
+
+        public void Dispose() => sinLocalizador.Dispose();
+
         private static CntTaskPanel EnFormulario(Form form)
         {
             var panel = new CntTaskPanel();

@@ -9,8 +9,12 @@ namespace Tests
     /// The tree grid's rows. CntTree itself, with its keyed nodes, stops at the vault while being
     /// built (its palette name and column names are hidden strings), and so does CntGantt.
     /// </summary>
-    public class TreeTests
+    public class TreeTests : IDisposable
     {
+        private readonly SinLocalizador sinLocalizador = new SinLocalizador();
+
+        public void Dispose() => sinLocalizador.Dispose();
+
         // Populate turns the records into nodes; each row finds its record again through the key
         // kept in the node's hidden first cell, and knows its depth, parent and children.
         [Fact]
