@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraGrid.Views.Base, .Grid and .Grid.ViewInfo (DevExpress WinForms, not served): plain types holding what the project reads back.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -51,7 +52,7 @@ namespace DevExpress.XtraGrid.Views.Base {
         public object FocusedValue => GetRowCellValue(FocusedRowHandle, FocusedColumn);
         public bool FocusedRowModified { get; protected set; }
         public int RowCount => DataRowCount;
-        public int DataRowCount { get; protected set; }
+        public int DataRowCount => Rows?.Count ?? 0;
         public int TopRowIndex { get; set; }
         public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
         public GridColumnReadOnlyCollection SortedColumns { get; } = new GridColumnReadOnlyCollection();
@@ -85,11 +86,13 @@ namespace DevExpress.XtraGrid.Views.Base {
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event EventHandler<SubstituteFilterEventArgs> SubstituteFilter;
 
-        public object GetRow(int rowHandle) => null;
+        // The rows are those of the control's DataSource (a DataTable's rows through its default view).
+        IList Rows => ListBindingHelper.GetList(GridControl?.DataSource) as IList;
+        public object GetRow(int rowHandle) => rowHandle >= 0 && rowHandle < DataRowCount ? Rows[rowHandle] : null;
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
-        public object GetRowCellValue(int rowHandle, GridColumn column) => null;
+        public object GetRowCellValue(int rowHandle, GridColumn column) => GetRow(rowHandle) is object row && column != null ? TypeDescriptor.GetProperties(row)[column.FieldName]?.GetValue(row) : null;
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => Convert.ToString(GetRowCellValue(rowHandle, column));
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value) { }
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value) { if (GetRow(rowHandle) is object row && column != null) TypeDescriptor.GetProperties(row)[column.FieldName]?.SetValue(row, value); }
         public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(FocusedRowHandle, column, value);
         public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
         public void AddNewRow() { }
