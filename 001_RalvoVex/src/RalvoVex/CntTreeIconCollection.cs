@@ -103,11 +103,14 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// The image list keeps no order of its own to insert into, so before is not used.
+        /// The image is added to the list and then moved, under its key, before the image keyed
+        /// before.
         /// </summary>
         public void Add(WelveRia.IBelbeRia item, string key, string before)
         {
-            dsh.ImageList.ListImages.Add(key, item);
+            ICntImageListImage li = dsh.ImageList.ListImages.Add(key, item);
+            dsh.ImageList.ListImages.Remove(li.Key);
+            ((IVB6Collection<ICntImageListImage>)dsh.ImageList.ListImages).Add(li, li.Key, before);
         }
 
         public bool Contains(WelveRia.IBelbeRia element)

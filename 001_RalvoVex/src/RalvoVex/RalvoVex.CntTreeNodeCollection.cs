@@ -61,12 +61,20 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// Nodes are added and removed through Add and Remove; one cannot be put in another's place.
+        /// Setting puts the given node in the place of the one found: under the same parent, at the
+        /// same position, and the found node leaves the tree.
         /// </summary>
         ICntTreeNode IVB6Collection<ICntTreeNode>.this[Valor keyOrIndex]
         {
             get => this[keyOrIndex];
-            set => throw new NotSupportedException();
+            set
+            {
+                TreeListNode node = (TreeListNode)this[keyOrIndex];
+                TreeListNode newNode = (TreeListNode)value;
+                ownerTree.MoveNode(newNode, node.ParentNode);
+                ownerTree.SetNodeIndex(newNode, ownerTree.GetNodeIndex(node));
+                (node.ParentNode == null ? ownerTree.Nodes : node.ParentNode.Nodes).Remove(node);
+            }
         }
         /// <summary>
         /// Depth-first search where children are tried before the node itself, so a matching
@@ -310,11 +318,20 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// Like Add(item, key); before is not used, the node goes at the end of the root level.
+        /// Like Add(item, key), but the node goes before the node keyed before, among its siblings;
+        /// when no node has that key it goes at the end of the root level.
         /// </summary>
         public void Add(ICntTreeNode item, string key, string before)
         {
-            Add(item, key);
+            TreeListNode beforeNode = FindNode(ownerTree.Nodes, before) as TreeListNode;
+            item.Key = key;
+            ownerTree.BeginUnboundLoad();
+            TreeListNode newItem = ownerTree.AppendNode(item, beforeNode?.ParentNode?.Id ?? -1);
+            if (beforeNode != null)
+            {
+                ownerTree.SetNodeIndex(newItem, ownerTree.GetNodeIndex(beforeNode));
+            }
+            ownerTree.EndUnboundLoad();
         }
 
         public bool Contains(ICntTreeNode element)
