@@ -21,6 +21,7 @@ namespace RalvoVex
     {
         private readonly TreeListRecords records = new TreeListRecords(null);
         private readonly CntTreeListColumns columns;
+        private bool allowColumnResize = true;
 
         public CntTreeList()
         {
@@ -167,15 +168,41 @@ namespace RalvoVex
 
         public bool HabilitarMarkup { get; set; }
 
+        /// <summary>
+        /// The tree has no grouping of its own, so the value is only kept.
+        /// </summary>
         public bool AllowGroup { get; set; }
 
-        public bool AllowColumnRemove { get; set; }
+        public bool AllowColumnRemove
+        {
+            get => OptionsCustomization.AllowQuickHideColumns;
+            set => OptionsCustomization.AllowQuickHideColumns = value;
+        }
 
-        public bool AllowColumnReorder { get; set; }
+        public bool AllowColumnReorder
+        {
+            get => OptionsCustomization.AllowColumnMoving;
+            set => OptionsCustomization.AllowColumnMoving = value;
+        }
 
-        public bool AllowColumnSort { get; set; }
+        public bool AllowColumnSort
+        {
+            get => OptionsCustomization.AllowSort;
+            set => OptionsCustomization.AllowSort = value;
+        }
 
-        public bool AllowColumnResize { get; set; }
+        public bool AllowColumnResize
+        {
+            get => allowColumnResize;
+            set
+            {
+                allowColumnResize = value;
+                foreach (ICntTreeListColumn column in columns)
+                {
+                    column.Resizable = value;
+                }
+            }
+        }
 
         public bool AllowEdit
         {

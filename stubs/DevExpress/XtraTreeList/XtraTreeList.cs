@@ -22,6 +22,7 @@ namespace DevExpress.XtraTreeList {
         public List<TreeListNode> Selection { get; } = new List<TreeListNode>();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
+        public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
         public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
@@ -93,6 +94,12 @@ namespace DevExpress.XtraTreeList {
         public bool AllowExpandOnDblClick { get; set; } = true;
         public bool AllowRecursiveNodeChecking { get; set; }
         public bool Editable { get; set; } = true;
+    }
+
+    public class TreeListOptionsCustomization {
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowQuickHideColumns { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
     }
 
     public class TreeListOptionsDragAndDrop {
