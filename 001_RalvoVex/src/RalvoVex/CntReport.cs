@@ -5,7 +5,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DraviVex;
@@ -26,6 +29,8 @@ namespace RalvoVex
 		private readonly CntReportRecords records;
 		private CntReportRows rows = new CntReportRows(Enumerable.Empty<ICntReportRow>());
 		private bool allowColumnResize = true;
+		private string formatoArrastre = typeof(ICntReportRecords).FullName;
+		private XTPReportDragDrop arrastre;
 
 		public CntReport()
 		{
@@ -38,6 +43,13 @@ namespace RalvoVex
 			Controls.Add(gridControl);
 			gridView.DoubleClick += (s, e) => OnRowDblClick();
 			gridView.FocusedRowChanged += (s, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+			gridView.RowCellClick += (s, e) => ItemClick?.Invoke(this, new ReportItemClickEventArgs(IdDoc));
+			gridView.ShownEditor += OnShownEditor;
+			gridView.ValidatingEditor += OnValidatingEditor;
+			gridView.CellValueChanged += OnCellValueChanged;
+			gridControl.MouseMove += OnGridMouseMove;
+			gridControl.DragOver += OnGridDragOver;
+			gridControl.DragDrop += OnGridDragDrop;
 		}
 
 		internal GridView Vista => gridView;
@@ -125,9 +137,21 @@ namespace RalvoVex
 
 		public IColecciones Coleccion { get; set; }
 
+		/// <summary>
+		/// One record per object of the collection, its value for each column's key in that column
+		/// and the object in its Tag; the records replace those shown.
+		/// </summary>
 		public void Carga(IColecciones coleccion)
 		{
 			Coleccion = coleccion;
+			records.DeleteAll();
+			foreach (IItemColeccion objeto in coleccion.Objetos)
+			{
+				ICntReportRecord record = records.Add();
+				record.Tag = new Valor(objeto);
+				foreach (ICntReportColumn column in columns)
+					record.AddItem(objeto[column.Key]);
+			}
 			Refrescar();
 		}
 
@@ -159,7 +183,9 @@ namespace RalvoVex
 		/// </summary>
 		public int EnableDragDrop(string clipboardString, XTPReportDragDrop dragDrop)
 		{
-			AllowDrop = true;
+			AllowDrop = gridControl.AllowDrop = true;
+			formatoArrastre = clipboardString;
+			arrastre = dragDrop;
 			return DataFormats.GetFormat(clipboardString).Id;
 		}
 
@@ -170,6 +196,131 @@ namespace RalvoVex
 				return;
 			int columna = Columna;
 			RowDblClick?.Invoke(this, new CntReportRowDblClickEventArgs(row, columna >= 0 && columna < row.Record.ItemCount ? row.Record[columna] : null));
+		}
+
+		private ICntReportRow RowAt(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
+
+		private static ICntReportRecordItem ItemAt(ICntReportRow row, ICntReportColumn column) => row != null && column != null && column.Index < row.Record.ItemCount ? row.Record[column.Index] : null;
+
+		/// <summary>
+		/// BeginEdit is raised when the editor of the focused cell shows; the buttons of that editor
+		/// raise InplaceButtonDown.
+		/// </summary>
+		private void OnShownEditor(object sender, EventArgs e)
+		{
+			if (gridView.FocusedColumn?.ColumnEdit is RepositoryItemButtonEdit botones)
+			{
+				botones.ButtonPressed -= OnInplaceButtonPressed;
+				botones.ButtonPressed += OnInplaceButtonPressed;
+			}
+			BeginEdit?.Invoke(this, new CntReportBeginEditEventArgs(FocusedRow, gridView.FocusedColumn as ICntReportColumn, ItemAt(FocusedRow, gridView.FocusedColumn as ICntReportColumn)));
+		}
+
+		/// <summary>
+		/// The button's id is its position among the buttons of the column's editor.
+		/// </summary>
+		private void OnInplaceButtonPressed(object sender, ButtonPressedEventArgs e)
+		{
+			int id = (gridView.FocusedColumn?.ColumnEdit as RepositoryItemButtonEdit)?.Buttons.IndexOf(e.Button) ?? -1;
+			InplaceButtonDown?.Invoke(this, new CntReportInplaceButtonDownEventArgs(new CntReportInplaceButton(id, ItemAt(FocusedRow, gridView.FocusedColumn as ICntReportColumn), FocusedRow)));
+		}
+
+		/// <summary>
+		/// Before the edited value is stored, ValueChanging may replace it or cancel the change.
+		/// </summary>
+		private void OnValidatingEditor(object sender, BaseContainerValidateEditorEventArgs e)
+		{
+			if (ValueChanging == null)
+				return;
+			var args = new CntReportValueChangingEventArgs(FocusedRow, gridView.FocusedColumn as ICntReportColumn, ItemAt(FocusedRow, gridView.FocusedColumn as ICntReportColumn), new Valor(e.Value), false);
+			ValueChanging(this, args);
+			e.Value = args.NewValue?.ToObject();
+			e.Valid = !args.Cancel;
+		}
+
+		/// <summary>
+		/// A stored value goes into the record's item: a check box item takes it as Checked and
+		/// raises ItemCheck, any other takes it as its Value and raises ValueChanged.
+		/// </summary>
+		private void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
+		{
+			ICntReportRow row = RowAt(e.RowHandle);
+			ICntReportRecordItem item = ItemAt(row, e.Column as ICntReportColumn);
+			if (item != null && item.HasCheckbox)
+			{
+				item.Checked = e.Value is true;
+				ItemCheck?.Invoke(this, new CntReportItemCheckEventArgs(row, item));
+				return;
+			}
+			if (item != null)
+				item.Value = new Valor(e.Value);
+			ValueChanged?.Invoke(this, new CntReportValueChangedEventArgs(row, e.Column as ICntReportColumn, item));
+		}
+
+		/// <summary>
+		/// With OLE drag on, or dragging allowed by EnableDragDrop, dragging with the left button
+		/// carries the selected records (or the focused one) in the drag format; OLEStartDrag comes
+		/// before and OLECompleteDrag after, with the effect of the drop.
+		/// </summary>
+		private void OnGridMouseMove(object sender, MouseEventArgs e)
+		{
+			if (e.Button != MouseButtons.Left || FocusedRow == null || !(OLEDragActivo || (arrastre & XTPReportDragDrop.xtpReportAllowDrag) != 0))
+				return;
+			var arrastrados = new CntReportRecords(this);
+			arrastrados.AddRange(SelectedRows.Count > 0 ? SelectedRows.Select(r => r.Record) : new[] { FocusedRow.Record });
+			var datos = new DataObject(formatoArrastre, arrastrados);
+			Transferencia.DataDragDrop adapter = new Transferencia.DataDragDrop(datos, this, null, true);
+			OLEStartDragEventArgs inicio = new OLEStartDragEventArgs(adapter, (int)DragDropEffects.Copy);
+			OLEStartDrag?.Invoke(this, inicio);
+			if (FindForm() is Form form)
+				form.focusRestoreControl = this;
+			DragDropEffects effect = DoDragDrop(datos, (DragDropEffects)inicio.AllowedEffects);
+			OLECompleteDrag?.Invoke(this, new OLECompleteDragEventArgs(adapter.ToOLEDropEffect(effect)));
+		}
+
+		private void OnGridDragOver(object sender, DragEventArgs e)
+		{
+			Transferencia.DataDragDrop adapter = new Transferencia.DataDragDrop(e.Data, this, null, true);
+			OLEDropEffectConstants oleEffect = adapter.ToOLEDropEffect(e.AllowedEffect);
+			Point point = gridControl.PointToClient(new Point(e.X, e.Y));
+			OLEDragOverEventArgs args = new OLEDragOverEventArgs(adapter, ref oleEffect, (int)ModifierKeys, MouseButtons.Left, point.X, point.Y, 2);
+			OLEDragOver?.Invoke(this, args);
+			// The handler's choice is the drop's effect; any value other than scroll, copy or move
+			// refuses the drop.
+			switch (args.Effect)
+			{
+			case OLEDropEffectConstants.vbDropEffectScroll:
+				e.Effect = DragDropEffects.Scroll;
+				break;
+			case OLEDropEffectConstants.vbDropEffectCopy:
+				e.Effect = DragDropEffects.Copy;
+				break;
+			case OLEDropEffectConstants.vbDropEffectMove:
+				e.Effect = DragDropEffects.Move;
+				break;
+			default:
+				e.Effect = DragDropEffects.None;
+				break;
+			}
+		}
+
+		/// <summary>
+		/// A drop raises OLEDragDrop; records in the drag format raise RecordsDropped with the record
+		/// under the point (above it when dropped on its upper half); then DragDrop names the control
+		/// the drag came from.
+		/// </summary>
+		private void OnGridDragDrop(object sender, DragEventArgs e)
+		{
+			Transferencia.DataDragDrop adapter = new Transferencia.DataDragDrop(e.Data, this, null, true);
+			Point point = gridControl.PointToClient(new Point(e.X, e.Y));
+			OLEDragDrop?.Invoke(this, new OLEDragDropEventArgs(adapter, adapter.ToOLEDropEffect(e.Effect), MouseButtons.Left, (int)ModifierKeys, point.X, point.Y));
+			if (e.Data.GetData(formatoArrastre) is ICntReportRecords registros)
+			{
+				GridHitInfo hit = gridView.CalcHitInfo(point);
+				Rectangle bounds = gridView.GetViewInfo().GetGridCellInfo(hit)?.Bounds ?? Rectangle.Empty;
+				RecordsDropped?.Invoke(this, new RecordsDroppedEventArgs(RowAt(hit.RowHandle)?.Record, registros, point.Y < bounds.Top + bounds.Height / 2));
+			}
+			DragDrop?.Invoke(this, new DragDropEventArgs((FindForm() as Form)?.focusRestoreControl as DraviVex.IControl, point.X, point.Y));
 		}
 		#endregion
 

@@ -71,6 +71,7 @@ namespace DevExpress.XtraEditors.Repository {
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
+        public event ButtonPressedEventHandler ButtonPressed;
         public override BaseEdit CreateEditor() => new ButtonEdit();
     }
 
