@@ -6,9 +6,13 @@ namespace TorvoDex;
 // the vault (aou/atu.3.cs), which throws with no byte block.
 internal static class AppNames {
     public static string _campo => ewp[5558] ?? ewq(5558, 243576, 0);
+    public static string ahoraProceso => ewp[6113] ?? ewq(6113, 243576, 0);
     public static string campo => ewp[5559] ?? ewq(5559, 243576, 0);
+    public static string campoDuplicado => ewp[6114] ?? ewq(6114, 243576, 0);
+    public static string camposDuplicados => ewp[6115] ?? ewq(6115, 243576, 0);
     public static string cannotAssignAValueToSQLPropertyDirectlyTheSQLIsAlreadyAssignedByTheField => ewp[5560] ?? ewq(5560, 243576, 0);
     public static string ccoste => ewp[5561] ?? ewq(5561, 243576, 0);
+    public static string claseRemota => ewp[6116] ?? ewq(6116, 243576, 0);
     public static string clave => ewp[5562] ?? ewq(5562, 243576, 0);
     public static string clave1 => ewp[5563] ?? ewq(5563, 243576, 0);
     public static string cojfedera => ewp[5564] ?? ewq(5564, 243576, 0);
@@ -30,6 +34,7 @@ internal static class AppNames {
     public static string lNuevaReferencia => ewp[5580] ?? ewq(5580, 243576, 0);
     public static string lTab => ewp[5581] ?? ewq(5581, 243576, 0);
     public static string lTabAsistente => ewp[5582] ?? ewq(5582, 243576, 0);
+    public static string metodoRemoto => ewp[6117] ?? ewq(6117, 243576, 0);
     public static string Modo => ewp[5583] ?? ewq(5583, 243576, 0);
     public static string Nombre => ewp[5584] ?? ewq(5584, 243576, 0);
     public static string nombre => ewp[5585] ?? ewq(5585, 243576, 0);
@@ -44,6 +49,7 @@ internal static class AppNames {
     public static string Permiso => ewp[5594] ?? ewq(5594, 243576, 0);
     public static string person => ewp[5595] ?? ewq(5595, 243576, 0);
     public static string PorEjercicio => ewp[5596] ?? ewq(5596, 243576, 0);
+    public static string procesos => ewp[6118] ?? ewq(6118, 243576, 0);
     public static string rcarac => ewp[5597] ?? ewq(5597, 243576, 0);
     public static string rcconta => ewp[5598] ?? ewq(5598, 243576, 0);
     public static string rClav => ewp[5599] ?? ewq(5599, 243576, 0);
@@ -72,6 +78,7 @@ internal static class AppNames {
     public static string unexpectedErrorLookForSupportOnTheCatalogue => ewp[5622] ?? ewq(5622, 243576, 0);
     public static string UsernameSQL => ewp[5623] ?? ewq(5623, 243576, 0);
     public static string Usuario => ewp[5624] ?? ewq(5624, 243576, 0);
+    public static string valorDuplicado => ewp[6119] ?? ewq(6119, 243576, 0);
     public static string where => ewp[5625] ?? ewq(5625, 243576, 0);
     public static class Cts {
         public static string ObjectsSessionCached => ewp[5626] ?? ewq(5626, 243576, 0);

@@ -15,7 +15,7 @@ namespace TorvoDex
     /// Describes one record kind. Plain values are filled through the string indexer, while extra
     /// fields, exclusions, relations and filters come lazily from cached configuration tables.
     /// </summary>
-    internal class Objeto : Item, IObjeto
+    internal class Objeto : Item, IObjeto, IEntorno
     {
         private string textoDescripcion;
         private string clave;
@@ -129,12 +129,26 @@ namespace TorvoDex
         }
 
         /// <summary>
-        /// The first commit names no table for these defaults, so none is read and the kind gets an
-        /// empty set; it is loaded once, like the other extras.
+        /// Loaded once, like the other extras: one default per field row of this kind, keyed by the
+        /// field's name. Dictionary.Add throws if two rows share a field.
         /// </summary>
         internal void CargaCamposDuplicados()
         {
             CamposDuplicados = new Dictionary<string, string>();
+            foreach (DataRowView R in new DataView(this.conexion.CacheAplicacion(AppNames.camposDuplicados), string.Format(AppNames.ObjcategVarios, this.clave), AppNames.campoDuplicado, DataViewRowState.CurrentRows))
+            {
+                CamposDuplicados.Add(R[AppNames.campoDuplicado].ToString(), R[AppNames.valorDuplicado].ToString());
+            }
+        }
+
+        /// <summary>
+        /// The kind's process rows in the session cache, sorted by process name and built anew on
+        /// every call. Rows of every state come back: the menu enables those of the record's state,
+        /// or of state 99, itself, since a record may carry a state of its own.
+        /// </summary>
+        public DataView Procesos(string tipo, int estado)
+        {
+            return new DataView(this.conexion.CacheSesion(AppNames.procesos), string.Format(AppNames.ObjcategVarios, tipo), "PCO_NOM", DataViewRowState.CurrentRows);
         }
 
         /// <summary>

@@ -464,10 +464,16 @@ namespace TorvoDex
 
         #region Procesos
         /// <summary>
-        /// The first commit holds no definition of what a process record names to run, so running one
-        /// is not supported; EjecutarProcExterno runs a named class method instead.
+        /// The process record names either a class method (Libreria.Clase and its method), run with the
+        /// object through EjecutarProcExterno, or a process of the program, run with the object through
+        /// AhoraProceso. An int result is returned, anything else counts as 0.
         /// </summary>
-        public int EjecutaProceso(IItem proceso, IItem objeto) => throw new NotSupportedException();
+        public int EjecutaProceso(IItem proceso, IItem objeto)
+        {
+            string clase = proceso[AppNames.claseRemota];
+            if (!string.IsNullOrEmpty(clase)) return EjecutarProcExterno(objeto, clase, proceso[AppNames.metodoRemoto]);
+            return Cn.AhoraProceso(proceso[AppNames.ahoraProceso], out bool _, objeto) is int n ? n : 0;
+        }
 
         public int LanzaProcesos(IItem objetoOrigen, IItem objetoProceso, int estado, int idMenu) => EjecutaProceso(objetoProceso, objetoOrigen);
 
