@@ -588,11 +588,13 @@ namespace TorvoDex
         }
 
         /// <summary>
-        /// The type's own form, reusing an open one that already shows the same object unless a new
-        /// window is asked for. Null when the type has no form of its own.
+        /// With coleccionEnLista, the list screen registered for collections; otherwise the type's own
+        /// form, reusing an open one that already shows the same object unless a new window is asked
+        /// for. Null when the type has no form of its own.
         /// </summary>
         public IForm PantallaObjeto(IItemColeccion item, bool ventanaNueva = false, bool coleccionEnLista = false)
         {
+            if (coleccionEnLista) return GalmeTix.Current.GetScopedService<AhoraObjLinks.IfrmListaColeccion>();
             string nombre = this[item.Tipo] == null ? null : (string)this[item.Tipo][AppNames.FormularioPropio];
             if (string.IsNullOrEmpty(nombre)) return null;
             if (!ventanaNueva)
