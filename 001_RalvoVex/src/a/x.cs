@@ -602,9 +602,6 @@ namespace DraviVex
             // Both the check A() and the blocked-user query run after the session fields are set,
             // so on a false result those fields stay updated even though the connection is
             // refused.
-            if (!A())
-                return false;
-
             // A result of exactly 1 means the user is blocked. The message is shown and the login
             // is refused.
             if (A(aou.atu.KT(), usuario) == 1)
@@ -633,6 +630,11 @@ namespace DraviVex
                     bmf.Start();
                 }
             }
+
+            // The validation reads session parameters from the application cache, so it runs once
+            // the cache task has started.
+            if (!A())
+                return false;
 
             return true;
         }
