@@ -336,7 +336,7 @@ internal partial class Conexion : IConexion
         var idServer = (int)columns[10];
 
         var oArgs = new ConexionReconectaEmpresaEventArgs(idEmpleado, idDelegacion, idEmpresa, idCalendario, idDepartamento, idServer, bkv);
-        LoginCompletado(this, oArgs);
+        ReconectaEmpresa(this, oArgs);
 
         bmu = new Task(RefreshCacheCore);
         bmu.Start();
