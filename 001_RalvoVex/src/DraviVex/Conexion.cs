@@ -587,10 +587,10 @@ namespace DraviVex
 			blu.Stop();
 			// When a session row exists for the user, it is deleted, the user is told, and the
 			// process exits. The timer is restarted only when no such row was found.
-			if ((int)DameValorCampo("SELECT COUNT(ID_USUARIO) FROM SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false) > 0)
+			if ((int)ValorEnTablaConexion("SELECT COUNT(ID_USUARIO) FROM SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false) > 0)
 			{
-				string NOMBRE_USUARIO = (string)DameValorCampo("SELECT NOMBRE_USUARIO FROM USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false);
-				ExecuteSql("DELETE SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv });
+				string NOMBRE_USUARIO = (string)ValorEnTablaConexion("SELECT NOMBRE_USUARIO FROM USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false);
+				ExecuteSql(ParametrosNumerados("DELETE SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", "@"), new Valor[1] { bkv });
 				if (bkk != null && bkk.MainForm != null)
 				{
 					bkk.MainForm.Invoca(new MethodInvoker(H));
@@ -600,6 +600,15 @@ namespace DraviVex
 				Environment.Exit(-1);
 			}
 			blu.Start();
+		}
+
+		/// <summary>
+		/// DameValorCampo for a text that names its parameters (@ID_USUARIO): each name is passed as
+		/// the parameter DameValorCampo binds for the value at its position.
+		/// </summary>
+		private Valor ValorEnTablaConexion(string sql, Valor[] parametros, string propiedad, bool log)
+		{
+			return DameValorCampo(ParametrosNumerados(sql, "@p"), parametros, propiedad, log);
 		}
 
 		/// <summary>

@@ -499,7 +499,7 @@ namespace DraviVex
                 if (bli.ContainsKey(nombre))
                     return bli[nombre];
 
-                Valor res = DameValorCampo("select object_id(__PARAM_0)", new Valor[] { nombre });
+                Valor res = EjecutaStoreResult("select object_id(__PARAM_0)", new Valor[] { nombre });
                 bli.Add(nombre, res != 0);
                 return bli[nombre];
             }
@@ -607,7 +607,7 @@ namespace DraviVex
         {
             bool esCorrecto = true;
             string sql = @"select 1 from UsuarioCon where Usuario = __PARAM_0 and Instancia = __PARAM_1 and App = __PARAM_2";
-            int final = (int)DameValorCampo(sql, new Valor[] { bkv, bkq, AppActual });
+            int final = (int)EjecutaStoreResult(sql, new Valor[] { bkv, bkq, AppActual });
             if (final > 0)
             {
                 // Si tiene ya una sesión registrada en la App que quiere abrir.
@@ -623,7 +623,7 @@ namespace DraviVex
             else
             {
                 sql = @"select 1 from UsuarioCon where Instancia = __PARAM_1 and App = __PARAM_2";
-                final = (int)DameValorCampo(sql, new Valor[] { bkv, bkq, AppActual });
+                final = (int)EjecutaStoreResult(sql, new Valor[] { bkv, bkq, AppActual });
                 if (final > 0 && mostrarMensajes &&
                     Interaction.MsgBox(Traducir(18994, "Atención:\nTiene ya una sesión abierta con \"__PARAM_0\" en el programa. ¿Continuar?").Sprintf(AppActual), VbMsgBoxStyle.vbYesNo | VbMsgBoxStyle.vbInformation, "Ahora") == VbMsgBoxResult.vbNo)
                 {
@@ -752,6 +752,38 @@ namespace DraviVex
         #endregion IConexion Members
 
         #region AhoraSqlConnection Methods
+
+        /// <summary>
+        /// The first value a query returns, its values passed as parameters: each placeholder
+        /// __PARAM_n of the text is the parameter DameValorCampo binds for value n.
+        /// </summary>
+        private Valor EjecutaStoreResult(string sql, Valor[] parametros)
+        {
+            return DameValorCampo(ParametrosNumerados(sql, "@p"), parametros);
+        }
+
+        /// <summary>
+        /// The text with each parameter it uses written as the numbered name a helper binds, prefijo
+        /// followed by the position of its value: the placeholder __PARAM_n takes value n, and a
+        /// named parameter (@ID_USUARIO) the position of its name among the names in the order they
+        /// first appear. Server names such as @@ROWCOUNT stay as they are.
+        /// </summary>
+        private static string ParametrosNumerados(string sql, string prefijo)
+        {
+            List<string> nombres = new List<string>();
+            return Regex.Replace(sql, @"\b__PARAM_(\d+)\b|(?<![@\w])@[A-Za-z_]\w*", m =>
+            {
+                if (m.Groups[1].Success)
+                    return prefijo + m.Groups[1].Value;
+                int i = nombres.FindIndex(n => n.Equals(m.Value, StringComparison.OrdinalIgnoreCase));
+                if (i < 0)
+                {
+                    nombres.Add(m.Value);
+                    i = nombres.Count - 1;
+                }
+                return prefijo + i;
+            });
+        }
 
         private IRecordSet OpenResultSet(SqlConnection connection, SqlTransaction transaction, string txt, Valor[] prms)
         {
