@@ -9,10 +9,10 @@ namespace DraviVex
     /// </summary>
     internal partial class Conexion : IConexion
     {
-        // Texts the first commit lacks: each constant holds its own name.
-        private const string NOMBRE_TABLA_OBJETOS = nameof(NOMBRE_TABLA_OBJETOS);
-        private const string SQL_TRACE_END = nameof(SQL_TRACE_END);
-        private const string SQL_INFO_ERR_END = nameof(SQL_INFO_ERR_END);
+        // Hidden strings: each reads its own slot of the vault (aou/atu.3.cs), which throws with no byte block.
+        private static string NOMBRE_TABLA_OBJETOS => aou.atu.ewp[6113] ?? aou.atu.ewq(6113, 243576, 0);
+        private static string SQL_TRACE_END => aou.atu.ewp[6114] ?? aou.atu.ewq(6114, 243576, 0);
+        private static string SQL_INFO_ERR_END => aou.atu.ewp[6115] ?? aou.atu.ewq(6115, 243576, 0);
         private const string nullToken = "NULL";
 
         /// <summary>
