@@ -1,3 +1,4 @@
+using DraviVex.VBA;
 using LorlaRo;
 using TorvoDex;
 
@@ -17,28 +18,37 @@ namespace DraviVex
 
         /// <summary>
         /// Microsoft sign-in: the token names the user, the service account opens the database, and
-        /// then the same validation as Conecta runs (version and licence).
+        /// then the same steps as Conecta run (the login form's settings and connection recorded,
+        /// the blocked-user check, version and licence).
         /// </summary>
         public async Task<bool> ConectaSSO(IApp aplicacion, string email = null, string servidor = null, string database = null, SSOSettings settings = null, int flags = 0)
         {
             if (aplicacion != null)
                 Sesion.Application = aplicacion;
+            if (bmh == null)
+                bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
+            bmi = bmh.Settings;
+            bmj = bmh.ConexionSeleccionada;
             if (!await A(settings, email, database, servidor))
                 return false;
             bku = (int)A(aou.atu.Ks(), bkq);
-            return A();
+            return !UsuarioBloqueado(bkq) && A();
         }
 
         /// <summary>
-        /// Sign-in through the connection's own identity provider and API, then the same validation
-        /// as Conecta.
+        /// Sign-in through the connection's own identity provider and API, then the same steps as
+        /// Conecta (the login form's settings recorded with this connection, the blocked-user
+        /// check, version and licence).
         /// </summary>
         public async Task<bool> ConectaFenneNor(IApp aplicacion, ConexionSettings settings, int flags = 0)
         {
             if (aplicacion != null)
                 Sesion.Application = aplicacion;
+            if (bmh == null)
+                bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
+            bmi = bmh.Settings;
             bmj = settings;
-            return await C(settings) && A();
+            return await C(settings) && !UsuarioBloqueado(bkq) && A();
         }
 
         /// <summary>
@@ -88,6 +98,18 @@ namespace DraviVex
         private bool A()
         {
             return ConexionValida() && ConexionSSW();
+        }
+
+        /// <summary>
+        /// The blocked-user check of the login: a result of exactly 1 means the user is blocked, and
+        /// the message is shown.
+        /// </summary>
+        private bool UsuarioBloqueado(string usuario)
+        {
+            if (A(aou.atu.KT(), usuario) != 1)
+                return false;
+            Interaction.MsgBox(aou.atu.Kt() + usuario + aou.atu.KU() + Environment.NewLine + aou.atu.Ku() + Environment.NewLine + Environment.NewLine + aou.atu.KV(), VbMsgBoxStyle.vbInformation, aou.atu.Kv());
+            return true;
         }
 
         /// <summary>
