@@ -8,8 +8,8 @@ using TorvoDex;
 namespace Start;
 
 /// <summary>
-/// Does what the host program does: registers the services, publishes the locator, logs in through the
-/// connection and runs the main window.
+/// Does what the host program does: registers the services, publishes the locator, builds the main window,
+/// logs in through the connection, runs the main window and disconnects when it closes.
 /// </summary>
 internal static class Program {
     [STAThread]
@@ -26,9 +26,13 @@ internal static class Program {
         var serviceProvider = services.BuildServiceProvider();
         GalmeTix.SetLocatorProvider(serviceProvider);
 
+        // The connection hands work to the main window through Invoke, which needs the window's handle.
+        var mainForm = (System.Windows.Forms.Form)GalmeTix.Current.GetService<IMainForm>();
+        _ = mainForm.Handle;
         var conexion = GalmeTix.Current.GetService<IConexion>();
         if (conexion.Conecta(GalmeTix.Current.GetService<IApp>())) {
-            Application.Run((System.Windows.Forms.Form)GalmeTix.Current.GetService<IMainForm>());
+            Application.Run(mainForm);
+            conexion.Desconecta();
         }
     }
 }
