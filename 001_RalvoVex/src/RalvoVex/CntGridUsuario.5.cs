@@ -562,28 +562,7 @@ namespace RalvoVex
                     return;
                 }
 
-                DataTable c = pCn.CacheSesion("tsuser_columns");
-
-                System.Windows.Forms.Form t = this.FindForm();
-                string asm = t.GetType().Assembly.GetName().Name;
-                string tf = t.Name;
-                string control = this.Name;
-
-
-                if (t is INombreForm) { tf = (t as INombreForm).NombreForm; }
-                // Generic table screens share one key: assembly "Tabla", their NombreForm, and any
-                // control starting with "cnt" stored as "cntGrid".
-                if (t is BridaLor.IfrmDDA_Pantalla)
-                {
-                    asm = "Tabla";
-                    tf = ((t as BridaLor.IfrmDDA_Pantalla).NombreForm);
-
-                    if (control.ToLower().StartsWith("cnt"))
-                    {
-                        control = "cntGrid";
-                    }
-                }
-                DataView d = new DataView(c, "asm='" + asm + "' and [form]='" + tf + "' and [control]='" + control + "' and [tag]=" + LorlaRo.CUtil.SqlString(NombreGrid, true), "", DataViewRowState.CurrentRows);
+                DataView d = ConfigGrid(out _, out _, out _);
 
                 pHayPersonalizacion = d.Count != 0;
                 this.pMostrarEtiquetaConfiguracion = pCn.Sesion.EsAdmonUser & pHayPersonalizacion;
@@ -637,6 +616,36 @@ namespace RalvoVex
             }
 
 
+        }
+
+        /// <summary>
+        /// The grid's configuration rows, found by the host form's assembly and form, the control
+        /// and the grid's tag; the key found is handed back as well.
+        /// </summary>
+        private DataView ConfigGrid(out string asm, out string tf, out string control)
+        {
+            DataTable c = pCn.CacheSesion("tsuser_columns");
+
+            System.Windows.Forms.Form t = this.FindForm();
+            asm = t.GetType().Assembly.GetName().Name;
+            tf = t.Name;
+            control = this.Name;
+
+
+            if (t is INombreForm) { tf = (t as INombreForm).NombreForm; }
+            // Generic table screens share one key: assembly "Tabla", their NombreForm, and any
+            // control starting with "cnt" stored as "cntGrid".
+            if (t is BridaLor.IfrmDDA_Pantalla)
+            {
+                asm = "Tabla";
+                tf = ((t as BridaLor.IfrmDDA_Pantalla).NombreForm);
+
+                if (control.ToLower().StartsWith("cnt"))
+                {
+                    control = "cntGrid";
+                }
+            }
+            return new DataView(c, "asm='" + asm + "' and [form]='" + tf + "' and [control]='" + control + "' and [tag]=" + LorlaRo.CUtil.SqlString(NombreGrid, true), "", DataViewRowState.CurrentRows);
         }
 
         /// <summary>

@@ -772,17 +772,22 @@ namespace RalvoVex
 		/// </summary>
 		public int DameIdGrid()
 		{
-			if (pIdGrid == -1)
-				pIdGrid = pHayPersonalizacion ? 1 : 0;
+			if (pIdGrid == -1 && FindForm() != null)
+			{
+				DataView d = ConfigGrid(out _, out _, out _);
+				pIdGrid = d.Count != 0 ? (int)d[0]["idcolumn"] : 0;
+			}
 			return pIdGrid;
 		}
 
 		/// <summary>
-		/// Registers the grid's configuration header from its current columns and returns its id.
+		/// Creates the grid's configuration header under its key, then its field rows from the current
+		/// columns under the new header's id, which it returns.
 		/// </summary>
 		public int Config_CreaCabecera()
 		{
-			pIdGrid = DameIdGrid();
+			ConfigGrid(out string asm, out string tf, out string control);
+			pIdGrid = (int)pCn.DameValorCampo(DaoCommon.FCommon.yo.ConfGridCabeceraInsert, new Valor[] { asm, tf, control, NombreGrid });
 			foreach (ICampoGrid campo in gridView.Columns.OfType<ICampoGrid>())
 				InsertarCampoConf(pIdGrid, campo);
 			return pIdGrid;

@@ -8,5 +8,6 @@ internal static class DaoCommon {
     public sealed class FCommon {
         public static readonly FCommon yo = new FCommon();
         public string ConfGridCampoInsert => ewp[5938] ?? ewq(5938, 243576, 0);
+        public string ConfGridCabeceraInsert => ewp[6113] ?? ewq(6113, 243576, 0);
     }
 }

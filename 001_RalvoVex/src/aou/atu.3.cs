@@ -5,10 +5,10 @@ namespace aou;
 
 internal partial class atu {
     /// <summary>
-    /// One slot per entry of atu.2.cs, of this file and of the holders that read the vault (indexes 4067 to 6112).
+    /// One slot per entry of atu.2.cs, of this file and of the holders that read the vault (indexes 4067 to 6114).
     /// A null slot means "not read yet".
     /// </summary>
-    internal static string[] ewp = new string[6113];
+    internal static string[] ewp = new string[6115];
 
     /// <summary>
     /// Reads data[start .. start+length) as UTF-8 into ewp[index], the way Decode in atu.cs reads its entries.
