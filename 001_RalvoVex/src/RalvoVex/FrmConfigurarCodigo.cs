@@ -29,12 +29,13 @@ namespace RalvoVex
 
         /// <summary>
         /// The configurator passes the screen's module and form, no control (the whole screen),
-        /// division 0 and no event.
+        /// division 0 and no event. The editor is loaded with that screen's stored script.
         /// </summary>
         public void Carga(IControl aControl, string aIdModulo, string aForm, int aDivision, IControl aControlCopia, string aEvento)
         {
             IdModulo = aIdModulo;
             Formulario = aForm;
+            Editor.Script = connection.Sesion.ScriptPantalla(aIdModulo, aForm);
         }
     }
 }
