@@ -48,6 +48,7 @@ internal static class Cadena {
     public static string MSG_ATENCION_Mostrar_Detalles => ewp[5463] ?? ewq(5463, 243576, 0);
     public static string Punto() => ewp[5464] ?? ewq(5464, 243576, 0);
     public static string RecursoMFG1170 => ewp[5465] ?? ewq(5465, 243576, 0);
+    public static string ScriptCalculaControl => ewp[6114] ?? ewq(6114, 243576, 0);
     public static string SCRIPTCONTROL => ewp[5466] ?? ewq(5466, 243576, 0);
     public static string SEX_SetServeException => ewp[5467] ?? ewq(5467, 243576, 0);
     public static string SubtypErrorOf => ewp[5468] ?? ewq(5468, 243576, 0);

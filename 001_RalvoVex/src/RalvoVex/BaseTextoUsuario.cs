@@ -778,6 +778,14 @@ namespace RalvoVex {
         }
 
         /// <summary>
+        /// Runs the form's calculation script for this control, with the control as its argument,
+        /// once a change has been reported.
+        /// </summary>
+        protected void CalculaScripts() {
+            this.EjecutaScript(Cadena.ScriptCalculaControl);
+        }
+
+        /// <summary>
         /// Tipo de dato del control para checks previos
         /// </summary>
         [DefaultValue(ETipoDato.NoEstablecido), Category("Renravia"), Description("Determina el tipo de dato del control")]

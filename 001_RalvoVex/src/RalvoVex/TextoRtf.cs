@@ -335,6 +335,8 @@ namespace RalvoVex
                 if (blnEventoCambioDisparado)
                 {
                     Texto_AfterUpdate(this, new EventArgs());
+                    if (ActivarScripts)
+                        CalculaScripts();
                 }
             }
         }
@@ -373,6 +375,8 @@ namespace RalvoVex
                 {
                     Text = value;
                     Texto_AfterUpdate(this, new System.EventArgs());
+                    if (ActivarScripts)
+                        CalculaScripts();
                 }
             }
         }
@@ -545,6 +549,8 @@ namespace RalvoVex
                     // scripts run, all before the plain document text is written back into Text.
                     AvisaCambio();
                     Texto_AfterUpdate(this, new System.EventArgs());
+                    if (ActivarScripts)
+                        CalculaScripts();
                     // Copies the document's plain text into Text, so the RTF formatting is not
                     // kept in Text on this path. This write can also raise AfterUpdate again, when
                     // the text differs from pValorAnterior.
