@@ -15,9 +15,11 @@ namespace RalvoVex
     {
         private bool sinSeleccion;
 
+        private bool askDayMetrics;
+
         public CntDatePicker()
         {
-            DateChanged += (sender, e) => sinSeleccion = false;
+            DateChanged += (sender, e) => { sinSeleccion = false; PideDayMetrics(); };
             Selection = new DatePickerSelection(this);
         }
 
@@ -27,7 +29,36 @@ namespace RalvoVex
         public IDatePickerSelection Selection { get; set; }
 
         [DefaultValue(false)]
-        public bool AskDayMetrics { get; set; }
+        public bool AskDayMetrics { get => askDayMetrics; set { askDayMetrics = value; PideDayMetrics(); } }
+
+        /// <summary>
+        /// While AskDayMetrics is set, raises DayMetrics for each day the calendar shows, starting
+        /// from the control's colours and font; the days handed back with a bold font are drawn
+        /// bold, the one style the month calendar draws per day. Setting BoldedDates recreates the
+        /// calendar's window, so they are set only when they change.
+        /// </summary>
+        private void PideDayMetrics()
+        {
+            if (!AskDayMetrics || !IsHandleCreated)
+                return;
+            var negritas = new List<DateTime>();
+            SelectionRange shown = GetDisplayRange(false);
+            for (DateTime dia = shown.Start.Date; dia <= shown.End.Date; dia = dia.AddDays(1))
+            {
+                var args = new DayMetricsEventArgs { Day = dia, Metrics = new DatePickerDayMetrics { ForeColor = ForeColor, BackColor = BackColor, Font = Font } };
+                DayMetrics?.Invoke(this, args);
+                if (args.Metrics.Font.Bold)
+                    negritas.Add(dia);
+            }
+            if (!negritas.SequenceEqual(BoldedDates))
+                BoldedDates = negritas.ToArray();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            PideDayMetrics();
+        }
 
         /// <summary>
         /// The selected ranges, each ending at midnight after its last day; empty after
@@ -64,7 +95,11 @@ namespace RalvoVex
 
         public void ClearSelection() => sinSeleccion = true;
 
-        public void RedrawControl() => Refresh();
+        public void RedrawControl()
+        {
+            PideDayMetrics();
+            Refresh();
+        }
 
         /// <summary>
         /// Shows the calendar alone in a dialog with rows by cols months; true when a date was
@@ -74,6 +109,7 @@ namespace RalvoVex
         {
             Control padre = Parent;
             CalendarDimensions = new System.Drawing.Size(cols, rows);
+            PideDayMetrics();
             using (var dialogo = new System.Windows.Forms.Form { FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MinimizeBox = false, MaximizeBox = false })
             {
                 DateRangeEventHandler elegido = (sender, e) => dialogo.DialogResult = DialogResult.OK;
