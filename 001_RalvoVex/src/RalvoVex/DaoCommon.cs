@@ -8,5 +8,6 @@ internal static class DaoCommon {
     public sealed class FCommon {
         public static readonly FCommon yo = new FCommon();
         public string ConfGridCampoInsert => ewp[5938] ?? ewq(5938, 243576, 0);
+        public string ConfGridCabeceraInsert => ewp[6123] ?? ewq(6123, 243576, 0);
     }
 }
