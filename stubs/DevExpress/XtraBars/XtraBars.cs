@@ -10,7 +10,7 @@ using DevExpress.Utils.Svg;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars {
-    public class BarManager : Component {
+    public class BarManager : Component, ISupportInitialize {
         public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
 
@@ -35,6 +35,8 @@ namespace DevExpress.XtraBars {
         public event ItemClickEventHandler ItemClick;
         public event QueryShowPopupMenuEventHandler QueryShowPopupMenu;
 
+        public void BeginInit() { }
+        public void EndInit() { }
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public void ForceInitialize() { }
