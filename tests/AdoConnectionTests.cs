@@ -1,14 +1,18 @@
 using DraviVex;
+using Microsoft.Extensions.DependencyInjection;
 using Renravia.ADO;
+using TorvoDex;
 using Xunit;
 
 namespace Tests;
 
+[Collection("Servicios")]
 public class AdoConnectionTests {
+    static AdoConnectionTests() => GalmeTix.SetLocatorProvider(new ServiceCollection().AddDraviVexServices().BuildServiceProvider());
+
     [Fact]
     public void AnErrorThatIsNotFromTheServerReachesTheCallerAndIsNotCollected() {
-        // AdoConnection is internal: the program reaches it through its IADOConnection registration.
-        var cn = (IADOConnection)Activator.CreateInstance(typeof(IADOConnection).Assembly.GetType("DataAccess.AdoConnection", true));
+        var cn = GalmeTix.Current.GetService<IADOConnection>();
         Valor filas = 5;
 
         Assert.Throws<InvalidOperationException>(() => cn.Execute("select 1", ref filas));

@@ -14,18 +14,17 @@ namespace Tests;
 /// </summary>
 [Collection("Servicios")]
 public class ObjetosTests {
-    static readonly IServiceCollection Servicios = new ServiceCollection().AddDraviVexServices();
-
-    static ObjetosTests() => GalmeTix.SetLocatorProvider(Servicios.BuildServiceProvider());
+    // The connection can't be built here (its field initialisers read the vault), so the key fields get none:
+    // MontaWhere reads only their key, value and where flag.
+    static ObjetosTests() => GalmeTix.SetLocatorProvider(new ServiceCollection().AddDraviVexServices().AddSingleton<IConexion>(_ => null).BuildServiceProvider());
 
     static IObjetos Objetos => GalmeTix.Current.GetService<IObjetos>();
 
     /// <summary>
-    /// A field of the class registered for key fields, built without a connection.
+    /// A key field as the object loaders ask the locator for one.
     /// </summary>
     static ICampoClave Campo(string nombre, object valor, bool where) {
-        var tipo = Servicios.Single(d => d.ServiceType == typeof(ICampoClave)).ImplementationType;
-        var campo = (ICampoClave)Activator.CreateInstance(tipo, new object[] { null });
+        var campo = GalmeTix.Current.CreateScope().ServiceProvider.GetService<ICampoClave>();
         campo.Key = nombre;
         campo.Value = new Valor(valor);
         campo.Where = where;

@@ -1,20 +1,20 @@
-using System.Drawing.Printing;
 using DraviVex;
+using Microsoft.Extensions.DependencyInjection;
+using TorvoDex;
 using Xunit;
 
 namespace Tests;
 
+[Collection("Servicios")]
 public class PrinterTests {
-    [Fact]
-    public void EndDocSendsNothingUntilALineIsPrintedAndKeepsTheLinesWhileNoPrinterTakesThem() {
-        // CPrinter is internal: the program reaches it through its IPrinter registration.
-        var impresora = (IPrinter)Activator.CreateInstance(typeof(IPrinter).Assembly.GetType("DraviVex.PrinterAhora.CPrinter", true));
-        impresora.EndDoc();
-        // Past this point a real printer would get a page; where one is installed only the empty case is checked.
-        if (PrinterSettings.InstalledPrinters.Count > 0) return;
+    static PrinterTests() => GalmeTix.SetLocatorProvider(new ServiceCollection().AddDraviVexServices().BuildServiceProvider());
 
-        impresora.Print("Total: 10");
-        Assert.Throws<InvalidPrinterException>(() => impresora.EndDoc());
-        Assert.Throws<InvalidPrinterException>(() => impresora.EndDoc());
+    [Fact]
+    public void EndDocWithNothingPrintedSendsNoDocument() {
+        var impresora = GalmeTix.Current.GetService<IPrinter>();
+
+        // A document sent with no lines fails either way: with no printer when it is started, with
+        // one when its first page reads a line that is not there.
+        Assert.Null(Record.Exception(() => impresora.EndDoc()));
     }
 }

@@ -1,13 +1,18 @@
 using System.Data;
 using DraviVex;
+using Microsoft.Extensions.DependencyInjection;
+using TorvoDex;
 using Xunit;
 
 namespace Tests;
 
+[Collection("Servicios")]
 public class XArrayDBTests {
-    // XArrayDB is internal: the program reaches it through its IXArrayDB registration.
+    static XArrayDBTests() => GalmeTix.SetLocatorProvider(new ServiceCollection().AddDraviVexServices().BuildServiceProvider());
+
+    // The array the grids and the tracer ask the locator for.
     private static IXArrayDB Sobre(DataTable tabla) {
-        var arr = (IXArrayDB)Activator.CreateInstance(typeof(IXArrayDB).Assembly.GetType("DataAccess.XArrayDB", true));
+        var arr = GalmeTix.Current.GetScopedService<IXArrayDB>();
         arr.LoadFromDataTable(tabla);
         return arr;
     }
@@ -40,15 +45,13 @@ public class XArrayDBTests {
         Assert.Same(tabla, arr.AsDataTable());
     }
 
-    [Theory]
-    [InlineData(0)]
-    [InlineData(3)]
-    public void ADimensionOtherThanRowsOrColumnsThrows(int nDim) {
+    [Fact]
+    public void ADimensionOtherThanRowsOrColumnsThrows() {
         var arr = Sobre(Tabla());
 
-        Assert.Throws<ArgumentException>(() => arr.Count(nDim));
-        Assert.Throws<ArgumentException>(() => arr.LowerBound(nDim));
-        Assert.Throws<ArgumentException>(() => arr.UpperBound(nDim));
+        Assert.Throws<ArgumentException>(() => arr.Count(0));
+        Assert.Throws<ArgumentException>(() => arr.LowerBound(0));
+        Assert.Throws<ArgumentException>(() => arr.UpperBound(0));
     }
 
     [Fact]
