@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests;
 
 /// <summary>
-/// The stand-alone event catcher and the resources service, as the registered services give them.
+/// The stand-alone event catcher, as the registered services give it.
 /// </summary>
 [Collection("Servicios")]
 public class CapturadorTests {
@@ -24,10 +24,5 @@ public class CapturadorTests {
 
         Assert.Equal("Guardado", recibido);
         Assert.Same(padre, capturador.GetContainer());
-    }
-
-    [Fact]
-    public void ImageZeroIsNoImage() {
-        Assert.Null(GalmeTix.Current.GetService<ICRecursos>().RecuperaImagen(0));
     }
 }

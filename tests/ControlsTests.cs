@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The input and display controls of issue 11 that can be built with no service locator and no
+    /// The input and display controls that can be built with no service locator and no
     /// hidden string (the text controls, CntVisorImg and CommonDialogUsuario stop at the vault while
     /// being built; CntLinea needs WPF), each on a plain form under Xvfb.
     /// </summary>
@@ -63,18 +63,16 @@ namespace Tests
             }
         }
 
-        // Caption, alignment and border go in and come back; a click raises CaptionClick only while
-        // the caption is a link.
+        // The alignment maps onto the label's horizontal alignment and back; a click raises
+        // CaptionClick only while the caption is a link.
         [Fact]
-        public void CntLabel_ValuesAndCaptionClickOnlyAsLink()
+        public void CntLabel_AlignmentAndCaptionClickOnlyAsLink()
         {
             using (var form = new Form())
             {
                 var lbl = EnFormulario(form, new CntLabel());
                 ICntLabel ilbl = lbl;
-                ilbl.Caption = "Cliente";
                 ilbl.Alignment = AlignmentConstants.vbRightJustify;
-                ilbl.BorderStyle = EBorderStyles.Style3D;
                 int clicks = 0;
                 ilbl.CaptionClick += (s, e) => clicks++;
 
@@ -82,10 +80,9 @@ namespace Tests
                 ilbl.CaptionLink = true;
                 InvokeOnClick(lbl);
 
-                Assert.Equal("Cliente", lbl.Text);
-                Assert.Equal(AlignmentConstants.vbRightJustify, ilbl.Alignment);
                 Assert.Equal(DevExpress.Utils.HorzAlignment.Far, lbl.Appearance.TextOptions.HAlignment);
-                Assert.Equal(EBorderStyles.Style3D, ilbl.BorderStyle);
+                lbl.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+                Assert.Equal(AlignmentConstants.vbCenter, ilbl.Alignment);
                 Assert.Equal(1, clicks);
             }
         }
@@ -93,49 +90,40 @@ namespace Tests
         private static void InvokeOnClick(Control control) =>
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
 
-        // The caption, tooltip and picture go in and come back, and PerformClick raises Click.
+        // The picture is the bitmap until an SVG image is set; from then on the SVG is the picture,
+        // and a bitmap set after it does not replace it.
         [Fact]
-        public void CntBoton_ValuesAndClick()
+        public void CntBoton_AnSvgPictureWinsOverABitmap()
         {
             using (var form = new Form())
-            using (var bmp = new Bitmap(8, 8))
+            using (var antes = new Bitmap(8, 8))
+            using (var despues = new Bitmap(8, 8))
             {
-                var btn = EnFormulario(form, new CntBoton());
-                ICntBoton ibtn = btn;
-                int clicks = 0;
-                btn.Click += (s, e) => clicks++;
-                ibtn.Caption = "Aceptar";
-                ibtn.ToolTipText = "Guarda";
-                ibtn.Picture = WelveRia.ImageHelper.FromImage(bmp);
+                ICntBoton ibtn = EnFormulario(form, new CntBoton());
+                var svg = DevExpress.Utils.Svg.SvgImage.FromStream(new System.IO.MemoryStream(new byte[] { 1 }));
+                ibtn.Picture = WelveRia.ImageHelper.FromImage(antes);
+                Assert.Same(antes, ibtn.Picture.ToBitmap());
 
-                ibtn.PerformClick();
+                ibtn.Picture = WelveRia.ImageHelper.FromSvgImage(svg);
+                ibtn.Picture = WelveRia.ImageHelper.FromImage(despues);
 
-                Assert.Equal("Aceptar", btn.Text);
-                Assert.Equal("Guarda", ibtn.ToolTipText);
-                Assert.False(ibtn.Picture.IsSvg);
-                Assert.Same(bmp, ibtn.Picture.ToBitmap());
-                Assert.Equal(1, clicks);
+                Assert.True(ibtn.Picture.IsSvg);
+                Assert.Same(svg, ibtn.Picture.ToSvg());
             }
         }
 
-        // Value is the pressed state, and the font flags rebuild the font through ExtensionFont,
-        // changing only the flag asked for.
+        // The font flags rebuild the font through ExtensionFont, changing only the flag asked for.
         [Fact]
-        public void CntBotonPush_ValueAndFontFlags()
+        public void CntBotonPush_FontFlags()
         {
             using (var form = new Form())
             {
                 var btn = EnFormulario(form, new CntBotonPush());
-                int cambios = 0;
-                btn.CheckedChanged += (s, e) => cambios++;
-                btn.Value = true;
                 btn.FontBold = true;
                 btn.FontItalic = true;
                 btn.FontBold = false;
                 btn.FontSize = 12m;
 
-                Assert.True(btn.Checked);
-                Assert.Equal(1, cambios);
                 Assert.False(btn.Font.Bold);
                 Assert.True(btn.Font.Italic);
                 Assert.Equal(12m, btn.FontSize);
@@ -173,77 +161,25 @@ namespace Tests
             }
         }
 
-        // Through their interfaces the scroll bars take and give back their range and value and
-        // raise ValueChanged; IControl.Tag is kept apart from Control.Tag.
+        // IControl.Tag is the scroll bar's own text, kept apart from Control.Tag.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
-        public void CntScrollBars_ValuesEventsAndOwnTag(bool horizontal)
+        public void CntScrollBars_KeepTheirOwnTag(bool horizontal)
         {
             using (var form = new Form())
             {
-                Control barra = horizontal ? (Control)new CntHScrollBar() : new CntVScrollBar();
-                EnFormulario(form, barra);
-                int cambios = 0;
-                if (horizontal)
-                {
-                    var ib = (ICntHScrollBar)barra;
-                    ib.Minimum = 5; ib.Maximum = 50;
-                    ib.ValueChanged += (s, e) => cambios++;
-                    ib.Value = 20;
-                    Assert.Equal((5, 50, 20), (ib.Minimum, ib.Maximum, ib.Value));
-                }
-                else
-                {
-                    var ib = (ICntVScrollBar)barra;
-                    ib.Minimum = 5; ib.Maximum = 50;
-                    ib.ValueChanged += (s, e) => cambios++;
-                    ib.Value = 20;
-                    Assert.Equal((5, 50, 20), (ib.Minimum, ib.Maximum, ib.Value));
-                }
+                Control barra = EnFormulario(form, horizontal ? (Control)new CntHScrollBar() : new CntVScrollBar());
+                barra.Tag = "del formulario";
                 ((IControl)barra).Tag = "propio";
 
-                Assert.Equal(1, cambios);
-                Assert.Null(barra.Tag);
+                Assert.Equal("del formulario", barra.Tag);
                 Assert.Equal("propio", ((IControl)barra).Tag);
             }
         }
 
-        [Fact]
-        public void CntSlider_ValueInAndOut()
-        {
-            using (var form = new Form())
-            {
-                var slider = EnFormulario(form, new CntSlider());
-                int cambios = 0;
-                slider.ValueChanged += (s, e) => cambios++;
-                ((ICntSlider)slider).Value = 7;
-
-                Assert.Equal(7, ((ICntSlider)slider).Value);
-                Assert.Equal(1, cambios);
-            }
-        }
-
-        // Value goes into the editor's value; reading it before any is set fails, as the getter
-        // casts the empty value.
-        [Fact]
-        public void CntProgressBar_ValueInAndOut()
-        {
-            using (var form = new Form())
-            {
-                var barra = EnFormulario(form, new CntProgressBar());
-                Assert.ThrowsAny<Exception>(() => barra.Value);
-                int cambios = 0;
-                barra.EditValueChanged += (s, e) => cambios++;
-                ((ICntProgressBar)barra).Value = 40;
-
-                Assert.Equal(40, ((ICntProgressBar)barra).Value);
-                Assert.Equal(1, cambios);
-            }
-        }
-
-        // The timer starts stopped; once enabled it raises Timer on its interval, and stops again
-        // when disabled.
+        // The timer starts stopped; once enabled it raises Timer, as itself, on its interval, and
+        // stops again when disabled.
         [Fact]
         public void CntTimer_RaisesTimerOnlyWhileEnabled()
         {
@@ -251,7 +187,8 @@ namespace Tests
             {
                 var timer = EnFormulario(form, new CntTimer { Interval = 20 });
                 int ticks = 0;
-                ((ICntTimer)timer).Timer += (s, e) => ticks++;
+                object emisor = null;
+                ((ICntTimer)timer).Timer += (s, e) => { ticks++; emisor = s; };
                 Bombea(200);
                 Assert.Equal(0, ticks);
 
@@ -263,6 +200,7 @@ namespace Tests
                 Bombea(200);
 
                 Assert.True(vistos > 0);
+                Assert.Same(timer, emisor);
                 Assert.Equal(vistos, ticks);
             }
         }

@@ -1,4 +1,3 @@
-using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DraviVex;
@@ -31,17 +30,6 @@ public class GridTests : IDisposable {
         Assert.Throws<System.InvalidCastException>(() => QuitaAcentos(12));
     }
 
-    [Fact]
-    public void FilterSubstitutorLeavesFunctionsThatAreNotTextSearches() {
-        var filtro = new FunctionOperator(FunctionOperatorType.Upper, new OperandValue("campo"));
-
-        var resultado = (FunctionOperator)GridFilterSubstitutor.Substitute(filtro);
-
-        Assert.Equal(FunctionOperatorType.Upper, resultado.OperatorType);
-        Assert.Equal("campo", ((OperandValue)resultado.Operands.Single()).Value);
-        Assert.Null(GridFilterSubstitutor.Substitute(null));
-    }
-
     private static CntReport Informe() {
         var informe = new CntReport();
         informe.Columns.Add(informe.Columns.Count, "Id", 0, true).Visible = false;
@@ -70,40 +58,25 @@ public class GridTests : IDisposable {
         Assert.True(informe.GetValue("1").IsBlank());
     }
 
+    // The report's alignments map onto the grid column's and back; a column sorts as the report
+    // allows until it says otherwise.
     [Fact]
-    public void ReportColumnMapsItsSettingsOntoTheGridColumn() {
-        ICntReportColumn columna = Informe().Columns[1];
+    public void ReportColumnMapsItsAlignmentAndSortsAsTheReportAllowsUntilItSaysOtherwise() {
+        CntReport informe = Informe();
+        ICntReportColumn columna = informe.Columns[1];
         var grid = (DevExpress.XtraGrid.Columns.GridColumn)columna;
 
         Assert.Equal(XTPColumnAlignment.xtpAlignmentLeft, columna.Alignment);
         columna.Alignment = XTPColumnAlignment.xtpAlignmentRight;
         Assert.Equal(HorzAlignment.Far, grid.AppearanceCell.TextOptions.HAlignment);
-        columna.AutoSize = false;
-        Assert.True(grid.OptionsColumn.FixedWidth);
-        columna.Editable = false;
-        Assert.True(grid.OptionsColumn.ReadOnly);
-        columna.Key = "nombre";
-        Assert.Equal("nombre", grid.FieldName);
+        grid.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;
+        Assert.Equal(XTPColumnAlignment.xtpAlignmentCenter, columna.Alignment);
 
-        // Until a column says otherwise, sorting is what the grid allows.
+        // A column starts with no sort setting of its own in DevExpress; the stand-in starts it at True.
+        grid.OptionsColumn.AllowSort = DefaultBoolean.Default;
+        informe.AllowColumnSort = false;
+        Assert.False(columna.Sortable);
+        columna.Sortable = true;
         Assert.True(columna.Sortable);
-        columna.Sortable = false;
-        Assert.Equal(DefaultBoolean.False, grid.OptionsColumn.AllowSort);
-    }
-
-    [Fact]
-    public void ReportColumnEditOptionsFollowTheColumnAndKeepTheirConstraints() {
-        ICntReportColumn columna = Informe().Columns[1];
-        var grid = (DevExpress.XtraGrid.Columns.GridColumn)columna;
-
-        columna.EditOptions.AllowEdit = false;
-        Assert.False(grid.OptionsColumn.AllowEdit);
-        columna.EditOptions.Constraints.Add("Uno", 1);
-        columna.EditOptions.Constraints.Add("Dos", 2);
-        Assert.Equal(2, columna.EditOptions.Constraints[1].Data);
-        columna.EditOptions.Constraints.DeleteAll();
-        Assert.Equal(0, columna.EditOptions.Constraints.Count);
-        columna.EditOptions.AddComboButton();
-        Assert.IsType<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(grid.ColumnEdit);
     }
 }

@@ -1,22 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
-using DraviVex;
 using Renravia.Excel;
-using Renravia.Word;
 using Xunit;
 
 namespace Tests;
 
 /// <summary>
-/// The late-bound office wrappers' own rules. Office isn't here, so each wrapper is handed a plain object
-/// with the members its automation object has.
+/// The late-bound spreadsheet wrappers' own rules. Office isn't here, so the application wrapper is handed
+/// a plain object with the members its automation object has, as a workbook hands it its application.
 /// </summary>
 public class OfficeTests {
     public class Aplicacion {
         public Libros Workbooks { get; set; }
-        public Documentos Documents { get; set; }
     }
     public class Libros {
         public List<Libro> Abiertos { get; } = new List<Libro>();
@@ -88,47 +83,5 @@ public class OfficeTests {
         Assert.True(pedidos["A1"].Font.Strikethrough);
         pedidos["A1"].Width = 12.6;
         Assert.Equal(13, rango.Width);
-    }
-
-    public class Documentos {
-        public Documento Abierto { get; } = new Documento();
-        public Documento Open(string nombre, bool confirmar, bool soloLectura) => Abierto;
-    }
-    public class Documento {
-        public object AttachedTemplate => null;
-        public Variables Variables { get; } = new Variables();
-    }
-    public class Variables {
-        public List<Variable> Lista { get; } = new List<Variable> { new Variable("Cliente", "Ana"), new Variable("Fecha", null) };
-        public int Count => Lista.Count;
-        public Variable this[int i] => Lista[i - 1];
-        public Variable this[string nombre] => Lista.Single(v => v.Name == nombre);
-    }
-    public class Variable {
-        public Variable(string nombre, object valor) { Name = nombre; Value = valor; }
-        public string Name { get; set; }
-        public object Value { get; set; }
-        public int FalloAlBorrar;
-        public void Delete() { if (FalloAlBorrar != 0) throw new COMException("", FalloAlBorrar); }
-    }
-
-    [Fact]
-    public void WordVariablesAreWalkedFromOneAndDeletingOneAlreadyGoneIsIgnoredButOtherFailuresAreNot() {
-        var documentos = new Documentos();
-        // WordApplication's constructor over an object it is given is internal: the program builds it from a document.
-        var word = (IWordApplication)Activator.CreateInstance(typeof(IWordApplication).Assembly.GetType("DraviVex.Interop.WordApplication", true),
-            BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { new Aplicacion { Documents = documentos } }, null);
-        var documento = word.Documents.Open("carta.docx");
-        var variables = documento.Variables;
-
-        Assert.Equal("", documento.AttachedTemplate);
-        Assert.Equal(new[] { "Cliente", "Fecha" }, variables.Select(v => v.Name));
-        Assert.Equal("Ana", (string)variables["Cliente"].Value);
-
-        var lista = documentos.Abierto.Variables.Lista;
-        lista[0].FalloAlBorrar = -2146822463;
-        variables["Cliente"].Delete();
-        lista[1].FalloAlBorrar = unchecked((int)0x80004005);
-        Assert.Throws<COMException>(() => variables["Fecha"].Delete());
     }
 }

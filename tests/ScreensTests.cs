@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The screens of issue 14 that can be built without a hidden string.
+    /// The screens that can be built without a hidden string.
     /// </summary>
     public class ScreensTests : IDisposable
     {
