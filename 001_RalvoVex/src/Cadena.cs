@@ -1,7 +1,7 @@
 using static aou.atu;
 
-// Hidden strings reached as Cadena.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block; where C# needs a constant, it is its own name.
+// Hidden strings reached as Cadena.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty; where C# needs a constant, it is its own name.
 internal static class Cadena {
     public static string CancelarInputBox => ewp[5434] ?? ewq(5434, 243576, 0);
     public static string ClassNameIfrmDlgInputBox => ewp[5435] ?? ewq(5435, 243576, 0);

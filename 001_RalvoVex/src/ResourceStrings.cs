@@ -1,7 +1,7 @@
 using static aou.atu;
 
-// Hidden strings reached as ResourceStrings.X(): their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as ResourceStrings.X(): each member reads its own slot of the vault (aou/atu.3.cs), which
+// throws while its byte block is empty.
 internal static class ResourceStrings {
     public static string aBC() => ewp[5283] ?? ewq(5283, 243576, 0);
     public static string aBc() => ewp[5284] ?? ewq(5284, 243576, 0);

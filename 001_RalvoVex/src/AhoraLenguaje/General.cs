@@ -3,8 +3,8 @@ using static aou.atu;
 namespace AhoraLenguaje;
 
 // Hidden strings reached through `using static AhoraLenguaje.General` (DraviVex/FrmMenu.cs): field names, object
-// types and menu captions whose text is not in the first commit. Each member reads its own slot of the vault
-// (aou/atu.3.cs), which throws with no byte block.
+// types and menu captions. Each member reads its own slot of the vault (aou/atu.3.cs), which throws while its byte
+// block is empty.
 internal static class General {
     public static class campo {
         public static string Clave => ewp[6000] ?? ewq(6000, 243576, 0);

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace B;
 
-// Hidden strings reached as Variables.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block; where C# needs a constant, it is its own name.
+// Hidden strings reached as Variables.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty; where C# needs a constant, it is its own name.
 internal static class Variables {
     public static string BSColumn => ewp[5481] ?? ewq(5481, 243576, 0);
     public static string cColAplicacion => ewp[5482] ?? ewq(5482, 243576, 0);

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace DraviVex;
 
-// Hidden strings reached as Cadenas.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as Cadenas.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty.
 internal static class Cadenas {
     public static string cAND => ewp[5663] ?? ewq(5663, 243576, 0);
     public static string cArroba => ewp[5664] ?? ewq(5664, 243576, 0);

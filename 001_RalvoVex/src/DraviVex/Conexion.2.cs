@@ -4,12 +4,12 @@ using TorvoDex;
 namespace DraviVex
 {
     /// <summary>
-    /// The members of the connection that the other parts call and no part holds: the SSO logins,
-    /// the XML inserts, the login validation and the small helpers of the company connection.
+    /// The SSO logins, the XML inserts, the login validation and the small helpers of the company
+    /// connection.
     /// </summary>
     internal partial class Conexion : IConexion
     {
-        // Texts the first commit lacks: each constant holds its own name.
+        // Hidden texts: each constant holds its own name.
         private const string NOMBRE_TABLA_OBJETOS = nameof(NOMBRE_TABLA_OBJETOS);
         private const string SQL_TRACE_END = nameof(SQL_TRACE_END);
         private const string SQL_INFO_ERR_END = nameof(SQL_INFO_ERR_END);

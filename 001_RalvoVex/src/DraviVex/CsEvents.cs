@@ -141,8 +141,7 @@ namespace DraviVex
     public static class IControlExtensions
     {
         /// <summary>
-        /// IControl's default member, as an extension since net48 has none: true only while the
-        /// control sits on a form-template designer window.
+        /// True only while the control sits on a form-template designer window.
         /// </summary>
         public static bool IsInDesignForm(this IControl control)
         {

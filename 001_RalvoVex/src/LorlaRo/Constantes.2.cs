@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace LorlaRo;
 
-// Hidden strings reached as Constantes.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block; where C# needs a constant, it is its own name.
+// Hidden strings reached as Constantes.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws
+// while its byte block is empty; where C# needs a constant, it is its own name.
 public static partial class Constantes {
     public const string cBotonCancelar = nameof(cBotonCancelar);
     public const string cBotonEliminar = nameof(cBotonEliminar);

@@ -4,8 +4,8 @@ using TorvoDex;
 namespace LorlaRo
 {
     /// <summary>
-    /// What the licence check compares against: the product names (texts the first commit lacks:
-    /// each constant holds its own name) and the values the connection reports.
+    /// What the licence check compares against: the product names (hidden texts: each constant
+    /// holds its own name) and the values the connection reports.
     /// </summary>
     public static class ConstantesLicencias
     {

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace RalvoVex;
 
-// Hidden strings reached as ADO.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as ADO.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while its
+// byte block is empty.
 internal static class ADO {
     public static string ADDNEW => ewp[5907] ?? ewq(5907, 243576, 0);
     public static string COMCHAR => ewp[5908] ?? ewq(5908, 243576, 0);

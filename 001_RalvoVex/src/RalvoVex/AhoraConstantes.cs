@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace RalvoVex;
 
-// Hidden strings reached as AhoraConstantes.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as AhoraConstantes.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws
+// while its byte block is empty.
 internal static class AhoraConstantes {
     public static string COLUMNEDIT_TEXLARGO => ewp[5929] ?? ewq(5929, 243576, 0);
     public static string Notas_Existen => ewp[5930] ?? ewq(5930, 243576, 0);

@@ -47,8 +47,8 @@ namespace RalvoVex;
         /// </summary>
         private bool AxpSkin = false;
 
-        // The AhoraVar names the menu reads (columns, cache sections, filters, trace names): hidden strings whose text
-        // is not in the first commit. Each reads its own slot of the vault (aou/atu.3.cs), which throws with no byte block.
+        // The AhoraVar names the menu reads (columns, cache sections, filters, trace names): hidden strings. Each reads
+        // its own slot of the vault (aou/atu.3.cs), which throws while its byte block is empty.
         private static string ACV_MENU_PROC_10 => ewp[6029] ?? ewq(6029, 243576, 0);
         private static string ACV_MENU_PROC_11 => ewp[6030] ?? ewq(6030, 243576, 0);
         private static string ACV_MENU_PROC_12 => ewp[6031] ?? ewq(6031, 243576, 0);

@@ -50,8 +50,8 @@ namespace RalvoVex
 	//     Control para establecer los botones de Filtrar y Limpiar
 	public class CntBotonFiltro : DevExpress.XtraEditors.XtraUserControl, ICntBotonFiltro, DraviVex.IControl, IControlScriptable, DraviVex.IControlFont
 	{
-		// The hidden event name reached as Recursos.evt_click: its text is not in the first commit, so it reads its
-		// own slot of the vault (aou/atu.3.cs), which throws with no byte block.
+		// The hidden event name reached as Recursos.evt_click: it reads its own slot of the vault (aou/atu.3.cs), which
+		// throws while its byte block is empty.
 		private static class Recursos { public static string evt_click => aou.atu.ewp[6022] ?? aou.atu.ewq(6022, 243576, 0); }
 
 		//

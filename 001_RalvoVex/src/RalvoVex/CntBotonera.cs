@@ -27,8 +27,8 @@ namespace RalvoVex
     {
         #region Propiedades
 
-        // Captions of the translate and sign buttons: hidden strings whose text is not in the first commit. Each reads its
-        // own slot of the vault (aou/atu.3.cs), which throws with no byte block.
+        // Captions of the translate and sign buttons: hidden strings. Each reads its own slot of the vault (aou/atu.3.cs),
+        // which throws while its byte block is empty.
         private static string DescrTraducir => aou.atu.ewp[6067] ?? aou.atu.ewq(6067, 243576, 0);
         private static string DescrFirmar => aou.atu.ewp[6068] ?? aou.atu.ewq(6068, 243576, 0);
 

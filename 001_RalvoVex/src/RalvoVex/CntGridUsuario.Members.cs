@@ -16,9 +16,9 @@ using TorvoDex;
 
 namespace RalvoVex
 {
-	// Members of CntGridUsuario that the other parts use and no part declares, written from their
-	// callers and from ICntGridUsuario. The rows are the rows of Array (IXArrayDB over a DataTable),
-	// shown through the grid view; a row number is the view's row handle, as XArrayDB reads it.
+	// Members of CntGridUsuario that the other parts and ICntGridUsuario use. The rows are the rows
+	// of Array (IXArrayDB over a DataTable), shown through the grid view; a row number is the view's
+	// row handle, as XArrayDB reads it.
 	public partial class CntGridUsuario
 	{
 		#region Campos

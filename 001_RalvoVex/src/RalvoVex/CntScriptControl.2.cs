@@ -21,8 +21,8 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// Bracket processing for code that may carry bracketed references. No bracketed form is
-        /// described anywhere in this code base, so the code is kept as given.
+        /// Bracket processing for code that may carry bracketed references: it changes nothing, so the
+        /// code is kept as given.
         /// </summary>
         private void ProcesarCorchetes(SyntaxNode raiz, ref string code)
         {

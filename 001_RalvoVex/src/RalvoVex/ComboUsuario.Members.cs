@@ -10,7 +10,7 @@ using TorvoDex;
 
 namespace RalvoVex
 {
-    // Members of ComboUsuario that the other parts use and no part declares, written from their callers.
+    // Members of ComboUsuario that the other parts use.
     public partial class ComboUsuario
     {
         #region Campos

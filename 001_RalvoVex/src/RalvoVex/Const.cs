@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace RalvoVex;
 
-// Hidden strings reached as Const.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as Const.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while its
+// byte block is empty.
 internal static class Const {
     public static string c => ewp[5696] ?? ewq(5696, 243576, 0);
     public static string cEX => ewp[5697] ?? ewq(5697, 243576, 0);

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace RalvoVex;
 
-// Hidden strings reached as DaoCommon.FCommon.yo.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as DaoCommon.FCommon.yo.X: each member reads its own slot of the vault (aou/atu.3.cs), which
+// throws while its byte block is empty.
 internal static class DaoCommon {
     public sealed class FCommon {
         public static readonly FCommon yo = new FCommon();

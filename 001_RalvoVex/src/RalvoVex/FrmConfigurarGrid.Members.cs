@@ -1,9 +1,8 @@
 namespace RalvoVex
 {
-	// Members of FrmConfigurarGrid that the form uses and no part declares: the connection, and
-	// the form's fixed texts (names of grid columns, tools and menus, captions, message formats,
-	// SQL). Their text is not in the first commit; as the switch on tools and columns needs
-	// constants, each value is its own name.
+	// Members of FrmConfigurarGrid that the form uses: the connection, and the form's fixed texts
+	// (names of grid columns, tools and menus, captions, message formats, SQL). These are hidden
+	// texts; as the switch on tools and columns needs constants, each value is its own name.
 	public partial class FrmConfigurarGrid
 	{
 		private TorvoDex.IConexion ebw => connection;

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as AppNames.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as AppNames.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty.
 internal static class AppNames {
     public static string _campo => ewp[5558] ?? ewq(5558, 243576, 0);
     public static string campo => ewp[5559] ?? ewq(5559, 243576, 0);

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as CAC_Mto_MsgVersiones.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as CAC_Mto_MsgVersiones.X: each member reads its own slot of the vault (aou/atu.3.cs), which
+// throws while its byte block is empty.
 internal static class CAC_Mto_MsgVersiones {
     public static string TABLA_CAMPO_DESCRIPCION => ewp[5861] ?? ewq(5861, 243576, 0);
     public static string TABLA_CAMPO_MENSAJE_VERSION => ewp[5862] ?? ewq(5862, 243576, 0);

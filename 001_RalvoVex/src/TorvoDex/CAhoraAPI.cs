@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as CAhoraAPI.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as CAhoraAPI.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty.
 internal static class CAhoraAPI {
     public static string APIA_ROUTE => ewp[5841] ?? ewq(5841, 243576, 0);
     public static string RES_PROP_BTERMINADO => ewp[5842] ?? ewq(5842, 243576, 0);

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as CErrores.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as CErrores.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty.
 internal static class CErrores {
     public static string CONN_ERROR_COMPROBANDO_VERSION_PERMISOS_NOADMIN_Get() => ewp[5806] ?? ewq(5806, 243576, 0);
     public static string CONN_ERROR_CONEXION_AHORAAPI_Get() => ewp[5807] ?? ewq(5807, 243576, 0);

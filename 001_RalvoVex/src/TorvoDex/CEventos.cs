@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as CEventos.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as CEventos.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty.
 internal static class CEventos {
     public static string ABRIR_CARPETA_Get() => ewp[5822] ?? ewq(5822, 243576, 0);
     public static string EJECUTANDO_menuClickHandlerE_Get() => ewp[5823] ?? ewq(5823, 243576, 0);

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as CMens.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as CMens.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while its
+// byte block is empty.
 internal static class CMens {
     public static string APORTE_CR_LF_ASI_FUNCIONA_Get() => ewp[5747] ?? ewq(5747, 243576, 0);
     public static string APORTE_USAR_ELLO_Get() => ewp[5748] ?? ewq(5748, 243576, 0);

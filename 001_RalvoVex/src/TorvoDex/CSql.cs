@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as CSql.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as CSql.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while its
+// byte block is empty.
 internal static class CSql {
     public static string COMPRUEBAN_SESIONES1 => ewp[5826] ?? ewq(5826, 243576, 0);
     public static string CSqlActualizacionVersiones => ewp[5827] ?? ewq(5827, 243576, 0);

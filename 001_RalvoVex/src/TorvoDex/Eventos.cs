@@ -107,7 +107,7 @@ namespace TorvoDex
                     // Setting the end time equal to the start time means a command still running
                     // reports a duration of zero rather than one carried over from the previous
                     // command.
-                    // net48 event arguments carry no time stamp, so the time the event arrives is used.
+                    // The event arguments carry no time stamp, so the time the event arrives is used.
                     commandBegin = DateTime.Now;
                     commandEnd = commandBegin;
                     commandId = (int)eventData.Payload[0];

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as LexicoOculto.Group.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as LexicoOculto.Group.X: each member reads its own slot of the vault (aou/atu.3.cs), which
+// throws while its byte block is empty.
 // Cache holds a member named Cache, which a nested class can't declare, so it is one instance.
 internal static class LexicoOculto {
     public static readonly CacheNames Cache = new CacheNames();

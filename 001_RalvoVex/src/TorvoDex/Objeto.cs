@@ -129,8 +129,8 @@ namespace TorvoDex
         }
 
         /// <summary>
-        /// The first commit names no table for these defaults, so none is read and the kind gets an
-        /// empty set; it is loaded once, like the other extras.
+        /// No table is named for these defaults, so none is read and the kind gets an empty set; it
+        /// is loaded once, like the other extras.
         /// </summary>
         internal void CargaCamposDuplicados()
         {

@@ -464,8 +464,8 @@ namespace TorvoDex
 
         #region Procesos
         /// <summary>
-        /// The first commit holds no definition of what a process record names to run, so running one
-        /// is not supported; EjecutarProcExterno runs a named class method instead.
+        /// Running a process record is not supported: this always throws NotSupportedException.
+        /// EjecutarProcExterno runs a named class method instead.
         /// </summary>
         public int EjecutaProceso(IItem proceso, IItem objeto) => throw new NotSupportedException();
 

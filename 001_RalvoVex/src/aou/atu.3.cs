@@ -12,11 +12,11 @@ internal partial class atu {
 
     /// <summary>
     /// Reads data[start .. start+length) as UTF-8 into ewp[index], the way Decode in atu.cs reads its entries.
-    /// The block is not in the first commit (data is empty), so every read throws ArgumentOutOfRangeException.
+    /// While the block is empty (data holds no bytes), every read throws ArgumentOutOfRangeException.
     /// </summary>
     internal static string ewq(int index, int start, int length) { return ewp[index] = Encoding.UTF8.GetString(data, start, length); }
 
-    // Entries the first commit lacks. Their lengths are not known: each starts where atu.2.cs ends (243576), length 0.
+    // Entries beyond atu.2.cs: each starts where atu.2.cs ends (243576), with length 0.
     public static String db() { return ewp[4252] ?? ewq(4252, 243576, 0); }
     public static String dC() { return ewp[4253] ?? ewq(4253, 243576, 0); }
     public static String dc() { return ewp[4254] ?? ewq(4254, 243576, 0); }

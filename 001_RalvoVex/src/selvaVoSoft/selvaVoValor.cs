@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace selvaVoSoft;
 
-// Hidden strings reached as selvaVoSoft.selvaVoValor.X(): their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as selvaVoSoft.selvaVoValor.X(): each member reads its own slot of the vault (aou/atu.3.cs),
+// which throws while its byte block is empty.
 internal static class selvaVoValor {
     public static string ClaseRegistro() => ewp[5725] ?? ewq(5725, 243576, 0);
     public static string Ensamblado1() => ewp[5726] ?? ewq(5726, 243576, 0);

@@ -1,7 +1,7 @@
 namespace DraviVex.Enumerations;
 
 // Hidden strings: the names (ids and captions) of the update screen's buttons (TorvoDex/FrmActualizaciones.cs).
-// Their text is not in the first commit; every one is a case label there, so each constant is its own name.
+// Every one is a case label there, so each is a constant whose value is its own name.
 internal static class EBotones {
     public const string eBot_AbrirCarpeta = nameof(eBot_AbrirCarpeta);
     public const string eBot_Actualizar = nameof(eBot_Actualizar);

@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace DraviVex.VB;
 
-// Hidden strings reached as c.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as c.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while its
+// byte block is empty.
 internal static class c {
     public static string aackHt => ewp[5914] ?? ewq(5914, 243576, 0);
     public static string cCampoTipo => ewp[5915] ?? ewq(5915, 243576, 0);

@@ -7,8 +7,8 @@ namespace RalvoVex.Culture
     public static class CultureInfo
     {
         /// <summary>
-        /// Every member hands out a hidden string: its text is not in the first commit, so each
-        /// reads its own slot of the vault (aou/atu.3.cs), which throws with no byte block.
+        /// Every member hands out a hidden string: each reads its own slot of the vault
+        /// (aou/atu.3.cs), which throws while its byte block is empty.
         /// </summary>
         public static class ModelCulture
         {

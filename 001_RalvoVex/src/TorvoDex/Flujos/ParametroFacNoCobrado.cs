@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex.Flujos;
 
-// Hidden strings reached as ParametroFacNoCobrado.X: their text is not in the first commit. Each member reads its own
-// slot of the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as ParametroFacNoCobrado.X: each member reads its own slot of the vault (aou/atu.3.cs), which
+// throws while its byte block is empty.
 internal static class ParametroFacNoCobrado {
     public static string EfacturaActiva => ewp[6023] ?? ewq(6023, 243576, 0);
     public static string EfacturaActivaSRV => ewp[6024] ?? ewq(6024, 243576, 0);
