@@ -2,8 +2,8 @@ using static aou.atu;
 
 namespace TorvoDex;
 
-// Hidden strings reached as AppNames.X: their text is not in the first commit. Each member reads its own slot of
-// the vault (aou/atu.3.cs), which throws with no byte block.
+// Hidden strings reached as AppNames.X: each member reads its own slot of the vault (aou/atu.3.cs), which throws while
+// its byte block is empty.
 internal static class AppNames {
     public static string _campo => ewp[5558] ?? ewq(5558, 243576, 0);
     public static string ahoraProceso => ewp[6113] ?? ewq(6113, 243576, 0);
