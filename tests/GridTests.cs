@@ -72,8 +72,6 @@ public class GridTests : IDisposable {
         grid.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;
         Assert.Equal(XTPColumnAlignment.xtpAlignmentCenter, columna.Alignment);
 
-        // A column starts with no sort setting of its own in DevExpress; the stand-in starts it at True.
-        grid.OptionsColumn.AllowSort = DefaultBoolean.Default;
         informe.AllowColumnSort = false;
         Assert.False(columna.Sortable);
         columna.Sortable = true;

@@ -103,8 +103,8 @@ namespace DevExpress.XtraGrid.Columns {
         public bool ReadOnly { get; set; }
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool TabStop { get; set; } = true;
-        public DefaultBoolean AllowSort { get; set; }
-        public DefaultBoolean AllowMerge { get; set; }
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowMerge { get; set; } = DefaultBoolean.Default;
     }
 
     public class OptionsColumnEditForm {
