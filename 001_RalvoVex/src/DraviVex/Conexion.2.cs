@@ -101,15 +101,18 @@ namespace DraviVex
         }
 
         /// <summary>
-        /// The blocked-user check of the login: a result of exactly 1 means the user is blocked, and
-        /// the message is shown.
+        /// The blocked-user check of every login.
         /// </summary>
         private bool UsuarioBloqueado(string usuario)
         {
-            if (A(aou.atu.KT(), usuario) != 1)
-                return false;
-            Interaction.MsgBox(aou.atu.Kt() + usuario + aou.atu.KU() + Environment.NewLine + aou.atu.Ku() + Environment.NewLine + Environment.NewLine + aou.atu.KV(), VbMsgBoxStyle.vbInformation, aou.atu.Kv());
-            return true;
+            // A result of exactly 1 means the user is blocked. The message is shown and the login
+            // is refused.
+            if (A(aou.atu.KT(), usuario) == 1)
+            {
+                Interaction.MsgBox(aou.atu.Kt() + usuario + aou.atu.KU() + Environment.NewLine + aou.atu.Ku() + Environment.NewLine + Environment.NewLine + aou.atu.KV(), VbMsgBoxStyle.vbInformation, aou.atu.Kv());
+                return true;
+            }
+            return false;
         }
 
         /// <summary>

@@ -599,16 +599,10 @@ namespace DraviVex
             // The user's value from A(Ks) is stored before the checks below run.
             bku = (int)A(aou.atu.Ks(), usuario);
 
-            // Both the check A() and the blocked-user query run after the session fields are set,
-            // so on a false result those fields stay updated even though the connection is
-            // refused.
-            // A result of exactly 1 means the user is blocked. The message is shown and the login
-            // is refused.
-            if (A(aou.atu.KT(), usuario) == 1)
-            {
-                Interaction.MsgBox(aou.atu.Kt() + usuario + aou.atu.KU() + Environment.NewLine + aou.atu.Ku() + Environment.NewLine + Environment.NewLine + aou.atu.KV(), VbMsgBoxStyle.vbInformation, aou.atu.Kv());
+            // Both the blocked-user query and the check A() run after the session fields are set,
+            // so on a refusal those fields stay updated even though the connection is refused.
+            if (UsuarioBloqueado(usuario))
                 return false;
-            }
 
             if (!blz)
             {
