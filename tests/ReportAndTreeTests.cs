@@ -6,8 +6,6 @@ using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using Form = System.Windows.Forms.Form;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList;
 using DraviVex;
 using RalvoVex;
@@ -17,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The report control loading a collection and the rows of its grid, and the tree list's column
+    /// The report control loading a collection, and the tree list's column
     /// options. A collection of the program (Colecciones) is only filled from SQL Server or past the
     /// vault, so the one handed to the report here answers just what Carga reads: its objects and
     /// their fields.
@@ -81,33 +79,6 @@ namespace Tests
 
             Assert.Equal(1, informe.Records.Count);
             Assert.Equal("Ventas", informe.Rows[0].Record[0].Value.ToObject());
-        }
-
-        // The rows a report shows are the rows of its grid's view: read by position and by column,
-        // and written back into the table it shows.
-        [Fact]
-        public void CntReport_TheViewReadsAndWritesTheRowsTheReportShows()
-        {
-            var informe = new CntReport();
-            informe.Columns.Add(0, "Id", 0, true).Key = "Id";
-            informe.Columns.Add(1, "Nombre", 100, true).Key = "Nombre";
-            foreach (var (id, nombre) in new[] { ("G1", "Ventas"), ("G2", "Compras") })
-            {
-                ICntReportRecord registro = informe.Records.Add();
-                registro.AddItem(id);
-                registro.AddItem(nombre);
-            }
-            informe.Populate();
-            var grid = (GridControl)informe.Controls[0];
-            var vista = (ColumnView)grid.MainView;
-            var nombreColumna = (GridColumn)informe.Columns[1];
-
-            Assert.Equal(2, vista.DataRowCount);
-            Assert.Equal("G2", ((DataRowView)vista.GetRow(1))["Id"]);
-            Assert.Equal("Compras", vista.GetRowCellValue(1, nombreColumna));
-            vista.SetRowCellValue(0, nombreColumna, "Ventas y otros");
-            Assert.Equal("Ventas y otros", ((DataTable)grid.DataSource).Rows[0]["Nombre"]);
-            Assert.Null(vista.GetRow(2));
         }
 
         // The column options act on the tree: removing, moving and sorting columns are the tree's

@@ -795,7 +795,7 @@ namespace DraviVex
                 {
                     AuditarSesion(connection, transaction);
                     OptionSetCore(connection, transaction, false);
-                    using (SqlCommand cmd = new SqlCommand(txt, connection, transaction))
+                    using (SqlCommand cmd = new SqlCommand(Regex.Replace(txt, $@"__PARAM_(\d+)|@{Cadenas.cGuionBajo}param(\d+)", "@$1$2", RegexOptions.IgnoreCase), connection, transaction))
                     {
                         cmd.CommandType = CommandType.Text;
                         cmd.CommandTimeout = blc;
