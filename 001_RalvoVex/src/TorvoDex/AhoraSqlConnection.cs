@@ -785,6 +785,15 @@ namespace DraviVex
             });
         }
 
+        /// <summary>
+        /// The text with its placeholders __PARAM_n and @_paramn written as @n, the name the
+        /// helpers that run a text with its values bind value n under.
+        /// </summary>
+        private static string ParametrosPorPosicion(string sql)
+        {
+            return Regex.Replace(sql, $@"__PARAM_(\d+)|@{Cadenas.cGuionBajo}param(\d+)", "@$1$2", RegexOptions.IgnoreCase);
+        }
+
         private IRecordSet OpenResultSet(SqlConnection connection, SqlTransaction transaction, string txt, Valor[] prms)
         {
             IRecordSet record;
@@ -795,7 +804,7 @@ namespace DraviVex
                 {
                     AuditarSesion(connection, transaction);
                     OptionSetCore(connection, transaction, false);
-                    using (SqlCommand cmd = new SqlCommand(Regex.Replace(txt, $@"__PARAM_(\d+)|@{Cadenas.cGuionBajo}param(\d+)", "@$1$2", RegexOptions.IgnoreCase), connection, transaction))
+                    using (SqlCommand cmd = new SqlCommand(ParametrosPorPosicion(txt), connection, transaction))
                     {
                         cmd.CommandType = CommandType.Text;
                         cmd.CommandTimeout = blc;

@@ -767,7 +767,7 @@ namespace DraviVex
 				OptionSetCore(tSQLConn, tSQLConnTransaction, false);
 
 				using (
-					SqlCommand DBTextCmd = new SqlCommand(System.Text.RegularExpressions.Regex.Replace(sStore, $@"__PARAM_(\d+)|@{Cadenas.cGuionBajo}param(\d+)", "@$1$2", System.Text.RegularExpressions.RegexOptions.IgnoreCase), tSQLConn, tSQLConnTransaction))
+					SqlCommand DBTextCmd = new SqlCommand(ParametrosPorPosicion(sStore), tSQLConn, tSQLConnTransaction))
 				{
 					DBTextCmd.CommandType = CommandType.Text;
 					DBTextCmd.CommandTimeout = blc;
