@@ -45,6 +45,8 @@ namespace B
         string _debugAssemblyPath;
         IEnlaceDepurador m_depurador;
         bool _ScriptsActivo = false;
+        private readonly object _lockRegValores = new object();
+        Task _tareaRegValores = Task.CompletedTask;
 
         public F(IConexion con, IObjetos obj, IMainForm mainForm)
         {
@@ -70,6 +72,7 @@ namespace B
                 refrescarParametros = true;
             }
             _MIdDelegacion = e.IdDelegacion;
+            _MDelegacion = null;
             _MIdEmpresa = e.IdEmpresa;
             _MIdCalendario = e.IdCalendario;
             _MIdEjercicio = e.IdEjercicio;
@@ -236,8 +239,8 @@ namespace B
         // Versiones altas de objetos
         public IItem Delegacion
         {
-            // Loaded once and never reset, so a later branch change on reconnection keeps
-            // returning the earlier branch object.
+            // Loaded on first use and reset on reconnection, so it is reloaded for the current
+            // branch.
             get
             {
                 if (_MDelegacion == null)
@@ -429,8 +432,8 @@ namespace B
                 dvConfig = new DataView(c.CacheAplicacion(Variables.TablaLogin_Tablas), Variables.sFltTablaRelaciones0 + CUtil.SqlString(tabla, true) + Variables.sFltTablaRelaciones1 + CUtil.SqlString(campo, true), null, DataViewRowState.CurrentRows);
             }
 
-            // On a cache miss the rows are fetched and appended to the shared application cache,
-            // so later calls for the same table and field hit the cache.
+            // On a cache miss the rows are fetched and those not yet cached are appended to the
+            // shared application cache, so later calls for the same table and field hit the cache.
             if (dvConfig.Count == 0)
             {
                 // Obtenemos del servidor
@@ -447,7 +450,8 @@ namespace B
                 DataTable dtCache = c.CacheAplicacion(Variables.TablaLogin_Tablas);
                 foreach (DataRow r in dt.Rows)
                 {
-                    dtCache.Rows.Add(r.ItemArray);
+                    if (!dtCache.AsEnumerable().Any(x => x.ItemArray.SequenceEqual(r.ItemArray)))
+                        dtCache.Rows.Add(r.ItemArray);
                 }
                 // Accepting changes keeps the imported rows as unchanged so they show under
                 // CurrentRows and are not treated as pending edits.
@@ -495,11 +499,8 @@ namespace B
                 regView[0].Row.Delete();
                 regView.Table.AcceptChanges();
 
-                // Values are quoted here although they are also passed as parameters.
-                aplicacion = CUtil.SqlString(aplicacion, true);
-                objeto = CUtil.SqlString(objeto, true);
-                parametro = CUtil.SqlString(parametro, true);
-                string sUsuario = CUtil.SqlString(c.UsuarioActual, true);
+                // Values are passed unquoted as parameters.
+                string sUsuario = c.UsuarioActual;
 
                 string sSql = Variables.sDelRegValores;
                 Valor[] valores = new Valor[]
@@ -1049,7 +1050,10 @@ namespace B
                 sValorString,
                 sValorString
             };
-            Task.Run(() => c.ExecuteSql(sSql, valores));
+            lock (_lockRegValores)
+            {
+                _tareaRegValores = _tareaRegValores.ContinueWith(_ => c.ExecuteSql(sSql, valores), TaskScheduler.Default);
+            }
         }
 
         /// <summary>
