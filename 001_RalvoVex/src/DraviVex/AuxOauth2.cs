@@ -65,6 +65,7 @@ namespace DraviVex
         private string _UrlSolictudAutorizacion;
         private static string _TokenCC;           //TOKEN
         private static DateTime _TokenCCExpiry;
+        private static string _TokenCCClave;
         private string localhost;
         private string _urlPaginaPropia;
         #endregion
@@ -280,9 +281,10 @@ namespace DraviVex
         {
             lock (_lockTokenCC)
             {
-                // A cached token is reused only while it is non-empty and the current UTC time is
-                // still before the stored expiry.
-                if (!string.IsNullOrEmpty(_TokenCC) && DateTime.UtcNow < _TokenCCExpiry)
+                // A cached token is reused only while it is non-empty, was obtained for the same
+                // configuration and the current UTC time is still before the stored expiry.
+                var claveCC = EndPoint + "\n" + ClientId + "\n" + Scope;
+                if (!string.IsNullOrEmpty(_TokenCC) && _TokenCCClave == claveCC && DateTime.UtcNow < _TokenCCExpiry)
                 {
                     return _TokenCC;
                 }
@@ -305,8 +307,9 @@ namespace DraviVex
                             var tokenResponse = System.Text.Json.JsonSerializer.Deserialize<OAuth2TokenResponse>(json)!;
 
                             // Token and expiry are static, so one cached token serves all
-                            // instances regardless of which configuration each one loaded.
+                            // instances that loaded the same configuration.
                             _TokenCC = tokenResponse.access_token;
+                            _TokenCCClave = claveCC;
                             // Expiry is pulled 60 seconds earlier than the service reports; a
                             // token with expires_in 3600 is treated as stale after 3540 seconds.
                             _TokenCCExpiry = DateTime.UtcNow.AddSeconds(tokenResponse.expires_in - 60); // renovar 60s antes
