@@ -81,7 +81,7 @@ namespace DraviVex
 				Traducir(19005, "Se comprueba que la versión de la aplicación sea igual o esté comprendida en el rango definido en la B.D.");
 				// If the database expects a newer version, the update package is launched and the
 				// connection is refused either way.
-				if (version > aplicacionActual)
+				if (version > new Version(aplicacionActual.Major, aplicacionActual.Minor))
 				{
 					Interaction.MsgBox($"La aplicación instalada ({aplicacionActual}) no coincide con la versión base ({version}) de la B.D.; la aplicación es anterior.", VbMsgBoxStyle.vbInformation, "Actualización de la aplicación");
 					EjecutarPaqueteActualizacion(version, solicitarContraseña: true);
@@ -90,7 +90,7 @@ namespace DraviVex
 				// If the installed application is newer, it is accepted only when updating is
 				// allowed and the user answers Yes. Every other path throws, and the outer catch
 				// turns that into false.
-				if (version < aplicacionActual)
+				if (version < new Version(aplicacionActual.Major, aplicacionActual.Minor))
 				{
 					if (Sesion.ParametroBool("PUEDE_ACTUALIZAR_APLICACION"))
 					{
@@ -254,7 +254,7 @@ namespace DraviVex
 						string dirAplicacion = new DirectoryInfo(GetType().Assembly.Location.ToString()).Parent.FullName;
 						// The installer receives the application folder after "-DA" as its target
 						// directory.
-						info.Arguments = "-DA " + dirAplicacion;
+						info.Arguments = "-DA \"" + dirAplicacion + "\"";
 						Process.Start(info);
 						Application.Exit();
 					}
