@@ -490,6 +490,7 @@ namespace DraviVex
                                         else
                                         {
                                             ListaCertificados = Newtonsoft.Json.JsonConvert.DeserializeObject<StoredCertificate[]>(vJsonResult);
+                                            return true;
                                         }
                                     }
                                     catch (HttpRequestException)
