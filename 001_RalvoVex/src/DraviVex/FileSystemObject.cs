@@ -69,8 +69,8 @@ namespace DraviVex
         public IFile GetFile(string path)
         {
             FileInfo fileInfo = new FileInfo(path);
-            // The file's last access time is passed into DateLastModified.
-            return new File(fileInfo.FullName, fileInfo.Name, fileInfo.LastAccessTime);
+            // The file's last write time is passed into DateLastModified.
+            return new File(fileInfo.FullName, fileInfo.Name, fileInfo.LastWriteTime);
         }
 
         public string GetFileName(string path)
@@ -86,7 +86,7 @@ namespace DraviVex
             foreach (var item in Directory.GetFiles(path))
             {
                 var fileInfo = new FileInfo(item);
-                File archivo = new File(fileInfo.FullName, fileInfo.Name, fileInfo.LastAccessTime);
+                File archivo = new File(fileInfo.FullName, fileInfo.Name, fileInfo.LastWriteTime);
                 archivos.Add(archivo);
             }
             return new Folder(archivos);
