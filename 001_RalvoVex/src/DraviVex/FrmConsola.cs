@@ -63,8 +63,18 @@ public class FrmConsola : RalvoVex.Form, IFrmConsola, IForm, IControl, RalvoVex.
             {
                 var scriptOptions = this.opcionesScript;
 
-                object result = Microsoft.CodeAnalysis.CSharp.Scripting.CSharpScript
-                    .EvaluateAsync(text, options: scriptOptions, this.valorGlobal).Result;
+                var contextoUi = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                object result;
+                try
+                {
+                    result = Microsoft.CodeAnalysis.CSharp.Scripting.CSharpScript
+                        .EvaluateAsync(text, options: scriptOptions, this.valorGlobal).Result;
+                }
+                finally
+                {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(contextoUi);
+                }
 
                 string txtResultado = A.c();
                 // A script that returns nothing clears the memo.
