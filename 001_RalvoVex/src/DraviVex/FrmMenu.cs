@@ -269,7 +269,7 @@ namespace DraviVex
             {
                 // The shortcut points at the parent's type when it has one, and otherwise at the
                 // object's own type. For example, type "X" with key 5 gives "Tipo=X;Clave=5;".
-                string sTipo = Instancia.Padre.Tipo;
+                string sTipo = Instancia.Padre?.Tipo;
                 if (string.IsNullOrEmpty(sTipo))
                 {
                     sTipo = Instancia.Tipo;
@@ -408,6 +408,7 @@ namespace DraviVex
             barManager1.Items[vbmnuGeneralConfigurar].Links[0].Visible = lEsUnLink;
             barManager1.Items[vbmnuGeneralEjecutar].Links[0].Visible = lEsUnLink;
             // Procesos
+            barG4.ItemLinks.Clear();
             IObjeto aprProcesos = gObjetos.Objetos.FirstOrDefault(Dependiente);
 
             if (aprProcesos != null)
@@ -421,7 +422,7 @@ namespace DraviVex
                     if (gObjetos.Objetos[(Valor)Instancia.Tipo].Visibles[(Valor)Tipo] == true)
                     {
                         IObjeto lTipoObj = gObjetos.Objetos[(Valor)Tipo];
-                        if (lTipoObj.Permision != EPermUsu.ePerm_NotShow)
+                        if ((lTipoObj.Permision & EPermUsu.ePerm_NotShow) != EPermUsu.ePerm_NotShow)
                         {
                             // The related types added here get Tag "R", which ItemClicked uses to
                             // open them.
@@ -442,9 +443,17 @@ namespace DraviVex
             {
                 barMnuProcesos.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
             }
+            else
+            {
+                barMnuProcesos.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
+            }
             if (barG4.ItemLinks.Count == 0)
             {
                 barG4.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            }
+            else
+            {
+                barG4.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
             }
 
             // Both Cuaderno 19 and Pedidos start hidden on every rebuild and are shown only for
@@ -908,7 +917,11 @@ namespace DraviVex
             this.barMnuRestarLineas,
             this.barMnuPedidos,
             this.barBtnEntrada,
-            this.barBtnSalida});
+            this.barBtnSalida,
+            this.barMnuProcesos,
+            this.barMnuAccesoDirecto,
+            this.barMnuEnviarAcceso,
+            this.barMnuOCXConta});
 			this.barManager1.MaxItemId = 1000024;
 			// 
 			// barDockControlTop
