@@ -81,7 +81,7 @@ namespace DraviVex.Interop
         {
             get
             {
-                return ((((application)).WindowState));
+                return ((Renravia.Word.WdWindowState)(int)((application)).WindowState);
             }
             set
             {
