@@ -44,7 +44,10 @@ namespace DraviVex.Reporting {
                 if (ctrl is XRSubreport)
                 {
                     XRSubreport subReport = ctrl as XRSubreport;
-                    SetReportDataSource(subReport.ReportSource, doNotFill, null);
+                    if (subReport.ReportSource != null)
+                    {
+                        SetReportDataSource(subReport.ReportSource, doNotFill, null);
+                    }
                 }
             }
         }
