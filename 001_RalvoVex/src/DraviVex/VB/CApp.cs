@@ -31,8 +31,8 @@ namespace DraviVex.VB
         {
             Assembly a = t.Assembly;
 
-            path = a.Location;
-            string name = System.IO.Path.GetFileName(path);
+            path = System.IO.Path.GetDirectoryName(a.Location);
+            string name = System.IO.Path.GetFileName(a.Location);
             // This cuts the file name at the first marker character and throws if the name does
             // not contain it.
             exeName = name.Substring(0, name.IndexOf(A.U.M()));
@@ -61,8 +61,7 @@ namespace DraviVex.VB
             {
                 if (string.IsNullOrEmpty(path))
                 {
-                    // The fallback returns a directory, while the stored path is the full assembly
-                    // file path, so the two forms differ.
+                    // The fallback returns a directory, the same form as the stored path.
                     return System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
                 }
                 else
