@@ -171,9 +171,9 @@ namespace DraviVex.VB
         {
             get
             {
-                // The value is DPI divided by 1440 and then truncated, which is 0 for usual DPI
-                // values such as 96; the clamp means this returns 1.
-                var intResolution = (int)(1F / 1440 * Graphics.FromHwnd(IntPtr.Zero).DpiX);       //Calcula el factor de escala segun la resolución de Windows
+                // The value is 1440 divided by DPI and then truncated, which is 15 for usual DPI
+                // values such as 96; the clamp keeps it at least 1.
+                var intResolution = (int)(1440F / Graphics.FromHwnd(IntPtr.Zero).DpiX);       //Calcula el factor de escala segun la resolución de Windows
                 if (intResolution < 1) intResolution = 1;
 
                 return intResolution;
@@ -188,7 +188,7 @@ namespace DraviVex.VB
         {
             get
             {
-                var intResolution = (int)(1F / 1440 * Graphics.FromHwnd(IntPtr.Zero).DpiY);   //Calcula el factor de escala segun la resolución de Windows
+                var intResolution = (int)(1440F / Graphics.FromHwnd(IntPtr.Zero).DpiY);   //Calcula el factor de escala segun la resolución de Windows
                 if (intResolution < 1) intResolution = 1;
                 return intResolution;
             }
