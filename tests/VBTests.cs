@@ -17,6 +17,17 @@ public class VBTests {
     }
 
     [Fact]
+    public void ReDimAllocatesAnArrayNotYetDimensioned() {
+        string[] nombres = null;
+        DraviVex.VBA.Information.ReDim(ref nombres, true, 2);
+        Assert.Equal(new string[3], nombres);
+
+        nombres[0] = "uno";
+        DraviVex.VBA.Information.ReDim(ref nombres, true, 3);
+        Assert.Equal(new[] { "uno", null, null, null }, nombres);
+    }
+
+    [Fact]
     public void StringAndDateFunctionsCountFromOneAndRollOver() {
         Assert.Equal("bcd", Strings.Mid("abcdef", 2, 3));
         Assert.Equal("def", Strings.Mid("abcdef", 4));

@@ -137,8 +137,8 @@ namespace DraviVex.VBA
         {
             // Length is upperBound + 1 because VB bounds are inclusive: upperBound 4 gives five
             // elements.
-            T[] objTempArray = (T[])Array.CreateInstance(array.GetType().GetElementType(), upperBound + 1);
-            if (preserve)
+            T[] objTempArray = (T[])Array.CreateInstance(typeof(T), upperBound + 1);
+            if (preserve && array != null)
             {
                 // Copies only as many elements as fit, so shrinking with preserve drops the tail.
                 Array.Copy(array, objTempArray, (array.Length > objTempArray.Length) ? objTempArray.Length : array.Length);
