@@ -241,7 +241,7 @@ namespace DraviVex.VBA
             parametros.DefaultButtonIndex = defaultbutton;
 
             var resultado = XtraMessageBox.Show(parametros);
-            // Ignore has no case, so choosing Ignore returns vbOk from the initial value.
+            // Each dialog result is mapped to its VBA equivalent.
             switch (resultado)
             {
                 case DialogResult.OK: retorno = VbMsgBoxResult.vbOk; break;
@@ -250,6 +250,7 @@ namespace DraviVex.VBA
                 case DialogResult.No: retorno = VbMsgBoxResult.vbNo; break;
                 case DialogResult.Retry: retorno = VbMsgBoxResult.vbRetry; break;
                 case DialogResult.Abort: retorno = VbMsgBoxResult.vbAbort; break;
+                case DialogResult.Ignore: retorno = VbMsgBoxResult.vbIgnore; break;
             }
             return retorno;
 
