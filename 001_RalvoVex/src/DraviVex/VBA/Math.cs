@@ -44,16 +44,19 @@ namespace DraviVex.VBA
         /// The VB random generator is used so that Randomize seeding behaves as in the old code; a
         /// negative argument repeats a sequence.
         /// </summary>
-        public static decimal Rnd(decimal Number = 0m)
+        public static decimal Rnd(decimal Number = 1m)
         {
             return (decimal)Microsoft.VisualBasic.VBMath.Rnd((float)Number);
         }
         #endregion
 
         #region Randomize
-        public static void Randomize(decimal Number = 0m)
+        public static void Randomize(decimal? Number = null)
         {
-            Microsoft.VisualBasic.VBMath.Randomize((float)Number);
+            if (Number == null)
+                Microsoft.VisualBasic.VBMath.Randomize();
+            else
+                Microsoft.VisualBasic.VBMath.Randomize((float)Number.Value);
         }
         #endregion
     }
