@@ -342,9 +342,11 @@ namespace DraviVex.VBA
 
         public static string MonthName(int monthNumber, bool abbreviate = false)
         {
-            // The month name comes from the current culture's format string. The abbreviate flag
-            // is not read here.
-            return DateTime.DateSerial(2001, monthNumber, 1).ToString(A.U.IP(), CultureInfo.CurrentCulture);
+            // The month name comes from the current culture's format string, or from its
+            // abbreviated month names when abbreviate is set.
+            return abbreviate
+                ? CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(monthNumber)
+                : DateTime.DateSerial(2001, monthNumber, 1).ToString(A.U.IP(), CultureInfo.CurrentCulture);
         }
         #endregion
 
@@ -355,11 +357,15 @@ namespace DraviVex.VBA
             VbDayOfWeek firstDay = VbDayOfWeek.vbUseSystemDayOfWeek)
         {
             // The date comes from rolling an out-of-range month forward and is then shifted by
-            // dayNumber, so the result follows that base date rather than the firstDay argument.
+            // dayNumber and by the offset of firstDay from Sunday; the system setting counts from Sunday.
             System.DateTime ora = DateTime.DateSerial(2021, 24, 10);
             ora = ora.AddDays(dayNumber);
+            if (firstDay != VbDayOfWeek.vbUseSystemDayOfWeek)
+                ora = ora.AddDays((int)firstDay - (int)VbDayOfWeek.vbSunday);
 
-            return ora.ToString(A.U.Ir(), CultureInfo.CurrentCulture);
+            return abbreviate
+                ? CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(ora.DayOfWeek)
+                : ora.ToString(A.U.Ir(), CultureInfo.CurrentCulture);
         }
         #endregion
 
