@@ -17,7 +17,7 @@ namespace DraviVex.VBScript
         }
 
         /// <summary>
-        /// Stored only; Execute and Replace never read it.
+        /// Replace uses it to replace either the first match or all matches; Execute never reads it.
         /// </summary>
         public bool Global
         {
@@ -32,7 +32,7 @@ namespace DraviVex.VBScript
         }
 
         /// <summary>
-        /// Stored only; matching does not apply IgnoreCase.
+        /// Execute and Replace apply it when matching.
         /// </summary>
         public bool IgnoreCase
         {
@@ -66,14 +66,14 @@ namespace DraviVex.VBScript
         /// </summary>
         public IMatchCollection Execute(string pattern)
         {
-            return new MatchCollectionVB(Matches(pattern, Pattern).Count);
+            return new MatchCollectionVB(Matches(pattern, Pattern, IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None).Count);
         }
 
         public string Replace(string pattern, string replacement)
         {
-            // Calls the static Regex.Replace with the input first and Pattern as the regex,
-            // replacing every match.
-            return Replace(pattern, Pattern, replacement);
+            // Builds a Regex from Pattern and replaces every match when Global is set,
+            // otherwise only the first.
+            return new Regex(Pattern, IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None).Replace(pattern, replacement, Global ? -1 : 1);
         }
 
     }
