@@ -51,6 +51,13 @@ public class ValorTests {
     }
 
     [Fact]
+    public void BoolArithmeticTakesDecimalsAndNumericText() {
+        Assert.Equal(4m, ((Valor)5m + true).ToObject());
+        Assert.Equal(6m, ((Valor)"7" + true).ToObject());
+        Assert.Equal(8m, ((Valor)"7" - true).ToObject());
+    }
+
+    [Fact]
     public void IsLikeFollowsTheVbLikeOperator() {
         Assert.True(((Valor)"DEFAULT.Campo").IsLike("DEFAULT.*"));
         Assert.False(((Valor)"default.Campo").IsLike("DEFAULT.*"));

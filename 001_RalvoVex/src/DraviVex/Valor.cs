@@ -293,7 +293,7 @@ namespace DraviVex
             {
                 return true;
             }
-            else if ((f.ToString() == RalvoVex.Culture.CultureInfo.ModelCulture.Yes()) || (f.ToString() == RalvoVex.Culture.CultureInfo.ModelCulture.No()))
+            else if (f.ToString() == RalvoVex.Culture.CultureInfo.ModelCulture.Yes())
             {
                 return true;
             }
@@ -945,11 +945,10 @@ namespace DraviVex
             {
                 return (g) ? false : true; // ^= se toma por "0", si es 0 == true, sino == false
             }
-            // Both the Yes and the No literal compare equal to true only. This matches toBool,
-            // which returns true for either.
+            // The Yes literal compares equal to true and the No literal to false, as in toBool.
             if (f.objValor.ToString().Trim().Equals(RalvoVex.Culture.CultureInfo.ModelCulture.Yes()) || f.objValor.ToString().Trim().Equals(RalvoVex.Culture.CultureInfo.ModelCulture.No()))
             {
-                return (g) ? true : false;
+                return g == f.objValor.ToString().Trim().Equals(RalvoVex.Culture.CultureInfo.ModelCulture.Yes());
             }
 
             // Any other value goes to Convert.ToBoolean, which throws for text other than "True"
@@ -982,16 +981,16 @@ namespace DraviVex
             {
                 if (int.TryParse(f.objValor.ToString(), out var ret))
                 {
-                    returnValue = (int)f.objValor;
+                    returnValue = ret;
                 }
                 else
                 {
-                    returnValue = (decimal)f.objValor;
+                    returnValue = toDecimal(f);
                 }
             }
             else if (f.IsBool())
             {
-                if ((bool)f.objValor)
+                if (toBool(f))
                 {
                     returnValue = -1;
                 }
@@ -1002,13 +1001,13 @@ namespace DraviVex
             }
             else if (int.TryParse(f.objValor.ToString(), out var intRet))
             {
-                returnValue = (int)f.objValor;
+                returnValue = intRet;
             }
             else
             {
                 if (decimal.TryParse(f.objValor.ToString(), out var decimalRet))
                 {
-                    returnValue = (decimal)f.objValor;
+                    returnValue = decimalRet;
                 }
                 else if (DateTime.TryParse(f.objValor.ToString(), out var dateTimeRet))
                 {
