@@ -23,6 +23,11 @@ namespace DraviVex
         StreamString ss;
 
         /// <summary>
+        /// Connection behind ss; closed when the next EnviarAccion opens a new one.
+        /// </summary>
+        NamedPipeClientStream pipeActual;
+
+        /// <summary>
         /// The numeric values are what travels inside the JSON, so the companion process must map
         /// them the same way; renumbering breaks the protocol.
         /// </summary>
@@ -186,7 +191,9 @@ namespace DraviVex
             // The pipe name carries the main thread id, so each running instance talks only to the
             // companion registered with its own id, e.g. "AHORAWIN_Main" followed by 1234.
             var identifier = $@"{@"AHORAWIN_Main"}{conexion.MainThreadId.ToString()}"; 
+            pipeActual?.Dispose();
             var pipeClient = new NamedPipeClientStream(".", identifier, PipeDirection.InOut, PipeOptions.None, TokenImpersonationLevel.None);
+            pipeActual = pipeClient;
 
             // Waits at most 2000 ms for the server to accept the connection.
             try { pipeClient.Connect(2000); }
