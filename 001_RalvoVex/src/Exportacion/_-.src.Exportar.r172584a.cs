@@ -237,8 +237,8 @@ internal static class Exportar
       strBDADest = @"" + strBDADest + DevDat + @"\";
       iTotalFormularios = 0;
       // DISTINCT is over the whole row, including IdIdioma, so a form with texts in two languages
-      // yields two rows. Both rows produce the same file name, so within one minute the second
-      // write overwrites the first.
+      // yields two rows. The file name includes Sistema and IdIdioma, so each row gets its own
+      // file.
       l_nomtit = @"SELECT DISTINCT Sistema, Formulario, IdIdioma, Descripcion, Titulo FROM GE_TextosDDA";
       rsAux = conexion.OpenResultSet(@"" + l_nomtit);
       while (!rsAux.EOF)
@@ -250,9 +250,9 @@ internal static class Exportar
         Idioma = (int)rsAux.Campos[@"IdIdioma"].Value;
         s2 = (string)rsAux.Campos[@"Descripcion"].Value;
         s1 = (string)rsAux.Campos[@"Titulo"].Value;
-        // File names use only the form name, not Sistema, so two systems with the same form name
-        // write to the same file.
-        strNombre = conexion.BDAActual + @"_" + l_formulario + @"_" + System.DateTime.Now.ToString(@"yyyy.MM.dd_HH.mm") + @".sql";
+        // File names include Sistema, the form name and IdIdioma, so two systems with the same form
+        // name, or two languages of one form, write to separate files.
+        strNombre = conexion.BDAActual + @"_" + l_sistema + @"_" + l_formulario + @"_" + Idioma.ToString() + @"_" + System.DateTime.Now.ToString(@"yyyy.MM.dd_HH.mm") + @".sql";
         zsb.AppendLine(@"IF EXISTS (SELECT * FROM GE_TextosDDA WHERE Sistema = " + CUtil.SqlString(l_sistema, true) + @" AND Formulario = " + CUtil.SqlString(l_formulario, true) + @" AND IdIdioma = " + Idioma.ToString() + @")");
         zsb.AppendLine(@"DELETE FROM GE_TextosDDA WHERE Sistema = " + CUtil.SqlString(l_sistema, true) + @" AND Formulario = " + CUtil.SqlString(l_formulario, true) + @" AND IdIdioma = " + Idioma.ToString());
         if (!CUtil.IsBlank(s1))
@@ -315,7 +315,7 @@ internal static class Exportar
       {
         l_sistema = (string)rsAux.Campos[@"Sistema"].Value;
         l_formulario = (string)rsAux.Campos[@"Formulario"].Value;
-        strNombre = conexion.BDAActual + @"_" + l_formulario + @"_" + System.DateTime.Now.ToString(@"yyyy.MM.dd_HH.mm") + @".sql";
+        strNombre = conexion.BDAActual + @"_" + l_sistema + @"_" + l_formulario + @"_" + System.DateTime.Now.ToString(@"yyyy.MM.dd_HH.mm") + @".sql";
         zsb.AppendLine(@"GO");
         l_nomtit = @"SELECT * FROM GE_TextosDDA_Titulos WHERE Sistema = @1 AND Formulario = @2";
         rsTranslate = conexion.OpenResultSet(@"" + l_nomtit, new Valor[] {l_sistema, l_formulario});
@@ -394,6 +394,7 @@ internal static class Exportar
     string l_control = "";
     int l_idCtrl = 0;
     bool ind_todos = false;
+    string l_ultimoFichero = "";
     try {
       functionReturnValue = "";
       functionReturnValue = @"";
@@ -529,6 +530,7 @@ internal static class Exportar
           // One file per control. zsb is cleared after each write so the next control's script
           // starts empty.
           File.WriteAllText(@"" + strRuta + strNombre, zsb.ToString());
+          l_ultimoFichero = strNombre;
           zsb.Clear();
           rsAux = null;
           iTotalFormularios += 1;
@@ -549,7 +551,7 @@ internal static class Exportar
         {
           // Only when a single type is requested does the method return a path, and it is the last
           // file written. With -1 it returns an empty string even if files were generated.
-          functionReturnValue = strRuta + strNombre;
+          functionReturnValue = strRuta + l_ultimoFichero;
           if (Interaction.MsgBox(@"Se ha generado el fichero " + functionReturnValue + "\r\nAcceda al manual de Soporte de Etiquetas y controles DDA para instrucciones de carga e instalación de datos.\r\n\r\n¿Desea abrir el fichero generado?", VbMsgBoxStyle.vbYesNo) == VbMsgBoxResult.vbYes)
           {
             var arrProcInfo = new System.Diagnostics.ProcessStartInfo();
