@@ -98,4 +98,20 @@ public class ObjetosTests {
         entorno.LanzaEvento(EEvtMenuObj.eMnuImprimir, new Valor());
         Assert.Equal(EEvtMenuObj.eMnuImprimir, elegido);
     }
+
+    // A field filled through Datos with an integer default and no type to read it by is copied
+    // as it stands, instead of having that default parsed again.
+    [Fact]
+    public void DuplicaCopiesAFieldWhoseIntegerDefaultHasNoType() {
+        var campo = Campo("Estado", 3, true);
+        campo.Datos("Estado", true, new Valor(3), new Valor("((0))"));
+
+        var copia = campo.Duplica();
+
+        Assert.NotSame(campo, copia);
+        Assert.Equal("Estado", copia.Key);
+        Assert.True(copia.Where);
+        Assert.Equal(3, copia.Value.ToObject());
+        Assert.Equal("((0))", copia.ConfigDefault.ToObject());
+    }
 }

@@ -232,23 +232,23 @@ namespace Fields
 
         public ICampoClave Duplica()
         {
-            // FieldType is assigned before Default because the Default setter converts integer
-            // literals by fieldType.
+            // The configured default is copied directly, so the Default setter does not parse it
+            // again.
             var nuevo = new KeyField(connection)
             {
                 Key = Key,
                 Where = Where,
                 Value = currentValue,
                 FieldType = FieldType,
-                Default = configDefault,
+                configDefault = configDefault,
                 Previous = previousValue,
                 Updatable = Updatable,
                 Ignorar = Ignorar,
                 Length = Length,
             };
 
-            // The Default setter above may re-parse the value, so the source's resolved state is
-            // copied over it. The copy then needs no query of its own.
+            // The source's resolved default state is copied as well. The copy then needs no query
+            // of its own.
             nuevo.SetDefaultState(defaultCalculated, defaultReloads, calculatedDefault);
 
             return nuevo;
