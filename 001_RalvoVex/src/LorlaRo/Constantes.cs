@@ -2,7 +2,7 @@ namespace LorlaRo;
 /* Almacen de constantes de formato de la aplicacion */
 public static partial class  Constantes 
 {
-    public const string cFmt_DateInt = "yyyymmdd";          // => Formato para la conversion de campos Date a campos int, y para nombres de parametros
+    public const string cFmt_DateInt = "yyyyMMdd";          // => Formato para la conversion de campos Date a campos int, y para nombres de parametros
 
     		// => Gestion de fechas y horas
     public const string cHoraInicio = " 00:00:00";            // => Hora a incluir en la construccion de una fecha a partir de una fecha y una hora. Marca el inicio del día
