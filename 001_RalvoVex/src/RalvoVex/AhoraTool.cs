@@ -733,6 +733,8 @@ namespace RalvoVex
                     ColorIconoDefecto = ColorIconoDefecto;
                 }
             }
+            else if (SvgIcono != null)
+                Item.ImageOptions.SvgImage = SvgIcono;
 
             // A bitmap is used only when there is no SVG. It is scaled to TamanoIcono, which
             // starts at 16x16.
