@@ -371,6 +371,7 @@ namespace RalvoVex
         /// <returns>La herramienta creada</returns>
         public IAhoraTool BotonAdd(string aCaption, string aId, string aPadre = "", ETipo_Menu aTipo = ETipo_Menu.eTipo_Menu_Boton, bool aNuevoGrupo = false, DraviVex.Valor aResId = null, string aBefore = "", int aIdTecla = 0, string aIdAhoraProceso = "", string aBuscadorListado = "")
         {
+            bool aUpdateIniciado = false;
             try
             {
                 // A non-numeric, non-empty resource value is taken as an object name and swapped
@@ -404,8 +405,9 @@ namespace RalvoVex
                 }
 
                 // BeginUpdate is paired with the EndUpdate further down. An exception in between
-                // goes to the catch and returns null without reaching EndUpdate.
+                // goes to the catch, which ends the update and returns null.
                 barManager.BeginUpdate();
+                aUpdateIniciado = true;
 
                 #region Calculamos el botón "Before"
                 // The default insertion point only applies to top-level tools with no explicit
@@ -539,11 +541,11 @@ namespace RalvoVex
                                 if ((aIdFTecla > 0) && (aIdFTecla <= 12))
                                 {
                                     KeysConverter converter = new KeysConverter();
-                                    // The cached number is shifted by 112 and parsed by
+                                    // The cached number is shifted by 111 and parsed by
                                     // KeysConverter from its decimal text, so IdFTecla 3 becomes
-                                    // the Keys value 115; only values 1 to 12 pass the check
+                                    // the Keys value 114; only values 1 to 12 pass the check
                                     // above.
-                                    aIdFTecla = 112 + aIdFTecla;
+                                    aIdFTecla = 111 + aIdFTecla;
                                     aModificadores = (Keys)converter.ConvertFrom(aIdFTecla.ToString());
                                     this.DameValorTecla(aModificadores, ref aValorTecla1, ref aValorTecla2);
                                 }
@@ -715,6 +717,7 @@ namespace RalvoVex
 
                 aForm.IniciaGrupo = aNuevoGrupo;
 
+                aUpdateIniciado = false;
                 barManager.EndUpdate();
 
                 // Printer and Imprimir never become the anchor for later tools, so several print
@@ -728,6 +731,8 @@ namespace RalvoVex
             }
             catch (Exception ex)
             {
+                if (aUpdateIniciado)
+                    barManager.EndUpdate();
                 pTr.Trace(TorvoDex.TracerOrigen.TError, "BaseBotoneraMenu - BotonAdd", "Error inesperado", 0, pCn.Traducir(0, "Excepción: #" + ex.ToString()));
                 return null;
             }
