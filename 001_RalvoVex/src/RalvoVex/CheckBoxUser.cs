@@ -155,6 +155,7 @@ namespace RalvoVex
                 {
                     chkContenido.Checked = !chkContenido.Checked;
                 }
+                return;
             }
             else
             {
