@@ -47,6 +47,20 @@ namespace Tests
             }
         }
 
+        // A name left unresolved keeps Error at aerBadToken even when a later name is resolved.
+        [Fact]
+        public void CntAwk_UnresolvedNameStaysAnErrorAfterAResolvedOne()
+        {
+            using (var form = new Form())
+            {
+                var awk = EnFormulario(form, new CntAwk { L = "a + b" });
+                ((ICntAwk)awk).Variable += (s, e) => { if (e.Variable == "b") { e.Value = 2m; e.Accept = 1; } };
+
+                Assert.Equal(0m, awk.Val);
+                Assert.Equal(IAwkErrorSettings.aerBadToken, awk.Error);
+            }
+        }
+
         // An unresolved last name skips the computation and gives 0 with aerBadToken; commas are
         // computed as decimal points; inside the event manager form nothing is evaluated.
         [Theory]

@@ -56,12 +56,12 @@ namespace RalvoVex
 
                         CntAwkVariableEventArgs e = new CntAwkVariableEventArgs(tk, 0, 0);
                         Variable?.Invoke(this, e);
-                        // An unresolved token keeps its text, and a later resolved token resets
-                        // Error to aerNone, so only the last variable decides Error.
+                        // An unresolved token keeps its text and sets Error to aerBadToken, which
+                        // later resolved tokens leave in place.
                         if (e.Accept == 0) { _Error = IAwkErrorSettings.aerBadToken; }
                         else
                         {
-                            _Error = IAwkErrorSettings.aerNone;
+                            if (_Error != IAwkErrorSettings.aerBadToken) { _Error = IAwkErrorSettings.aerNone; }
                             dXP[i] = e.Value.ToString();
                         }
                         // esCalculable is overwritten for every token, so the last token decides
