@@ -297,6 +297,7 @@ namespace RalvoVex
 			}
 			else
 			{
+				tblControls.Visible = true;
 				tblControls.SuspendLayout();
 				// The table is cleared and rebuilt on every call, so changing Alineacion or
 				// Botones repeatedly does not pile up rows, columns or duplicate buttons.
