@@ -52,7 +52,7 @@ namespace RalvoVex
 				cmdCancelar.ImageOptions.SvgImage = conexion.DameIconoSvg(1033);
 				cmdCerrar.ImageOptions.SvgImage = conexion.DameIconoSvg(1031);
 			}
-			Botones = EBotonMant.EBotonMantAceptar;
+			Botones = EBotonMant.EBotonMantAceptarCancelarCerrar;
 			Redimensiona();
 		}
 
