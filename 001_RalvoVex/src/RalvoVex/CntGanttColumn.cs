@@ -164,18 +164,18 @@ namespace RalvoVex
 		}
 
 		/// <summary>
-		/// Resizable maps directly to FixedWidth, with the same polarity, so it is the opposite of
+		/// Resizable maps to the inverse of FixedWidth, so it has the same value as
 		/// AutoSize. Setting either property changes the other.
 		/// </summary>
 		public bool Resizable
 		{
 			get
 			{
-				return base.OptionsColumn.FixedWidth;
+				return !base.OptionsColumn.FixedWidth;
 			}
 			set
 			{
-				base.OptionsColumn.FixedWidth = value;
+				base.OptionsColumn.FixedWidth = !value;
 			}
 		}
 
