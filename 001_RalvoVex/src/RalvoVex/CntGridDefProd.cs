@@ -118,8 +118,7 @@ namespace RalvoVex
                 for (var i = mColumnas.LowerBound(1); i <= mColumnas.UpperBound(1); i++)
                 {
                     // Every row's formula is parsed, so DameCamposFormula's rule applies to each
-                    // of them: a formula text without "FIELDS" makes Substring receive -1 and
-                    // throw.
+                    // of them: a formula text without "FIELDS" yields an empty collection.
                     var tmpCampos = DameCamposFormula(mColumnas[i, (int)mNumColumna.Formula]);
                     mColCamposDep.Add(tmpCampos, mPrefijoCampo + mColumnas[i, (int)mNumColumna.Campo]);
                 }
@@ -337,7 +336,7 @@ namespace RalvoVex
                 }
                 else
                 {
-                    fila = array.Find(1, 0, tempAux);
+                    fila = array.Find(array.LowerBound(1), 0, tempAux);
                     tempAux2 = DameValorDefecto(tempAux, (string)array[fila, (int)mNumColumna.Formula], array);
                     PonValorPorDefecto(array, fila, tempAux2);
                     // Removal is by key, so the pending collection must have been filled with
@@ -489,7 +488,7 @@ namespace RalvoVex
             try
             {
                 // Negative row handles are not data rows, so no editor is swapped for them.
-                if (e.RowHandle<0 || e.RowHandle> mNumColumnas)
+                if (e.RowHandle<0 || e.RowHandle >= gridView.RowCount)
                 {
                     return;
                 }
@@ -526,7 +525,8 @@ namespace RalvoVex
         {
             foreach (string aCampo in colOrigen)
             {
-                colDestino.Add(aCampo);
+                if (!colDestino.ContainsKey(mPrefijoCampo + aCampo))
+                    colDestino.Add(aCampo, mPrefijoCampo + aCampo);
             }
         }
 
@@ -571,7 +571,7 @@ namespace RalvoVex
 
                 if (StringCompareExtensions.IsLike(aux1, "DEFAULT.*"))
                 {
-                    string aux2 = aux1.Substring(10, aux1.Length - 10);
+                    string aux2 = aux1.Substring(8, aux1.Length - 8);
                     // Only the bracketed form is replaced, so a reference written without brackets
                     // stays in the script as is.
                     aFormula = aFormula.Replace("[" + aux1 + "]", "['" + aux2 + "']");
@@ -702,8 +702,12 @@ namespace RalvoVex
                 // The next level replaces the current one, while CamposDep keeps collecting every
                 // level.
                 campos = new VB6Collection<string>();
-                IncorporaCampoDependiente(CamposTemp, campos);
-                IncorporaCampoDependiente(CamposTemp, CamposDep);
+                foreach (string aCampo in CamposTemp)
+                {
+                    if (!CamposDep.ContainsKey(mPrefijoCampo + aCampo))
+                        campos.Add(aCampo, mPrefijoCampo + aCampo);
+                }
+                IncorporaCampoDependiente(campos, CamposDep);
             }
 
             return CamposDep;
@@ -715,8 +719,10 @@ namespace RalvoVex
             var tempStr = aFormula.ToString();
             // Parsing starts at the first "FIELDS". Every "[" after it must have a matching "]"
             // later on.
-            tempStr = tempStr.Substring(tempStr.IndexOf("FIELDS"));
             var tempCol = new VB6Collection<string>();
+            if (tempStr.IndexOf("FIELDS") < 0)
+                return tempCol;
+            tempStr = tempStr.Substring(tempStr.IndexOf("FIELDS"));
 
             while (tempStr.IndexOf("[") > -1)
             {
@@ -1286,7 +1292,7 @@ namespace RalvoVex
                     var tipo = (int)mColumnas[row, (int)mNumColumna.TipoCampo];
                     if (mColumnas[row, (int)mNumColumna.Valor].IsBlank())
                     {
-                        tempAux2 += "NULL, ";
+                        tempAux2 += "NULL,";
                     }
                     else
                     {
