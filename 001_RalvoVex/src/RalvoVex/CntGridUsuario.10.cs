@@ -168,7 +168,7 @@ namespace RalvoVex
 		/// </summary>
 		void OnFocusedRowChanging(object x, DevExpress.XtraGrid.Views.Base.FocusedRowChangingEventArgs y)
 		{
-			this.gridView.UnselectRow(y.FocusedRowHandle);
+			this.gridView.UnselectRow(y.PrevFocusedRowHandle);
 		}
     }
 }
