@@ -213,7 +213,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 				return;
 			}
 			CreateDefaultMenuTools();
-			if (!string.IsNullOrEmpty(MenuColeccion) && rowPosition != -2147483647)
+			if (!string.IsNullOrEmpty(MenuColeccion) && rowPosition >= 0)
 			{
 				// The key is read from the last column of Array for this row. When MenuColeccion
 				// yields an object, that object's menu replaces the grid menu entirely.
