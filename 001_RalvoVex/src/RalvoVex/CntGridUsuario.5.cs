@@ -68,7 +68,7 @@ namespace RalvoVex
                         continue;
                     }
 
-                    if ((campoq.Nombre.IndexOf("@.") > -1) && (campoq.Nombre.IndexOf("[") > -1) && (campoq.Nombre.IndexOf("@.") + 1 == campoq.Nombre.IndexOf("[")))//campos personalizados con atributos personzalizados de los tipos tree
+                    if ((campoq.Nombre.IndexOf("@.") > -1) && (campoq.Nombre.IndexOf("[") > -1) && (campoq.Nombre.IndexOf("@.") + 2 == campoq.Nombre.IndexOf("[")))//campos personalizados con atributos personzalizados de los tipos tree
                     {
                         // For tree attributes named like "x@.[attr]", only the bracketed part from
                         // "[" onwards is kept as the sort field.
@@ -112,9 +112,10 @@ namespace RalvoVex
                 return "";
             }
 
-            // Removes every "__ ORDER BY" marker, ignoring case, so a single-field pOrdenMultiple
-            // whose SQL contains a comma does not end up with two ORDER BY keywords.
-            orden = orden.Replace("__ ORDER BY", "", StringComparison.OrdinalIgnoreCase).Trim();//cuidado para cuando el ordenmultiple es solo de un campo con ',' en el sql 
+            // Removes every "__ ORDER BY" marker and any "ORDER BY" keyword, ignoring case, so a
+            // single-field pOrdenMultiple whose SQL contains a comma, or the prefix added above for
+            // clicked columns, does not end up with two ORDER BY keywords.
+            orden = orden.Replace("__ ORDER BY", "", StringComparison.OrdinalIgnoreCase).Replace("ORDER BY", "", StringComparison.OrdinalIgnoreCase).Trim();//cuidado para cuando el ordenmultiple es solo de un campo con ',' en el sql 
 
             //si no tiene incluidas todas las ',' suponemos que es una fórmula (porque si es más de un campo estaría todo separado por ',' do ordenamiento )
 
@@ -151,7 +152,7 @@ namespace RalvoVex
 
                 if (ss.EndsWith("desc", StringComparison.OrdinalIgnoreCase))
                 {
-                    ss = ss.Substring(0, ss.Length - 3).Trim();
+                    ss = ss.Substring(0, ss.Length - 4).Trim();
                 }
 
                 if (ss.EndsWith("asc", StringComparison.OrdinalIgnoreCase))
@@ -202,7 +203,7 @@ namespace RalvoVex
                     if (ColIndex(ss) != -1)
                     {
                         //cachea las ordenaciones de las columnas, para el dataview posterior , sino al hacer el DataView.Sort del pArray, se peta porque no reconoce las columnas 
-                        orderSortInfo.Add(new DevExpress.XtraGrid.Columns.GridColumnSortInfo((DevExpress.XtraGrid.Columns.GridColumn)Campo(ss), drc ? DevExpress.Data.ColumnSortOrder.Ascending : DevExpress.Data.ColumnSortOrder.Descending));
+                        orderSortInfo.Add(new DevExpress.XtraGrid.Columns.GridColumnSortInfo((DevExpress.XtraGrid.Columns.GridColumn)Campo(ss), drc ? DevExpress.Data.ColumnSortOrder.Descending : DevExpress.Data.ColumnSortOrder.Ascending));
                     }
                 }
 
@@ -241,7 +242,7 @@ namespace RalvoVex
             }
             else if (orden.ToLower().EndsWith("asc"))
             {
-                ordencampo = orden.Substring(0, orden.Length - 5).Trim();
+                ordencampo = orden.Substring(0, orden.Length - 3).Trim();
                 drc = false;
             }
             else
