@@ -466,7 +466,7 @@ namespace RalvoVex
 						if (!string.IsNullOrEmpty(this.pCampoFiltro))
 						{
                             DraviVex.Valor tFieldValue = this.GetValue(this.pCampoFiltro);
-                            string sKey = (tFieldValue.IsBlank() ? this.pFiltros.First().Value.TipoObjeto : (string)tFieldValue);
+                            string sKey = (tFieldValue.IsBlank() ? this.pFiltros.First().Key : (string)tFieldValue);
                             string sColl = this.pFiltros[sKey].Coleccion;
                             TorvoDex.IItem tEdit = (TorvoDex.IItem)this.pObj.DameObjeto(sColl, aou.atu.ZC(), new DraviVex.Valor[] { tBookmark }, false, false, false);
 							tEdit.Padre = this.pColeccion;
@@ -734,6 +734,7 @@ namespace RalvoVex
 										tEditor.Text = tFirstLetter; // lo asignamos al textedit 
 										tEditor.SelectionStart = tEditor.Text.Length;
 										tEditor.SelectionLength = 0;
+										y.Handled = true; // Le paso el control al editor.
 									}
 								}
 							}
