@@ -84,11 +84,11 @@ namespace RalvoVex
                 if (campo.CampoHora == true)
                 {
                     // Hour fields get a DateTime mask built from Formato, with every "d" turned
-                    // into "H" and every "m" into "M". For example, "dd:mm" becomes "HH:MM".
+                    // into "H" and "m" kept as minutes. For example, "dd:mm" becomes "HH:mm".
                     editor.Properties.MaskSettings.Configure<MaskSettings.DateTime>(setting =>
                     {
                         setting.PromptChar = ' ';
-                        setting.MaskExpression = campo.Formato.Replace("d", "H").Replace("m", "M");
+                        setting.MaskExpression = campo.Formato.Replace("d", "H");
                     });
                 }
                 editor.SelectionStart = 0;
