@@ -508,9 +508,13 @@ namespace RalvoVex
 				{
 					_appearancePrintForeColor = svgColor.Value;
 				}
-				// Unlike the other palette lookups this one is not null-checked, so a palette that
-				// lacks this colour throws here and the control cannot be constructed.
-				_appearancePrintFooterForeColor = svgPalette.GetSvgColor(aou.atu.CQ(), aou.atu.c()).Value;
+				// Like the other palette lookups, a palette that lacks this colour leaves the
+				// cached value at its default.
+				svgColor = svgPalette.GetSvgColor(aou.atu.CQ(), aou.atu.c());
+				if (svgColor != null)
+				{
+					_appearancePrintFooterForeColor = svgColor.Value;
+				}
 				svgColor = svgPalette.GetSvgColor(aou.atu.wg(), aou.atu.c());
 				if (svgColor != null)
 				{
