@@ -504,6 +504,8 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
                         {
                             string granual = vr[CDB_PERM_SEGURIDAD].ToString();
                             barManager.BeginUpdate();
+                            try
+                            {
                             // Administrators see every button; other users do not see buttons
                             // whose security value matches the restricted marker.
                             if (pCn.Sesion.EsAdmonUser || (!pCn.Sesion.EsAdmonUser && granual != ACV_MENU_PROC_18))
@@ -527,7 +529,11 @@ public partial class CntMenuFormulario : BaseBotoneraMenu, ICntMenuFormulario {
                                 b_ = barMenuBotonera; base.BarActual = barMenuBotonera;
                                 AmpliaMenu(vr);
                             }
-                            barManager.EndUpdate();
+                            }
+                            finally
+                            {
+                                barManager.EndUpdate();
+                            }
                         }
                     }
                     if (aRes)
