@@ -135,14 +135,14 @@ namespace RalvoVex
 
 		/// <summary>
 		/// Docking is held back while the designer-generated code is loading, then applied once
-		/// here if the panel ends with a single child.
+		/// here if ResizeInterior is on and the panel ends with a single child.
 		/// </summary>
 		public override void EndInit()
 		{
 			base.EndInit();
 			pInicializando = false;
 
-			if (Controls.Count == 1)
+			if (ResizeInterior && Controls.Count == 1)
 				AdjustTamañoInteriorControl(Controls[0]);
 		}
 
