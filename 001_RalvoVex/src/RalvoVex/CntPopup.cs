@@ -35,10 +35,13 @@ namespace RalvoVex
 		}
 
 		/// <summary>
-		/// This constructor does not call InitializeCntPopups, so HTML text, caption alignment and
-		/// the Clicked/ButtonClicked forwarding are not set up for instances built with it.
+		/// This constructor also calls InitializeCntPopups, so HTML text, caption alignment and
+		/// the Clicked/ButtonClicked forwarding are set up for instances built with it.
 		/// </summary>
-		public CntPopup(IContainer container) : base(container) { }
+		public CntPopup(IContainer container) : base(container)
+		{
+			InitializeCntPopups();
+		}
 
 		/// <summary>
 		/// Each call adds another button; the field keeps only the most recently added one.
@@ -133,14 +136,12 @@ namespace RalvoVex
 		public CntAlertPainter(AlertFormCore form) : base(form) { }
 
 		/// <summary>
-		/// The colour is filled after the base content has been drawn, 2px inside the client edge,
-		/// so it paints over whatever the base drew inside that border. A default (empty) Color
+		/// The colour is filled before the base content is drawn, 2px inside the client edge,
+		/// so the base content is drawn on top of it. A default (empty) Color
 		/// gives a transparent brush, so nothing visible is drawn.
 		/// </summary>
 		protected override void DrawContent(GraphicsCache graphicsCache, Skin skin)
 		{
-			base.DrawContent(graphicsCache, skin);
-
 			var alertInfo = Owner.Info as CntAlertInfo;
 			if (alertInfo != null)
 			{
@@ -152,6 +153,8 @@ namespace RalvoVex
 					graphicsCache.Graphics.FillRectangle(brush, r);
 				}
 			}
+
+			base.DrawContent(graphicsCache, skin);
 		}
 
 	}
