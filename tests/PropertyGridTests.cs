@@ -56,5 +56,21 @@ namespace Tests
 
             Assert.Equal(new[] { "Abierto", "Terminado" }, fila.Constraints.Keys);
         }
+
+        // A row whose ReadOnly was never set reads as editable; writing MaskedText while the
+        // value matches no constraint, or while the row holds no value, renames nothing.
+        [Fact]
+        public void UnsetReadOnlyAndUnmatchedMaskedText_LeaveTheRowAsItIs()
+        {
+            var fila = new CntPropertyGridItemEdOption("Estado", 3);
+            fila.Constraints.Add("Abierto", 1);
+
+            Assert.False(fila.ReadOnly);
+            fila.MaskedText = "Terminado";
+            fila.Value = null;
+            fila.MaskedText = "Terminado";
+
+            Assert.Equal(new[] { "Abierto" }, fila.Constraints.Keys);
+        }
     }
 }

@@ -187,6 +187,7 @@ namespace RalvoVex {
             LookAndFeel.UseDefaultLookAndFeel = false;
             LayoutStyle = LayoutViewStyle.SingleRecordView;
             SuspendLayout();
+            ResumeLayout(false);
         }
         #endregion
 
@@ -484,9 +485,8 @@ namespace RalvoVex {
         }
         public bool ReadOnly {
             get {
-                // Reading this throws when ReadOnly has never been set, because .Value on an empty
-                // nullable fails.
-                return this.Properties.ReadOnly.Value;
+                // A ReadOnly that has never been set reads as false.
+                return this.Properties.ReadOnly.GetValueOrDefault();
             }
             set {
                 this.Properties.ReadOnly = value;
@@ -661,12 +661,12 @@ namespace RalvoVex {
                 return new Valor(this.Properties.Value);
             }
             set {
-                this.Properties.Value = value.ToObject();
+                this.Properties.Value = value?.ToObject();
             }
         }
         public bool ReadOnly {
             get {
-                return this.Properties.ReadOnly.Value;
+                return this.Properties.ReadOnly.GetValueOrDefault();
             }
             set {
                 this.Properties.ReadOnly = value;
@@ -702,10 +702,12 @@ namespace RalvoVex {
             get {
                 if (this.Constraints.Count > 0) {
                     int x;
-                    if (int.TryParse(this.Properties.Value.ToString(), out x)) {
-                        // Throws when no constraint has that Data, since FirstOrDefault then
-                        // returns null.
-                        return (Constraints.FirstOrDefault(c => c.Data == x).Caption);
+                    if (int.TryParse(this.Properties.Value?.ToString(), out x)) {
+                        // When no constraint has that Data, the default text below is returned.
+                        var match = Constraints.FirstOrDefault(c => c.Data == x);
+                        if (match != null) {
+                            return (match.Caption);
+                        }
                     }
                 }
                 return (aou.atu.c());
@@ -715,8 +717,11 @@ namespace RalvoVex {
             set {//valor debe ser un ID!
                 if (Constraints.Count > 0) {
                     int x;
-                    if (int.TryParse(Properties.Value.ToString(), out x)) {
-                        Constraints.FirstOrDefault(c => c.Data == x).Caption = value;
+                    if (int.TryParse(Properties.Value?.ToString(), out x)) {
+                        var match = Constraints.FirstOrDefault(c => c.Data == x);
+                        if (match != null) {
+                            match.Caption = value;
+                        }
                     }
                 }
             }
