@@ -72,5 +72,20 @@ namespace Tests
 
             Assert.Equal(new[] { "Abierto" }, fila.Constraints.Keys);
         }
+
+        // Writing a constraint through the indexer with a Data value replaces the entry that
+        // reading with the same Data finds.
+        [Fact]
+        public void ConstraintIndexer_WritesTheEntryItReadsByData()
+        {
+            var fila = new CntPropertyGridItemEdOption("Estado", 2);
+            fila.Constraints.Add("Abierto", 1);
+            fila.Constraints.Add("Cerrado", 2);
+
+            fila.Constraints[2] = new CntPropertyGridItemConstraint("Terminado", 2);
+
+            Assert.Equal("Terminado", fila.Constraints[2].Caption);
+            Assert.Equal(new[] { "Abierto", "Terminado" }, fila.Constraints.Keys);
+        }
     }
 }

@@ -17,10 +17,14 @@ namespace RalvoVex
 		}
 		public IPropertyGridItemConstraint this[Valor keyOrIndex]
 		{
-			// Reading looks up by Data and returns null when nothing matches, but writing treats
-			// the same argument as a list position.
+			// Reading looks up by Data and returns null when nothing matches; writing replaces the
+			// entry with that Data, or else treats the argument as a list position.
 			get => collection.FirstOrDefault(c => c.Data == keyOrIndex);
-			set => collection[(int)(keyOrIndex)] = (CntPropertyGridItemConstraint)value;
+			set
+			{
+				int i = collection.FindIndex(c => c.Data == keyOrIndex);
+				collection[i >= 0 ? i : (int)(keyOrIndex)] = (CntPropertyGridItemConstraint)value;
+			}
 		}
 
 		public void Add(string constraint, int data = 0)
