@@ -26,9 +26,11 @@ namespace RalvoVex
 
         private void RiColor_ColorChanged(object sender, EventArgs e)
         {
-            // This assumes the event args are ChangingEventArgs holding a Color; any other args
-            // would throw.
-            pLastColor = (Color)(((e as ChangingEventArgs).NewValue));
+            // ChangingEventArgs supply the new Color; otherwise the colour is read from the editor.
+            if (e is ChangingEventArgs args)
+                pLastColor = (Color)args.NewValue;
+            else if (sender is DevExpress.XtraEditors.BaseEdit edit && edit.EditValue is Color color)
+                pLastColor = color;
         }
         public Color Color { get => pLastColor; }       
     }    
