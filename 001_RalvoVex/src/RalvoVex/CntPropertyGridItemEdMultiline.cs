@@ -4,7 +4,7 @@ namespace RalvoVex
 {
 	public class CntPropertyGridItemEdMultiline : CntPropertyGridItemEd
 	{
-		protected RepositoryItemTextEdit riTextEdit = new RepositoryItemTextEdit();
+		protected RepositoryItemTextEdit riTextEdit = new RepositoryItemMemoEdit();
 
 		public CntPropertyGridItemEdMultiline(string title, DraviVex.Valor value) : base(title, value)
 		{
