@@ -40,6 +40,24 @@ namespace Tests
             }
         }
 
+        // With no code the procedure list is empty; new code given by AddCode replaces the
+        // procedures of the code that was loaded before it.
+        [Fact]
+        public void Procedures_EmptyWithoutCode_AndFollowTheNewCode()
+        {
+            using (var script = new CntScriptControl())
+            {
+                Assert.Equal(0, script.Procedures.Count);
+
+                script.AddCode(Codigo);
+                Assert.True(script.Procedures.ContainsKey("Suma"));
+
+                script.AddCode("public class Resto { public int Resta(int a, int b) { return a - b; } }");
+                Assert.True(script.Procedures.ContainsKey("Resta"));
+                Assert.False(script.Procedures.ContainsKey("Suma"));
+            }
+        }
+
         // GenerarEnsamblado (how the DDA screens are compiled): good code gives a loaded assembly
         // whose class runs; code with errors gives none, and the compiler's errors.
         [Fact]

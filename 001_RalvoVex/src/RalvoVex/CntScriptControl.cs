@@ -108,10 +108,10 @@ namespace RalvoVex
         {
             get 
             {
-                if (pCode == null)
+                if (pCode == null && !string.IsNullOrEmpty(this.codigo))
                     CompilarCodigo(true);
 
-                if (this.asmref == null)
+                if (this.asmref == null && this.pCode != null)
                     this.asmref = CargarEnsamblado();
                 return (this.pProcedures);
             }
@@ -125,6 +125,14 @@ namespace RalvoVex
         public void AddCode(string code)
         {
             this.codigo = code;
+
+            if (this.asmref != null)
+            {
+                if (this.asmref.Target != null)
+                    ((ScriptAssemblyLoadContext)this.asmref.Target).Unload();
+                this.asmref = null;
+                this.pProcedures.Clear();
+            }
 
             if (string.IsNullOrEmpty(code))
                 return;
