@@ -145,8 +145,7 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// Lets groups set their tooltips through the panel's own controller instead of
-        /// toolTipController1.
+        /// Lets groups set their tooltips through the panel's own controller.
         /// </summary>
         internal DevExpress.Utils.ToolTipController GetToolTipController()
         {
@@ -166,6 +165,7 @@ namespace RalvoVex
         {
             this.components = new Container();
             this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
+            this.ToolTipController = this.toolTipController1;
         }
     }
 }
