@@ -90,8 +90,10 @@ namespace RalvoVex
         public void Add(WelveRia.IBelbeRia Item)
         {
             // The generated key is Count + 1 as text, e.g. with 3 images the new key is "4". After
-            // a removal this can match a key already in the list.
+            // a removal that key may already be in the list, so the next unused number is taken.
             int cc = Count + 1;
+            while (ContainsKey(cc.ToString()))
+                cc++;
 
             dsh.ImageList.ListImages.Add(cc.ToString(), Item);
         }
