@@ -355,9 +355,9 @@ namespace RalvoVex
                     {
                         this.dyq.ForeColor = this.dwb;
                     }
-                    // During initialisation an empty description ends the lookup early. Unless
-                    // free entry outside the list is allowed, the text turns red to flag a code
-                    // with no match.
+                    // During initialisation an empty description ends the lookup early, with the
+                    // text turned red to flag a code with no match, unless free entry outside the
+                    // list is allowed.
                     if (dwr && aq == aou.atu.c())
                     {
                         if (!AgregarFueraDeLista)
@@ -366,7 +366,10 @@ namespace RalvoVex
                             this.dyq.ForeColor = Color.Red;
                         }
                         this.dyq.MaskBox.SetEditValue(null, dvp, true);
-                        return;
+                        if (need_return)
+                        {
+                            return;
+                        }
                     }
                     else if (dvr == null & al)
                     {
@@ -784,7 +787,7 @@ namespace RalvoVex
                                 }
                             }
                         }
-                        newValue = (Valor)int.Parse(ab);
+                        newValue = int.TryParse(ab, out int valorEntero) ? (object)(Valor)valorEntero : DBNull.Value;
                     }
                     break;
                 case ETipoDatoColumnaCombo.Fecha:
