@@ -508,7 +508,7 @@ namespace RalvoVex
                 return;
             }
 
-            if (Agregar && AgregarFueraDeLista && dyq.MaskBox.EditValue != dyq.MaskBox.EditValue)
+            if (Agregar && AgregarFueraDeLista && !object.Equals(dyq.EditValue, dyq.MaskBox.EditText))
             {
                 // dvk stops MaskBox_TextChanged from re-entering while EditText is rewritten
                 // below, and dvj stops Combo_EditValueChanging from running validation for the
@@ -600,6 +600,7 @@ namespace RalvoVex
                             // On cancel, the previous committed value is put back with tracking
                             // off, so the restore is not treated as a user edit.
                             dwt = false;
+                            dvo = dvo_valor;
                             Text = dvo_valor;
                             dwt = true;
                         }
