@@ -357,12 +357,12 @@ namespace RalvoVex
 						string text15 = (flag ? cadenaSqlSelect.CamposSelectSoloAlias[1] : pEsquema.Columns[1].ColumnName);
 						if (text11.Equals(text14, StringComparison.OrdinalIgnoreCase))
 						{
-							text5 = aou.atu.k() + (CActiva == 1 ? aou.atu.zN() : aou.atu.ahN());
+							text5 = aou.atu.k() + (CActiva == 1 ? aou.atu.ahN() : aou.atu.zN());
 						}
 						else if (text11.Equals(text15) && !text15.Equals(text14))
 						{
-							// Sorting by the alias of the second column maps to the opposite
-							// member from the other branches.
+							// Sorting by the second column, by name or by alias, maps to the
+							// opposite member from the first column's branches.
 							text5 = aou.atu.k() + (CActiva == 1 ? aou.atu.ahN() : aou.atu.zN());
 						}
 					}
@@ -387,7 +387,7 @@ namespace RalvoVex
 						text8 = text8 + aou.atu.aa() + text16;
 					}
 				}
-				return $"{aou.atu.cV()}{text7}{text6}{aou.atu.D()}{value}{value2}{text2}{aou.atu.D()}{text3}{aou.atu.D()}{text4}{aou.atu.D()}{text5}";
+				return $"{aou.atu.cV()}{text7}{text6}{aou.atu.D()}{value}{value2}{text2}{aou.atu.D()}{text3}{aou.atu.D()}{text4}{text8}{aou.atu.D()}{text5}";
 			}
 			catch (Exception ex)
 			{
