@@ -845,11 +845,11 @@ namespace RalvoVex
 		{
 			// The border is drawn only when a skin palette was found and BorderStyle is not its
 			// zero value. The rectangle is one pixel smaller so that the right and bottom edges
-			// stay inside the clip.
+			// stay inside the editor.
 			if (hayPaleta && BorderStyle != 0)
 			{
 				Graphics graphics = e.Graphics;
-				Rectangle rect = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+				Rectangle rect = new Rectangle(pictureEdit.ClientRectangle.Location, new Size(pictureEdit.ClientRectangle.Width - 1, pictureEdit.ClientRectangle.Height - 1));
 				graphics.DrawRectangle(new Pen(pColorBorde), rect);
 			}
 		}
@@ -980,7 +980,7 @@ namespace RalvoVex
 			if (hayPaleta)
 			{
 				Graphics graphics = e.Graphics;
-				Rectangle rect = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+				Rectangle rect = new Rectangle(ClientRectangle.Location, new Size(ClientRectangle.Width - 1, ClientRectangle.Height - 1));
 				graphics.DrawRectangle(new Pen(pColorFondo), rect);
 			}
 		}

@@ -428,9 +428,9 @@ namespace RalvoVex
                 {
                     Graphics grafico = e.Graphics;
                     // The rectangle is one pixel smaller in each direction because DrawRectangle
-                    // draws its outline width + 1 by height + 1 pixels. For a 100 by 20 clip, the
+                    // draws its outline width + 1 by height + 1 pixels. For a 100 by 20 control, the
                     // frame covers exactly 0..99 by 0..19.
-                    Rectangle marco = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+                    Rectangle marco = new Rectangle(dyq.ClientRectangle.Location, new Size(dyq.ClientRectangle.Width - 1, dyq.ClientRectangle.Height - 1));
                     grafico.DrawRectangle(new Pen(dwf), marco);
                 }
             }

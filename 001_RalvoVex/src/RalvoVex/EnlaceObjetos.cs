@@ -497,7 +497,7 @@ namespace RalvoVex
         #endregion
         #region PaintsBotonEdit
         /// <summary>
-        /// Draws a one-pixel rectangle in the background colour over the button's clip rectangle to
+        /// Draws a one-pixel rectangle in the background colour around the button's edges to
         /// hide the skin border. Without themes nothing is drawn.
         /// </summary>
         private void BotonPaintControl(object sender, PaintEventArgs e)
@@ -506,7 +506,7 @@ namespace RalvoVex
             if (pTemasPosibles)
             {
                 Graphics graphics = e.Graphics;
-                System.Drawing.Rectangle oidrectangle = new System.Drawing.Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+                System.Drawing.Rectangle oidrectangle = new System.Drawing.Rectangle(((Control)sender).ClientRectangle.Location, new Size(((Control)sender).ClientRectangle.Width - 1, ((Control)sender).ClientRectangle.Height - 1));
                 #region Drawing.BorderRectangle
                 graphics.DrawRectangle(new System.Drawing.Pen(pColorFondo), oidrectangle);
                 #endregion

@@ -58,8 +58,8 @@ namespace RalvoVex
             {
                 System.Drawing.Graphics g = e.Graphics;
                 // One pixel is taken off each dimension so DrawRectangle's right and bottom edges
-                // stay inside the clip area.
-                Rectangle rectangle = new Rectangle(e.ClipRectangle.Location, new Size((e.ClipRectangle.Width - 1), (e.ClipRectangle.Height - 1)));
+                // stay inside the editor.
+                Rectangle rectangle = new Rectangle(txtResultado.ClientRectangle.Location, new Size((txtResultado.ClientRectangle.Width - 1), (txtResultado.ClientRectangle.Height - 1)));
                 g.DrawRectangle(new Pen(pColorBordeNecesario), rectangle);
                 if (Enabled && !ReadOnly)
                 {

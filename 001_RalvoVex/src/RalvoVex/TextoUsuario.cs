@@ -583,8 +583,8 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 		{
 			Graphics graphics = eventArgs.Graphics;
 			// Width and height are reduced by one so the right and bottom edges of the rectangle
-			// fall inside the clip area.
-			Rectangle rect = new Rectangle(eventArgs.ClipRectangle.Location, new Size(eventArgs.ClipRectangle.Width - 1, eventArgs.ClipRectangle.Height - 1));
+			// fall inside the editor.
+			Rectangle rect = new Rectangle(((Control)txt).ClientRectangle.Location, new Size(((Control)txt).ClientRectangle.Width - 1, ((Control)txt).ClientRectangle.Height - 1));
 			graphics.DrawRectangle(new Pen(pColorBordeNecesario), rect);
 			if (Enabled && !ReadOnly)
 			{
