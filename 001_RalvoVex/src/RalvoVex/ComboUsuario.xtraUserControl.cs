@@ -758,9 +758,9 @@ namespace RalvoVex
                     // dvj is set while the editor text and value are being rewritten so that this
                     // rewrite is marked as internal; it is cleared afterwards.
                     dvj = true;
-                    // This branch reads EditValue without a null check; a null value throws and is
-                    // logged by the catch below.
-                    dyq.Text = dyq.EditValue.ToString();
+                    // A null EditValue leaves the visible text empty before the typed value is
+                    // applied.
+                    dyq.Text = dyq.EditValue?.ToString() ?? string.Empty;
 					dyq.EditValue = _strNotInList;
 					_strNotInList = dyq.EditValue.ToString();
 					_pValor = (DraviVex.Valor)dyq.EditValue.ToString();
