@@ -532,7 +532,7 @@ namespace RalvoVex
             this.Controls.Add(this.dyq);
             this.Name = nameof(ComboUsuario);
             this.Size = new Size(291, 26);
-            this.Resize += new EventHandler(this.AhoraGridCombo_Resize);
+            base.Resize += new EventHandler(this.AhoraGridCombo_Resize);
             this.Disposed += new EventHandler(this.cboCombo_Disposed);
             ((ISupportInitialize)(this.dyq.Properties)).EndInit();
             ((ISupportInitialize)(this.dyr)).EndInit();

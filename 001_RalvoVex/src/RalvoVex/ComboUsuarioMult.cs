@@ -63,6 +63,13 @@ namespace RalvoVex
 		}
 		private void SuscribeEventos(ComboUsuario combo)
 		{
+			combo.AfterUpdate -= Combo_AfterUpdate;
+			combo.NotInList -= Combo_NotInList;
+			combo.BeforeUpdate -= Combo_BeforeUpdate;
+			combo.MuestraObjeto -= Combo_MuestraObjeto;
+			combo.CaptionClick -= Combo_CaptionClick;
+			combo.Click -= new EventHandler(Combo_Click);
+			combo.DoubleClick -= new EventHandler(Combo_DoubleClick);
 			combo.AfterUpdate += Combo_AfterUpdate;
 			combo.NotInList += Combo_NotInList;
 			combo.BeforeUpdate += Combo_BeforeUpdate;
@@ -303,9 +310,9 @@ namespace RalvoVex
 				case ETipoDatoColumnaCombo.Simple:
 				case ETipoDatoColumnaCombo.Doble:
 				case ETipoDatoColumnaCombo.Moneda:
-					return double.Parse(texto).ToString().Replace(aou.atu.ad(), aou.atu.M());
+					return string.IsNullOrEmpty(texto) ? string.Empty : double.Parse(texto).ToString().Replace(aou.atu.ad(), aou.atu.M());
 				case ETipoDatoColumnaCombo.Fecha:
-					return DateTime.Parse(texto).ToString(aou.atu.hk());
+					return string.IsNullOrEmpty(texto) ? string.Empty : DateTime.Parse(texto).ToString(aou.atu.hk());
 				case ETipoDatoColumnaCombo.Boolean:
 					return texto;
 				case ETipoDatoColumnaCombo.Texto:
@@ -407,6 +414,7 @@ namespace RalvoVex
 		}
 		private void comboUsuarioMult_Resize(object sender, EventArgs e)
 		{
+			ColocaCombos();
 			Resize?.Invoke(this, e);
 		}
 		private void ColocaCombos()
@@ -1096,7 +1104,7 @@ namespace RalvoVex
 			AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			AutoScaleMode = AutoScaleMode.Dpi;
 			Name = aou.atu.agV();
-			Resize += new EventHandler(comboUsuarioMult_Resize);
+			base.Resize += new EventHandler(comboUsuarioMult_Resize);
 			ResumeLayout(false);
 		}
 		void IComboUsuarioMult.PerformLayout()

@@ -1153,7 +1153,7 @@ namespace RalvoVex
             this.Controls.Add(this.barDockControlTop);
             this.Name = "TextoRtf";
             this.Size = new System.Drawing.Size(347, 248);
-            this.Resize += new System.EventHandler(this.TextoUsuario_Resize);
+            ((Control)this).Resize += new System.EventHandler(this.TextoUsuario_Resize);
             this.Controls.SetChildIndex(this.barDockControlTop, 0);
             this.Controls.SetChildIndex(this.barDockControlBottom, 0);
             this.Controls.SetChildIndex(this.barDockControlRight, 0);
