@@ -234,23 +234,23 @@ namespace RalvoVex
             }
             set
             {
-                // Each test compares the whole value with one constant. Options are only switched
+                // Each test checks whether the value contains one constant. Options are only switched
                 // on here, so a later Flags value keeps earlier ones. ShowPrinter also reads this
                 // value.
                 myFlags = value;
-                if (myFlags == FileOpenConstants.cdlCCFullOpen)
+                if ((myFlags & FileOpenConstants.cdlCCFullOpen) == FileOpenConstants.cdlCCFullOpen)
                 {
                     colorDialog1.FullOpen = true;
                 }
-                if (myFlags == FileOpenConstants.cdlOFNAllowMultiselect)
+                if ((myFlags & FileOpenConstants.cdlOFNAllowMultiselect) == FileOpenConstants.cdlOFNAllowMultiselect)
                 {
                     openFileDialog1.Multiselect = true;
                 }
-                if (myFlags == FileOpenConstants.cdlOFNFileMustExist)
+                if ((myFlags & FileOpenConstants.cdlOFNFileMustExist) == FileOpenConstants.cdlOFNFileMustExist)
                 {
                     openFileDialog1.CheckFileExists = true;
                 }
-                if (myFlags == FileOpenConstants.cdlOFNHideReadOnly)
+                if ((myFlags & FileOpenConstants.cdlOFNHideReadOnly) == FileOpenConstants.cdlOFNHideReadOnly)
                 {
                     // False hides the read-only check box in the open dialog.
                     openFileDialog1.ShowReadOnly = false;
@@ -336,7 +336,7 @@ namespace RalvoVex
         {
             get
             {
-                if (printDialog1.PrinterSettings.LandscapeAngle > 0)
+                if (printDialog1.PrinterSettings.DefaultPageSettings.Landscape)
                 {
                     return EPrinterOrientationConstants.cdlLandscape;
                 }
@@ -548,9 +548,9 @@ namespace RalvoVex
         public void ShowPrinter()
         {
 
-            // Page setup comes first only when Flags equals cdlPDPrintSetup; the print dialog
+            // Page setup comes first only when Flags contains cdlPDPrintSetup; the print dialog
             // always follows, even after page setup is cancelled without CancelError.
-            if (myFlags == FileOpenConstants.cdlPDPrintSetup)
+            if ((myFlags & FileOpenConstants.cdlPDPrintSetup) == FileOpenConstants.cdlPDPrintSetup)
             {
                 // Hands over the print dialog's settings so page-setup changes carry into the
                 // print dialog.
