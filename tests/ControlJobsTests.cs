@@ -56,6 +56,18 @@ namespace Tests
             }
         }
 
+        // A condition's brackets are dropped pair by pair; a lone bracket left in a quoted value
+        // ends that, and the %fin% marker is still cut off.
+        [Fact]
+        public void ParseCondicion_DropsBracketPairsAndStopsAtALoneBracket()
+        {
+            string resultado = null;
+            var tarea = System.Threading.Tasks.Task.Run(() => resultado = ConexionOcx.ParseCondicion(null, "[Tabla].[Campo] = ']' %fin%"));
+
+            Assert.True(tarea.Wait(TimeSpan.FromSeconds(10)), "ParseCondicion did not end");
+            Assert.Equal("Tabla.Campo = ']' ", resultado);
+        }
+
         private static IEnumerable<DateTime> Dias(SelectionRange rango) =>
             Enumerable.Range(0, (rango.End.Date - rango.Start.Date).Days + 1).Select(i => rango.Start.Date.AddDays(i));
     }

@@ -162,7 +162,7 @@ namespace RalvoVex
                             {
                                 con2 = "'" + LorlaRo.CUtil.SqlString(objEscrito2) + "'";
                             }
-                            else if (decimal.TryParse(objEscrito2, NumberStyles.Number, CultureInfo.InvariantCulture, out _))
+                            else if (decimal.TryParse(objEscrito2, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out _))
                             {
                                 con2 = objEscrito2.ToString();
                             }
@@ -211,16 +211,20 @@ namespace RalvoVex
                     }
                 }
                 // Replace swaps every occurrence of the same placeholder, so a repeated name is
-                // resolved once. If the value itself contains a brace, the loop would keep going
-                // over it.
+                // resolved once. A lone brace, in the condition or in a value, ends the loop at the
+                // first pass that changes nothing, leaving any later placeholder as it is.
+                string previo = muestrario;
                 muestrario = muestrario.Replace("{" + con + "}", con2);
+                if (muestrario == previo) { break; }
             }
 
             // Same first-pair scheme as the braces: "[Tabla].[Campo]" becomes "Tabla.Campo", one
             // pair per pass.
             while (muestrario.Split(new[] { '[', ']' }).Length > 1)
             {
+                string previoCorchete = muestrario;
                 muestrario = muestrario.Replace("[" + muestrario.Split(new[] { '[', ']' })[1] + "]", muestrario.Split(new[] { '[', ']' })[1]);
+                if (muestrario == previoCorchete) { break; }
             }
 
             // Length must be at least 5 before the last five characters are read, or Substring
