@@ -2209,16 +2209,16 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// Reads names from fixed 676-byte blocks: 260 bytes starting at offset 76 of each block,
+        /// Reads names from fixed 332-byte blocks: 260 bytes starting at offset 76 of each block,
         /// with trailing NUL characters removed. Example: the second block's name starts at byte
-        /// 752. Blank names are skipped, so indices can drift out of step with the contents array
+        /// 408. Blank names are skipped, so indices can drift out of step with the contents array
         /// when one is blank.
         /// </summary>
         private string[] ObtenNombresFicheros(MemoryStream contents)
         {
             byte[] datos = contents.ToArray();
             List<string> nombres = new List<string>();
-            for (int i = 0; i < datos.Length; i += 676)
+            for (int i = 0; i + 76 + 260 <= datos.Length; i += 332)
             {
                 string nombre = Encoding.Default.GetString(datos, i + 76, 260).TrimEnd('\0');
                 if (!string.IsNullOrWhiteSpace(nombre))
