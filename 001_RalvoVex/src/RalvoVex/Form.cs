@@ -1584,10 +1584,11 @@ namespace RalvoVex
                     {
                         control = (System.Windows.Forms.Control)(this.FindControl(TablaSeguridadControlesElemento[ResourceStrings.FY()].ToString()));
                         string tipoControlCad = TablaSeguridadControlesElemento[ResourceStrings.Fy()].ToString();
-                        // A row with no type name is skipped entirely. The control found for it is
-                        // kept for the following rows.
+                        // A row with no type name is skipped entirely. The control is looked up
+                        // again for the following rows.
                         if (String.IsNullOrEmpty(tipoControlCad))
                         {
+                            control = null;
                             continue;
                         }
                         if (control != null)
