@@ -140,17 +140,22 @@ public class FrmCambiaCrystalDB : Form, IFrmCambiaCrystalDB
 
                 ICRApplication cr = DraviVex.GalmeTix.Current.GetService<ICRApplication>();
 
-                foreach (var f in ficheros)
+                try
                 {
-                    // Each report is opened and changed in turn, so an exception on one file stops
-                    // the loop and leaves the earlier files already changed and the later ones
-                    // untouched.
-                    cr.OpenReport(f, ECRenvironment.eCRNoEnviroment).CambiarOrigenBD();
+                    foreach (var f in ficheros)
+                    {
+                        // Each report is opened and changed in turn, so an exception on one file stops
+                        // the loop and leaves the earlier files already changed and the later ones
+                        // untouched.
+                        cr.OpenReport(f, ECRenvironment.eCRNoEnviroment).CambiarOrigenBD();
+                    }
                 }
-
-                // Hidden here only on the success path; when an exception is thrown the dialog is
-                // left open.
-                w.Hide();
+                finally
+                {
+                    // Hidden and released whether or not an exception is thrown.
+                    w.Hide();
+                    w.Dispose();
+                }
 
                 if (ficheros.Length == 1)
                     cad = ebw.Traducir(0, "Se va a actualizar el origen de datos de este informe");
