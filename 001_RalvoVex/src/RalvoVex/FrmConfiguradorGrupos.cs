@@ -502,13 +502,13 @@ namespace RalvoVex
 					if (vi == 0)
 					{
 						cInteger = (int)Renravia.DameValorCampo("SELECT MAX(Division) FROM TSistPropGrpUsr WHERE Id_PadreForm=? AND Id_Hijo=? AND Id_Control=?", new Valor[] { m_idPadre, m_idHijo, m_control.Name }, null);
-						cSql = "INSERT INTO TSistPropGrpUsr (Division,Id_Grupo,Integer_) " + "VALUES (?,?,?)";
-						aparametros = new Valor[] { cInteger, pIdGrupo, CUtil.VGetNumber(GridProp.Categories[0].Childs[0].Value) };
+						cSql = "INSERT INTO TSistPropGrpUsr (Division,Id_PadreForm,Id_Hijo,Id_Control,Id_Grupo,Integer_) " + "VALUES (?,?,?,?,?,?)";
+						aparametros = new Valor[] { cInteger, m_idPadre, m_idHijo, m_control.Name, pIdGrupo, CUtil.VGetNumber(GridProp.Categories[0].Childs[0].Value) };
 					}
 					else
 					{
 						cSql = "UPDATE TSistPropGrpUsr " + "SET Integer_=? " + "WHERE Id_Grupo=? " + "AND Id_PadreForm=? " + "AND Id_Hijo=? " + "AND Id_Control=?";
-						aparametros = new Valor[] { CUtil.VGetNumber(GridProp.Categories[1].Childs[1].Value), pIdGrupo, m_idPadre, m_idHijo, m_control.Name };
+						aparametros = new Valor[] { CUtil.VGetNumber(GridProp.Categories[0].Childs[0].Value), pIdGrupo, m_idPadre, m_idHijo, m_control.Name };
 					}
 					if (Renravia.ExecuteSql(cSql, aparametros, out cMsgErr))
 					{
@@ -542,9 +542,16 @@ namespace RalvoVex
 				}
 
 				cSql = Strings.Left(cSql, Strings.Len(cSql) - 2);
-				cSql = "UPDATE TSistPropGrpUsr SET " + cSql + " WHERE Id_PadreForm=" + CUtil.SqlString(m_idPadre, true) + " AND Id_Hijo=" + CUtil.SqlString(m_idHijo, true) + " AND Id_Control=" + m_control.Name;
+				cSql = "UPDATE TSistPropGrpUsr SET " + cSql + " WHERE Id_PadreForm=" + CUtil.SqlString(m_idPadre, true) + " AND Id_Hijo=" + CUtil.SqlString(m_idHijo, true) + " AND Id_Control=" + CUtil.SqlString(m_control.Name, true);
 
-				cResult = true;
+				if (Renravia.ExecuteSql(cSql, Array.Empty<Valor>(), out cMsgErr))
+				{
+					cResult = true;
+				}
+				else
+				{
+					Interaction.MsgBox(cMsgErr, VbMsgBoxStyle.vbCritical, "Error", null);
+				}
 			}
 			catch (Exception)
 			{
@@ -631,8 +638,7 @@ namespace RalvoVex
                     cAplicar = true;
 
                     // Condicion names a boolean property on the control. A row is shown only if
-                    // reading it raises no error. The value read is then replaced by the error
-                    // check, so any successful read leaves the row shown.
+                    // reading it raises no error and the value read is true.
                     if (!CUtil.IsBlank(vRsPropiedades.Campos["Condicion"].Value))
                     {
                         try
@@ -650,10 +656,6 @@ namespace RalvoVex
                             {
                                 Information.Err().Clear();
                                 cAplicar = false;
-                            }
-                            else
-                            {
-                                cAplicar = true;
                             }
                         }
                         catch (Exception ex)
