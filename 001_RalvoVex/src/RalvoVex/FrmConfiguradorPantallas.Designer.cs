@@ -550,7 +550,14 @@ namespace RalvoVex
             try
             {
                 iXArrayDB = GalmeTix.Current.GetScopedService<IXArrayDB>();
-                iXArrayDB = _gridFucionDatos;
+                iXArrayDB.ReDim(_gridFucionDatos.LowerBound(1), _gridFucionDatos.UpperBound(1), 0, 10);
+                for (int k = _gridFucionDatos.LowerBound(1); k <= _gridFucionDatos.UpperBound(1); k++)
+                {
+                    for (int c = 0; c <= 10; c++)
+                    {
+                        iXArrayDB[k, c] = _gridFucionDatos[k, c];
+                    }
+                }
                 num2 = 0;
                 msg = LorlaRo.CUtil.Sprintf(aou.atu.aja(), new Valor[] { (Valor)sDllForm }) + aou.atu.BD();
                 for (int i = 0; i <= gridCampos.RowCount - 1; i++)
