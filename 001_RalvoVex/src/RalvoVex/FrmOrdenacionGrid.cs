@@ -437,9 +437,9 @@ namespace RalvoVex
                     return;
                 }
 
-                Campo_Anulado = (System.String)_grdCampos[(System.Int32)grdCampos.Bookmark, grdCampos.ColIndex(atu.m)];
+                Campo_Anulado = (System.String)_grdCampos[(System.Int32)grdCampos.Bookmark, grdCampos.ColIndex(atu.ym)];
 
-                // Looks up the caption in _Campos and discards the result, so a missing key fails
+                // Looks up the Nombre in _Campos and discards the result, so a missing key fails
                 // here, before any row is moved.
                 _ = _Campos[Campo_Anulado];
 
