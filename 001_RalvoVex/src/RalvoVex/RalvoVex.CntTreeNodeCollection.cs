@@ -245,7 +245,7 @@ namespace RalvoVex
                 if (currentItem != null)
                 {
                     (ownerTree as CntTree).SetInternalUpdate(true);
-                    ownerTree.Nodes.Remove((TreeListNode)currentItem);
+                    ownerTree.DeleteNode((TreeListNode)currentItem);
                 }
             }
             catch (Exception ec)

@@ -69,6 +69,7 @@ namespace DevExpress.XtraTreeList {
             var owner = destinationNode == null ? Nodes : destinationNode.Nodes;
             owner.Add(sourceNode);
         }
+        public void DeleteNode(TreeListNode node) => node.Owner.Remove(node);
         public int GetVisibleIndexByNode(TreeListNode node) => NodesIterator.All().ToList().IndexOf(node);
         public TreeListHitInfo CalcHitInfo(Point pt) => new TreeListHitInfo();
         public void SelectNode(TreeListNode node) { if (!Selection.Contains(node)) Selection.Add(node); }
