@@ -922,7 +922,7 @@ namespace RalvoVex
                     // Writes through Text instead of the editor itself, so the cut value goes
                     // through the check and format path again. That raises TextChanged once more,
                     // but this time the length is within range, so there is no loop.
-                    Text = Text.ToString().Substring(0, Longitud);
+                    Text = txtResultado.Text.ToString().Substring(0, Longitud);
                 }
             }
             // pNoModificar is set while text is loaded from code, so loading a value does not
