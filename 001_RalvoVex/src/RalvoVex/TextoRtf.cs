@@ -275,11 +275,16 @@ namespace RalvoVex
                 {
                     pNoModificar = true;
                 }
-                // A blank value leaves the document as it is, so loading a blank field does not
-                // clear the text on screen.
+                // A blank value clears the document and the stored text without raising change
+                // events.
                 if (!value.IsBlank())
                 {
                     Text = value;
+                }
+                else
+                {
+                    rtcTexto.Document.Text = "";
+                    pTextoAnterior = "";
                 }
                 pNoModificar = false;
                 pOmiteResize = false;
@@ -296,7 +301,11 @@ namespace RalvoVex
                 // again and raises no AfterUpdate.
                 if (rtcTexto.Document.Text != value)
                 {
-                    rtcTexto.Document.Text = value.ToString();
+                    if (value.ToString().StartsWith(Cadena.vbRTFAbre))
+                        rtcTexto.Document.RtfText = value.ToString();
+                    else
+                        rtcTexto.Document.Text = value.ToString();
+                    pTextoAnterior = value.ToString();
                     Texto_AfterUpdate(this, new EventArgs());
                 }
             }
@@ -551,10 +560,10 @@ namespace RalvoVex
                     Texto_AfterUpdate(this, new System.EventArgs());
                     if (ActivarScripts)
                         CalculaScripts();
-                    // Copies the document's plain text into Text, so the RTF formatting is not
-                    // kept in Text on this path. This write can also raise AfterUpdate again, when
-                    // the text differs from pValorAnterior.
-                    Text = rtcTexto.Document.Text;
+                    // Copies the document's RTF into Text, so the formatting is kept; an empty
+                    // document gives an empty Text. This write can also raise AfterUpdate again,
+                    // when the text differs from pValorAnterior.
+                    Text = rtcTexto.Document.Text == "" ? "" : rtcTexto.Document.RtfText;
                 }
                 else
                     Text = vObjetoAnterior;
