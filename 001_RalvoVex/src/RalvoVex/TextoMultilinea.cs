@@ -19,6 +19,7 @@ namespace RalvoVex
         bool resizeEnabled;
         bool resizeRestanteV;
         bool resizeRestanteH;
+        bool soloLectura;
         private System.ComponentModel.IContainer components;
         private TextoMemoEdit txtResultado;
 
@@ -507,7 +508,7 @@ namespace RalvoVex
                 // text can still be selected and scrolled. The stored pEnabled is what the getter
                 // reports.
                 pEnabled = value;
-                this.txtResultado.ReadOnly = !value;
+                this.txtResultado.ReadOnly = !value || soloLectura;
                 if (value == true)
                 {
                     if (pTenemosPaleta)
@@ -542,6 +543,7 @@ namespace RalvoVex
             }
             set
             {
+                soloLectura = value;
                 txtResultado.ReadOnly = value;
             }
         }

@@ -244,7 +244,7 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 		set
 		{
             pEnabled = value;
-			((BaseEdit)txt).ReadOnly = !value;
+			((BaseEdit)txt).ReadOnly = !value || soloLectura;
 			if (value)
 			{
 				if (pTenemosPaleta)
@@ -601,7 +601,7 @@ public class TextoUsuario : BaseTextoUsuario, ITextoUsuario, IBaseTextoUsuario, 
 		if (Longitud > 0 && TipoDato == ETipoDato.String && ((Control)txt).Text.ToString().Length > Longitud)
 		{
 			pTr.Trace(TracerOrigen.TMsg, "TextoUsuario", "Campo fecha no válido.", 0, CUtil.Sprintf(pCn.Traducir(19660, "Se han introducido mas caracteres que la máscara definida. La máscara es de {0} caracteres "), Longitud.ToString()), false);
-			Text = (Valor)Text.ToString().Substring(0, Longitud);
+			Text = (Valor)((Control)txt).Text.ToString().Substring(0, Longitud);
 		}
 		// Programmatic writes set pNoModificar so they do not mark the field as modified.
 		if (!pNoModificar)
