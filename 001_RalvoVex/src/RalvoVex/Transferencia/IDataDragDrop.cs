@@ -134,8 +134,7 @@ namespace RalvoVex.Transferencia
 		public void SetData(Valor value, ClipBoardConstants format)
 		{
 			_dataObject = null;
-			// Stored under the enum's name, while GetData(ClipBoardConstants) reads under its
-			// numeric value, e.g. "3" rather than the member name.
+			// Stored under the enum's name, which GetData(ClipBoardConstants) also reads.
 			_dataObject = new DataObject(format.ToString(), value);
 		}
 
@@ -178,9 +177,9 @@ namespace RalvoVex.Transferencia
 
 		public Valor GetData(ClipBoardConstants format)
 		{
-			// The format key is the enum's integer as text, so data must have been stored under
+			// The format key is the enum's name as text, so data must have been stored under
 			// that same string to be found.
-			return new Valor(_dataObject.GetData(((int)format).ToString()));
+			return new Valor(_dataObject.GetData(format.ToString()));
 		}
 	}
 
@@ -227,9 +226,8 @@ namespace RalvoVex.Transferencia
 					}
 				}
 
-				// Throws if ado is still null here, which happens when no service scope supplies
-				// an IDoc.
-				_doc = (IDoc) _dataObject.GetData(ado.GetType());
+				// Left null when no service scope supplies an IDoc.
+				_doc = ado != null ? (IDoc) _dataObject.GetData(ado.GetType()) : null;
 
 				// A dropped document counts as one file, named by its document name.
 				if (_doc != null)
@@ -266,16 +264,16 @@ namespace RalvoVex.Transferencia
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			// Both enumerators throw while no files or document were found, because the array
-			// stays null although Count reports 0.
-			return _files.GetEnumerator();
+			// Both enumerators yield nothing while no files or document were found, matching
+			// Count, which reports 0.
+			return (_files ?? new string[0]).GetEnumerator();
 		}
 
 		#region IEnumerable<string> Members
 
 		IEnumerator<string> IEnumerable<string>.GetEnumerator()
 		{
-			return ((IEnumerable<string>)_files).GetEnumerator();
+			return ((IEnumerable<string>)_files ?? Enumerable.Empty<string>()).GetEnumerator();
 		}
 
 		#endregion
