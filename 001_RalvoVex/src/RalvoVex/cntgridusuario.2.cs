@@ -145,6 +145,7 @@ namespace RalvoVex
             {
                 var arrayDB = this.Array;
                 bool illustration = false;
+                bool disposeImage = false;
                 Image image = null;
                 var valor = arrayDB[y.RowHandle, col.ColIndex];
 
@@ -163,6 +164,7 @@ namespace RalvoVex
                     {
                         image = WelveRia.ImageHelper.FromSvgImage(vSvgImage).ToBitmap();
                         illustration = true;
+                        disposeImage = true;
                     }
                     else
                     {
@@ -171,6 +173,7 @@ namespace RalvoVex
                         {
                             image = WelveRia.ImageHelper.FromSvgImage(vSvgImage).ToBitmap();
                             illustration = true;
+                            disposeImage = true;
                         }
                     }
                 }
@@ -220,6 +223,10 @@ namespace RalvoVex
                     // Marking the event handled stops the default text from being painted over the
                     // image.
                     y.Handled = true;
+                    if (disposeImage)
+                    {
+                        image.Dispose();
+                    }
                 }
             }
         }
