@@ -311,6 +311,7 @@ namespace Renravia.CrystalReports
                 if (informe == null || ExportOptions.FormatType == CRExportFormatType.crEFTUnknown)
                 {
                     informe = DevExpress.XtraReports.UI.XtraReport.FromFile(ReportFileName, true);
+                    consultaSql = null;
                     // The data source is configured only when the report has none, or when its
                     // connection name matches the one the manager uses. A report bound to any
                     // other named connection keeps its own settings. The hook is attached
@@ -913,15 +914,15 @@ namespace Renravia.CrystalReports
             string text = col.ToString().ToLower();
             if (text == "i")
             {
-                return "c";
+                return "{0:c}";
             }
             if (text == "d")
             {
-                return "d";
+                return "{0:d}";
             }
             if (text == "n")
             {
-                return "n0";
+                return "{0:n0}";
             }
             return "";
         }
@@ -1319,11 +1320,17 @@ namespace Renravia.CrystalReports
                             if (reintentandoConexion == false)
                             {
                                 reintentandoConexion = true;
-                                conexion.Sesion.MainForm.ReiniciaServidorPipe();
-                                ImprimirCrystalReports(promptUser, numberOfCopy, collated, startPage, endPage);
+                                try
+                                {
+                                    conexion.Sesion.MainForm.ReiniciaServidorPipe();
+                                    ImprimirCrystalReports(promptUser, numberOfCopy, collated, startPage, endPage);
+                                }
+                                finally
+                                {
+                                    reintentandoConexion = false;
+                                }
                                 PrintingStatus.Progress = CRPrintingProgress.crPrintingCompleted;
                                 CancelledByUser = true;
-                                reintentandoConexion = false;
                             }
                             else
                             {
@@ -1357,6 +1364,7 @@ namespace Renravia.CrystalReports
                     throw new Exception("La propiedad ReportFileName debe tener asignado un valor antes de imprimir.");
                 }
                 informe = DevExpress.XtraReports.UI.XtraReport.FromFile(ReportFileName, true);
+                consultaSql = null;
                 informe.DataSourceDemanded += Informe_DataSourceDemanded;
                 var gestorOrigenDatos = new GestorOrigenDatos();
                 if ((informe.DataSource == null) || (informe.DataSource as SqlDataSource).ConnectionName == gestorOrigenDatos.GetConnectionName())
@@ -1431,7 +1439,7 @@ namespace Renravia.CrystalReports
             // to.
             if (PaperOrientation == CRPaperOrientation.crLandscape)
             {
-                e.PrintDocument.PrinterSettings.DefaultPageSettings.Landscape = true;
+                e.PrintDocument.DefaultPageSettings.Landscape = true;
             }
         }
 
