@@ -42,9 +42,12 @@ public class OfficeTests {
     public class Rango {
         public Fuente Font { get; } = new Fuente();
         public double Width { get; set; }
+        public double ColumnWidth { get; set; }
     }
     public class Fuente {
         public bool Strikethrough { get; set; }
+        public int Underline { get; set; }
+        public double Size { get; set; }
     }
 
     static IExcelWorkbook LibroNuevo(Libros libros) => new ExcelApplication(new Aplicacion { Workbooks = libros }).Workbooks.Add();
@@ -83,5 +86,23 @@ public class OfficeTests {
         Assert.True(pedidos["A1"].Font.Strikethrough);
         pedidos["A1"].Width = 12.6;
         Assert.Equal(13, rango.Width);
+    }
+
+    // The spreadsheet hands a column width and a font size back as floating point, and the
+    // underline as a style number, -4142 meaning none.
+    [Fact]
+    public void ARangeReadsItsColumnWidthFontSizeAndUnderlineStyle() {
+        var libros = new Libros();
+        var rango = LibroNuevo(libros).Worksheets[1].get_Range("A1");
+        var celda = libros[1].Worksheets[1].Range.Pedidos["A1"];
+        celda.ColumnWidth = 8.43;
+        celda.Font.Size = 11.5;
+        celda.Font.Underline = -4142;
+
+        Assert.Equal(8, rango.ColumnWidth);
+        Assert.Equal(11.5m, rango.FontSize);
+        Assert.False(rango.FontUnderline);
+        celda.Font.Underline = 2;
+        Assert.True(rango.FontUnderline);
     }
 }

@@ -15,7 +15,7 @@ internal class ExcelRange : IExcelRange
 
     public int ColumnWidth
     {
-        get => _range.ColumnWidth;
+        get => Convert.ToInt32(_range.ColumnWidth);
         set => _range.ColumnWidth = value;
     }
 
@@ -33,7 +33,8 @@ internal class ExcelRange : IExcelRange
     }
     public bool FontUnderline
     {
-        get => _range.Font.Underline;
+        // The host reports no underline as the style value -4142; any other style counts as underlined.
+        get => Convert.ToInt32(_range.Font.Underline) != -4142;
         set => _range.Font.Underline = value;
     }
 
@@ -58,7 +59,7 @@ internal class ExcelRange : IExcelRange
 
     public decimal FontSize
     {
-        get => _range.Font.Size;
+        get => Convert.ToDecimal(_range.Font.Size);
         set => _range.Font.Size = value;
     }
 
