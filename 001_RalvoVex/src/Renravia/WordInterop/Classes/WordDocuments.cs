@@ -46,7 +46,8 @@ namespace Renravia.WordInterop.Classes {
 			_wordDocuments.Add();
 		}
 		public System.Collections.Generic.IEnumerator<Renravia.Word.IWordDocument> GetEnumerator() {
-			return _wordDocuments.GetEnumerator();
+			foreach (dynamic document in _wordDocuments)
+				yield return new WordDocument(document);
 		}
 		public Renravia.Word.IWordDocument Open(string fileName, bool confirmConversions = false, bool readOnly = false) {
 			// The arguments are passed by position, so their order must match the automation Open
