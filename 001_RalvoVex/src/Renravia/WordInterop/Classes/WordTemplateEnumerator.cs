@@ -45,7 +45,7 @@ namespace Renravia.WordInterop.Classes {
 			// The position moves before the bounds check, so the first Current after MoveNext
 			// reads index 1.
 			_position++;
-			if ((_position < _wordTemplates.Count)) {
+			if ((_position <= _wordTemplates.Count)) {
 				return true;
 			}
 			return false;
