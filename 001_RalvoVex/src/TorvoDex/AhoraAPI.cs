@@ -288,12 +288,11 @@ public class AhoraAPI : IAhoraAPI {
             };
             using HttpClient client = new System.Net.Http.HttpClient(handler);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", this.Token); // Encabezado de autorización JWT
-            // Without a media type argument StringContent labels the body text/plain, unlike Post,
-            // which sends application/json.
+            // The body is labelled application/json, as in Post.
             var content =
                 jsonParams == null ?
                 null :
-                new StringContent(jsonParams, Encoding.UTF8); // Construimos el contenido de la petición
+                new StringContent(jsonParams, Encoding.UTF8, "application/json"); // Construimos el contenido de la petición
             using Task<System.Net.Http.HttpResponseMessage> task = client.PutAsync(url, content); // Realizamos la petición HTTP
             Task.WaitAll(task);
             try {
