@@ -320,8 +320,8 @@ namespace TorvoDex
 
                 // If either the additional SQL or the additional WHERE is blank, the parent's own
                 // key collection is returned as the same instance, not a copy.
-                string SQLAdicionales = pObjetos[objetoPadre.Tipo].SQLAdicionales[Tipo].Trim();
-                string WHEREAdicionales = pObjetos[objetoPadre.Tipo].WHEREAdicionales[Tipo].Trim();
+                string SQLAdicionales = (pObjetos[objetoPadre.Tipo].SQLAdicionales[Tipo] ?? string.Empty).Trim();
+                string WHEREAdicionales = (pObjetos[objetoPadre.Tipo].WHEREAdicionales[Tipo] ?? string.Empty).Trim();
                 if (SQLAdicionales.Length == 0 || WHEREAdicionales.Length == 0)
                 {
                     return objetoPadre.Claves;
