@@ -177,6 +177,7 @@ public class FrmLogin : XtraForm, IFrmLogin
       // Each company change reloads the branch cache and list, so a branch from another company
       // cannot stay selected.
       idEmpresa = Convert.ToInt32(lkpEmpresa.EditValue);
+      idDelegacionEmpleado = 0;
       conexionBd.RefrescaCacheAplicacion(aou.atu.oK());
       CargaDelegaciones(conexionBd.IdEmpleado, idEmpresa);
     }
@@ -327,11 +328,10 @@ public class FrmLogin : XtraForm, IFrmLogin
         {
           lkpDelegacion.EditValue = ultimaDelegacion;
           // If the remembered id is not among the loaded branches, the text stays empty and the
-          // same number is reused as a row position. For example, remembered id 2 selects the
-          // third row.
-          if (lkpDelegacion.Text == aou.atu.c())
+          // first loaded branch is selected instead.
+          if (lkpDelegacion.Text == aou.atu.c() && delegaciones.Count > 0)
           {
-            lkpDelegacion.ItemIndex = ultimaDelegacion.Value;
+            lkpDelegacion.EditValue = delegaciones.Keys.First();
           }
         }
         else if (delegaciones.Keys.Count > 0)
