@@ -325,9 +325,9 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 
 	/// <summary>
 	/// Each parameter index i has its placeholder, which is a fixed prefix followed by i, replaced
-	/// case-insensitively with the SQL text of the parameter. Indexes are replaced in order from 0,
-	/// so with ten or more parameters the placeholder for index 1 also matches the start of the
-	/// placeholder for 10, and the index-1 value is written into it.
+	/// case-insensitively with the SQL text of the parameter. Indexes are replaced from the highest
+	/// down, so with ten or more parameters the placeholder for index 1 is not matched inside the
+	/// placeholder for 10.
 	/// </summary>
 	public string ValueItems
 	{
@@ -336,7 +336,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			string text = valueItems;
 			if (ValueItemsSqlParams != null && ValueItemsSqlParams.Length != 0)
 			{
-				for (int i = 0; i < ValueItemsSqlParams.Length; i++)
+				for (int i = ValueItemsSqlParams.Length - 1; i >= 0; i--)
 				{
 					text = System.Text.RegularExpressions.Regex.Replace(text, aou.atu.ll() + $"{i}", ValueItemsSqlParams[i].ToSqlString(), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 				}
@@ -851,7 +851,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			string text = combo;
 			if (ComboSqlParams != null && ComboSqlParams.Length != 0)
 			{
-				for (int i = 0; i < ComboSqlParams.Length; i++)
+				for (int i = ComboSqlParams.Length - 1; i >= 0; i--)
 				{
 					text = System.Text.RegularExpressions.Regex.Replace(text, aou.atu.ll() + $"{i}", ComboSqlParams[i].ToSqlString(), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 				}

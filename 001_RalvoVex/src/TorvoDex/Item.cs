@@ -180,7 +180,7 @@ namespace TorvoDex {
 			get {
 				String sSQL = SQLParametrizada;
 				if (SqlParams != null) {
-					for (int i = 0; i < SqlParams.Length; i++) {
+					for (int i = SqlParams.Length - 1; i >= 0; i--) {
 						sSQL = Regex.Replace(sSQL, aou.atu.ll() + i, SqlParams[i].ToSqlString(), RegexOptions.IgnoreCase);
 					}
 				}
@@ -310,9 +310,12 @@ namespace TorvoDex {
 					if (dynMethod != null) {
 						if (pIgnoraMetodoExterno == false) {
 							pIgnoraMetodoExterno = true;
-							var retSub = dynMethod.Invoke(this, new Object[] { });
-							pIgnoraMetodoExterno = false;
-							return (IItem)retSub;
+							try {
+								var retSub = dynMethod.Invoke(this, new Object[] { });
+								return (IItem)retSub;
+							} finally {
+								pIgnoraMetodoExterno = false;
+							}
 						}
 					}
 				}
@@ -512,6 +515,7 @@ namespace TorvoDex {
 						pTr.Trace(TracerOrigen.TError, pTipo, aou.atu.abu(), 0, aou.atu.aFr() + pTipo + aou.atu.O(), false);
 						return;
 					}
+					pForm.FormClosed += new FormClosedEventHandler(this.pForm_FormClosed);
 					// When the owner is a screen with the same form name, that screen loads this
 					// record instead of the newly created form.
 					if (!ventanaNueva && propietario is not null && propietario is IfrmDDA_Pantalla pantallaPropietario && pForm is IfrmDDA_Pantalla pantallaForm && pantallaPropietario.NombreForm == pantallaForm.NombreForm) {
