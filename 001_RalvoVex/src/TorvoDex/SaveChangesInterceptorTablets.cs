@@ -10,7 +10,7 @@ namespace TorvoDex
     /// </summary>
     internal class SaveChangesInterceptorTablets : DbConnectionInterceptor
     {
-        private static int IdDocumento;
+        private int IdDocumento;
 
         public SaveChangesInterceptorTablets(int idDoc)
         {
