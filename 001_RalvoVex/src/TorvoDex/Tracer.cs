@@ -513,11 +513,18 @@ namespace TorvoDex
 			}
 
 			// Enables the button on every open tracer form now that the table has data.
-			foreach(var openForm in Application.OpenForms) {
-				if (openForm is AhoraObjLinks.IfrmSqlTracer) {
-					((openForm as AhoraObjLinks.IfrmSqlTracer).Controls[aou.atu.rf()] as ICntBotonera).Boton(aou.atu.rG()).Enabled = true;
+			Action vHabilitar = () => {
+				foreach(var openForm in Application.OpenForms) {
+					if (openForm is AhoraObjLinks.IfrmSqlTracer) {
+						((openForm as AhoraObjLinks.IfrmSqlTracer).Controls[aou.atu.rf()] as ICntBotonera).Boton(aou.atu.rG()).Enabled = true;
+					}
 				}
-			}
+			};
+			System.Windows.Forms.Form vPrincipal = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+			if (vPrincipal != null && vPrincipal.InvokeRequired)
+				vPrincipal.BeginInvoke(vHabilitar);
+			else
+				vHabilitar();
 
 			pLogger.LogInformation(item.Tipo.ToString() + aou.atu.gC() +
 				item.Detalles);
