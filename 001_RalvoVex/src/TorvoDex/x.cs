@@ -163,7 +163,8 @@ internal partial class Conexion : IConexion
                     cachedTable.TableName = columnName.Substring(6);
                     // The current table with the same name is dropped first, so the Add below does
                     // not collide with it.
-                    blf.Tables.Remove(cachedTable.TableName);
+                    if (blf.Tables.Contains(cachedTable.TableName))
+                        blf.Tables.Remove(cachedTable.TableName);
                     
                     oData.Tables.Remove(oTableStatus);
                     // The table is detached by name before it is added, because a DataTable cannot
@@ -173,7 +174,8 @@ internal partial class Conexion : IConexion
                 }
                 else
                 {
-                    ble.Tables.Remove(columnName);
+                    if (ble.Tables.Contains(columnName))
+                        ble.Tables.Remove(columnName);
                     cachedTable.TableName = columnName;
                     
                     oData.Tables.Remove(oTableStatus);
@@ -222,7 +224,8 @@ internal partial class Conexion : IConexion
                 var cacheName = oTableStatus.Rows[0][LexicoOculto.Cache.Cache].ToString();
                 var dataTable = oData.Tables[1];
 
-                bmv.Tables.Remove(cacheName);
+                if (bmv.Tables.Contains(cacheName))
+                    bmv.Tables.Remove(cacheName);
                 dataTable.TableName = cacheName;
                 
                 oData.Tables.Remove(oTableStatus);
