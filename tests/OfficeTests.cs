@@ -33,6 +33,10 @@ public class OfficeTests {
         public Hoja(string nombre) => Name = nombre;
         public string Name { get; set; }
         public Rangos Range { get; } = new Rangos();
+        public Dictionary<int, Columna> Columns { get; } = new Dictionary<int, Columna>();
+    }
+    public class Columna {
+        public double? ColumnWidth { get; set; }
     }
     public class Rangos {
         public Dictionary<string, Rango> Pedidos { get; } = new Dictionary<string, Rango>();
@@ -104,5 +108,17 @@ public class OfficeTests {
         Assert.False(rango.FontUnderline);
         celda.Font.Underline = 2;
         Assert.True(rango.FontUnderline);
+    }
+
+    [Fact]
+    public void AColumnWidthIsReadAsWholeCharactersAndNoWidthAsZero() {
+        var libros = new Libros();
+        var hoja = LibroNuevo(libros).Worksheets[1];
+        var columnas = libros[1].Worksheets[1].Columns;
+        columnas[2] = new Columna { ColumnWidth = 8.43 };
+        columnas[3] = new Columna();
+
+        Assert.Equal(8, hoja.Columns(2).ColumnWidth);
+        Assert.Equal(0, hoja.Columns(3).ColumnWidth);
     }
 }

@@ -55,7 +55,7 @@ namespace a
 		{
 			get
 			{
-				return column.ColumnWidth;
+				return (int)(column.ColumnWidth ?? 0);
 			}
 			set
 			{
