@@ -697,7 +697,7 @@ namespace DraviVex
                     }
                     // Reached after either the real commit or the rollback branch; the counter
                     // must drop back to zero so the next BeginTrans opens a fresh connection.
-                    blr -= 1;
+                    blr = 0;
                 }
                 else if (blr > 1)
                 {
@@ -720,10 +720,11 @@ namespace DraviVex
             catch (Exception err)
             {
                 a(err);
-                // On a failed commit the transaction is rolled back and released, but blr is not
-                // reset here.
+                // On a failed commit the transaction is rolled back and released, and blr is
+                // reset to zero.
                 lock (blq)
                 {
+                    blr = 0;
                     if (blo != null) blo.Rollback();
                     if (blo != null) blo.Dispose();
                     if (bln is not null && !(ConexionPermanente == true))
@@ -770,7 +771,7 @@ namespace DraviVex
         public bool CrearUsuario(string usuario, string? contraseña = null, IForm? propietario = null)
         {
             bool retorno;
-            return (bool)AhoraProceso(aou.atu.MJ(), out retorno, new object[] { usuario, contraseña, propietario! });
+            return AhoraProceso(aou.atu.MJ(), out retorno, new object[] { usuario, contraseña, propietario! }) is true;
         }
 
         public int CuentaRegistrosCache(string sql)
@@ -779,16 +780,17 @@ namespace DraviVex
         }
         public int CuentaRegistrosCache(string sql, Valor[] parametros)
         {
-            // Counts are cached by SQL text only, so two calls with the same text and different
-            // parameters return the first cached count; the cache is never invalidated here.
-            if (blm.ContainsKey(sql))
+            // Counts are cached by SQL text and parameter values; the cache is never invalidated
+            // here.
+            string clave = parametros == null ? sql : sql + "|" + string.Join("|", parametros.Select(p => p.ToSqlString()));
+            if (blm.ContainsKey(clave))
             {
-                return blm[sql];
+                return blm[clave];
             }
             else
             {
                 int v = CuentaRegistros(sql, parametros, true);
-                blm.Add(sql, v);
+                blm.Add(clave, v);
                 return v;
             }
         }

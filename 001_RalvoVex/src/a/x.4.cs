@@ -374,9 +374,10 @@ namespace DraviVex
             catch (Exception ex)
             {
                 // Cleanup after a failure frees what it can even if the rollback above threw
-                // partway. blr is not reset here.
+                // partway, and blr is reset to zero.
                 lock (blq)
                 {
+                    blr = 0;
                     if (blo != null)
                     {
                         blo.Rollback();
