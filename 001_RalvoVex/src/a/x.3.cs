@@ -128,7 +128,7 @@ namespace DraviVex
 
 								case EIcoSize.eIcoSize_16:
 
-									if ((dr.Row["PAIC_ICOIMG16"]) != null)
+									if ((dr.Row["PAIC_ICOIMG16"]) != null && !(dr.Row["PAIC_ICOIMG16"] is DBNull))
 									{
 										img16 = System.Convert.ToInt32((dr.Row["PAIC_ICOIMG16"]));
 
@@ -146,7 +146,7 @@ namespace DraviVex
 
 								case EIcoSize.eIcoSize_24:
 
-									if ((dr.Row["PAIC_ICOIMG24"]) == null)
+									if ((dr.Row["PAIC_ICOIMG24"]) == null || dr.Row["PAIC_ICOIMG24"] is DBNull)
 									{
 
 										break;
@@ -819,7 +819,7 @@ namespace DraviVex
 							affectedRows = 0;
 							error = a(ex);
 							error = "Error en SQL:" + error + "\nsql:" + sStore;
-							nativeError = ex.ErrorCode;
+							nativeError = ex.Number;
 							return false;
 						}
 
