@@ -243,9 +243,8 @@ namespace DraviVex
         {
             // When prefijo is not "@", the first pass rewrites it to "@", and then every token
             // matched by cArrobaCaracterValido is replaced by the field value of the same name.
-            // The loop repeats while prefijo is still present. If a replaced value itself contains
-            // prefijo, or a token has no matching regex, the loop does not end.
-            while (cadena.IndexOf(prefijo) > -1)
+            // This runs once, so a replaced value that itself contains prefijo is left as it is.
+            if (cadena.IndexOf(prefijo) > -1)
             {
                 if (prefijo != Cadenas.cArroba)
                 {
@@ -380,24 +379,29 @@ namespace DraviVex
                     blr = 0;
                     if (blo != null)
                     {
-                        blo.Rollback();
+                        try
+                        {
+                            blo.Rollback();
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                     if (blo != null)
                     {
                         blo.Dispose();
                     }
-                    if (bln != null)
+                    if (bln != null && !ConexionPermanente)
                     {
                         bln.Close();
                     }
-                    if (bln != null)
+                    if (bln != null && !ConexionPermanente)
                     {
                         bln.Dispose();
                     }
                     bls = false;
                     blo = null;
-                    // When F() is true, bln is kept as a reference even though it has been closed
-                    // and disposed just above.
+                    // When ConexionPermanente is true, bln is kept open and referenced, as in the normal path.
                     if (!ConexionPermanente)
                         bln = null;
                 }
@@ -485,15 +489,13 @@ namespace DraviVex
 
                     DataRow row = u.Rows[0];
 
-                    // The column names read here differ from those in the SELECT above. The row
-                    // must really contain these columns, or the indexer throws and the method
-                    // returns false.
-                    if (!Convert.ToBoolean(row["Facturt__Visible"]))
+                    // The columns read here are the ones in the SELECT above.
+                    if (!Convert.ToBoolean(row["coinicam_Recursos"]))
                     {
                         throw new Exception($"Error {Cadenas.cMethodName} El idioma: {k} no está disponible");
                     }
 
-                    string v = Cadenas.cRutaArchivosSistema + row["Facturt__Descripcion"].ToString();
+                    string v = Cadenas.cRutaArchivosSistema + row["idioma_FilePath"].ToString();
                     // Loads the satellite assembly from the system path plus the file name, and
                     // builds the resource base name from the same path.
                     Assembly z = Assembly.LoadFrom(v + Cadenas.cDLL);
