@@ -313,8 +313,8 @@ namespace DraviVex
                 sb.DataSource = conexion.Servidor;
                 sb.UserID = usuario;
                 sb.Password = password;
-                // The server certificate is accepted without validation on this connection.
-                sb.TrustServerCertificate = true;
+                // The server certificate is validated on this connection.
+                sb.TrustServerCertificate = false;
                 sb.ApplicationName = aou.atu.Kp();
                 bky = sb.ConnectionString;
                 bkn = conexion.Servidor;

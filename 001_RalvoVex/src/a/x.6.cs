@@ -55,7 +55,7 @@ namespace DraviVex
 
 
                 /*Conexion a la BBDD empresa*/
-                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder() { InitialCatalog = database, DataSource = server, UserID = ssoSettings.UsuarioServicio, Password = ssoSettings.PasswordServicio, TrustServerCertificate = true, ApplicationName = aou.atu.Kp()};
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder() { InitialCatalog = database, DataSource = server, UserID = ssoSettings.UsuarioServicio, Password = ssoSettings.PasswordServicio, TrustServerCertificate = false, ApplicationName = aou.atu.Kp()};
                 string usuarioEmpresa = null;
                 using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
                 {
