@@ -60,7 +60,7 @@ namespace DraviVex
                 using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
                 {
                     string query = aou.atu.VC();
-                    DataTable dt = this.a(connection, null, query, new Valor[] { email });
+                    DataTable dt = this.a(connection, null, query, new Valor[] { userEmail });
                     if (dt == null || dt.Rows.Count == 0)
                     { throw new Exception(aou.atu.Vc()); }
                     usuarioEmpresa = dt.Rows[0][aou.atu.VD()].ToString();
@@ -137,8 +137,8 @@ namespace DraviVex
                     loginForm.Bounds = ((Form)(this.bmh)).Bounds;
                     loginForm.StartPosition = FormStartPosition.CenterScreen;
                     loginForm.Uri = builder.Uri;
-                    loginForm.ShowDialog();
                     var contextTask = listener.GetContextAsync();
+                    loginForm.ShowDialog();
                     var contextTaskCompletionStatus = contextTask.Status;
                     if (contextTaskCompletionStatus == TaskStatus.RanToCompletion)
                     {
