@@ -616,9 +616,9 @@ namespace DraviVex
 
                 Valor passCache = A(aou.atu.KW());
 
-                // The query task is started only when the value is blank, and it needs bmg, which
+                // The query task is started only when the value is not blank, and it needs bmg, which
                 // is not assigned in this file.
-                if (passCache.IsBlank())
+                if (!passCache.IsBlank())
                 {
                     bmf = new Task<bool>(() => bmg.Database.ExecuteSqlInterpolatedAsync(FormattableStringFactory.Create(passCache)).Result > 0);
                     bmf.Start();
