@@ -50,6 +50,8 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
 
     private readonly B.I columnas = new B.I();
 
+    private object? filaElegida;
+
     internal o(RalvoVex.ICntGridUsuarioColumn columna, GridView vista)
     {
         this.columna = columna;
@@ -360,8 +362,10 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
     private void OnEditValueChanged(object sender, System.EventArgs e)
     {
         DevExpress.XtraEditors.SearchLookUpEdit editor = sender as DevExpress.XtraEditors.SearchLookUpEdit;
-        // The row index is taken from the popup view so GetValor can read the chosen row.
+        // The row handle and row object are taken from the popup view so GetValor can read the
+        // chosen row.
         filaSeleccionada = ((DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEditBase)editor.Properties).View.FocusedRowHandle;
+        filaElegida = ((DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEditBase)editor.Properties).View.GetFocusedRow();
     }
 
     string IComboGrid.Text
@@ -881,7 +885,7 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
                         text3 = aou.atu.zs();
                     }
                 }
-                if (!flag)
+                if (!flag && !text3.Equals(cadenaSqlSelect.OrderBy))
                 {
                     text3 += aou.atu.uF();
                 }
@@ -923,7 +927,7 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
         if (sql.StartsWith(aou.atu.cB()))
         {
             string strtCampoUsuario = sql.Substring(1);
-            sql = (string)(((DevExpress.XtraGrid.Views.Base.BaseView)base.View).GridControl.Parent as RalvoVex.ICntGridUsuario).GetValue(strtCampoUsuario);
+            sql = (string)(((DevExpress.XtraGrid.Views.Base.BaseView)(columna as DevExpress.XtraGrid.Columns.GridColumn).View).GridControl.Parent as RalvoVex.ICntGridUsuario).GetValue(strtCampoUsuario);
         }
         if (campoUsuarioGrid.RowRefreshCombo || sql.IndexOf(aou.atu.n()) > -1)
         {
@@ -1017,28 +1021,33 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
         System.Data.DataTable dataTable = null;
         if (DataSource is DevExpress.Data.Linq.EntityServerModeSource)
         {
-            // In server mode the rows are not held locally, so the full SQL is run again and read
-            // by the same row index; this assumes both queries return rows in the same order.
-            dataTable = DraviVex.GalmeTix.Current.GetService<TorvoDex.IConexion>().GetDataTable(Sql);
+            // In server mode the rows are not held locally, so the values are read from the row
+            // object that was focused in the popup when the value changed.
+            TorvoDex.RowGridComboString? filaString = filaElegida as TorvoDex.RowGridComboString;
+            TorvoDex.RowGridComboInt? filaInt = filaElegida as TorvoDex.RowGridComboInt;
+            if (filaString == null && filaInt == null)
+            {
+                return DraviVex.ValorEmpty.Value;
+            }
             string text = campo.ToLower();
             // Server rows only have the three fixed fields, chosen here by lowercase name; any
             // other name gives ValorEmpty.
             if (text == aou.atu.zu())
             {
-                return new DraviVex.Valor(dataTable.Rows[filaSeleccionada][0]);
+                return new DraviVex.Valor((filaString != null ? (object?)filaString.Clave0 : filaInt.Clave0) ?? System.DBNull.Value);
             }
             if (text == aou.atu.zV())
             {
-                return new DraviVex.Valor(dataTable.Rows[filaSeleccionada][1]);
+                return new DraviVex.Valor((filaString != null ? (object?)filaString.Descrip1 : filaInt.Descrip1) ?? System.DBNull.Value);
             }
             if (text == aou.atu.zv())
             {
-                return new DraviVex.Valor(dataTable.Rows[filaSeleccionada][2]);
+                return new DraviVex.Valor((filaString != null ? (object?)filaString.Descrip2 : filaInt.Descrip2) ?? System.DBNull.Value);
             }
             return DraviVex.ValorEmpty.Value;
         }
         dataTable = (System.Data.DataTable)DataSource;
-        return new DraviVex.Valor(dataTable.Rows[filaSeleccionada][campo]);
+        return new DraviVex.Valor(((System.Data.DataRowView)filaElegida).Row[campo]);
     }
 
     private void MuestraEditor()
