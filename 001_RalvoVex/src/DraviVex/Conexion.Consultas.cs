@@ -345,7 +345,7 @@ namespace DraviVex
                     lock (blq)
                     {
                         blo.Rollback();
-                        // F() true means the connection is kept beyond the transaction, so it is
+                        // ConexionPermanente true means the connection is kept beyond the transaction, so it is
                         // left open and referenced. Only the transaction object is released.
                         if (!ConexionPermanente)
                             bln.Close();
@@ -601,7 +601,7 @@ namespace DraviVex
                 // Clears blp before each call. This same step comes first in every public query
                 // method.
                 blp = null;
-                // With no open transaction and F() false, a short-lived connection is used for
+                // With no open transaction and ConexionPermanente false, a short-lived connection is used for
                 // this call only. Otherwise the shared connection and transaction are used under
                 // blq, so only one command runs on them at a time.
                 if (blo == null && !ConexionPermanente)

@@ -367,7 +367,7 @@ namespace DraviVex
 
         public void UpdateRecordSet(TorvoDex.IRecordSet recordset)
         {
-            // When no shared transaction exists and F() is false, each update gets its own
+            // When no shared transaction exists and ConexionPermanente is false, each update gets its own
             // short-lived connection. Otherwise the update runs on the shared connection and
             // transaction under the blq lock, so concurrent callers do not interleave on it.
             if (blo == null && !ConexionPermanente)
