@@ -19,11 +19,11 @@ namespace DraviVex
         /// </summary>
         private DataTable a(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
-            // Retries are allowed only outside a transaction (blr == 0): v starts at bma and the
+            // Retries are allowed only outside a transaction (_nivelTransaccion == 0): v starts at bma and the
             // loop runs bma + 1 times at most. Inside a transaction v starts at 0, so any failure
             // throws at once instead of re-running a statement on a transaction the server may
             // already have rolled back.
-            int v = blr == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? bma : 0;
             while (v >= 0)
             {
                 try
@@ -111,7 +111,7 @@ namespace DraviVex
         {
             // Same retry rule as the DataTable version: bma extra attempts outside a transaction,
             // none inside one.
-            int v = blr == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? bma : 0;
             while (v >= 0)
             {
                 try
@@ -175,7 +175,7 @@ namespace DraviVex
         /// </summary>
         private DataTable b(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
-            int v = blr == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? bma : 0;
             while (v >= 0)
             {
                 try
@@ -337,31 +337,31 @@ namespace DraviVex
         {
             try
             {
-                // blr is the nesting depth of the transaction. Only the outermost level (1) really
+                // _nivelTransaccion is the nesting depth of the transaction. Only the outermost level (1) really
                 // rolls back. Deeper levels only decrement, so the rollback takes effect when the
                 // outer call arrives.
-                if (blr == 1)
+                if (_nivelTransaccion == 1)
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        blo.Rollback();
+                        _transaccion.Rollback();
                         // ConexionPermanente true means the connection is kept beyond the transaction, so it is
                         // left open and referenced. Only the transaction object is released.
                         if (!ConexionPermanente)
-                            bln.Close();
-                        blo.Dispose();
+                            _conexionSql.Close();
+                        _transaccion.Dispose();
                         if (!ConexionPermanente)
-                            bln.Dispose();
-                        bls = false;
-                        blo = null;
+                            _conexionSql.Dispose();
+                        _rollbackPendiente = false;
+                        _transaccion = null;
                         if (!ConexionPermanente)
-                            bln = null;
+                            _conexionSql = null;
                     }
-                    blr = 0;
+                    _nivelTransaccion = 0;
                 }
-                else if (blr > 1)
+                else if (_nivelTransaccion > 1)
                 {
-                    blr -= 1;
+                    _nivelTransaccion -= 1;
                 }
                 if (bkj.SqlTraceActivo)
                 {
@@ -373,37 +373,37 @@ namespace DraviVex
             catch (Exception ex)
             {
                 // Cleanup after a failure frees what it can even if the rollback above threw
-                // partway, and blr is reset to zero.
-                lock (blq)
+                // partway, and _nivelTransaccion is reset to zero.
+                lock (_bloqueo)
                 {
-                    blr = 0;
-                    if (blo != null)
+                    _nivelTransaccion = 0;
+                    if (_transaccion != null)
                     {
                         try
                         {
-                            blo.Rollback();
+                            _transaccion.Rollback();
                         }
                         catch (Exception)
                         {
                         }
                     }
-                    if (blo != null)
+                    if (_transaccion != null)
                     {
-                        blo.Dispose();
+                        _transaccion.Dispose();
                     }
-                    if (bln != null && !ConexionPermanente)
+                    if (_conexionSql != null && !ConexionPermanente)
                     {
-                        bln.Close();
+                        _conexionSql.Close();
                     }
-                    if (bln != null && !ConexionPermanente)
+                    if (_conexionSql != null && !ConexionPermanente)
                     {
-                        bln.Dispose();
+                        _conexionSql.Dispose();
                     }
-                    bls = false;
-                    blo = null;
-                    // When ConexionPermanente is true, bln is kept open and referenced, as in the normal path.
+                    _rollbackPendiente = false;
+                    _transaccion = null;
+                    // When ConexionPermanente is true, _conexionSql is kept open and referenced, as in the normal path.
                     if (!ConexionPermanente)
-                        bln = null;
+                        _conexionSql = null;
                 }
                 this.a(ex);
                 bkj.Trace(TracerOrigen.TError, Cadenas.cMethodName, Cadenas.cMsgError3, ex);
@@ -598,15 +598,15 @@ namespace DraviVex
         {
             try
             {
-                // Clears blp before each call. This same step comes first in every public query
+                // Clears _ultimoErrorSql before each call. This same step comes first in every public query
                 // method.
-                blp = null;
+                _ultimoErrorSql = null;
                 // With no open transaction and ConexionPermanente false, a short-lived connection is used for
                 // this call only. Otherwise the shared connection and transaction are used under
-                // blq, so only one command runs on them at a time.
-                if (blo == null && !ConexionPermanente)
+                // _bloqueo, so only one command runs on them at a time.
+                if (_transaccion == null && !ConexionPermanente)
                 {
-                    using (SqlConnection ss = new SqlConnection(bky))
+                    using (SqlConnection ss = new SqlConnection(_cadenaConexion))
                     {
                         ss.Open();
                         var vv = this.A(ss, null, consulta, numeroDeTablaADevolver);
@@ -616,9 +616,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        return this.A(bln, blo, consulta, numeroDeTablaADevolver);
+                        return this.A(_conexionSql, _transaccion, consulta, numeroDeTablaADevolver);
                     }
                 }
             }
@@ -631,7 +631,7 @@ namespace DraviVex
         }
         private System.Data.DataView A(SqlConnection k, SqlTransaction s, string t, int u)
         {
-            int v = blr == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? bma : 0;
             while (v >= 0)
             {
                 try
@@ -723,11 +723,11 @@ namespace DraviVex
         {
             try
             {
-                blp = null;
+                _ultimoErrorSql = null;
                 DataTable v = null;
-                if (blo == null && !ConexionPermanente)
+                if (_transaccion == null && !ConexionPermanente)
                 {
-                    using (SqlConnection k = new SqlConnection(bky))
+                    using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
                         v = this.a(k, null, sql, parametros);
@@ -736,9 +736,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        v = this.a(bln, blo, sql, parametros);
+                        v = this.a(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -773,11 +773,11 @@ namespace DraviVex
         {
             try
             {
-                blp = null;
+                _ultimoErrorSql = null;
                 DataTable v = null;
-                if (blo == null && !ConexionPermanente)
+                if (_transaccion == null && !ConexionPermanente)
                 {
-                    using (SqlConnection k = new SqlConnection(bky))
+                    using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
                         v = this.a(k, null, sql, parametros);
@@ -786,16 +786,16 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        // Only this overload opens bln when it is null while a transaction or
+                        // Only this overload opens _conexionSql when it is null while a transaction or
                         // persistent mode is active.
-                        if (bln == null && !string.IsNullOrEmpty(bky))
+                        if (_conexionSql == null && !string.IsNullOrEmpty(_cadenaConexion))
                         {
-                            bln = new SqlConnection(bky);
-                            bln.Open();
+                            _conexionSql = new SqlConnection(_cadenaConexion);
+                            _conexionSql.Open();
                         }
-                        v = this.a(bln, blo, sql, parametros);
+                        v = this.a(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -846,11 +846,11 @@ namespace DraviVex
         {
             try
             {
-                blp = null;
+                _ultimoErrorSql = null;
                 DataSet v = null;
-                if (blo == null && !ConexionPermanente)
+                if (_transaccion == null && !ConexionPermanente)
                 {
-                    using (SqlConnection k = new SqlConnection(bky))
+                    using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
                         v = this.B(k, null, sql, parametros);
@@ -859,9 +859,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        v = this.B(bln, blo, sql, parametros);
+                        v = this.B(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -885,11 +885,11 @@ namespace DraviVex
         {
             try
             {
-                blp = null;
+                _ultimoErrorSql = null;
                 DataSet v = null;
-                if (blo == null && !ConexionPermanente)
+                if (_transaccion == null && !ConexionPermanente)
                 {
-                    using (SqlConnection k = new SqlConnection(bky))
+                    using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
                         v = this.B(k, null, sql, parametros);
@@ -898,9 +898,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        v = this.B(bln, blo, sql, parametros);
+                        v = this.B(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -932,11 +932,11 @@ namespace DraviVex
         {
             try
             {
-                blp = null;
+                _ultimoErrorSql = null;
                 DataTable v = null;
-                if (blo == null && !ConexionPermanente)
+                if (_transaccion == null && !ConexionPermanente)
                 {
-                    using (SqlConnection k = new SqlConnection(bky))
+                    using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
                         v = this.b(k, null, sql, parametros);
@@ -945,9 +945,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        v = this.b(bln, blo, sql, parametros);
+                        v = this.b(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)

@@ -48,9 +48,9 @@ internal partial class Conexion : IConexion
 
             var oData = new DataSet();
             var oDataTablesCached = new DataSet();
-            // Clearing blp resets ErroresCount to 0 for this operation.
-            blp = null;
-            using (SqlConnection oConn = new (bky))
+            // Clearing _ultimoErrorSql resets ErroresCount to 0 for this operation.
+            _ultimoErrorSql = null;
+            using (SqlConnection oConn = new (_cadenaConexion))
             {
                 oConn.Open();
                 TransaccionErp(oConn, null);
@@ -108,7 +108,7 @@ internal partial class Conexion : IConexion
             var startDbSchema = DateTime.Now;
             bkm.LogInformation($"{LexicoOculto.DbQueryBuilder.RefrescarCacheSchema}{DateTime.Now:dd/MM/yyyy HH:mm:ss}");
 
-            var dataSource = new SqlDataSource(new CustomStringConnectionParameters(new SqlConnection(bky).ConnectionString));
+            var dataSource = new SqlDataSource(new CustomStringConnectionParameters(new SqlConnection(_cadenaConexion).ConnectionString));
             // Schema building gets five times the normal command timeout, so 60 seconds becomes
             // 300.
             dataSource.ConnectionOptions.DbCommandTimeout = CommandTimeOut * 5;
@@ -131,8 +131,8 @@ internal partial class Conexion : IConexion
         try
         {
             var oData = new DataSet();
-            blp = null;
-            using (SqlConnection oConn = new(bky))
+            _ultimoErrorSql = null;
+            using (SqlConnection oConn = new(_cadenaConexion))
             {
                 oConn.Open();
                 TransaccionErp(oConn, null);
@@ -201,8 +201,8 @@ internal partial class Conexion : IConexion
         try
         {
             var oData = new DataSet();
-            blp = null;
-            using (var oConn = new SqlConnection(bky))
+            _ultimoErrorSql = null;
+            using (var oConn = new SqlConnection(_cadenaConexion))
             {
                 oConn.Open();
                 TransaccionErp(oConn, null);
@@ -367,10 +367,10 @@ internal partial class Conexion : IConexion
     {
         try
         {
-            blp = null;
-            if (blo == null && !ConexionPermanente)
+            _ultimoErrorSql = null;
+            if (_transaccion == null && !ConexionPermanente)
             {
-                using (SqlConnection oConn = new (bky))
+                using (SqlConnection oConn = new (_cadenaConexion))
                 {
                     oConn.Open();
                     OptionSetCore(oConn, null, opcion, valor);
@@ -379,11 +379,11 @@ internal partial class Conexion : IConexion
             }
             else
             {
-                // The shared connection (bln) and transaction (blo) are used by only one caller at
+                // The shared connection (_conexionSql) and transaction (_transaccion) are used by only one caller at
                 // a time.
-                lock (blq)
+                lock (_bloqueo)
                 {
-                    OptionSetCore(bln, blo, opcion, valor);
+                    OptionSetCore(_conexionSql, _transaccion, opcion, valor);
                 }
             }
 
@@ -424,10 +424,10 @@ internal partial class Conexion : IConexion
 
         try
         {
-            blp = null;
-            if (blo == null && !ConexionPermanente)
+            _ultimoErrorSql = null;
+            if (_transaccion == null && !ConexionPermanente)
             {
-                using (var oConn = new SqlConnection(bky))
+                using (var oConn = new SqlConnection(_cadenaConexion))
                 {
                     oConn.Open();
                     valorCampo = DameValorCampo(oConn, null, sql, prmtrs, property);
@@ -436,9 +436,9 @@ internal partial class Conexion : IConexion
             }
             else
             {
-                lock (blq)
+                lock (_bloqueo)
                 {
-                    valorCampo = DameValorCampo(bln, blo, sql, prmtrs, property);
+                    valorCampo = DameValorCampo(_conexionSql, _transaccion, sql, prmtrs, property);
                 }
             }
 
@@ -520,7 +520,7 @@ internal partial class Conexion : IConexion
         Valor valorCampo = new (null);
         // Retries happen only outside a transaction (TranCount 0). Inside one, the first failure
         // is final. With bma = 3, at most four attempts are made.
-        var intentosSqlScalarPosibles = blr == 0 ? bma : 0;
+        var intentosSqlScalarPosibles = _nivelTransaccion == 0 ? bma : 0;
 
         while (intentosSqlScalarPosibles >= 0)
         {
@@ -624,8 +624,8 @@ internal partial class Conexion : IConexion
     public int IdEmpresa => bkk.IdEmpresa;
     public int IdCalendario => bkk.IdCalendario;
     public int SpId => bkw;
-    public int TranCount => blr;
-    public bool ConexionOk => bln != null;
+    public int TranCount => _nivelTransaccion;
+    public bool ConexionOk => _conexionSql != null;
     public string DateFormat => bkk.DateFormat;
     public string BDAActual => bko;
     public string SRVActual => bkn;
@@ -636,11 +636,11 @@ internal partial class Conexion : IConexion
         get => blc;
         set => blc = value;
     }
-    public string ConnectionString => bky;
+    public string ConnectionString => _cadenaConexion;
     /// <summary>
     /// Reports 0 when no error has been recorded since the last reset.
     /// </summary>
-    public int ErroresCount => blp != null ? blp.Errors.Count : 0;
+    public int ErroresCount => _ultimoErrorSql != null ? _ultimoErrorSql.Errors.Count : 0;
 
     public bool SeguridadWindows => bkp;
 

@@ -334,8 +334,8 @@ namespace DraviVex
 
 		public string DameTodosLosErrores()
 		{
-			if (blp == null) { return string.Empty; }
-			return a(blp);
+			if (_ultimoErrorSql == null) { return string.Empty; }
+			return a(_ultimoErrorSql);
 		}
 
 		public bool Delete(string tabla, ICampoClaveCollection propiedades, bool obsoleto = false)
@@ -533,10 +533,10 @@ namespace DraviVex
 			bool retorno;
 			try
 			{
-				blp = null;
-				if (blo == null && !ConexionPermanente)
+				_ultimoErrorSql = null;
+				if (_transaccion == null && !ConexionPermanente)
 				{
-					using (SqlConnection cnnTemp = new SqlConnection(bky))
+					using (SqlConnection cnnTemp = new SqlConnection(_cadenaConexion))
 					{
 						cnnTemp.Open();
 						EjecutaStoreCore(cnnTemp, null, nombre, ref parametros, ref error);
@@ -545,9 +545,9 @@ namespace DraviVex
 				}
 				else
 				{
-					lock (blq)
+					lock (_bloqueo)
 					{
-						EjecutaStoreCore(bln, blo, nombre, ref parametros, ref error);
+						EjecutaStoreCore(_conexionSql, _transaccion, nombre, ref parametros, ref error);
 					}
 				}
 
@@ -577,10 +577,10 @@ namespace DraviVex
 			bool retorno;
 			try
 			{
-				blp = null;
-				if (blo == null && !ConexionPermanente)
+				_ultimoErrorSql = null;
+				if (_transaccion == null && !ConexionPermanente)
 				{
-					using (SqlConnection cnnTemp = new SqlConnection(bky))
+					using (SqlConnection cnnTemp = new SqlConnection(_cadenaConexion))
 					{
 						cnnTemp.Open();
 						EjecutaStoreCore(cnnTemp, null, nombre, ref parametros, ref l_error);
@@ -589,9 +589,9 @@ namespace DraviVex
 				}
 				else
 				{
-					lock (blq)
+					lock (_bloqueo)
 					{
-						EjecutaStoreCore(bln, blo, nombre, ref parametros, ref l_error);
+						EjecutaStoreCore(_conexionSql, _transaccion, nombre, ref parametros, ref l_error);
 					}
 				}
 
@@ -618,7 +618,7 @@ namespace DraviVex
 		private void EjecutaStoreCore(SqlConnection tSQLConn, SqlTransaction tSQLConnTransaction, string sStore, ref Valor[] aParameters, ref string error)
 		{
 			StringBuilder sb = null;
-			var MAX_REINTENTOS = (blr == 0) ? bma : 0;
+			var MAX_REINTENTOS = (_nivelTransaccion == 0) ? bma : 0;
 			while (MAX_REINTENTOS >= 0)
 			{
 				try
@@ -752,7 +752,7 @@ namespace DraviVex
 
 			TransaccionErp(tSQLConn, tSQLConnTransaction);
 
-			var MAX_REINTENTOS = (blr == 0) ? bma : 0;
+			var MAX_REINTENTOS = (_nivelTransaccion == 0) ? bma : 0;
 
 			affectedRows = 0;
 			nativeError = 0;

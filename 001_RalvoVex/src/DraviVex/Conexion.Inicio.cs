@@ -51,7 +51,7 @@ namespace DraviVex
         private int bkv;
         private int bkw;
         private string bkx;
-        private string bky;
+        private string _cadenaConexion;
         private string bkz = aou.atu.c();
         private string bla = aou.atu.c();
         private string blb = aou.atu.c();
@@ -61,17 +61,17 @@ namespace DraviVex
         private DataSet blf = new DataSet();
         private Task blg;
         private DBSchema blh = new DBSchema();
-        private SqlConnection bln;
-        private SqlTransaction blo;
-        private SqlException blp;
-        private int blr;
-        private bool bls;
+        private SqlConnection _conexionSql;
+        private SqlTransaction _transaccion;
+        private SqlException _ultimoErrorSql;
+        private int _nivelTransaccion;
+        private bool _rollbackPendiente;
         private readonly Dictionary<string, bool> bli = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Assembly> blj = new Dictionary<string, Assembly>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, List<SqlParameter>> blk = new Dictionary<string, List<SqlParameter>>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, DataTable> bll = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, int> blm = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
-        private object blq = new object();
+        private object _bloqueo = new object();
         private IxnoFen blt;
         private System.Timers.Timer blu;
         private ETipoLicencia blv;
@@ -85,7 +85,7 @@ namespace DraviVex
         private readonly IVB6Collection<string> bnb;
         private int bnc;
         private bool bnd;
-        private bool bmd;
+        private bool _conexionPermanente;
         private string bme;
         private Task<bool> bmf;
         private List<IForm> bmc = new List<IForm>();
@@ -549,13 +549,13 @@ namespace DraviVex
                 DbConnection cn;
 
                 // The connection is opened and closed only as a check; the session afterwards
-                // reuses the stored connection string (bky). The object is not disposed if Open
+                // reuses the stored connection string (_cadenaConexion). The object is not disposed if Open
                 // throws.
                 cn = new SqlConnection(sql.ConnectionString);
                 cn.Open();
                 cn.Close();
 
-                bky = sql.ConnectionString;
+                _cadenaConexion = sql.ConnectionString;
             }
             catch (SqlException ex)
             {

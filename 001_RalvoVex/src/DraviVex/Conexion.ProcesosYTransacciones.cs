@@ -310,32 +310,32 @@ namespace DraviVex
 
         bool ConexionPermanente
         {
-            get { return bmd; }
+            get { return _conexionPermanente; }
             set
             {
-                bmd = value;
-                if (bmd)
+                _conexionPermanente = value;
+                if (_conexionPermanente)
                 {
-                    // Opening a fresh connection here replaces any existing bln reference without
+                    // Opening a fresh connection here replaces any existing _conexionSql reference without
                     // closing it.
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        bln = new SqlConnection(bky);
-                        bln.Open();
+                        _conexionSql = new SqlConnection(_cadenaConexion);
+                        _conexionSql.Open();
                     }
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        // The connection is kept while a transaction is open (blo not null);
+                        // The connection is kept while a transaction is open (_transaccion not null);
                         // CommitTrans or RollbackTrans will close it later when the permanent flag
                         // is off.
-                        if (bln is not null && blo is null)
+                        if (_conexionSql is not null && _transaccion is null)
                         {
-                            bln.Close();
-                            bln.Dispose();
-                            bln = null;
+                            _conexionSql.Close();
+                            _conexionSql.Dispose();
+                            _conexionSql = null;
                         }
                     }
                 }
@@ -362,7 +362,7 @@ namespace DraviVex
 
         IDbTransaction IConexion.DameTransaccion()
         {
-            return blo;
+            return _transaccion;
         }
 
         public string ProductoNombre
@@ -386,27 +386,27 @@ namespace DraviVex
             try
             {
                 // A real connection and SQL transaction are opened only for the outermost call;
-                // nested calls only increase blr, so every BeginTrans must be matched by one
+                // nested calls only increase _nivelTransaccion, so every BeginTrans must be matched by one
                 // CommitTrans or RollbackTrans.
-                if (blr == 0)
+                if (_nivelTransaccion == 0)
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
                         // Creación de una nueva transacción
-                        bln = new SqlConnection(bky);
-                        bln.Open();
-                        blo = bln.BeginTransaction();
+                        _conexionSql = new SqlConnection(_cadenaConexion);
+                        _conexionSql.Open();
+                        _transaccion = _conexionSql.BeginTransaction();
                         // The flag is cleared so a new outer transaction starts without a pending
                         // rollback request.
-                        bls = false;
+                        _rollbackPendiente = false;
                     }
                     // Número de transacciones activas (Múltiples transacciones anidadas) 
-                    blr += 1;
+                    _nivelTransaccion += 1;
                 }
                 else
                 {
                     // Número de transacciones activas (Múltiples transacciones anidadas) 
-                    blr += 1;
+                    _nivelTransaccion += 1;
                 }
                 if (bkj.SqlTraceActivo)
                 {
@@ -425,11 +425,11 @@ namespace DraviVex
             {
                 // On failure the transaction is rolled back and the nesting count reset to zero,
                 // so all callers' nesting is discarded.
-                lock (blq)
+                lock (_bloqueo)
                 {
-                    if (blo != null) blo.Rollback();
-                    blo = null;
-                    blr = 0;
+                    if (_transaccion != null) _transaccion.Rollback();
+                    _transaccion = null;
+                    _nivelTransaccion = 0;
                 }
                 a(err);
                 bkj.Trace(TracerOrigen.TError, aou.atu.Kb(), aou.atu.MA(), err);
@@ -669,40 +669,40 @@ namespace DraviVex
             try
             {
                 // Only the outermost commit touches the database; inner commits just decrement the
-                // nesting counter. If bls is set at depth 1, the whole transaction is rolled back
+                // nesting counter. If _rollbackPendiente is set at depth 1, the whole transaction is rolled back
                 // instead of committed.
-                if (blr == 1)
+                if (_nivelTransaccion == 1)
                 {
-                    if (bls)
+                    if (_rollbackPendiente)
                     {
                         RollbackTrans();
                     }
                     else
                     {
-                        lock (blq)
+                        lock (_bloqueo)
                         {
-                            blo.Commit();
+                            _transaccion.Commit();
                             // With a permanent connection the connection outlives the transaction,
                             // so only the transaction object is released here; otherwise
                             // connection and transaction are both closed and dropped.
                             if (!(ConexionPermanente == true))
-                                bln.Close();
-                            blo.Dispose();
+                                _conexionSql.Close();
+                            _transaccion.Dispose();
                             if (!(ConexionPermanente == true))
-                                bln.Dispose();
-                            blo = null;
+                                _conexionSql.Dispose();
+                            _transaccion = null;
                             if (!(ConexionPermanente == true))
-                                bln = null;
+                                _conexionSql = null;
                         }
                     }
                     // Reached after either the real commit or the rollback branch; the counter
                     // must drop back to zero so the next BeginTrans opens a fresh connection.
-                    blr = 0;
+                    _nivelTransaccion = 0;
                 }
-                else if (blr > 1)
+                else if (_nivelTransaccion > 1)
                 {
                     // Número de transacciones activas (Múltiples transacciones anidadas) 
-                    blr -= 1;
+                    _nivelTransaccion -= 1;
                 }
                 if (bkj.SqlTraceActivo)
                 {
@@ -720,21 +720,21 @@ namespace DraviVex
             catch (Exception err)
             {
                 a(err);
-                // On a failed commit the transaction is rolled back and released, and blr is
+                // On a failed commit the transaction is rolled back and released, and _nivelTransaccion is
                 // reset to zero.
-                lock (blq)
+                lock (_bloqueo)
                 {
-                    blr = 0;
-                    if (blo != null) blo.Rollback();
-                    if (blo != null) blo.Dispose();
-                    if (bln is not null && !(ConexionPermanente == true))
-                        bln.Close();
-                    if (bln is not null && !(ConexionPermanente == true))
-                        bln.Dispose();
-                    bls = false;
-                    blo = null;
+                    _nivelTransaccion = 0;
+                    if (_transaccion != null) _transaccion.Rollback();
+                    if (_transaccion != null) _transaccion.Dispose();
+                    if (_conexionSql is not null && !(ConexionPermanente == true))
+                        _conexionSql.Close();
+                    if (_conexionSql is not null && !(ConexionPermanente == true))
+                        _conexionSql.Dispose();
+                    _rollbackPendiente = false;
+                    _transaccion = null;
                     if (!(ConexionPermanente == true))
-                        bln = null;
+                        _conexionSql = null;
                 }
                 if (bkj.SqlTraceActivo)
                 {
@@ -806,17 +806,17 @@ namespace DraviVex
             {
                 IRecordSet rsCuenta;
                 string sql = null;
-                blp = null;
+                _ultimoErrorSql = null;
                 if (consultaDirecta)
                     sql = LorlaRo.CUtil.CountSql(sentenciaSQL);
                 else
                     sql = sentenciaSQL;
                 // Without a transaction or permanent connection the count runs on a short-lived
-                // connection; otherwise it must share bln and blo under the lock so it sees
+                // connection; otherwise it must share _conexionSql and _transaccion under the lock so it sees
                 // uncommitted rows of the open transaction.
-                if (blo is null && ConexionPermanente == false)
+                if (_transaccion is null && ConexionPermanente == false)
                 {
-                    using (SqlConnection cnAux = new SqlConnection(bky))
+                    using (SqlConnection cnAux = new SqlConnection(_cadenaConexion))
                     {
                         cnAux.Open();
                         rsCuenta = OpenResultSet(cnAux, null, sql, parametros);
@@ -825,9 +825,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        rsCuenta = OpenResultSet(bln, blo, sql, parametros);
+                        rsCuenta = OpenResultSet(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (consultaDirecta)

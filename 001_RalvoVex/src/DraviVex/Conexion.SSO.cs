@@ -66,7 +66,7 @@ namespace DraviVex
                     usuarioEmpresa = dt.Rows[0][aou.atu.VD()].ToString();
                     if (String.IsNullOrEmpty(usuarioEmpresa))
                     { throw new Exception(aou.atu.Vd()); }
-                    this.bky = builder.ConnectionString;
+                    this._cadenaConexion = builder.ConnectionString;
                     this.bkn = server;
                     this.bko = database;
                     this.bkp = false;

@@ -316,7 +316,7 @@ namespace DraviVex
                 // The server certificate is validated on this connection.
                 sb.TrustServerCertificate = false;
                 sb.ApplicationName = aou.atu.Kp();
-                bky = sb.ConnectionString;
+                _cadenaConexion = sb.ConnectionString;
                 bkn = conexion.Servidor;
                 bko = conexion.BaseDeDatos;
                 bkp = false;
@@ -338,7 +338,7 @@ namespace DraviVex
                 }
                 bku = (int)value;
 
-                // The background tasks start only after bky and the other connection fields are
+                // The background tasks start only after _cadenaConexion and the other connection fields are
                 // assigned, because they may depend on them.
                 bld = new System.Threading.Tasks.Task(ExecuteSqlQueryInBackground);
                 bld.Start();
@@ -357,8 +357,8 @@ namespace DraviVex
         {
             if (ex is SqlException se)
             {
-                // The last SqlException is kept in blp before its message is processed.
-                blp = se;
+                // The last SqlException is kept in _ultimoErrorSql before its message is processed.
+                _ultimoErrorSql = se;
                 return TorvoDex.ExceptionExtensions.ProcesaMensaje(ex, bkk.DebugExtendido);
             }
             else
@@ -369,9 +369,9 @@ namespace DraviVex
         {
             // When no shared transaction exists and ConexionPermanente is false, each update gets its own
             // short-lived connection. Otherwise the update runs on the shared connection and
-            // transaction under the blq lock, so concurrent callers do not interleave on it.
-            if (blo == null && !ConexionPermanente)
-                using (SqlConnection connection = new SqlConnection(bky))
+            // transaction under the _bloqueo lock, so concurrent callers do not interleave on it.
+            if (_transaccion == null && !ConexionPermanente)
+                using (SqlConnection connection = new SqlConnection(_cadenaConexion))
                 {
                     connection.Open();
                     A(connection, null, recordset);
@@ -379,18 +379,18 @@ namespace DraviVex
                 }
             else
             {
-                lock (blq)
+                lock (_bloqueo)
                 {
-                    A(bln, blo, recordset);
+                    A(_conexionSql, _transaccion, recordset);
                 }
             }
         }
 
         private void A(SqlConnection connection, SqlTransaction transaction, TorvoDex.IRecordSet recordset)
         {
-            // Deadlock retries apply only when blr is zero; otherwise retry starts at 0, so the
+            // Deadlock retries apply only when _nivelTransaccion is zero; otherwise retry starts at 0, so the
             // loop makes one attempt and any failure is rethrown at once.
-            int retry = (blr == 0) ? bma : 0;
+            int retry = (_nivelTransaccion == 0) ? bma : 0;
             // With bma retries allowed, the statement runs at most bma + 1 times. For example, bma
             // = 3 gives four attempts with a sleep of bmb milliseconds after each retryable
             // failure.

@@ -622,8 +622,8 @@ namespace DraviVex
 				bkm.LogInformation("Comienzo consulta masiva por segundo plano. " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), Array.Empty<object>());
 				DataSet ds = new DataSet();
 				DataSet dsLog = new DataSet();
-				blp = null;
-				using (SqlConnection cnn = new SqlConnection(bky))
+				_ultimoErrorSql = null;
+				using (SqlConnection cnn = new SqlConnection(_cadenaConexion))
 				{
 					// Transaction helpers run around the two stored procedures: the first
 					// procedure prepares the data and the second returns the result sets.

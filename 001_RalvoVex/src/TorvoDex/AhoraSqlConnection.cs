@@ -28,13 +28,13 @@ namespace DraviVex
             string parametrosStr = string.Empty;
             try
             {
-                blp = null;
+                _ultimoErrorSql = null;
                 IRecordSet rs;
-                if (blo == null && 
+                if (_transaccion == null && 
                     !ConexionPermanente)
                 {
                     using (SqlConnection conn = 
-                        new SqlConnection(bky))
+                        new SqlConnection(_cadenaConexion))
                     {
                         conn.Open();
                         rs = EjecutaStoreResult(
@@ -49,11 +49,11 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
                         rs = EjecutaStoreResult(
-                            bln, 
-                            blo,
+                            _conexionSql, 
+                            _transaccion,
                             nombre, 
                             ref parametros, 
                             colParametros, 
@@ -103,7 +103,7 @@ namespace DraviVex
             IVB6Collection<Valor> colParametros, ref string parametrosStr)
         {
             IRecordSet rs = null;
-            int retryCount = blr == 0 ? bma : 0;
+            int retryCount = _nivelTransaccion == 0 ? bma : 0;
             while (retryCount >= 0)
             {
                 try
@@ -377,12 +377,12 @@ namespace DraviVex
             bool res;
             try
             {
-                blp = null;
-                if (blo == null && 
+                _ultimoErrorSql = null;
+                if (_transaccion == null && 
                     !ConexionPermanente)
                 {
                     using (SqlConnection conn = 
-                        new SqlConnection(bky))
+                        new SqlConnection(_cadenaConexion))
                     {
                         conn.Open();
                         res = ExecuteSqlConn(conn, null, parametros, sentenciaSql, out errorString, out errorNumber, out rowNumber, limpiarErrores);
@@ -391,9 +391,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        res = ExecuteSqlConn(bln, blo, parametros, sentenciaSql, out errorString, out errorNumber, out rowNumber, limpiarErrores);
+                        res = ExecuteSqlConn(_conexionSql, _transaccion, parametros, sentenciaSql, out errorString, out errorNumber, out rowNumber, limpiarErrores);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -664,7 +664,7 @@ namespace DraviVex
 
         public void LimpiaErrores()
         {
-            blp = null;
+            _ultimoErrorSql = null;
         }
 
         public VbMsgBoxResult MsgError(string origen, string metodo, string errorStr, int errorNum = 0, VbMsgBoxStyle estilo = VbMsgBoxStyle.vbCritical)
@@ -677,12 +677,12 @@ namespace DraviVex
             IRecordSet res;
             try
             {
-                blp = null;
-                if (blo == null && 
+                _ultimoErrorSql = null;
+                if (_transaccion == null && 
                     !ConexionPermanente)
                 {
                     using (SqlConnection conn = 
-                        new SqlConnection(bky))
+                        new SqlConnection(_cadenaConexion))
                     {
                         conn.Open();
                         res = OpenResultSet(conn, null, consulta, parametros);
@@ -691,9 +691,9 @@ namespace DraviVex
                 }
                 else
                 {
-                    lock (blq)
+                    lock (_bloqueo)
                     {
-                        res = OpenResultSet(bln, blo, consulta, parametros);
+                        res = OpenResultSet(_conexionSql, _transaccion, consulta, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -797,7 +797,7 @@ namespace DraviVex
         private IRecordSet OpenResultSet(SqlConnection connection, SqlTransaction transaction, string txt, Valor[] prms)
         {
             IRecordSet record;
-            int retryCount = blr == 0 ? bma : 0;
+            int retryCount = _nivelTransaccion == 0 ? bma : 0;
             while (retryCount >= 0)
             {
                 try
