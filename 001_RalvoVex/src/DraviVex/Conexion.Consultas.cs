@@ -267,9 +267,9 @@ namespace DraviVex
         public string ReemplazaCamposStr(string cadena, TorvoDex.IRecordSet objeto, string prefijo = "@")
         {
             // Only the current row of the record set is used, and prefijo is ignored; the
-            // replacement is left to bki.ReemplazaCamposSql.
+            // replacement is left to _objetos.ReemplazaCamposSql.
             DataRow fila = objeto.CurrentRow;
-            return bki.ReemplazaCamposSql(cadena, fila, null);
+            return _objetos.ReemplazaCamposSql(cadena, fila, null);
         }
 
         /// <summary>
@@ -366,7 +366,7 @@ namespace DraviVex
                 if (bkj.SqlTraceActivo)
                 {
 
-                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = Cadenas.cRollbackTrans, Detalles = Cadenas.cRollbackTrans });
+                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = Cadenas.cRollbackTrans, Detalles = Cadenas.cRollbackTrans });
                 }
                 return true;
             }
@@ -754,7 +754,7 @@ namespace DraviVex
                             w = Regex.Replace(w, $"@{Cadenas.cGuionBajo}param{t}", parametros[t].ToSqlString(), RegexOptions.IgnoreCase);
                         }
                     }
-                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = w, Detalles = w });
+                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = w, Detalles = w });
                 }
                 return v;
             }
@@ -808,7 +808,7 @@ namespace DraviVex
                             w = Regex.Replace(w, $"@{Cadenas.cGuionBajo}param{t}", parametros[t].ToSqlString(), RegexOptions.IgnoreCase);
                         }
                     }
-                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = w, Detalles = w });
+                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = w, Detalles = w });
                 }
                 sqlerror = null;
                 return v;
@@ -866,7 +866,7 @@ namespace DraviVex
                 }
                 if (bkj.SqlTraceActivo)
                 {
-                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = blt.LastCommand, Detalles = blt.LastCommand });
+                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = _trazaSql.LastCommand, Detalles = _trazaSql.LastCommand });
                 }
                 return v;
             }
@@ -905,7 +905,7 @@ namespace DraviVex
                 }
                 if (bkj.SqlTraceActivo)
                 {
-                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = blt.LastCommand, Detalles = blt.LastCommand });
+                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = _trazaSql.LastCommand, Detalles = _trazaSql.LastCommand });
                 }
                 sqlerror = null;
                 return v;
@@ -960,7 +960,7 @@ namespace DraviVex
                             w = Regex.Replace(w, $"@{Cadenas.cGuionBajo}param{t}", parametros[t].ToSqlString(), RegexOptions.IgnoreCase);
                         }
                     }
-                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = w, Detalles = w });
+                    bkj.AddSqlTraceItem(new TracerSQLItem { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = w, Detalles = w });
                 }
                 return v;
             }

@@ -44,7 +44,7 @@ internal partial class Conexion : IConexion
         try
         {
             var startRefreshCache = DateTime.Now;
-            bkm.LogInformation($"{LexicoOculto.Cache.RefrescoAplicacion}{DateTime.Now:dd/MM/yyyy HH:mm:ss}");
+            _logger.LogInformation($"{LexicoOculto.Cache.RefrescoAplicacion}{DateTime.Now:dd/MM/yyyy HH:mm:ss}");
 
             var oData = new DataSet();
             var oDataTablesCached = new DataSet();
@@ -93,7 +93,7 @@ internal partial class Conexion : IConexion
             bmv = oDataTablesCached;
 
             var elapsed = DateTime.Now - startRefreshCache;
-            bkm.LogInformation($"{LexicoOculto.Cache.LogRefrescoAplicacion}{elapsed}");
+            _logger.LogInformation($"{LexicoOculto.Cache.LogRefrescoAplicacion}{elapsed}");
         }
         catch (Exception err)
         {
@@ -106,7 +106,7 @@ internal partial class Conexion : IConexion
         try
         {
             var startDbSchema = DateTime.Now;
-            bkm.LogInformation($"{LexicoOculto.DbQueryBuilder.RefrescarCacheSchema}{DateTime.Now:dd/MM/yyyy HH:mm:ss}");
+            _logger.LogInformation($"{LexicoOculto.DbQueryBuilder.RefrescarCacheSchema}{DateTime.Now:dd/MM/yyyy HH:mm:ss}");
 
             var dataSource = new SqlDataSource(new CustomStringConnectionParameters(new SqlConnection(_cadenaConexion).ConnectionString));
             // Schema building gets five times the normal command timeout, so 60 seconds becomes
@@ -116,11 +116,11 @@ internal partial class Conexion : IConexion
             blh = dataSource.Connection.GetDBSchema();
 
             var elapsed = DateTime.Now - startDbSchema;
-            bkm.LogInformation($"{LexicoOculto.DbQueryBuilder.LogCacheSchema}{elapsed}");
+            _logger.LogInformation($"{LexicoOculto.DbQueryBuilder.LogCacheSchema}{elapsed}");
         }
         catch (Exception ex)
         {
-            bkm.LogError($"Error caching SQL Query Schema: {ex}");
+            _logger.LogError($"Error caching SQL Query Schema: {ex}");
             // A failed schema load leaves blh null, not a partial schema.
             blh = null;
         }
@@ -357,7 +357,7 @@ internal partial class Conexion : IConexion
         return true;
     }
 
-    public IObjetos Obj => bki ??= GalmeTix.Current.GetService<IObjetos>();
+    public IObjetos Obj => _objetos ??= GalmeTix.Current.GetService<IObjetos>();
     public ITracer Tr => bkj;
     public ISesion Sesion => bkk ??= GalmeTix.Current.GetService<ISesion>();
     #endregion
@@ -442,7 +442,7 @@ internal partial class Conexion : IConexion
                 }
             }
 
-            // When the value is read under the lock, the trace reads blt's last date and duration
+            // When the value is read under the lock, the trace reads _trazaSql's last date and duration
             // without holding the lock.
             if (log && bkj.SqlTraceActivo)
             {
@@ -461,8 +461,8 @@ internal partial class Conexion : IConexion
                 bkj.AddSqlTraceItem(new TracerSQLItem
                 {
                     Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo,
-                    Fecha = blt.LastDate,
-                    Duracion = blt.LastDuration,
+                    Fecha = _trazaSql.LastDate,
+                    Duracion = _trazaSql.LastDuration,
                     Descrip = sqlInfo,
                     Detalles = sqlInfo
                 });
@@ -487,8 +487,8 @@ internal partial class Conexion : IConexion
                 bkj.AddSqlTraceItem(new TracerSQLItem
                 {
                     Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo,
-                    Fecha = blt.LastDate,
-                    Duracion = blt.LastDuration,
+                    Fecha = _trazaSql.LastDate,
+                    Duracion = _trazaSql.LastDuration,
                     Descrip = sqlInfo,
                     Detalles = err
                 });

@@ -437,7 +437,7 @@ namespace DraviVex
 
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaDelete, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = "DELETE " + tabla + " WHERE ", Detalles = xDetSql });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaDelete, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = "DELETE " + tabla + " WHERE ", Detalles = xDetSql });
 				}
 
 				return result;
@@ -448,7 +448,7 @@ namespace DraviVex
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaDelete, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = "DELETE " + tabla + " WHERE ", Detalles = xDetSql + Environment.NewLine + msg });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaDelete, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = "DELETE " + tabla + " WHERE ", Detalles = xDetSql + Environment.NewLine + msg });
 				}
 				return false;
 			}
@@ -504,7 +504,7 @@ namespace DraviVex
 
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaInsert, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = "INSERT  " + tabla + "(", Detalles = xDetSql });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaInsert, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = "INSERT  " + tabla + "(", Detalles = xDetSql });
 				}
 
 				return result;
@@ -515,7 +515,7 @@ namespace DraviVex
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaInsert, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = "INSERT  " + tabla + "(", Detalles = xDetSql + Environment.NewLine + msg });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaInsert, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = "INSERT  " + tabla + "(", Detalles = xDetSql + Environment.NewLine + msg });
 				}
 				return false;
 			}
@@ -553,7 +553,7 @@ namespace DraviVex
 
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = nombre, Detalles = error });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = nombre, Detalles = error });
 				}
 
 				retorno = parametros[0].Equals((Valor)(-1));
@@ -564,7 +564,7 @@ namespace DraviVex
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = nombre, Detalles = error + Environment.NewLine + msg });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = nombre, Detalles = error + Environment.NewLine + msg });
 				}
 				retorno = false;
 			}
@@ -597,7 +597,7 @@ namespace DraviVex
 
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = nombre, Detalles = l_error });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = nombre, Detalles = l_error });
 				}
 
 				retorno = parametros[0].Equals((Valor)(-1));
@@ -607,7 +607,7 @@ namespace DraviVex
 				error = a(ex);
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = nombre, Detalles = l_error + Environment.NewLine + error });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = nombre, Detalles = l_error + Environment.NewLine + error });
 				}
 				retorno = false;
 			}
@@ -625,7 +625,7 @@ namespace DraviVex
 				{
 					tSQLConn.InfoMessage += OnSQLInfoMessage;
 					TransaccionErp(tSQLConn, tSQLConnTransaction);
-					bme = null;
+					_ultimoMensajeInfo = null;
 
 					if (bkj.SqlTraceActivo)
 					{
@@ -718,9 +718,9 @@ namespace DraviVex
 
 					if (aParameters[0] != -1)
 					{
-						if (bme != null)
+						if (_ultimoMensajeInfo != null)
 						{
-							throw new Exception(bme);
+							throw new Exception(_ultimoMensajeInfo);
 						}
 					}
 					break;
@@ -781,7 +781,7 @@ namespace DraviVex
 					}
 
 					tSQLConn.InfoMessage += OnSQLInfoMessage;
-					bme = null;
+					_ultimoMensajeInfo = null;
 					try
 					{
 						DBTextCmd.ExecuteNonQuery();
@@ -847,7 +847,7 @@ namespace DraviVex
 			{
 				bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_InfoMessage, Fecha = DateTime.Now, Duracion = decimal.Zero, Descrip = e.Message, Detalles = e.Message });
 			}
-			bme = e.Message;
+			_ultimoMensajeInfo = e.Message;
 		}
 
 		//Ejecución SP - recodset
@@ -870,7 +870,7 @@ namespace DraviVex
 
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStoreCol, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = nombre, Detalles = error });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStoreCol, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = nombre, Detalles = error });
 				}
 
 				return result;
@@ -881,7 +881,7 @@ namespace DraviVex
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
-					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStoreCol, Fecha = blt.LastDate, Duracion = blt.LastDuration, Descrip = nombre, Detalles = error + Environment.NewLine + msg });
+					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStoreCol, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = nombre, Detalles = error + Environment.NewLine + msg });
 				}
 				return false;
 			}

@@ -35,11 +35,11 @@ namespace DraviVex
 {
     internal partial class Conexion : TorvoDex.IConexion
     {
-        private TorvoDex.IObjetos bki;
+        private TorvoDex.IObjetos _objetos;
         private TorvoDex.ITracer bkj;
         private ISesion bkk;
         private DateTime bkl;
-        private ILogger bkm;
+        private ILogger _logger;
         private string bkn;
         private string bko;
         private bool bkp;
@@ -72,7 +72,7 @@ namespace DraviVex
         private readonly Dictionary<string, DataTable> bll = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, int> blm = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private object _bloqueo = new object();
-        private IxnoFen blt;
+        private IxnoFen _trazaSql;
         private System.Timers.Timer blu;
         private ETipoLicencia blv;
         private EProductoLicencia blw;
@@ -86,7 +86,7 @@ namespace DraviVex
         private int bnc;
         private bool bnd;
         private bool _conexionPermanente;
-        private string bme;
+        private string _ultimoMensajeInfo;
         private Task<bool> bmf;
         private List<IForm> bmc = new List<IForm>();
         private DbContextERP bmg;
@@ -172,7 +172,7 @@ namespace DraviVex
         public Conexion(TorvoDex.ITracer tracer, ILogger logger)
         {
             bkj = tracer;
-            bkm = logger;
+            _logger = logger;
 
             // The handler stays attached for as long as the tracer lives. Changes to the trace
             // flag are copied into the SQL client listener.
@@ -180,14 +180,14 @@ namespace DraviVex
 
             bna = new VB6Collection<ICampoClaveCollection>();
             bnb = new VB6Collection<string>();
-            blt = new IxnoFen();
+            _trazaSql = new IxnoFen();
 
             ComprobarAvisos = true;
         }
 
         private void TracerActivoChanged(object sender, EventArgs e)
         {
-            blt.Activo = bkj.SqlTraceActivo;
+            _trazaSql.Activo = bkj.SqlTraceActivo;
         }
 
         public bool ConectaDevExpressDevelopers()
@@ -501,13 +501,13 @@ namespace DraviVex
             // opens a connection itself.
             if ((string.IsNullOrEmpty(servidor) || string.IsNullOrEmpty(database)))
             {
-                bkm.LogInformation(aou.atu.KO() + DateTime.Now.ToString(aou.atu.Ko()));
+                _logger.LogInformation(aou.atu.KO() + DateTime.Now.ToString(aou.atu.Ko()));
 
                 bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
 
                 var resultado = (bmh as Form).ShowDialog() == DialogResult.OK;
 
-                bkm.LogInformation(aou.atu.KP() + DateTime.Now.ToString(aou.atu.Ko()));
+                _logger.LogInformation(aou.atu.KP() + DateTime.Now.ToString(aou.atu.Ko()));
 
                 // The form is kept after a cancelled login so that the next full call can reuse
                 // its Settings and ConexionSeleccionada.

@@ -43,13 +43,13 @@ namespace DraviVex
                 ParameterInfo[] paramsInfo;
                 // When the library is not available, the process is not run; a trace entry is
                 // still written and the call returns null with retorno false.
-                if (bki.LibreriaOk(ensamblado))
+                if (_objetos.LibreriaOk(ensamblado))
                 {
                     try
                     {
                         // The type name is built from the assembly name plus the type name, and
                         // lookup ignores case and throws if not found.
-                        type = bki.Ensamblado(ensamblado)!.GetType(ensamblado + aou.atu.M() + tipo, true, true);
+                        type = _objetos.Ensamblado(ensamblado)!.GetType(ensamblado + aou.atu.M() + tipo, true, true);
                         if (!type.IsAbstract)
                         {
                             // Abstract types are never instantiated, so only static methods can be
@@ -169,8 +169,8 @@ namespace DraviVex
                         bkj.AddSqlTraceItem(new TracerSQLItem()
                         {
                             Tipo = TipoSqlTraceEnum.TSQLTrace_AhoraProceso,
-                            Fecha = blt.LastDate,
-                            Duracion = blt.LastDuration,
+                            Fecha = _trazaSql.LastDate,
+                            Duracion = _trazaSql.LastDuration,
                             Descrip = sqlTraceSQL,
                             Detalles = $"{aou.atu.lW()}{ensamblado}{aou.atu.lw()}{tipo}{aou.atu.lX()}{metodo}{aou.atu.lx()}" + Environment.NewLine + sqlTrace
                         });
@@ -184,8 +184,8 @@ namespace DraviVex
                         bkj.AddSqlTraceItem(new TracerSQLItem()
                         {
                             Tipo = TipoSqlTraceEnum.TSQLTrace_AhoraProceso,
-                            Fecha = blt.LastDate,
-                            Duracion = blt.LastDuration,
+                            Fecha = _trazaSql.LastDate,
+                            Duracion = _trazaSql.LastDuration,
                             Descrip = sqlTraceSQL,
                             Detalles = $"{aou.atu.lW()}{ensamblado}{aou.atu.lw()}{tipo}{aou.atu.lX()}{metodo}{aou.atu.lx()}" + Environment.NewLine + sqlTrace
                         });
@@ -413,8 +413,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem()
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = aou.atu.lz(),
                         Detalles = aou.atu.lz()
                     });
@@ -470,8 +470,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem()
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_BuscarPropiedad,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = sql,
                         Detalles = sql
                     });
@@ -499,8 +499,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem()
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_BuscarPropiedad,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = sql,
                         Detalles = errS
                     });
@@ -709,8 +709,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem()
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = aou.atu.MI(),
                         Detalles = aou.atu.MI()
                     });
@@ -741,8 +741,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem()
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_DameValorCampo,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = aou.atu.MI(),
                         Detalles = aou.atu.MI()
                     });

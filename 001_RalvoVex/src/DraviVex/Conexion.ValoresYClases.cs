@@ -183,11 +183,11 @@ namespace DraviVex
                 object objeto = null;
                 object[] param = null;
 
-                if (bki.LibreriaOk(libreria))
+                if (_objetos.LibreriaOk(libreria))
                 {
                     try
                     {
-                        type = bki.Ensamblado(libreria).GetType(libreria + aou.atu.M() + clase);
+                        type = _objetos.Ensamblado(libreria).GetType(libreria + aou.atu.M() + clase);
                         // An abstract type gets no instance, so objeto stays null and only a
                         // static method can be invoked on it.
                         if (!type.IsAbstract)
@@ -448,13 +448,13 @@ namespace DraviVex
 
         public object DameClase(string libreria, string clase)
         {
-            if (bki.LibreriaOk(libreria))
+            if (_objetos.LibreriaOk(libreria))
             {
                 try
                 {
                     // The trailing true arguments make a missing type throw, which the catch below
                     // traces, and make the name match case-insensitively.
-                    Type type = bki.Ensamblado(libreria).GetType(libreria + aou.atu.M() + clase, true, true);
+                    Type type = _objetos.Ensamblado(libreria).GetType(libreria + aou.atu.M() + clase, true, true);
                     if (!type.IsAbstract)
                     {
                         return Activator.CreateInstance(type);
@@ -475,7 +475,7 @@ namespace DraviVex
 
         public BridaLor.IfrmDDA_Pantalla FormularioDDA(string tipo)
         {
-            int idPantalla = (int)bki[tipo][aou.atu.Nh()];
+            int idPantalla = (int)_objetos[tipo][aou.atu.Nh()];
             // Compiled screen assemblies are cached per tipo in blj, so the screen code is
             // compiled only on the first request. A compile failure is not cached and is retried
             // on the next call.
@@ -624,8 +624,8 @@ namespace DraviVex
             var filas = parsingTable.Select(aou.atu.NM());
             foreach (var r in filas)
             {
-                var item = (TorvoDex.IItem)bki.DameObjStr(r[aou.atu.Nm()].ToString(), true);
-                bki.EjecutaWarmUp(item);
+                var item = (TorvoDex.IItem)_objetos.DameObjStr(r[aou.atu.Nm()].ToString(), true);
+                _objetos.EjecutaWarmUp(item);
             }
         }
 

@@ -619,7 +619,7 @@ namespace DraviVex
 			try
 			{
 				DateTime start = DateTime.Now;
-				bkm.LogInformation("Comienzo consulta masiva por segundo plano. " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), Array.Empty<object>());
+				_logger.LogInformation("Comienzo consulta masiva por segundo plano. " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), Array.Empty<object>());
 				DataSet ds = new DataSet();
 				DataSet dsLog = new DataSet();
 				_ultimoErrorSql = null;
@@ -673,7 +673,7 @@ namespace DraviVex
 				// published.
 				_ = Task.Run(new Action(ComprobarAddInAplicacion));
 				TimeSpan interval = DateTime.Now - start;
-				bkm.LogInformation($"Consulta masiva por segundo plano terminado en {interval}", Array.Empty<object>());
+				_logger.LogInformation($"Consulta masiva por segundo plano terminado en {interval}", Array.Empty<object>());
 			}
 			catch (Exception ex)
 			{

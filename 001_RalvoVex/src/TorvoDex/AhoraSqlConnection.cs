@@ -65,8 +65,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStoreResult,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = nombre,
                         Detalles = parametrosStr
                     });
@@ -86,8 +86,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStoreResult,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = nombre,
                         Detalles = parametrosStr + Environment.NewLine + strError
                     });
@@ -115,7 +115,7 @@ namespace DraviVex
                         sb.Append($"exec {nombre}");
                     }
                     connection.InfoMessage += OnSQLInfoMessage;
-                    bme = null;
+                    _ultimoMensajeInfo = null;
                     TransaccionErp(connection, transaction);
                     AuditarSesion(connection, transaction);
                     OptionSetCore(connection, transaction, false);
@@ -297,8 +297,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaUpdate,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = "exec " + tabla + "_ActualizaCampos",
                         Detalles = parametrosStr
                     });
@@ -318,8 +318,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem()
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaUpdate,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = "exec " + tabla + "_ActualizaCampos",
                         Detalles = parametrosStr + Environment.NewLine + strError
                     });
@@ -409,8 +409,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_ExecuteSql,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = txt,
                         Detalles = txt
                     });
@@ -440,8 +440,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_ExecuteSql,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = txt,
                         Detalles = errorString
                     });
@@ -709,8 +709,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = txt,
                         Detalles = txt
                     });
@@ -738,8 +738,8 @@ namespace DraviVex
                     bkj.AddSqlTraceItem(new TracerSQLItem()
                     {
                         Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_OpenResultset,
-                        Fecha = blt.LastDate,
-                        Duracion = blt.LastDuration,
+                        Fecha = _trazaSql.LastDate,
+                        Duracion = _trazaSql.LastDuration,
                         Descrip = txt,
                         Detalles = strError
                     });
