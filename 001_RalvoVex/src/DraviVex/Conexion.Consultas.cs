@@ -981,14 +981,14 @@ namespace DraviVex
             {
                 // The cache key is the exact SQL text. A null result is never cached, so failures
                 // are retried on the next call. The cache has no size limit or expiry.
-                if (bll.ContainsKey(sql))
+                if (_cacheEsquemas.ContainsKey(sql))
                 {
-                    return bll[sql];
+                    return _cacheEsquemas[sql];
                 }
                 DataTable dt = GetSchema(sql);
                 if (dt != null)
                 {
-                    bll.Add(sql, dt);
+                    _cacheEsquemas.Add(sql, dt);
                 }
                 return dt;
             }

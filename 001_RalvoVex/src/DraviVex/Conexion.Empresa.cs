@@ -87,10 +87,10 @@ internal partial class Conexion : IConexion
                 oDataTablesCached.Tables.Add(dataColumnValue);
             }
 
-            // The new set replaces bmv in one assignment, after it is fully built. Readers see
-            // either the old cache or the complete new one. On failure bmv keeps its previous
+            // The new set replaces _cacheSesion in one assignment, after it is fully built. Readers see
+            // either the old cache or the complete new one. On failure _cacheSesion keeps its previous
             // contents.
-            bmv = oDataTablesCached;
+            _cacheSesion = oDataTablesCached;
 
             var elapsed = DateTime.Now - startRefreshCache;
             _logger.LogInformation($"{LexicoOculto.Cache.LogRefrescoAplicacion}{elapsed}");
@@ -113,7 +113,7 @@ internal partial class Conexion : IConexion
             // 300.
             dataSource.ConnectionOptions.DbCommandTimeout = CommandTimeOut * 5;
             dataSource.RebuildResultSchema();
-            blh = dataSource.Connection.GetDBSchema();
+            _esquemaBD = dataSource.Connection.GetDBSchema();
 
             var elapsed = DateTime.Now - startDbSchema;
             _logger.LogInformation($"{LexicoOculto.DbQueryBuilder.LogCacheSchema}{elapsed}");
@@ -121,8 +121,8 @@ internal partial class Conexion : IConexion
         catch (Exception ex)
         {
             _logger.LogError($"Error caching SQL Query Schema: {ex}");
-            // A failed schema load leaves blh null, not a partial schema.
-            blh = null;
+            // A failed schema load leaves _esquemaBD null, not a partial schema.
+            _esquemaBD = null;
         }
     }
 
@@ -156,38 +156,38 @@ internal partial class Conexion : IConexion
                 var columnName = oTableStatus.Rows[0][LexicoOculto.Cache.Cache].ToString();
                 var cachedTable = oData.Tables[1];
 
-                // Names with this prefix go to blf, and the name used there drops its first six
-                // characters. All other names go to ble under the name as returned.
+                // Names with this prefix go to _cacheTablas, and the name used there drops its first six
+                // characters. All other names go to _cacheAplicacion under the name as returned.
                 if (columnName.StartsWith(LexicoOculto.Cache.StartsWithTable6))
                 {
                     cachedTable.TableName = columnName.Substring(6);
                     // The current table with the same name is dropped first, so the Add below does
                     // not collide with it.
-                    if (blf.Tables.Contains(cachedTable.TableName))
-                        blf.Tables.Remove(cachedTable.TableName);
+                    if (_cacheTablas.Tables.Contains(cachedTable.TableName))
+                        _cacheTablas.Tables.Remove(cachedTable.TableName);
                     
                     oData.Tables.Remove(oTableStatus);
                     // The table is detached by name before it is added, because a DataTable cannot
                     // be in two DataSets at once.
                     oData.Tables.Remove(cachedTable.TableName);
-                    blf.Tables.Add(cachedTable);
+                    _cacheTablas.Tables.Add(cachedTable);
                 }
                 else
                 {
-                    if (ble.Tables.Contains(columnName))
-                        ble.Tables.Remove(columnName);
+                    if (_cacheAplicacion.Tables.Contains(columnName))
+                        _cacheAplicacion.Tables.Remove(columnName);
                     cachedTable.TableName = columnName;
                     
                     oData.Tables.Remove(oTableStatus);
                     oData.Tables.Remove(cachedTable.TableName);
-                    ble.Tables.Add(cachedTable);
+                    _cacheAplicacion.Tables.Add(cachedTable);
                 }
             }
 
             Settings.Default.StorageOptions.RootDirectory = (string)bkk.ParametroValor(LexicoOculto.Cache.DirStorageOptions);
-            // Only a full refresh clears blj.
+            // Only a full refresh clears _ensambladosPantalla.
             if(dato == LexicoOculto.Databases.TODAS)
-                blj.Clear();
+                _ensambladosPantalla.Clear();
         }
         catch (Exception err)
         {
@@ -224,13 +224,13 @@ internal partial class Conexion : IConexion
                 var cacheName = oTableStatus.Rows[0][LexicoOculto.Cache.Cache].ToString();
                 var dataTable = oData.Tables[1];
 
-                if (bmv.Tables.Contains(cacheName))
-                    bmv.Tables.Remove(cacheName);
+                if (_cacheSesion.Tables.Contains(cacheName))
+                    _cacheSesion.Tables.Remove(cacheName);
                 dataTable.TableName = cacheName;
                 
                 oData.Tables.Remove(oTableStatus);
                 oData.Tables.Remove(dataTable);
-                bmv.Tables.Add(dataTable);
+                _cacheSesion.Tables.Add(dataTable);
             }            
         }
         catch (Exception err)
@@ -341,16 +341,16 @@ internal partial class Conexion : IConexion
         var oArgs = new ConexionReconectaEmpresaEventArgs(idEmpleado, idDelegacion, idEmpresa, idCalendario, idDepartamento, idServer, bkv);
         ReconectaEmpresa(this, oArgs);
 
-        bmu = new Task(RefreshCacheCore);
-        bmu.Start();
+        _tareaCacheSesion = new Task(RefreshCacheCore);
+        _tareaCacheSesion.Start();
         // The continuation runs even when the refresh fails, because RefreshCacheCore catches and
-        // logs its own errors. CacheEmpresaCargada may therefore see the previous bmv.
-        bmu.ContinueWith(_ => CacheEmpresaCargada(oArgs));
+        // logs its own errors. CacheEmpresaCargada may therefore see the previous _cacheSesion.
+        _tareaCacheSesion.ContinueWith(_ => CacheEmpresaCargada(oArgs));
 
         // The schema load runs in parallel with the cache refresh, and ConectaEmpresa returns
         // without waiting for either.
-        blg = new Task(DbSchemaCore);
-        blg.Start();
+        _tareaEsquemaBD = new Task(DbSchemaCore);
+        _tareaEsquemaBD.Start();
 
         bmg = new DbContextERP();
 
@@ -615,10 +615,10 @@ internal partial class Conexion : IConexion
     public string PwdActual => bks;    
     public int IdEmpleado => bku;
     /// <summary>
-    /// Reading this requires the Empleados table to be present in bmv with at least one row. Before
+    /// Reading this requires the Empleados table to be present in _cacheSesion with at least one row. Before
     /// the first cache load it throws.
     /// </summary>
-    public bool EsAdmonUser => (bool)bmv.Tables[LexicoOculto.Cache.Empleados].Rows[0][LexicoOculto.Cache.EsAdministrador];
+    public bool EsAdmonUser => (bool)_cacheSesion.Tables[LexicoOculto.Cache.Empleados].Rows[0][LexicoOculto.Cache.EsAdministrador];
     public int IdDepartamento => Sesion.IdDepartamento;
     public int IdDelegacion => bkk.IdDelegacion;
     public int IdEmpresa => bkk.IdEmpresa;

@@ -372,7 +372,7 @@ namespace DraviVex
 
 				if (bkk != null)
 				{
-					if (bmv.Tables.Contains(NOMBRE_TABLA_OBJETOS))
+					if (_cacheSesion.Tables.Contains(NOMBRE_TABLA_OBJETOS))
 					{
 						bkk.GuardarHistoricoObjetos();
 					}

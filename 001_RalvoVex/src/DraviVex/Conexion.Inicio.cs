@@ -56,21 +56,21 @@ namespace DraviVex
         private string bla = aou.atu.c();
         private string blb = aou.atu.c();
         private int blc = 30;
-        private Task bld;
-        private DataSet ble = new DataSet();
-        private DataSet blf = new DataSet();
-        private Task blg;
-        private DBSchema blh = new DBSchema();
+        private Task _tareaCacheAplicacion;
+        private DataSet _cacheAplicacion = new DataSet();
+        private DataSet _cacheTablas = new DataSet();
+        private Task _tareaEsquemaBD;
+        private DBSchema _esquemaBD = new DBSchema();
         private SqlConnection _conexionSql;
         private SqlTransaction _transaccion;
         private SqlException _ultimoErrorSql;
         private int _nivelTransaccion;
         private bool _rollbackPendiente;
-        private readonly Dictionary<string, bool> bli = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
-        private readonly Dictionary<string, Assembly> blj = new Dictionary<string, Assembly>(StringComparer.OrdinalIgnoreCase);
-        private readonly Dictionary<string, List<SqlParameter>> blk = new Dictionary<string, List<SqlParameter>>(StringComparer.OrdinalIgnoreCase);
-        private readonly Dictionary<string, DataTable> bll = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
-        private readonly Dictionary<string, int> blm = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, bool> _cacheExisteSqlObj = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Assembly> _ensambladosPantalla = new Dictionary<string, Assembly>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, List<SqlParameter>> _cacheParametrosStore = new Dictionary<string, List<SqlParameter>>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, DataTable> _cacheEsquemas = new Dictionary<string, DataTable>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, int> _cacheCuentaRegistros = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private object _bloqueo = new object();
         private IxnoFen _trazaSql;
         private System.Timers.Timer blu;
@@ -103,8 +103,8 @@ namespace DraviVex
         private bool bmr;
         private ResourceManager bms;
         private Process bmt;
-        private Task bmu;
-        private DataSet bmv = new DataSet();
+        private Task _tareaCacheSesion;
+        private DataSet _cacheSesion = new DataSet();
 
         public bool AbrirFormularioActualizacion
         {
@@ -138,21 +138,21 @@ namespace DraviVex
 
         public DataTable CacheAplicacion(string nombreTabla)
         {
-            // bld is only assigned in Conecta, and only when blz is false; until then the loop
+            // _tareaCacheAplicacion is only assigned in Conecta, and only when blz is false; until then the loop
             // dereferences null and throws. It returns once the task has finished, including when
             // it faulted.
-            while (!bld.IsCompleted)
-                bld.Wait();
+            while (!_tareaCacheAplicacion.IsCompleted)
+                _tareaCacheAplicacion.Wait();
 
-            return ble.Tables[nombreTabla];
+            return _cacheAplicacion.Tables[nombreTabla];
         }
 
         public DataTable CacheTabla(string nombreTabla)
         {
-            while (!bld.IsCompleted)
-                bld.Wait();
+            while (!_tareaCacheAplicacion.IsCompleted)
+                _tareaCacheAplicacion.Wait();
 
-            return blf.Tables[nombreTabla];
+            return _cacheTablas.Tables[nombreTabla];
         }
 
         public event IConexion.ConexionReconectaEmpresaHandler ReconectaEmpresa;
@@ -163,10 +163,10 @@ namespace DraviVex
 
         public DataTable CacheSesion(string nombreTabla)
         {
-            while (!bmu.IsCompleted)
-                bmu.Wait();
+            while (!_tareaCacheSesion.IsCompleted)
+                _tareaCacheSesion.Wait();
 
-            return bmv.Tables[nombreTabla];
+            return _cacheSesion.Tables[nombreTabla];
         }
 
         public Conexion(TorvoDex.ITracer tracer, ILogger logger)
@@ -608,10 +608,10 @@ namespace DraviVex
             {
                 // The cache task is created only once per instance; reconnecting does not reload
                 // the tables.
-                if (bld == null)
+                if (_tareaCacheAplicacion == null)
                 {
-                    bld = new Task(ExecuteSqlQueryInBackground);
-                    bld.Start();
+                    _tareaCacheAplicacion = new Task(ExecuteSqlQueryInBackground);
+                    _tareaCacheAplicacion.Start();
                 }
 
                 Valor passCache = A(aou.atu.KW());

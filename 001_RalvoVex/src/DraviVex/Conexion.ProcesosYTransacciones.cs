@@ -20,10 +20,10 @@ namespace DraviVex
         {
             try
             {
-                bld.Wait();
+                _tareaCacheAplicacion.Wait();
                 // SingleOrDefault throws if more than one configured row has the same name; that
                 // exception is caught below and the call returns null with retorno false.
-                DataRow row = ble.Tables[aou.atu.lo()].AsEnumerable().SingleOrDefault(r => r.Field<string>(aou.atu.lp()) == nombre);
+                DataRow row = _cacheAplicacion.Tables[aou.atu.lo()].AsEnumerable().SingleOrDefault(r => r.Field<string>(aou.atu.lp()) == nombre);
                 if (row == null)
                     throw new Exception(aou.atu.lP() + nombre + aou.atu.M());
                 // The same column read for the name is also cast to bool here.
@@ -783,14 +783,14 @@ namespace DraviVex
             // Counts are cached by SQL text and parameter values; the cache is never invalidated
             // here.
             string clave = parametros == null ? sql : sql + "|" + string.Join("|", parametros.Select(p => p.ToSqlString()));
-            if (blm.ContainsKey(clave))
+            if (_cacheCuentaRegistros.ContainsKey(clave))
             {
-                return blm[clave];
+                return _cacheCuentaRegistros[clave];
             }
             else
             {
                 int v = CuentaRegistros(sql, parametros, true);
-                blm.Add(clave, v);
+                _cacheCuentaRegistros.Add(clave, v);
                 return v;
             }
         }

@@ -76,10 +76,10 @@ namespace DraviVex
                     this.bkt = true;
                     this.bla = aou.atu.uw();
                     this.blb = aou.atu.uX();
-                    this.bld = new Task(this.ExecuteSqlQueryInBackground);
-                    this.bld.Start();
-                    this.blg = new Task(this.DbSchemaCore);
-                    this.blg.Start();
+                    this._tareaCacheAplicacion = new Task(this.ExecuteSqlQueryInBackground);
+                    this._tareaCacheAplicacion.Start();
+                    this._tareaEsquemaBD = new Task(this.DbSchemaCore);
+                    this._tareaEsquemaBD.Start();
                     return true;
                 }
             }

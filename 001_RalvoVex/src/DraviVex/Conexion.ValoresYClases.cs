@@ -175,9 +175,9 @@ namespace DraviVex
         {
             try
             {
-                // Waiting on bld makes sure the background task B started at connection time has
+                // Waiting on _tareaCacheAplicacion makes sure the background task B started at connection time has
                 // finished before a library type is loaded.
-                bld.Wait();
+                _tareaCacheAplicacion.Wait();
                 Type type = null;
                 MethodInfo mi = null;
                 object objeto = null;
@@ -340,10 +340,10 @@ namespace DraviVex
 
                 // The background tasks start only after _cadenaConexion and the other connection fields are
                 // assigned, because they may depend on them.
-                bld = new System.Threading.Tasks.Task(ExecuteSqlQueryInBackground);
-                bld.Start();
-                blg = new System.Threading.Tasks.Task(DbSchemaCore);
-                blg.Start();
+                _tareaCacheAplicacion = new System.Threading.Tasks.Task(ExecuteSqlQueryInBackground);
+                _tareaCacheAplicacion.Start();
+                _tareaEsquemaBD = new System.Threading.Tasks.Task(DbSchemaCore);
+                _tareaEsquemaBD.Start();
                 return true;
             }
             catch (Exception ex)
@@ -476,10 +476,10 @@ namespace DraviVex
         public BridaLor.IfrmDDA_Pantalla FormularioDDA(string tipo)
         {
             int idPantalla = (int)_objetos[tipo][aou.atu.Nh()];
-            // Compiled screen assemblies are cached per tipo in blj, so the screen code is
+            // Compiled screen assemblies are cached per tipo in _ensambladosPantalla, so the screen code is
             // compiled only on the first request. A compile failure is not cached and is retried
             // on the next call.
-            if (!blj.ContainsKey(tipo))
+            if (!_ensambladosPantalla.ContainsKey(tipo))
             {
                 string error = null;
                 // Select(...)[0] assumes a row for idPantalla exists; if none does, the index
@@ -491,7 +491,7 @@ namespace DraviVex
                     bkj.Trace(TorvoDex.TracerOrigen.TError, aou.atu.Kb(), aou.atu.Ni(), 0, error, false);
                     return null;
                 }
-                blj.Add(tipo, result);
+                _ensambladosPantalla.Add(tipo, result);
             }
 
             BridaLor.IfrmDDA_Pantalla form = null;
@@ -515,7 +515,7 @@ namespace DraviVex
                 }
 
                 if (form == null)
-                    form = (BridaLor.IfrmDDA_Pantalla)blj[tipo].CreateInstance(className, true);
+                    form = (BridaLor.IfrmDDA_Pantalla)_ensambladosPantalla[tipo].CreateInstance(className, true);
             }
             catch (TargetInvocationException ex)
             {
@@ -527,12 +527,12 @@ namespace DraviVex
 
         private void A(SqlCommand command)
         {
-            lock (blk)
+            lock (_cacheParametrosStore)
             {
                 // Parameters are derived once per command text, which costs a server round trip,
                 // and then cached. Clones are stored and handed out, so no SqlParameter instance
                 // is shared between commands.
-                if (!blk.ContainsKey(command.CommandText))
+                if (!_cacheParametrosStore.ContainsKey(command.CommandText))
                 {
                     SqlCommandBuilder.DeriveParameters(command);
                     List<SqlParameter> lista = new List<SqlParameter>();
@@ -541,14 +541,14 @@ namespace DraviVex
                         var p = (SqlParameter)((ICloneable)command.Parameters[i]).Clone();
                         lista.Add(p);
                     }
-                    blk.Add(command.CommandText, lista);
+                    _cacheParametrosStore.Add(command.CommandText, lista);
                 }
                 else
                 {
                     command.Parameters.Clear();
-                    for (int i = 0; i < blk[command.CommandText].Count; i++)
+                    for (int i = 0; i < _cacheParametrosStore[command.CommandText].Count; i++)
                     {
-                        var p = (SqlParameter)((ICloneable)blk[command.CommandText][i]).Clone();
+                        var p = (SqlParameter)((ICloneable)_cacheParametrosStore[command.CommandText][i]).Clone();
                         command.Parameters.Add(p);
                     }
                 }
@@ -557,20 +557,20 @@ namespace DraviVex
 
         DevExpress.DataAccess.Sql.DBSchema TorvoDex.IConexion.DameEsquemaBD()
         {
-            // The schema load in D is awaited first. If it finished without setting blh, D is
-            // rerun and waited on repeatedly until blh is non-null, so this call blocks until a
+            // The schema load in D is awaited first. If it finished without setting _esquemaBD, D is
+            // rerun and waited on repeatedly until _esquemaBD is non-null, so this call blocks until a
             // schema exists.
-            while (!blg.IsCompleted)
+            while (!_tareaEsquemaBD.IsCompleted)
             {
-                blg.Wait();
+                _tareaEsquemaBD.Wait();
             }
-            while (blg.IsCompleted && blh == null)
+            while (_tareaEsquemaBD.IsCompleted && _esquemaBD == null)
             {
-                blg = new System.Threading.Tasks.Task(DbSchemaCore);
-                blg.Start();
-                blg.Wait();
+                _tareaEsquemaBD = new System.Threading.Tasks.Task(DbSchemaCore);
+                _tareaEsquemaBD.Start();
+                _tareaEsquemaBD.Wait();
             }
-            return blh;
+            return _esquemaBD;
         }
 
         private bool B(Exception ex)

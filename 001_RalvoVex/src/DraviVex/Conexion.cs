@@ -646,7 +646,7 @@ namespace DraviVex
 				// Result sets arrive in pairs: a header table whose first row holds TABLENAME,
 				// followed by its data table. Both are removed from ds on each pass, so the loop
 				// ends when ds is empty.
-				blf.Tables.Clear();
+				_cacheTablas.Tables.Clear();
 				while (ds.Tables.Count > 0)
 				{
 					DataTable dtAux = ds.Tables[0];
@@ -660,7 +660,7 @@ namespace DraviVex
 					if (tableName.StartsWith("TABLE_"))
 					{
 						dtLog.TableName = tableName.Substring(6);
-						blf.Tables.Add(dtLog);
+						_cacheTablas.Tables.Add(dtLog);
 					}
 					else
 					{
@@ -668,8 +668,8 @@ namespace DraviVex
 						dsLog.Tables.Add(dtLog);
 					}
 				}
-				ble = dsLog;
-				// The add-in lookup is started without waiting for it, after ble has been
+				_cacheAplicacion = dsLog;
+				// The add-in lookup is started without waiting for it, after _cacheAplicacion has been
 				// published.
 				_ = Task.Run(new Action(ComprobarAddInAplicacion));
 				TimeSpan interval = DateTime.Now - start;

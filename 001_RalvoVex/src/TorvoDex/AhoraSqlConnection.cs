@@ -496,12 +496,12 @@ namespace DraviVex
         {
             try
             {
-                if (bli.ContainsKey(nombre))
-                    return bli[nombre];
+                if (_cacheExisteSqlObj.ContainsKey(nombre))
+                    return _cacheExisteSqlObj[nombre];
 
                 Valor res = EjecutaStoreResult("select object_id(__PARAM_0)", new Valor[] { nombre });
-                bli.Add(nombre, res != 0);
-                return bli[nombre];
+                _cacheExisteSqlObj.Add(nombre, res != 0);
+                return _cacheExisteSqlObj[nombre];
             }
             catch (Exception ex)
             {
