@@ -31,8 +31,8 @@ namespace DraviVex
             bmj = bmh.ConexionSeleccionada;
             if (!await A(settings, email, database, servidor))
                 return false;
-            bku = (int)A(aou.atu.Ks(), bkq);
-            return !UsuarioBloqueado(bkq) && A();
+            _idEmpleado = (int)A(aou.atu.Ks(), _usuario);
+            return !UsuarioBloqueado(_usuario) && A();
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace DraviVex
                 bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
             bmi = bmh.Settings;
             bmj = settings;
-            return await C(settings) && !UsuarioBloqueado(bkq) && A();
+            return await C(settings) && !UsuarioBloqueado(_usuario) && A();
         }
 
         /// <summary>

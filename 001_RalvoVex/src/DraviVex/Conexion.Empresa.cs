@@ -31,10 +31,10 @@ internal partial class Conexion : IConexion
         using (SqlCommand oCmd = new (error ? blb : bla, oConn, oTran))
         {
             oCmd.CommandType = CommandType.Text;
-            // Only the bla statement takes the company parameter (bkq). The blb statement runs
+            // Only the bla statement takes the company parameter (_usuario). The blb statement runs
             // with no parameters.
             if (!error)
-                _ = oCmd.Parameters.AddWithValue(LexicoOculto.Cache.EmpresaAsociada, bkq);
+                _ = oCmd.Parameters.AddWithValue(LexicoOculto.Cache.EmpresaAsociada, _usuario);
             _ = oCmd.ExecuteNonQuery();
         }
     }
@@ -317,11 +317,11 @@ internal partial class Conexion : IConexion
             return false;
         }
 
-        bku = idEmpleado;
-        // The same process id is kept in two fields. SpId reports bkw.
-        bkv = (int)columns[9];
-        bkw = bkv;
-        bkz = LexicoOculto.Sistema.EstadoConexion;
+        _idEmpleado = idEmpleado;
+        // The same process id is kept in two fields. SpId reports _spId.
+        _idSesionDatos = (int)columns[9];
+        _spId = _idSesionDatos;
+        _sqlAuditoriaSesion = LexicoOculto.Sistema.EstadoConexion;
 
         bkk.IdCalendario = idCalendario;
         bkk.IdIdioma = idIdioma;
@@ -334,11 +334,11 @@ internal partial class Conexion : IConexion
 
         // The process key combines the thread id plus the process id with a timestamp in the
         // FormatoIdProceso format.
-        bkx = (Thread.CurrentThread.ManagedThreadId + bkv).ToString() + DateTime.Now.ToString(LexicoOculto.Sistema.FormatoIdProceso);
+        bkx = (Thread.CurrentThread.ManagedThreadId + _idSesionDatos).ToString() + DateTime.Now.ToString(LexicoOculto.Sistema.FormatoIdProceso);
 
         var idServer = (int)columns[10];
 
-        var oArgs = new ConexionReconectaEmpresaEventArgs(idEmpleado, idDelegacion, idEmpresa, idCalendario, idDepartamento, idServer, bkv);
+        var oArgs = new ConexionReconectaEmpresaEventArgs(idEmpleado, idDelegacion, idEmpresa, idCalendario, idDepartamento, idServer, _idSesionDatos);
         ReconectaEmpresa(this, oArgs);
 
         _tareaCacheSesion = new Task(RefreshCacheCore);
@@ -610,10 +610,10 @@ internal partial class Conexion : IConexion
     public int DiasCaduca => blx;
     public string AppActual => Sesion.Application.Title;
     public string AppPath => Sesion.Application.Path;
-    public string UsuarioActual => bkq;
-    public string LoginActual => bkr;
-    public string PwdActual => bks;    
-    public int IdEmpleado => bku;
+    public string UsuarioActual => _usuario;
+    public string LoginActual => _login;
+    public string PwdActual => _password;    
+    public int IdEmpleado => _idEmpleado;
     /// <summary>
     /// Reading this requires the Empleados table to be present in _cacheSesion with at least one row. Before
     /// the first cache load it throws.
@@ -623,12 +623,12 @@ internal partial class Conexion : IConexion
     public int IdDelegacion => bkk.IdDelegacion;
     public int IdEmpresa => bkk.IdEmpresa;
     public int IdCalendario => bkk.IdCalendario;
-    public int SpId => bkw;
+    public int SpId => _spId;
     public int TranCount => _nivelTransaccion;
     public bool ConexionOk => _conexionSql != null;
     public string DateFormat => bkk.DateFormat;
-    public string BDAActual => bko;
-    public string SRVActual => bkn;
+    public string BDAActual => _baseDatos;
+    public string SRVActual => _servidor;
 
     public DateTime Time => DateTime.Now;
     public int CommandTimeOut
@@ -642,10 +642,10 @@ internal partial class Conexion : IConexion
     /// </summary>
     public int ErroresCount => _ultimoErrorSql != null ? _ultimoErrorSql.Errors.Count : 0;
 
-    public bool SeguridadWindows => bkp;
+    public bool SeguridadWindows => _seguridadWindows;
 
     public bool Exclusiva => bly;
-    public bool Desconectando => blz;
+    public bool Desconectando => _desconectando;
     public EProductoLicencia ProductoLicencia => blw;
     public bool Bloqueada => bmo;
     public bool Reconectando => bmp;

@@ -366,7 +366,7 @@ namespace DraviVex
 		{
 			try
 			{
-				blz = true;
+				_desconectando = true;
 				if (blu != null)
 				{ blu.Stop(); }
 
@@ -379,7 +379,7 @@ namespace DraviVex
 
 					var sqlTrace = SQL_TRACE_END;
 					var msgErrTrace = "";
-					ExecuteSql(sqlTrace, new Valor[] { new Valor(bku) }, out msgErrTrace);
+					ExecuteSql(sqlTrace, new Valor[] { new Valor(_idEmpleado) }, out msgErrTrace);
 					if (msgErrTrace != "")
 					{
 						throw new Exception(msgErrTrace);
@@ -387,7 +387,7 @@ namespace DraviVex
 
 					sqlTrace = SQL_INFO_ERR_END;
 					msgErrTrace = "";
-					ExecuteSql(sqlTrace, new Valor[] { new Valor(bkv) }, out msgErrTrace);
+					ExecuteSql(sqlTrace, new Valor[] { new Valor(_idSesionDatos) }, out msgErrTrace);
 					if (msgErrTrace != "")
 					{
 						throw new Exception(msgErrTrace);

@@ -38,21 +38,21 @@ namespace DraviVex
         private TorvoDex.IObjetos _objetos;
         private TorvoDex.ITracer bkj;
         private ISesion bkk;
-        private DateTime bkl;
+        private DateTime _fechaConexion;
         private ILogger _logger;
-        private string bkn;
-        private string bko;
-        private bool bkp;
-        private string bkq;
-        private string bkr;
-        private string bks;
-        private bool bkt;
-        private int bku;
-        private int bkv;
-        private int bkw;
+        private string _servidor;
+        private string _baseDatos;
+        private bool _seguridadWindows;
+        private string _usuario;
+        private string _login;
+        private string _password;
+        private bool _conexionSSO;
+        private int _idEmpleado;
+        private int _idSesionDatos;
+        private int _spId;
         private string bkx;
         private string _cadenaConexion;
-        private string bkz = aou.atu.c();
+        private string _sqlAuditoriaSesion = aou.atu.c();
         private string bla = aou.atu.c();
         private string blb = aou.atu.c();
         private int blc = 30;
@@ -78,7 +78,7 @@ namespace DraviVex
         private EProductoLicencia blw;
         private int blx;
         private bool bly;
-        private bool blz;
+        private bool _desconectando;
         private int bma;
         private int bmb;
         private readonly IVB6Collection<ICampoClaveCollection> bna;
@@ -138,7 +138,7 @@ namespace DraviVex
 
         public DataTable CacheAplicacion(string nombreTabla)
         {
-            // _tareaCacheAplicacion is only assigned in Conecta, and only when blz is false; until then the loop
+            // _tareaCacheAplicacion is only assigned in Conecta, and only when _desconectando is false; until then the loop
             // dereferences null and throws. It returns once the task has finished, including when
             // it faulted.
             while (!_tareaCacheAplicacion.IsCompleted)
@@ -586,25 +586,25 @@ namespace DraviVex
 
             // Session state is written only after the connection test has succeeded, so a failed
             // attempt leaves the previous values in place.
-            bkn = servidor;
-            bko = database;
-            bkp = seguridadWindows;
-            bkq = usuario;
-            bks = password;
-            bkl = DateTime.Now;
-            bkt = false;
+            _servidor = servidor;
+            _baseDatos = database;
+            _seguridadWindows = seguridadWindows;
+            _usuario = usuario;
+            _password = password;
+            _fechaConexion = DateTime.Now;
+            _conexionSSO = false;
             bla = aou.atu.c();
             blb = aou.atu.c();
 
             // The user's value from A(Ks) is stored before the checks below run.
-            bku = (int)A(aou.atu.Ks(), usuario);
+            _idEmpleado = (int)A(aou.atu.Ks(), usuario);
 
             // Both the blocked-user query and the check A() run after the session fields are set,
             // so on a refusal those fields stay updated even though the connection is refused.
             if (UsuarioBloqueado(usuario))
                 return false;
 
-            if (!blz)
+            if (!_desconectando)
             {
                 // The cache task is created only once per instance; reconnecting does not reload
                 // the tables.

@@ -67,13 +67,13 @@ namespace DraviVex
                     if (String.IsNullOrEmpty(usuarioEmpresa))
                     { throw new Exception(aou.atu.Vd()); }
                     this._cadenaConexion = builder.ConnectionString;
-                    this.bkn = server;
-                    this.bko = database;
-                    this.bkp = false;
-                    this.bkq = usuarioEmpresa;
-                    this.bks = null;
-                    this.bkl = System.DateTime.Now;
-                    this.bkt = true;
+                    this._servidor = server;
+                    this._baseDatos = database;
+                    this._seguridadWindows = false;
+                    this._usuario = usuarioEmpresa;
+                    this._password = null;
+                    this._fechaConexion = System.DateTime.Now;
+                    this._conexionSSO = true;
                     this.bla = aou.atu.uw();
                     this.blb = aou.atu.uX();
                     this._tareaCacheAplicacion = new Task(this.ExecuteSqlQueryInBackground);

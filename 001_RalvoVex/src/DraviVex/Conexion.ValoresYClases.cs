@@ -158,7 +158,7 @@ namespace DraviVex
                                                                    IdCalendario,
                                                                    IdDepartamento,
                                                                    bkk.IdEjercicio,
-                                                                   bkv
+                                                                   _idSesionDatos
                                                                  );
             ReconectaEmpresa(this, args);
         }
@@ -317,26 +317,26 @@ namespace DraviVex
                 sb.TrustServerCertificate = false;
                 sb.ApplicationName = aou.atu.Kp();
                 _cadenaConexion = sb.ConnectionString;
-                bkn = conexion.Servidor;
-                bko = conexion.BaseDeDatos;
-                bkp = false;
+                _servidor = conexion.Servidor;
+                _baseDatos = conexion.BaseDeDatos;
+                _seguridadWindows = false;
 
-                bkr = usuario;
-                bkq = usuSSO;
-                bks = password;
-                bkl = DateTime.Now;
-                bkt = true;
+                _login = usuario;
+                _usuario = usuSSO;
+                _password = password;
+                _fechaConexion = DateTime.Now;
+                _conexionSSO = true;
 
                 bla = aou.atu.uw();
                 blb = aou.atu.uX();
-                var value = A(aou.atu.ux(), bkq);
-                // A blank lookup for the SSO user aborts the sign-in, so bku is only set from a
+                var value = A(aou.atu.ux(), _usuario);
+                // A blank lookup for the SSO user aborts the sign-in, so _idEmpleado is only set from a
                 // real value.
                 if (value.IsBlank())
                 {
-                    throw new Exception(aou.atu.uY() + bkq);
+                    throw new Exception(aou.atu.uY() + _usuario);
                 }
-                bku = (int)value;
+                _idEmpleado = (int)value;
 
                 // The background tasks start only after _cadenaConexion and the other connection fields are
                 // assigned, because they may depend on them.

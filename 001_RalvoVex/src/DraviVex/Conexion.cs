@@ -576,7 +576,7 @@ namespace DraviVex
 		private void Tm_Elapsed(object sender, ElapsedEventArgs e)
 		{
 			// An ID of 0 means there is no session to watch.
-			if (bkv == 0)
+			if (_idSesionDatos == 0)
 			{
 				return;
 			}
@@ -587,10 +587,10 @@ namespace DraviVex
 			blu.Stop();
 			// When a session row exists for the user, it is deleted, the user is told, and the
 			// process exits. The timer is restarted only when no such row was found.
-			if ((int)ValorEnTablaConexion("SELECT COUNT(ID_USUARIO) FROM SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false) > 0)
+			if ((int)ValorEnTablaConexion("SELECT COUNT(ID_USUARIO) FROM SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { _idSesionDatos }, null, false) > 0)
 			{
-				string NOMBRE_USUARIO = (string)ValorEnTablaConexion("SELECT NOMBRE_USUARIO FROM USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { bkv }, null, false);
-				ExecuteSql(ParametrosNumerados("DELETE SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", "@"), new Valor[1] { bkv });
+				string NOMBRE_USUARIO = (string)ValorEnTablaConexion("SELECT NOMBRE_USUARIO FROM USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { _idSesionDatos }, null, false);
+				ExecuteSql(ParametrosNumerados("DELETE SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", "@"), new Valor[1] { _idSesionDatos });
 				if (bkk != null && bkk.MainForm != null)
 				{
 					bkk.MainForm.Invoca(new MethodInvoker(H));
@@ -707,7 +707,7 @@ namespace DraviVex
 			}
 		}
 
-		public bool ConexionSSO => bkt;
+		public bool ConexionSSO => _conexionSSO;
 
 		private void comprobarConfiguracionSSOAsync()
 		{
@@ -766,13 +766,13 @@ namespace DraviVex
 		private void AuditarSesion(SqlConnection cnn, SqlTransaction tr)
 		{
 			// An empty audit statement means session auditing is off.
-			if (bkz.Length == 0)
+			if (_sqlAuditoriaSesion.Length == 0)
 			{
 				return;
 			}
-			using SqlCommand cmd = new SqlCommand(bkz, cnn, tr);
+			using SqlCommand cmd = new SqlCommand(_sqlAuditoriaSesion, cnn, tr);
 			cmd.CommandType = CommandType.Text;
-			cmd.Parameters.AddWithValue("ID_SESION_DATOS", bkv);
+			cmd.Parameters.AddWithValue("ID_SESION_DATOS", _idSesionDatos);
 			cmd.ExecuteNonQuery();
 		}
 	}

@@ -607,7 +607,7 @@ namespace DraviVex
         {
             bool esCorrecto = true;
             string sql = @"select 1 from UsuarioCon where Usuario = __PARAM_0 and Instancia = __PARAM_1 and App = __PARAM_2";
-            int final = (int)EjecutaStoreResult(sql, new Valor[] { bkv, bkq, AppActual });
+            int final = (int)EjecutaStoreResult(sql, new Valor[] { _idSesionDatos, _usuario, AppActual });
             if (final > 0)
             {
                 // Si tiene ya una sesión registrada en la App que quiere abrir.
@@ -623,7 +623,7 @@ namespace DraviVex
             else
             {
                 sql = @"select 1 from UsuarioCon where Instancia = __PARAM_1 and App = __PARAM_2";
-                final = (int)EjecutaStoreResult(sql, new Valor[] { bkv, bkq, AppActual });
+                final = (int)EjecutaStoreResult(sql, new Valor[] { _idSesionDatos, _usuario, AppActual });
                 if (final > 0 && mostrarMensajes &&
                     Interaction.MsgBox(Traducir(18994, "Atención:\nTiene ya una sesión abierta con \"__PARAM_0\" en el programa. ¿Continuar?").Sprintf(AppActual), VbMsgBoxStyle.vbYesNo | VbMsgBoxStyle.vbInformation, "Ahora") == VbMsgBoxResult.vbNo)
                 {
@@ -637,7 +637,7 @@ namespace DraviVex
                 string errStr = null;
                 string dato = Traducir(18999, "Sesión en __PARAM_0.").Sprintf(Environment.MachineName);
                 sql = @"insert into UsuarioCon (Usuario, Usuario_SPID, Usuario_Html5, Escaner, Principal, Fecha, App, Instancia) values (__PARAM_0,__PARAM_1,__PARAM_2,__PARAM_3,NULL,getdate(),NULL,__PARAM_4)";
-                if (!ExecuteSql(sql, new Valor[] { dato, AppActual, bkq, bkv }, out errStr))
+                if (!ExecuteSql(sql, new Valor[] { dato, AppActual, _usuario, _idSesionDatos }, out errStr))
                 {
                     if (mostrarMensajes)
                     {
@@ -647,7 +647,7 @@ namespace DraviVex
                     return false;
                 }
                 sql = @"update UsuarioCon set Principal = 1, Usuario_SPID = __PARAM_0 where Instancia = __PARAM_1 and App = __PARAM_2";
-                if (!ExecuteSql(sql, new Valor[] { bkv, bkq, AppActual }, out errStr))
+                if (!ExecuteSql(sql, new Valor[] { _idSesionDatos, _usuario, AppActual }, out errStr))
                 {
                     if (mostrarMensajes)
                     {
