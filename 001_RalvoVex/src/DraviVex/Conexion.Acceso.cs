@@ -25,10 +25,10 @@ namespace DraviVex
         {
             if (aplicacion != null)
                 Sesion.Application = aplicacion;
-            if (bmh == null)
-                bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
-            bmi = bmh.Settings;
-            bmj = bmh.ConexionSeleccionada;
+            if (_frmLogin == null)
+                _frmLogin = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
+            _settingsErp = _frmLogin.Settings;
+            _conexionSettings = _frmLogin.ConexionSeleccionada;
             if (!await A(settings, email, database, servidor))
                 return false;
             _idEmpleado = (int)A(aou.atu.Ks(), _usuario);
@@ -44,10 +44,10 @@ namespace DraviVex
         {
             if (aplicacion != null)
                 Sesion.Application = aplicacion;
-            if (bmh == null)
-                bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
-            bmi = bmh.Settings;
-            bmj = settings;
+            if (_frmLogin == null)
+                _frmLogin = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
+            _settingsErp = _frmLogin.Settings;
+            _conexionSettings = settings;
             return await C(settings) && !UsuarioBloqueado(_usuario) && A();
         }
 

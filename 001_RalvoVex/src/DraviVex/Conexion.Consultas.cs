@@ -19,11 +19,11 @@ namespace DraviVex
         /// </summary>
         private DataTable a(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
-            // Retries are allowed only outside a transaction (_nivelTransaccion == 0): v starts at bma and the
-            // loop runs bma + 1 times at most. Inside a transaction v starts at 0, so any failure
+            // Retries are allowed only outside a transaction (_nivelTransaccion == 0): v starts at _maxReintentos and the
+            // loop runs _maxReintentos + 1 times at most. Inside a transaction v starts at 0, so any failure
             // throws at once instead of re-running a statement on a transaction the server may
             // already have rolled back.
-            int v = _nivelTransaccion == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (v >= 0)
             {
                 try
@@ -36,7 +36,7 @@ namespace DraviVex
                     using (SqlCommand z = new SqlCommand(t, k, s))
                     {
                         z.CommandType = CommandType.Text;
-                        z.CommandTimeout = blc;
+                        z.CommandTimeout = _commandTimeOut;
                         if (u != null)
                         {
                             for (int ac = 0; ac < u.Length; ac++)
@@ -67,12 +67,12 @@ namespace DraviVex
                 catch (Exception ag)
                 {
                     // B(Exception) decides whether the error is worth retrying. A retryable error
-                    // uses up one attempt and waits bmb ms. Any other error sets v to -1 so the
+                    // uses up one attempt and waits _esperaReintento ms. Any other error sets v to -1 so the
                     // throw below happens at once.
                     if (B(ag))
                     {
                         v--;
-                        System.Threading.Thread.Sleep(bmb);
+                        System.Threading.Thread.Sleep(_esperaReintento);
                     }
                     else
                     {
@@ -109,9 +109,9 @@ namespace DraviVex
         /// </summary>
         private DataSet B(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
-            // Same retry rule as the DataTable version: bma extra attempts outside a transaction,
+            // Same retry rule as the DataTable version: _maxReintentos extra attempts outside a transaction,
             // none inside one.
-            int v = _nivelTransaccion == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (v >= 0)
             {
                 try
@@ -121,7 +121,7 @@ namespace DraviVex
                     using (SqlCommand z = new SqlCommand(t, k, s))
                     {
                         z.CommandType = CommandType.Text;
-                        z.CommandTimeout = blc;
+                        z.CommandTimeout = _commandTimeOut;
                         if (u != null)
                         {
                             for (int ab = 0; ab < u.Length; ab++)
@@ -146,7 +146,7 @@ namespace DraviVex
                     if (B(af))
                     {
                         v--;
-                        System.Threading.Thread.Sleep(bmb);
+                        System.Threading.Thread.Sleep(_esperaReintento);
                     }
                     else
                     {
@@ -175,7 +175,7 @@ namespace DraviVex
         /// </summary>
         private DataTable b(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
-            int v = _nivelTransaccion == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (v >= 0)
             {
                 try
@@ -192,7 +192,7 @@ namespace DraviVex
                                 z.Parameters.AddFromValor($"@{Cadenas.cGuionBajo}param{ac}", u[ac]);
                             }
                         }
-                        z.CommandTimeout = blc;
+                        z.CommandTimeout = _commandTimeOut;
                         DataSet aa = new DataSet();
                         DataTable ab = null;
                         using (SqlDataAdapter ae = new SqlDataAdapter(z))
@@ -212,7 +212,7 @@ namespace DraviVex
                     if (B(ag))
                     {
                         v--;
-                        System.Threading.Thread.Sleep(bmb);
+                        System.Threading.Thread.Sleep(_esperaReintento);
                     }
                     else
                     {
@@ -476,9 +476,9 @@ namespace DraviVex
                     return true;
                 }
 
-                // bms is loaded once and then reused. A later call with a different language code
+                // _recursosIdioma is loaded once and then reused. A later call with a different language code
                 // keeps the first ResourceManager.
-                if (bms == null)
+                if (_recursosIdioma == null)
                 {
                     DataTable u = GetDataTable($"select idioma_FilePath, coinicam_Recursos from Coinicam{Cadenas.cGuionBajo}Idioma where idioma_Codigo={k}");
 
@@ -499,7 +499,7 @@ namespace DraviVex
                     // Loads the satellite assembly from the system path plus the file name, and
                     // builds the resource base name from the same path.
                     Assembly z = Assembly.LoadFrom(v + Cadenas.cDLL);
-                    bms = new ResourceManager(v + Cadenas.cCoRecursos, z);
+                    _recursosIdioma = new ResourceManager(v + Cadenas.cCoRecursos, z);
                 }
                 return true;
             }
@@ -522,7 +522,7 @@ namespace DraviVex
 
             // Resources are looked up by the numeric id as text. If there is no loaded manager or
             // no entry, the Spanish text passed in is returned.
-            string txt = bms?.GetString(idRecurso.ToString());
+            string txt = _recursosIdioma?.GetString(idRecurso.ToString());
             if (txt == null)
             {
                 return cadenaEsp;
@@ -631,7 +631,7 @@ namespace DraviVex
         }
         private System.Data.DataView A(SqlConnection k, SqlTransaction s, string t, int u)
         {
-            int v = _nivelTransaccion == 0 ? bma : 0;
+            int v = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (v >= 0)
             {
                 try
@@ -641,7 +641,7 @@ namespace DraviVex
                     using (SqlCommand z = new SqlCommand(t, k, s))
                     {
                         z.CommandType = CommandType.Text;
-                        z.CommandTimeout = blc;
+                        z.CommandTimeout = _commandTimeOut;
                         DataSet aa = new DataSet();
                         using (SqlDataAdapter ab = new SqlDataAdapter(z))
                         {
@@ -660,7 +660,7 @@ namespace DraviVex
                     if (B(ac))
                     {
                         v--;
-                        System.Threading.Thread.Sleep(bmb);
+                        System.Threading.Thread.Sleep(_esperaReintento);
                     }
                     else
                     {

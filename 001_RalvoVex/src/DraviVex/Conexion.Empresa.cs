@@ -261,11 +261,11 @@ internal partial class Conexion : IConexion
                 Environment.Exit(-1);
             }
 
-            blu = new System.Timers.Timer();
-            blu.Elapsed += Tm_Elapsed;
+            _timerDuplicidadSesion = new System.Timers.Timer();
+            _timerDuplicidadSesion.Elapsed += Tm_Elapsed;
             // The lock check runs every 10 seconds on a thread-pool thread, not on the UI thread.
-            blu.Interval = 10000;
-            blu.Enabled = true;
+            _timerDuplicidadSesion.Interval = 10000;
+            _timerDuplicidadSesion.Enabled = true;
 
             if (bkk.ParametroBool("srvAvisosProgramados"))
             {
@@ -326,10 +326,10 @@ internal partial class Conexion : IConexion
         bkk.IdCalendario = idCalendario;
         bkk.IdIdioma = idIdioma;
 
-        bma = (int)bkk.ParametroValor(LexicoOculto.Server.SrvGestionWarning);
+        _maxReintentos = (int)bkk.ParametroValor(LexicoOculto.Server.SrvGestionWarning);
         // The retry wait is configured in seconds and stored in milliseconds. A value of 2 gives
         // 2000.
-        bmb = (int)(bkk.ParametroValor(LexicoOculto.Server.SrvGestionWarningReintento) * 1000);
+        _esperaReintento = (int)(bkk.ParametroValor(LexicoOculto.Server.SrvGestionWarningReintento) * 1000);
         bkk.PermitirModificarConfGrid = bkk.ParametroBool(LexicoOculto.Sistema.AdminPermitirCambiosGrid, false);
 
         // The process key combines the thread id plus the process id with a timestamp in the
@@ -352,7 +352,7 @@ internal partial class Conexion : IConexion
         _tareaEsquemaBD = new Task(DbSchemaCore);
         _tareaEsquemaBD.Start();
 
-        bmg = new DbContextERP();
+        _dbContextErp = new DbContextERP();
 
         return true;
     }
@@ -519,8 +519,8 @@ internal partial class Conexion : IConexion
     {
         Valor valorCampo = new (null);
         // Retries happen only outside a transaction (TranCount 0). Inside one, the first failure
-        // is final. With bma = 3, at most four attempts are made.
-        var intentosSqlScalarPosibles = _nivelTransaccion == 0 ? bma : 0;
+        // is final. With _maxReintentos = 3, at most four attempts are made.
+        var intentosSqlScalarPosibles = _nivelTransaccion == 0 ? _maxReintentos : 0;
 
         while (intentosSqlScalarPosibles >= 0)
         {
@@ -572,12 +572,12 @@ internal partial class Conexion : IConexion
             }
             catch (Exception err)
             {
-                // Only errors recognised by DetectaError22 are retried, after waiting bmb
+                // Only errors recognised by DetectaError22 are retried, after waiting _esperaReintento
                 // milliseconds. Any other error ends the loop at once.
                 if (B(err))
                 {
                     intentosSqlScalarPosibles--;
-                    Thread.Sleep(bmb);
+                    Thread.Sleep(_esperaReintento);
                 }
                 else
                 {
@@ -604,8 +604,8 @@ internal partial class Conexion : IConexion
     #endregion IEjecución de Store Procedures
 
     #region IConexion properties
-    public IVB6Collection<ICampoClaveCollection> Estructuras => bna;
-    public IVB6Collection<string> CadenasDefault => bnb;
+    public IVB6Collection<ICampoClaveCollection> Estructuras => _estructuras;
+    public IVB6Collection<string> CadenasDefault => _cadenasDefault;
     public ETipoLicencia TipoLicencia => blv;
     public int DiasCaduca => blx;
     public string AppActual => Sesion.Application.Title;
@@ -633,8 +633,8 @@ internal partial class Conexion : IConexion
     public DateTime Time => DateTime.Now;
     public int CommandTimeOut
     {
-        get => blc;
-        set => blc = value;
+        get => _commandTimeOut;
+        set => _commandTimeOut = value;
     }
     public string ConnectionString => _cadenaConexion;
     /// <summary>

@@ -367,8 +367,8 @@ namespace DraviVex
 			try
 			{
 				_desconectando = true;
-				if (blu != null)
-				{ blu.Stop(); }
+				if (_timerDuplicidadSesion != null)
+				{ _timerDuplicidadSesion.Stop(); }
 
 				if (bkk != null)
 				{
@@ -618,7 +618,7 @@ namespace DraviVex
 		private void EjecutaStoreCore(SqlConnection tSQLConn, SqlTransaction tSQLConnTransaction, string sStore, ref Valor[] aParameters, ref string error)
 		{
 			StringBuilder sb = null;
-			var MAX_REINTENTOS = (_nivelTransaccion == 0) ? bma : 0;
+			var MAX_REINTENTOS = (_nivelTransaccion == 0) ? _maxReintentos : 0;
 			while (MAX_REINTENTOS >= 0)
 			{
 				try
@@ -639,7 +639,7 @@ namespace DraviVex
 					using (SqlCommand DBStoreCmd = new SqlCommand(sStore, tSQLConn, tSQLConnTransaction))
 					{
 						DBStoreCmd.CommandType = CommandType.StoredProcedure;
-						DBStoreCmd.CommandTimeout = blc;
+						DBStoreCmd.CommandTimeout = _commandTimeOut;
 						A(DBStoreCmd);
 						// Cargar los parámetros
 						for (var index = 1; index < DBStoreCmd.Parameters.Count; index++)
@@ -730,7 +730,7 @@ namespace DraviVex
 					if (B(ex))
 					{
 						MAX_REINTENTOS--;
-						System.Threading.Thread.Sleep(bmb);
+						System.Threading.Thread.Sleep(_esperaReintento);
 					}
 					else
 					{
@@ -752,7 +752,7 @@ namespace DraviVex
 
 			TransaccionErp(tSQLConn, tSQLConnTransaction);
 
-			var MAX_REINTENTOS = (_nivelTransaccion == 0) ? bma : 0;
+			var MAX_REINTENTOS = (_nivelTransaccion == 0) ? _maxReintentos : 0;
 
 			affectedRows = 0;
 			nativeError = 0;
@@ -770,7 +770,7 @@ namespace DraviVex
 					SqlCommand DBTextCmd = new SqlCommand(ParametrosPorPosicion(sStore), tSQLConn, tSQLConnTransaction))
 				{
 					DBTextCmd.CommandType = CommandType.Text;
-					DBTextCmd.CommandTimeout = blc;
+					DBTextCmd.CommandTimeout = _commandTimeOut;
 
 					if (aParameters != null)
 					{
@@ -807,7 +807,7 @@ namespace DraviVex
 						if (B(ex))
 						{
 							MAX_REINTENTOS--;
-							System.Threading.Thread.Sleep(bmb);
+							System.Threading.Thread.Sleep(_esperaReintento);
 						}
 						else
 						{

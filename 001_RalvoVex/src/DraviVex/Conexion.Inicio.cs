@@ -55,7 +55,7 @@ namespace DraviVex
         private string _sqlAuditoriaSesion = aou.atu.c();
         private string bla = aou.atu.c();
         private string blb = aou.atu.c();
-        private int blc = 30;
+        private int _commandTimeOut = 30;
         private Task _tareaCacheAplicacion;
         private DataSet _cacheAplicacion = new DataSet();
         private DataSet _cacheTablas = new DataSet();
@@ -73,48 +73,48 @@ namespace DraviVex
         private readonly Dictionary<string, int> _cacheCuentaRegistros = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private object _bloqueo = new object();
         private IxnoFen _trazaSql;
-        private System.Timers.Timer blu;
+        private System.Timers.Timer _timerDuplicidadSesion;
         private ETipoLicencia blv;
         private EProductoLicencia blw;
         private int blx;
         private bool bly;
         private bool _desconectando;
-        private int bma;
-        private int bmb;
-        private readonly IVB6Collection<ICampoClaveCollection> bna;
-        private readonly IVB6Collection<string> bnb;
-        private int bnc;
-        private bool bnd;
+        private int _maxReintentos;
+        private int _esperaReintento;
+        private readonly IVB6Collection<ICampoClaveCollection> _estructuras;
+        private readonly IVB6Collection<string> _cadenasDefault;
+        private int _mainThreadId;
+        private bool _comprobarAvisos;
         private bool _conexionPermanente;
         private string _ultimoMensajeInfo;
         private Task<bool> bmf;
-        private List<IForm> bmc = new List<IForm>();
-        private DbContextERP bmg;
-        private IFrmLogin bmh;
-        private SettingsErp bmi;
-        private ConexionSettings bmj;
-        private string bmk = aou.atu.c();
-        private string bml = aou.atu.c();
+        private List<IForm> _formulariosKeepOpen = new List<IForm>();
+        private DbContextERP _dbContextErp;
+        private IFrmLogin _frmLogin;
+        private SettingsErp _settingsErp;
+        private ConexionSettings _conexionSettings;
+        private string _productoNombre = aou.atu.c();
+        private string _productoVersion = aou.atu.c();
         private string bmm = aou.atu.c();
         private string bmn = aou.atu.c();
         private bool bmo;
         private bool bmp;
         private bool bmq;
-        private bool bmr;
-        private ResourceManager bms;
-        private Process bmt;
+        private bool _abrirFormularioActualizacion;
+        private ResourceManager _recursosIdioma;
+        private Process _processTF;
         private Task _tareaCacheSesion;
         private DataSet _cacheSesion = new DataSet();
 
         public bool AbrirFormularioActualizacion
         {
-            get { return bmr; }
-            private set { bmr = value; }
+            get { return _abrirFormularioActualizacion; }
+            private set { _abrirFormularioActualizacion = value; }
         }
 
         public void AddKeepOpenLock(IForm form)
         {
-            bmc.Add(form);
+            _formulariosKeepOpen.Add(form);
 
             // Any registered form keeps the lock active. Duplicates are allowed, so a form added
             // twice must be removed twice.
@@ -125,15 +125,15 @@ namespace DraviVex
         {
             // List.Remove takes out only the first match, and a form that was never added changes
             // nothing. The lock is released only when the list becomes empty.
-            bmc.Remove(form);
+            _formulariosKeepOpen.Remove(form);
 
-            A(bmc.Count > 0);
+            A(_formulariosKeepOpen.Count > 0);
         }
 
         public Process ProcessTF
         {
-            get { return bmt; }
-            set { bmt = value; }
+            get { return _processTF; }
+            set { _processTF = value; }
         }
 
         public DataTable CacheAplicacion(string nombreTabla)
@@ -178,8 +178,8 @@ namespace DraviVex
             // flag are copied into the SQL client listener.
             bkj.SqlTraceActivoChanged += TracerActivoChanged;
 
-            bna = new VB6Collection<ICampoClaveCollection>();
-            bnb = new VB6Collection<string>();
+            _estructuras = new VB6Collection<ICampoClaveCollection>();
+            _cadenasDefault = new VB6Collection<string>();
             _trazaSql = new IxnoFen();
 
             ComprobarAvisos = true;
@@ -503,27 +503,27 @@ namespace DraviVex
             {
                 _logger.LogInformation(aou.atu.KO() + DateTime.Now.ToString(aou.atu.Ko()));
 
-                bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
+                _frmLogin = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
 
-                var resultado = (bmh as Form).ShowDialog() == DialogResult.OK;
+                var resultado = (_frmLogin as Form).ShowDialog() == DialogResult.OK;
 
                 _logger.LogInformation(aou.atu.KP() + DateTime.Now.ToString(aou.atu.Ko()));
 
                 // The form is kept after a cancelled login so that the next full call can reuse
                 // its Settings and ConexionSeleccionada.
                 if (resultado)
-                    bmh = null;
+                    _frmLogin = null;
 
                 return resultado;
             }
 
             // A direct call with full server details still needs a login form instance, to read
             // its settings.
-            if (bmh == null)
-                bmh = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
+            if (_frmLogin == null)
+                _frmLogin = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
 
-            bmi = bmh.Settings;
-            bmj = bmh.ConexionSeleccionada;
+            _settingsErp = _frmLogin.Settings;
+            _conexionSettings = _frmLogin.ConexionSeleccionada;
 
             SqlConnectionStringBuilder sql = new SqlConnectionStringBuilder();
             sql.InitialCatalog = database;
@@ -616,11 +616,11 @@ namespace DraviVex
 
                 Valor passCache = A(aou.atu.KW());
 
-                // The query task is started only when the value is not blank, and it needs bmg, which
+                // The query task is started only when the value is not blank, and it needs _dbContextErp, which
                 // is not assigned in this file.
                 if (!passCache.IsBlank())
                 {
-                    bmf = new Task<bool>(() => bmg.Database.ExecuteSqlInterpolatedAsync(FormattableStringFactory.Create(passCache)).Result > 0);
+                    bmf = new Task<bool>(() => _dbContextErp.Database.ExecuteSqlInterpolatedAsync(FormattableStringFactory.Create(passCache)).Result > 0);
                     bmf.Start();
                 }
             }

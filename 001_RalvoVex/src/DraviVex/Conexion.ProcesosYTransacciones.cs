@@ -344,20 +344,20 @@ namespace DraviVex
 
         public int MainThreadId
         {
-            get { return bnc; }
-            set { bnc = value; }
+            get { return _mainThreadId; }
+            set { _mainThreadId = value; }
         }
 
         public bool ComprobarDuplicidadSesion
         {
-            get { return blu.Enabled; }
-            set { blu.Enabled = value; }
+            get { return _timerDuplicidadSesion.Enabled; }
+            set { _timerDuplicidadSesion.Enabled = value; }
         }
 
         public bool ComprobarAvisos
         {
-            get { return bnd; }
-            set { bnd = value; }
+            get { return _comprobarAvisos; }
+            set { _comprobarAvisos = value; }
         }
 
         IDbTransaction IConexion.DameTransaccion()
@@ -367,11 +367,11 @@ namespace DraviVex
 
         public string ProductoNombre
         {
-            get { return bmk; }
+            get { return _productoNombre; }
         }
         public string ProductoVersion
         {
-            get { return bml; }
+            get { return _productoVersion; }
         }
         public string VersionSQL
         {

@@ -130,11 +130,11 @@ namespace DraviVex
                     {
                         IsLogin = true
                     };
-                    if (this.bmh == null)
+                    if (this._frmLogin == null)
                     {
-                        this.bmh = DraviVex.GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
+                        this._frmLogin = DraviVex.GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
                     }
-                    loginForm.Bounds = ((Form)(this.bmh)).Bounds;
+                    loginForm.Bounds = ((Form)(this._frmLogin)).Bounds;
                     loginForm.StartPosition = FormStartPosition.CenterScreen;
                     loginForm.Uri = builder.Uri;
                     var contextTask = listener.GetContextAsync();

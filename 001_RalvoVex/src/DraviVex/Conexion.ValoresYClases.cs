@@ -390,9 +390,9 @@ namespace DraviVex
         {
             // Deadlock retries apply only when _nivelTransaccion is zero; otherwise retry starts at 0, so the
             // loop makes one attempt and any failure is rethrown at once.
-            int retry = (_nivelTransaccion == 0) ? bma : 0;
-            // With bma retries allowed, the statement runs at most bma + 1 times. For example, bma
-            // = 3 gives four attempts with a sleep of bmb milliseconds after each retryable
+            int retry = (_nivelTransaccion == 0) ? _maxReintentos : 0;
+            // With _maxReintentos retries allowed, the statement runs at most _maxReintentos + 1 times. For example, _maxReintentos
+            // = 3 gives four attempts with a sleep of _esperaReintento milliseconds after each retryable
             // failure.
             while (retry >= 0)
             {
@@ -433,7 +433,7 @@ namespace DraviVex
                     if (B(ex))
                     {
                         retry--;
-                        Thread.Sleep(bmb);
+                        Thread.Sleep(_esperaReintento);
                     }
                     else
                         retry = -1;

@@ -75,7 +75,7 @@ namespace DraviVex
 				}
 				if (versionWeb != "0.0.0.0")
 				{
-					bmk = versionWeb;
+					_productoNombre = versionWeb;
 					return ComprobarVersionWeb(param);
 				}
 				Traducir(19005, "Se comprueba que la versión de la aplicación sea igual o esté comprendida en el rango definido en la B.D.");
@@ -136,8 +136,8 @@ namespace DraviVex
 				{
 					return true;
 				}
-				bml = VERSION_PRODUCTInstalacion;
-				ConexionSettings conexionConf = bmj;
+				_productoVersion = VERSION_PRODUCTInstalacion;
+				ConexionSettings conexionConf = _conexionSettings;
 				if (conexionConf == null)
 				{
 					return true;
@@ -232,13 +232,13 @@ namespace DraviVex
 				}
 				else
 				{
-					ConexionSettings conexionConf = bmj;
+					ConexionSettings conexionConf = _conexionSettings;
 					if (conexionConf != null)
 					{
 						// The stored product version is cleared before launching the package, so
 						// the next start re-reads the version instead of trusting a stale one.
 						conexionConf.VersionProducto = "";
-						bmi.GuardaConfiguracion();
+						_settingsErp.GuardaConfiguracion();
 					}
 					// The package is started only when solicitarContraseña is true. The session is
 					// closed first, and the application then exits so its files can be replaced.
@@ -580,11 +580,11 @@ namespace DraviVex
 			{
 				return;
 			}
-			if (!blu.Enabled)
+			if (!_timerDuplicidadSesion.Enabled)
 			{
 				return;
 			}
-			blu.Stop();
+			_timerDuplicidadSesion.Stop();
 			// When a session row exists for the user, it is deleted, the user is told, and the
 			// process exits. The timer is restarted only when no such row was found.
 			if ((int)ValorEnTablaConexion("SELECT COUNT(ID_USUARIO) FROM SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", new Valor[1] { _idSesionDatos }, null, false) > 0)
@@ -599,7 +599,7 @@ namespace DraviVex
 				Desconecta();
 				Environment.Exit(-1);
 			}
-			blu.Start();
+			_timerDuplicidadSesion.Start();
 		}
 
 		/// <summary>

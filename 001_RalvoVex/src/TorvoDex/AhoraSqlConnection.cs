@@ -103,7 +103,7 @@ namespace DraviVex
             IVB6Collection<Valor> colParametros, ref string parametrosStr)
         {
             IRecordSet rs = null;
-            int retryCount = _nivelTransaccion == 0 ? bma : 0;
+            int retryCount = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (retryCount >= 0)
             {
                 try
@@ -125,7 +125,7 @@ namespace DraviVex
                         transaction))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
-                        cmd.CommandTimeout = blc;
+                        cmd.CommandTimeout = _commandTimeOut;
                         try
                         {
                             if (nombre.Trim().ToLower().StartsWith("select"))
@@ -212,7 +212,7 @@ namespace DraviVex
                     if (B(ex))
                     {
                         retryCount--;
-                        Thread.Sleep(bmb);
+                        Thread.Sleep(_esperaReintento);
                     }
                     else
                         retryCount = -1;
@@ -797,7 +797,7 @@ namespace DraviVex
         private IRecordSet OpenResultSet(SqlConnection connection, SqlTransaction transaction, string txt, Valor[] prms)
         {
             IRecordSet record;
-            int retryCount = _nivelTransaccion == 0 ? bma : 0;
+            int retryCount = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (retryCount >= 0)
             {
                 try
@@ -807,7 +807,7 @@ namespace DraviVex
                     using (SqlCommand cmd = new SqlCommand(ParametrosPorPosicion(txt), connection, transaction))
                     {
                         cmd.CommandType = CommandType.Text;
-                        cmd.CommandTimeout = blc;
+                        cmd.CommandTimeout = _commandTimeOut;
 
                         if (prms != null)
                         {
@@ -835,7 +835,7 @@ namespace DraviVex
                     if (B(ex))
                     {
                         retryCount--;
-                        Thread.Sleep(bmb);
+                        Thread.Sleep(_esperaReintento);
                     }
                     else
                         retryCount = -1;
