@@ -66,10 +66,10 @@ namespace DraviVex
                 }
                 catch (Exception ag)
                 {
-                    // B(Exception) decides whether the error is worth retrying. A retryable error
+                    // EsErrorReintentable(Exception) decides whether the error is worth retrying. A retryable error
                     // uses up one attempt and waits _esperaReintento ms. Any other error sets v to -1 so the
                     // throw below happens at once.
-                    if (B(ag))
+                    if (EsErrorReintentable(ag))
                     {
                         v--;
                         System.Threading.Thread.Sleep(_esperaReintento);
@@ -143,7 +143,7 @@ namespace DraviVex
                 }
                 catch (Exception af)
                 {
-                    if (B(af))
+                    if (EsErrorReintentable(af))
                     {
                         v--;
                         System.Threading.Thread.Sleep(_esperaReintento);
@@ -209,7 +209,7 @@ namespace DraviVex
                 }
                 catch (Exception ag)
                 {
-                    if (B(ag))
+                    if (EsErrorReintentable(ag))
                     {
                         v--;
                         System.Threading.Thread.Sleep(_esperaReintento);
@@ -405,7 +405,7 @@ namespace DraviVex
                     if (!ConexionPermanente)
                         _conexionSql = null;
                 }
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TError, Cadenas.cMethodName, Cadenas.cMsgError3, ex);
                 return false;
             }
@@ -624,7 +624,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError8, ex);
                 return null;
             }
@@ -657,7 +657,7 @@ namespace DraviVex
                 }
                 catch (Exception ac)
                 {
-                    if (B(ac))
+                    if (EsErrorReintentable(ac))
                     {
                         v--;
                         System.Threading.Thread.Sleep(_esperaReintento);
@@ -671,7 +671,7 @@ namespace DraviVex
                     {
                         // Unlike the other helpers, a failure here is traced and returns null
                         // instead of throwing.
-                        this.a(ac);
+                        this.ProcesaError(ac);
                         bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError9, ac);
                         return null;
                     }
@@ -710,7 +710,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError10, ex);
                 return false;
             }
@@ -760,7 +760,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError11, ex);
                 return null;
             }
@@ -815,8 +815,8 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                // No trace here; the caller gets the error text from a(ex) instead.
-                sqlerror = this.a(ex);
+                // No trace here; the caller gets the error text from ProcesaError(ex) instead.
+                sqlerror = this.ProcesaError(ex);
                 return null;
             }
         }
@@ -872,7 +872,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError11, ex);
                 return null;
             }
@@ -912,7 +912,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                sqlerror = this.a(ex);
+                sqlerror = this.ProcesaError(ex);
                 return null;
             }
         }
@@ -966,7 +966,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError13, ex);
                 return null;
             }
@@ -994,7 +994,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError14, ex);
                 return null;
             }
@@ -1029,7 +1029,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                this.a(ex);
+                this.ProcesaError(ex);
                 bkj.Trace(TracerOrigen.TAdoError, Cadenas.cMethodName, Cadenas.cMsgError16, ex);
                 return false;
             }

@@ -191,7 +191,7 @@ internal partial class Conexion : IConexion
         }
         catch (Exception err)
         {
-            _ = a(err);
+            _ = ProcesaError(err);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Cache.ErrorActualizarCacheAplicar, err);
         }
     }
@@ -235,7 +235,7 @@ internal partial class Conexion : IConexion
         }
         catch (Exception err)
         {
-            _ = a(err);
+            _ = ProcesaError(err);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Cache.ErrorActualizarCacheSesion, err);
         }
     }
@@ -390,7 +390,7 @@ internal partial class Conexion : IConexion
         }
         catch (Exception err)
         {
-            _ = a(err);
+            _ = ProcesaError(err);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Sistema.NoOpcionSet, err);
         }
     }
@@ -470,7 +470,7 @@ internal partial class Conexion : IConexion
         }
         catch (Exception ex)
         {
-            var err = a(ex);
+            var err = ProcesaError(ex);
             bkj.Trace(TracerOrigen.TAdoError, LexicoOculto.Cache.ModuleAssigned, LexicoOculto.Sistema.NoEjecutaDameValorCampo, ex);
 
             if (bkj.SqlTraceActivo)
@@ -572,9 +572,9 @@ internal partial class Conexion : IConexion
             }
             catch (Exception err)
             {
-                // Only errors recognised by DetectaError22 are retried, after waiting _esperaReintento
+                // Only errors recognised by EsErrorReintentable are retried, after waiting _esperaReintento
                 // milliseconds. Any other error ends the loop at once.
-                if (B(err))
+                if (EsErrorReintentable(err))
                 {
                     intentosSqlScalarPosibles--;
                     Thread.Sleep(_esperaReintento);

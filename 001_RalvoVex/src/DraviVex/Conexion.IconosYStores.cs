@@ -83,7 +83,7 @@ namespace DraviVex
 			catch (Exception ex)
 			{
 				#region Trazar y excepcion
-				a(ex);
+				ProcesaError(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				#endregion
 			}
@@ -335,7 +335,7 @@ namespace DraviVex
 		public string DameTodosLosErrores()
 		{
 			if (_ultimoErrorSql == null) { return string.Empty; }
-			return a(_ultimoErrorSql);
+			return ProcesaError(_ultimoErrorSql);
 		}
 
 		public bool Delete(string tabla, ICampoClaveCollection propiedades, bool obsoleto = false)
@@ -400,7 +400,7 @@ namespace DraviVex
 			catch (Exception ex)
 			{
 				#region Trazar y excepcion
-				a(ex);
+				ProcesaError(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				#endregion
 				return false;
@@ -444,7 +444,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				var msg = a(ex);
+				var msg = ProcesaError(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -511,7 +511,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				var msg = a(ex);
+				var msg = ProcesaError(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -560,7 +560,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				var msg = a(ex);
+				var msg = ProcesaError(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -604,7 +604,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				error = a(ex);
+				error = ProcesaError(ex);
 				if (bkj.SqlTraceActivo)
 				{
 					bkj.AddSqlTraceItem(new TracerSQLItem() { Tipo = TipoSqlTraceEnum.TSQLTrace_SQL_EjecutaStore, Fecha = _trazaSql.LastDate, Duracion = _trazaSql.LastDuration, Descrip = nombre, Detalles = l_error + Environment.NewLine + error });
@@ -727,7 +727,7 @@ namespace DraviVex
 				}
 				catch (Exception ex)
 				{
-					if (B(ex))
+					if (EsErrorReintentable(ex))
 					{
 						MAX_REINTENTOS--;
 						System.Threading.Thread.Sleep(_esperaReintento);
@@ -804,7 +804,7 @@ namespace DraviVex
 					catch (SqlException ex)
 					{
 
-						if (B(ex))
+						if (EsErrorReintentable(ex))
 						{
 							MAX_REINTENTOS--;
 							System.Threading.Thread.Sleep(_esperaReintento);
@@ -817,7 +817,7 @@ namespace DraviVex
 						if (MAX_REINTENTOS < 0)
 						{
 							affectedRows = 0;
-							error = a(ex);
+							error = ProcesaError(ex);
 							error = "Error en SQL:" + error + "\nsql:" + sStore;
 							nativeError = ex.Number;
 							return false;
@@ -877,7 +877,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				var msg = a(ex);
+				var msg = ProcesaError(ex);
 				bkj.Trace(TracerOrigen.TAdoError, "General", "", ex);
 				if (bkj.SqlTraceActivo)
 				{
@@ -895,7 +895,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				error = a(ex);
+				error = ProcesaError(ex);
 				return false;
 			}
 		}

@@ -290,7 +290,7 @@ namespace DraviVex
             }
             catch(AggregateException ex)
             {
-                string errorCompleto = A(ex);
+                string errorCompleto = MensajeCompleto(ex);
                 throw new Exception($"{aou.atu.KG()}{errorCompleto}{aou.atu.M()}");
             }
             catch (Exception ex)
@@ -342,7 +342,7 @@ namespace DraviVex
             }
             catch (AggregateException ex)
             {
-                string errorCompleto = A(ex);
+                string errorCompleto = MensajeCompleto(ex);
                 throw new Exception($"{aou.atu.Ki()}{errorCompleto}{aou.atu.M()}");
             }
             catch (Exception ex)
@@ -372,7 +372,7 @@ namespace DraviVex
             }
             catch (AggregateException ex)
             {
-                string errorCompleto = A(ex);
+                string errorCompleto = MensajeCompleto(ex);
                 throw new Exception($"{aou.atu.Ki()}{errorCompleto}{aou.atu.M()}");
             }
             catch (Exception ex)
@@ -419,7 +419,7 @@ namespace DraviVex
             }
             catch (AggregateException ex)
             {
-                string errorCompleto = A(ex);
+                string errorCompleto = MensajeCompleto(ex);
                 throw new Exception($"{aou.atu.Kl()}{errorCompleto}{aou.atu.M()}");
             }
             catch (Exception ex)
@@ -468,7 +468,7 @@ namespace DraviVex
             }
             catch (AggregateException ex)
             {
-                string errorCompleto = A(ex);
+                string errorCompleto = MensajeCompleto(ex);
                 throw new Exception($"{aou.atu.Kl()}{errorCompleto}{aou.atu.M()}");
             }
             catch (Exception ex)
@@ -481,12 +481,12 @@ namespace DraviVex
         /// Walks the InnerException chain recursively and joins each message with the D()
         /// separator. For example, outer "A" with inner "B" gives "A" + sep + "B".
         /// </summary>
-        private string A(Exception e)
+        private string MensajeCompleto(Exception e)
         {
             if (e.InnerException == null)
                 return e.Message;
 
-            return e.Message + aou.atu.D() + A(e.InnerException);
+            return e.Message + aou.atu.D() + MensajeCompleto(e.InnerException);
         }
 
         public bool Conecta(IApp aplicacion, string usuario = null, string password = null, string servidor = null, string database = null, bool seguridadWindows = false, int flags = 0)

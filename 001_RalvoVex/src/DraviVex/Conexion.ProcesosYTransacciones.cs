@@ -431,7 +431,7 @@ namespace DraviVex
                     _transaccion = null;
                     _nivelTransaccion = 0;
                 }
-                a(err);
+                ProcesaError(err);
                 bkj.Trace(TracerOrigen.TError, aou.atu.Kb(), aou.atu.MA(), err);
                 return false;
             }
@@ -481,7 +481,7 @@ namespace DraviVex
             }
             catch (Exception err)
             {
-                string errS = a(err);
+                string errS = ProcesaError(err);
                 bkj.Trace(TracerOrigen.TError, aou.atu.Kb(), aou.atu.Ma(), err);
                 if (bkj.SqlTraceActivo)
                 {
@@ -651,7 +651,7 @@ namespace DraviVex
             }
             catch (Exception err)
             {
-                a(err);
+                ProcesaError(err);
                 bkj.Trace(TracerOrigen.TAdoError, aou.atu.Kb(), aou.atu.Mg(), err);
                 return false;
             }
@@ -719,7 +719,7 @@ namespace DraviVex
             }
             catch (Exception err)
             {
-                a(err);
+                ProcesaError(err);
                 // On a failed commit the transaction is rolled back and released, and _nivelTransaccion is
                 // reset to zero.
                 lock (_bloqueo)
@@ -838,7 +838,7 @@ namespace DraviVex
             }
             catch (Exception err)
             {
-                a(err);
+                ProcesaError(err);
                 bkj.Trace(TracerOrigen.TAdoError, aou.atu.Kb(), aou.atu.Mj(), err);
                 return 0;
             }

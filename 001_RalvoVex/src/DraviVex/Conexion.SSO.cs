@@ -177,7 +177,7 @@ namespace DraviVex
             }
             catch (AggregateException err)
             {
-                string error = this.A(err);
+                string error = this.MensajeCompleto(err);
                 throw new Exception(aou.atu.VI() + error + aou.atu.M());
             }
             catch (Exception err)

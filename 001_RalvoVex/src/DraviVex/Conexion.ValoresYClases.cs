@@ -353,7 +353,7 @@ namespace DraviVex
             }
         }
 
-        private string a(Exception ex)
+        private string ProcesaError(Exception ex)
         {
             if (ex is SqlException se)
             {
@@ -427,10 +427,10 @@ namespace DraviVex
                 }
                 catch (Exception ex)
                 {
-                    // B accepts SQL error 1205 and error 50000 whose message starts with a fixed
+                    // EsErrorReintentable accepts SQL error 1205 and error 50000 whose message starts with a fixed
                     // prefix. Any other exception sets retry to -1, so it is rethrown without
                     // sleeping.
-                    if (B(ex))
+                    if (EsErrorReintentable(ex))
                     {
                         retry--;
                         Thread.Sleep(_esperaReintento);
@@ -573,7 +573,7 @@ namespace DraviVex
             return _esquemaBD;
         }
 
-        private bool B(Exception ex)
+        private bool EsErrorReintentable(Exception ex)
         {
             if (ex is SqlException && (ex as SqlException).Number == 1205)
                 return true;

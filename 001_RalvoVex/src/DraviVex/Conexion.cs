@@ -677,7 +677,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				a(ex);
+				ProcesaError(ex);
 				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", ex);
 			}
 		}
@@ -702,7 +702,7 @@ namespace DraviVex
 			}
 			catch (Exception excepcion)
 			{
-				a(excepcion);
+				ProcesaError(excepcion);
 				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", excepcion);
 			}
 		}
@@ -752,7 +752,7 @@ namespace DraviVex
 			}
 			catch (Exception ex)
 			{
-				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", 0, a(ex), formIgnorar: false);
+				bkj.Trace(TracerOrigen.TAdoError, nameof(Conexion), "INCONSISTENCIA", 0, ProcesaError(ex), formIgnorar: false);
 			}
 		}
 

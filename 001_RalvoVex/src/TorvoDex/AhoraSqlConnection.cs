@@ -75,7 +75,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                string strError = a(ex);
+                string strError = ProcesaError(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -209,7 +209,7 @@ namespace DraviVex
                 }
                 catch (Exception ex)
                 {
-                    if (B(ex))
+                    if (EsErrorReintentable(ex))
                     {
                         retryCount--;
                         Thread.Sleep(_esperaReintento);
@@ -307,7 +307,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                string strError = a(ex);
+                string strError = ProcesaError(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError, 
                     "TERP", 
@@ -419,7 +419,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                errorString = a(ex);
+                errorString = ProcesaError(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -505,7 +505,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                a(ex);
+                ProcesaError(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -548,7 +548,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                a(ex);
+                ProcesaError(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP",
@@ -593,7 +593,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                a(ex);
+                ProcesaError(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP", 
@@ -719,7 +719,7 @@ namespace DraviVex
             }
             catch (Exception ex)
             {
-                string strError = a(ex);
+                string strError = ProcesaError(ex);
                 bkj.Trace(
                     TracerOrigen.TAdoError,
                     "TERP", 
@@ -832,7 +832,7 @@ namespace DraviVex
                 }
                 catch (Exception ex)
                 {
-                    if (B(ex))
+                    if (EsErrorReintentable(ex))
                     {
                         retryCount--;
                         Thread.Sleep(_esperaReintento);
