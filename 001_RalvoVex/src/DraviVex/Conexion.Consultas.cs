@@ -17,7 +17,7 @@ namespace DraviVex
         /// <summary>
         /// Realiza la consulta y devuelve un DataTable con sólo los campos en cuestión
         /// </summary>
-        private DataTable a(SqlConnection k, SqlTransaction s, string t, Valor[] u)
+        private DataTable ConsultaDataTable(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
             // Retries are allowed only outside a transaction (_nivelTransaccion == 0): v starts at _maxReintentos and the
             // loop runs _maxReintentos + 1 times at most. Inside a transaction v starts at 0, so any failure
@@ -107,7 +107,7 @@ namespace DraviVex
         /// <summary>
         /// Realiza la consulta y devuelve un DataSet con todos los campos en cuestión
         /// </summary>
-        private DataSet B(SqlConnection k, SqlTransaction s, string t, Valor[] u)
+        private DataSet ConsultaDataSet(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
             // Same retry rule as the DataTable version: _maxReintentos extra attempts outside a transaction,
             // none inside one.
@@ -173,7 +173,7 @@ namespace DraviVex
         /// <summary>
         /// Obtiene el Schema de una consulta en un DataTable
         /// </summary>
-        private DataTable b(SqlConnection k, SqlTransaction s, string t, Valor[] u)
+        private DataTable ConsultaSchema(SqlConnection k, SqlTransaction s, string t, Valor[] u)
         {
             int v = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (v >= 0)
@@ -609,7 +609,7 @@ namespace DraviVex
                     using (SqlConnection ss = new SqlConnection(_cadenaConexion))
                     {
                         ss.Open();
-                        var vv = this.A(ss, null, consulta, numeroDeTablaADevolver);
+                        var vv = this.ConsultaDataView(ss, null, consulta, numeroDeTablaADevolver);
                         ss.Close();
                         return vv;
                     }
@@ -618,7 +618,7 @@ namespace DraviVex
                 {
                     lock (_bloqueo)
                     {
-                        return this.A(_conexionSql, _transaccion, consulta, numeroDeTablaADevolver);
+                        return this.ConsultaDataView(_conexionSql, _transaccion, consulta, numeroDeTablaADevolver);
                     }
                 }
             }
@@ -629,7 +629,7 @@ namespace DraviVex
                 return null;
             }
         }
-        private System.Data.DataView A(SqlConnection k, SqlTransaction s, string t, int u)
+        private System.Data.DataView ConsultaDataView(SqlConnection k, SqlTransaction s, string t, int u)
         {
             int v = _nivelTransaccion == 0 ? _maxReintentos : 0;
             while (v >= 0)
@@ -730,7 +730,7 @@ namespace DraviVex
                     using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
-                        v = this.a(k, null, sql, parametros);
+                        v = this.ConsultaDataTable(k, null, sql, parametros);
                         k.Close();
                     }
                 }
@@ -738,7 +738,7 @@ namespace DraviVex
                 {
                     lock (_bloqueo)
                     {
-                        v = this.a(_conexionSql, _transaccion, sql, parametros);
+                        v = this.ConsultaDataTable(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -780,7 +780,7 @@ namespace DraviVex
                     using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
-                        v = this.a(k, null, sql, parametros);
+                        v = this.ConsultaDataTable(k, null, sql, parametros);
                         k.Close();
                     }
                 }
@@ -795,7 +795,7 @@ namespace DraviVex
                             _conexionSql = new SqlConnection(_cadenaConexion);
                             _conexionSql.Open();
                         }
-                        v = this.a(_conexionSql, _transaccion, sql, parametros);
+                        v = this.ConsultaDataTable(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -853,7 +853,7 @@ namespace DraviVex
                     using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
-                        v = this.B(k, null, sql, parametros);
+                        v = this.ConsultaDataSet(k, null, sql, parametros);
                         k.Close();
                     }
                 }
@@ -861,7 +861,7 @@ namespace DraviVex
                 {
                     lock (_bloqueo)
                     {
-                        v = this.B(_conexionSql, _transaccion, sql, parametros);
+                        v = this.ConsultaDataSet(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -892,7 +892,7 @@ namespace DraviVex
                     using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
-                        v = this.B(k, null, sql, parametros);
+                        v = this.ConsultaDataSet(k, null, sql, parametros);
                         k.Close();
                     }
                 }
@@ -900,7 +900,7 @@ namespace DraviVex
                 {
                     lock (_bloqueo)
                     {
-                        v = this.B(_conexionSql, _transaccion, sql, parametros);
+                        v = this.ConsultaDataSet(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -939,7 +939,7 @@ namespace DraviVex
                     using (SqlConnection k = new SqlConnection(_cadenaConexion))
                     {
                         k.Open();
-                        v = this.b(k, null, sql, parametros);
+                        v = this.ConsultaSchema(k, null, sql, parametros);
                         k.Close();
                     }
                 }
@@ -947,7 +947,7 @@ namespace DraviVex
                 {
                     lock (_bloqueo)
                     {
-                        v = this.b(_conexionSql, _transaccion, sql, parametros);
+                        v = this.ConsultaSchema(_conexionSql, _transaccion, sql, parametros);
                     }
                 }
                 if (bkj.SqlTraceActivo)
@@ -1002,7 +1002,7 @@ namespace DraviVex
         /// <summary>
         /// Asigna a cada campo de Id el valor que devuelve la sentencia SQL de la consulta Id, si no existe o la consulta no es válida, el método devuelve false
         /// </summary>
-        private bool A(string k, bool s, object[] t)
+        private bool DameValorSQLCore(string k, bool s, object[] t)
         {
             try
             {

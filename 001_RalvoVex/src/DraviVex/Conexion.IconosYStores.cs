@@ -640,7 +640,7 @@ namespace DraviVex
 					{
 						DBStoreCmd.CommandType = CommandType.StoredProcedure;
 						DBStoreCmd.CommandTimeout = _commandTimeOut;
-						A(DBStoreCmd);
+						CargaParametrosStore(DBStoreCmd);
 						// Cargar los parámetros
 						for (var index = 1; index < DBStoreCmd.Parameters.Count; index++)
 						{

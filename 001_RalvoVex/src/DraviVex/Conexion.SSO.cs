@@ -60,7 +60,7 @@ namespace DraviVex
                 using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
                 {
                     string query = aou.atu.VC();
-                    DataTable dt = this.a(connection, null, query, new Valor[] { userEmail });
+                    DataTable dt = this.ConsultaDataTable(connection, null, query, new Valor[] { userEmail });
                     if (dt == null || dt.Rows.Count == 0)
                     { throw new Exception(aou.atu.Vc()); }
                     usuarioEmpresa = dt.Rows[0][aou.atu.VD()].ToString();

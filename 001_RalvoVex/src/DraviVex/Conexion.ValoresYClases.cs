@@ -17,12 +17,12 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1)
         {
             // Names and values alternate in the array: even indexes hold field names and odd
-            // indexes hold values. A writes the results back into the odd slots, and these are
+            // indexes hold values. DameValorSQLCore writes the results back into the odd slots, and these are
             // copied to the ref arguments in the same order.
             object[] _p0 = new object[] { campo1, valor1 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             // A new Valor is built from the slot rather than reusing the object passed in, so the
-            // caller's variable always receives what A left there.
+            // caller's variable always receives what DameValorSQLCore left there.
             valor1 = new DraviVex.Valor(_p0[1]);
             return retVal;
         }
@@ -30,7 +30,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             return retVal;
@@ -39,7 +39,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -49,7 +49,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3, string campo4, ref DraviVex.Valor valor4)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3, campo4, valor4 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -60,7 +60,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3, string campo4, ref DraviVex.Valor valor4, string campo5, ref DraviVex.Valor valor5)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3, campo4, valor4, campo5, valor5 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -72,7 +72,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3, string campo4, ref DraviVex.Valor valor4, string campo5, ref DraviVex.Valor valor5, string campo6, ref DraviVex.Valor valor6)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3, campo4, valor4, campo5, valor5, campo6, valor6 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -85,7 +85,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3, string campo4, ref DraviVex.Valor valor4, string campo5, ref DraviVex.Valor valor5, string campo6, ref DraviVex.Valor valor6, string campo7, ref DraviVex.Valor valor7)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3, campo4, valor4, campo5, valor5, campo6, valor6, campo7, valor7 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -99,7 +99,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3, string campo4, ref DraviVex.Valor valor4, string campo5, ref DraviVex.Valor valor5, string campo6, ref DraviVex.Valor valor6, string campo7, ref DraviVex.Valor valor7, string campo8, ref DraviVex.Valor valor8)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3, campo4, valor4, campo5, valor5, campo6, valor6, campo7, valor7, campo8, valor8 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -114,7 +114,7 @@ namespace DraviVex
         public bool DameValorSQL(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3, string campo4, ref DraviVex.Valor valor4, string campo5, ref DraviVex.Valor valor5, string campo6, ref DraviVex.Valor valor6, string campo7, ref DraviVex.Valor valor7, string campo8, ref DraviVex.Valor valor8, string campo9, ref DraviVex.Valor valor9)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3, campo4, valor4, campo5, valor5, campo6, valor6, campo7, valor7, campo8, valor8, campo9, valor9 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -134,7 +134,7 @@ namespace DraviVex
         public bool A(string sentencia, bool verbose, string campo1, ref DraviVex.Valor valor1, string campo2, ref DraviVex.Valor valor2, string campo3, ref DraviVex.Valor valor3, string campo4, ref DraviVex.Valor valor4, string campo5, ref DraviVex.Valor valor5, string campo6, ref DraviVex.Valor valor6, string campo7, ref DraviVex.Valor valor7, string campo8, ref DraviVex.Valor valor8, string campo9, ref DraviVex.Valor valor9, string campo10, ref DraviVex.Valor valor10)
         {
             object[] _p0 = new object[] { campo1, valor1, campo2, valor2, campo3, valor3, campo4, valor4, campo5, valor5, campo6, valor6, campo7, valor7, campo8, valor8, campo9, valor9, campo10, valor10 };
-            var retVal = A(sentencia, verbose, _p0);
+            var retVal = DameValorSQLCore(sentencia, verbose, _p0);
             valor1 = new DraviVex.Valor(_p0[1]);
             valor2 = new DraviVex.Valor(_p0[3]);
             valor3 = new DraviVex.Valor(_p0[5]);
@@ -374,19 +374,19 @@ namespace DraviVex
                 using (SqlConnection connection = new SqlConnection(_cadenaConexion))
                 {
                     connection.Open();
-                    A(connection, null, recordset);
+                    UpdateRecordSetCore(connection, null, recordset);
                     connection.Close();
                 }
             else
             {
                 lock (_bloqueo)
                 {
-                    A(_conexionSql, _transaccion, recordset);
+                    UpdateRecordSetCore(_conexionSql, _transaccion, recordset);
                 }
             }
         }
 
-        private void A(SqlConnection connection, SqlTransaction transaction, TorvoDex.IRecordSet recordset)
+        private void UpdateRecordSetCore(SqlConnection connection, SqlTransaction transaction, TorvoDex.IRecordSet recordset)
         {
             // Deadlock retries apply only when _nivelTransaccion is zero; otherwise retry starts at 0, so the
             // loop makes one attempt and any failure is rethrown at once.
@@ -525,7 +525,7 @@ namespace DraviVex
             return form;
         }
 
-        private void A(SqlCommand command)
+        private void CargaParametrosStore(SqlCommand command)
         {
             lock (_cacheParametrosStore)
             {

@@ -134,7 +134,7 @@ namespace DraviVex
                             }
                             else
                             {
-                                A(cmd);
+                                CargaParametrosStore(cmd);
                                 for (int i = 1; i < cmd.Parameters.Count; i++)
                                 {
                                     string strVal = "NULL";
