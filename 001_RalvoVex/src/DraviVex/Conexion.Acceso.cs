@@ -29,7 +29,7 @@ namespace DraviVex
                 _frmLogin = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
             _settingsErp = _frmLogin.Settings;
             _conexionSettings = _frmLogin.ConexionSeleccionada;
-            if (!await A(settings, email, database, servidor))
+            if (!await ConectaSSOCore(settings, email, database, servidor))
                 return false;
             _idEmpleado = (int)A(aou.atu.Ks(), _usuario);
             return !UsuarioBloqueado(_usuario) && A();
@@ -48,7 +48,7 @@ namespace DraviVex
                 _frmLogin = GalmeTix.Current.GetService<TorvoDex.IFrmLogin>();
             _settingsErp = _frmLogin.Settings;
             _conexionSettings = settings;
-            return await C(settings) && !UsuarioBloqueado(_usuario) && A();
+            return await ConectaFenneNorCore(settings) && !UsuarioBloqueado(_usuario) && A();
         }
 
         /// <summary>

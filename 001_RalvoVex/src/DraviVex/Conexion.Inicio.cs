@@ -203,9 +203,9 @@ namespace DraviVex
 
                 // Blocking on .Result here wraps any failure in an AggregateException, which the
                 // catch below turns into a traced message and a false result.
-                string token = A(settings).Result;
+                string token = ObtenerCodigoAutorizacion(settings).Result;
 
-                A(token, settings);
+                CanjeaCodigoAutorizacion(token, settings);
 
                 return true;
             }
@@ -305,7 +305,7 @@ namespace DraviVex
             }
         }
 
-        private string A(string authorizationCode, FenneNorSettings settings)
+        private string CanjeaCodigoAutorizacion(string authorizationCode, FenneNorSettings settings)
         {
             try
             {
@@ -381,7 +381,7 @@ namespace DraviVex
             }
         }
 
-        private void A(string baseUrl, string tokenId, out string accessToken)
+        private void ObtenerTokenBaseDatos(string baseUrl, string tokenId, out string accessToken)
         {
             try
             {
@@ -428,7 +428,7 @@ namespace DraviVex
             }
         }
 
-        private void A(string baseUrl, string accessToken, out string name, out string email, out string tenant)
+        private void ObtenerCredencialesBaseDatos(string baseUrl, string accessToken, out string name, out string email, out string tenant)
         {
             try
             {

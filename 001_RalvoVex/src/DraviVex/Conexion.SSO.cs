@@ -17,12 +17,12 @@ namespace DraviVex
 {
     internal partial class Conexion : TorvoDex.IConexion
     {
-        private async Task<bool> A(SSOSettings ssoSettings, string? email, string database, string server)
+        private async Task<bool> ConectaSSOCore(SSOSettings ssoSettings, string? email, string database, string server)
         {
             try
             {
                 //Obtenemos el token del usuario logueado
-                string token = await A(ssoSettings, new string[]{aou.atu.uZ()});
+                string token = await ObtenerTokenSSO(ssoSettings, new string[]{aou.atu.uZ()});
                 //Usamos el token para saber el email del usuario y obtenemos la BBDD.
                 // Call the Microsoft Graph API
                 string userEmail = aou.atu.c();
@@ -90,7 +90,7 @@ namespace DraviVex
                 return false;
             }
         }
-        private static async Task<string> A(SSOSettings ssoSettings, string[] scopes)
+        private static async Task<string> ObtenerTokenSSO(SSOSettings ssoSettings, string[] scopes)
         {
             string authority = (ssoSettings.Instance + ssoSettings.TenantId);
             IPublicClientApplication app = PublicClientApplicationBuilder.Create(ssoSettings.ClientId).WithAuthority(authority, true).WithDefaultRedirectUri().Build();
@@ -106,7 +106,7 @@ namespace DraviVex
             }
             return result.AccessToken;
         }
-        private async Task<string> A(FenneNorSettings ssoSettings)
+        private async Task<string> ObtenerCodigoAutorizacion(FenneNorSettings ssoSettings)
         {
             try
             {

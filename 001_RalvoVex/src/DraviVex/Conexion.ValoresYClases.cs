@@ -290,7 +290,7 @@ namespace DraviVex
             }
         }
 
-        private async Task<bool> C(DraviVex.ConexionSettings conexion)
+        private async Task<bool> ConectaFenneNorCore(DraviVex.ConexionSettings conexion)
         {
             try
             {
@@ -302,12 +302,12 @@ namespace DraviVex
                 // Blocking on .Result inside this async method waits for the SSO token
                 // synchronously. The token is then exchanged for a database token, and that token
                 // for the SQL user, password and SSO user.
-                var ssoToken = A(conexion.FenneNor).Result;
-                A(conexion.ApiUrl, ssoToken, out string dataBaseToken);
+                var ssoToken = ObtenerCodigoAutorizacion(conexion.FenneNor).Result;
+                ObtenerTokenBaseDatos(conexion.ApiUrl, ssoToken, out string dataBaseToken);
                 var usuario = aou.atu.c();
                 var password = aou.atu.c();
                 var usuSSO = aou.atu.c();
-                A(conexion.ApiUrl, dataBaseToken, out usuario, out password, out usuSSO);
+                ObtenerCredencialesBaseDatos(conexion.ApiUrl, dataBaseToken, out usuario, out password, out usuSSO);
                 SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder();
                 sb.InitialCatalog = conexion.BaseDeDatos;
                 sb.DataSource = conexion.Servidor;
