@@ -116,11 +116,11 @@ namespace DraviVex
         }
 
         /// <summary>
-        /// Loads the texts of the session's language (B).
+        /// Loads the texts of the session's language (CargaIdioma).
         /// </summary>
         bool IConexion.QIdioma(int idioma)
         {
-            return B(idioma);
+            return CargaIdioma(idioma);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace DraviVex
         /// The keep-open lock: the permanent connection is switched only when the state changes, so
         /// a second form neither opens another connection nor replaces the one a transaction uses.
         /// </summary>
-        private void A(bool k)
+        private void CambiaConexionPermanente(bool k)
         {
             if (ConexionPermanente != k)
                 ConexionPermanente = k;

@@ -466,7 +466,7 @@ namespace DraviVex
         /// <summary>
         /// Carga un ResourceManager por cultura, con el idioma de la sesion, si el idioma es 0 [Español] no llama a este método
         /// </summary>
-        internal bool B(int k)
+        internal bool CargaIdioma(int k)
         {
             try
             {

@@ -276,7 +276,7 @@ internal partial class Conexion : IConexion
             CommandTimeOut = bkk.ParametroValor(LexicoOculto.Cache.TimeOutSql) == 0 ? 60 : (int)bkk.ParametroValor(LexicoOculto.Cache.TimeOutSql);
             Settings.Default.StorageOptions.RootDirectory = (string)Sesion.ParametroValor(LexicoOculto.Cache.DirStorageOptions);
 
-            _ = Task.Run(i);
+            _ = Task.Run(WarmUpObjetos);
 
             CacheCompletado?.Invoke(this, EventArgs.Empty);
         }

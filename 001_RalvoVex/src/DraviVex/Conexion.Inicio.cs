@@ -118,7 +118,7 @@ namespace DraviVex
 
             // Any registered form keeps the lock active. Duplicates are allowed, so a form added
             // twice must be removed twice.
-            A(true);
+            CambiaConexionPermanente(true);
         }
 
         public void RemoveKeepOpenLock(IForm form)
@@ -127,7 +127,7 @@ namespace DraviVex
             // nothing. The lock is released only when the list becomes empty.
             _formulariosKeepOpen.Remove(form);
 
-            A(_formulariosKeepOpen.Count > 0);
+            CambiaConexionPermanente(_formulariosKeepOpen.Count > 0);
         }
 
         public Process ProcessTF

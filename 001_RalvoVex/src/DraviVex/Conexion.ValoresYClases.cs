@@ -599,7 +599,7 @@ namespace DraviVex
                 bkj.Trace(TorvoDex.TracerOrigen.TError, aou.atu.Kb(), aou.atu.ks(), 0, aou.atu.NL(), false);
         }
 
-        private void H()
+        private void MinimizaMainForm()
         {
             bkk.MainForm.WindowState = FormWindowState.Minimized;
         }
@@ -616,7 +616,7 @@ namespace DraviVex
             bkj.Trace(TorvoDex.TracerOrigen.TMsg, aou.atu.Kb(), aou.atu.ks(), 0, aou.atu.Nk(), false);
         }
 
-        private void i()
+        private void WarmUpObjetos()
         {
             // Each row selected from the cached table names an item that is built and warmed up in
             // order. The cast fails if DameObjStr returns something that is not an IItem.

@@ -593,7 +593,7 @@ namespace DraviVex
 				ExecuteSql(ParametrosNumerados("DELETE SESIONES_USUARIOS WHERE ID_USUARIO = @ID_USUARIO", "@"), new Valor[1] { _idSesionDatos });
 				if (bkk != null && bkk.MainForm != null)
 				{
-					bkk.MainForm.Invoca(new MethodInvoker(H));
+					bkk.MainForm.Invoca(new MethodInvoker(MinimizaMainForm));
 				}
 				Interaction.MsgBox(CUtil.Sprintf(Traducir(26172, "Se ha perdido la conexión de la sesión de BD para el usuario system: " + NOMBRE_USUARIO + "\r\nLa aplicación se va a cerrar."), Array.Empty<Valor>()), VbMsgBoxStyle.vbCritical, Traducir(18969, "Error de Conexión"));
 				Desconecta();
