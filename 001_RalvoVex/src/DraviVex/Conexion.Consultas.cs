@@ -93,7 +93,7 @@ namespace DraviVex
                 finally
                 {
                     // This runs after every attempt, including the successful return, so the
-                    // false/true calls to A always come in pairs even when the loop retries.
+                    // false/true calls to OptionSetCore always come in pairs even when the loop retries.
                     this.OptionSetCore(k, s, true);
                 }
             }

@@ -95,7 +95,7 @@ namespace DraviVex
                                 {
                                     // Values whose type already matches the parameter, or the
                                     // element type of a ref parameter, are passed unchanged; all
-                                    // others go through the A conversion.
+                                    // others go through the ConvierteTipo conversion.
                                     if (paramsInfo[i].ParameterType == parametros[i]!.GetType() || paramsInfo[i].ParameterType.IsByRef && paramsInfo[i].ParameterType.GetElementType() == parametros[i]!.GetType())
                                     {
                                         invokeParameters[i] = parametros[i];

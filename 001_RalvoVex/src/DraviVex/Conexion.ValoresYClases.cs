@@ -175,7 +175,7 @@ namespace DraviVex
         {
             try
             {
-                // Waiting on _tareaCacheAplicacion makes sure the background task B started at connection time has
+                // Waiting on _tareaCacheAplicacion makes sure the background task ExecuteSqlQueryInBackground started at connection time has
                 // finished before a library type is loaded.
                 _tareaCacheAplicacion.Wait();
                 Type type = null;
@@ -557,7 +557,7 @@ namespace DraviVex
 
         DevExpress.DataAccess.Sql.DBSchema TorvoDex.IConexion.DameEsquemaBD()
         {
-            // The schema load in D is awaited first. If it finished without setting _esquemaBD, D is
+            // The schema load in DbSchemaCore is awaited first. If it finished without setting _esquemaBD, DbSchemaCore is
             // rerun and waited on repeatedly until _esquemaBD is non-null, so this call blocks until a
             // schema exists.
             while (!_tareaEsquemaBD.IsCompleted)
