@@ -1,63 +1,25 @@
-using System;
-
 namespace TorvoDex
 {
-	/// <summary>
-	/// A handler fills ContainerObject. It stays null when no handler sets it.
-	/// </summary>
-	public class CapturadorDamePadreEventArgs : System.EventArgs
-	{
-		private ICapturador _containerObject;
+    /// <summary>
+    /// Links objects into a chain of containers so that events can travel up from a child to its
+    /// parent.
+    /// </summary>
+    public interface ICapturador
+    {
+        /// <summary>
+        /// Raised to ask handlers which object is the parent of this one.
+        /// </summary>
+        event CapturadorDamePadreHandler DamePadre;
+        event CapturadorEventRaisedHandler EventRaised;
+        ICapturador GetContainer();
+        /// <summary>
+        /// sender is the object where the event started, which can differ from the object raising
+        /// it as the event moves up.
+        /// </summary>
+        void EventRaise(string EventName, ICapturador sender);
 
-		public ICapturador ContainerObject
-		{
-			get
-			{
-				return this._containerObject;
-			}
-			set
-			{
-				this._containerObject = value;
-			}
-		}
-	}
+        public delegate void CapturadorDamePadreHandler(object sender, CapturadorDamePadreEventArgs args);
 
-	/// <summary>
-	/// Only the event name is set by the constructor. aObj is an optional payload that callers
-	/// assign afterwards.
-	/// </summary>
-	public class CapturadorEventRaisedEventArgs : System.EventArgs
-	{
-		private string _eventName;
-		private object _aObj;
-
-		public string EventName
-		{
-			get
-			{
-				return this._eventName;
-			}
-			set
-			{
-				this._eventName = value;
-			}
-		}
-
-		public object aObj
-		{
-			get
-			{
-				return _aObj;
-			}
-			set
-			{
-				_aObj = value;
-			}
-		}
-
-		public CapturadorEventRaisedEventArgs(string eventName)
-		{
-			this.EventName = eventName;
-		}
-	}
+        public delegate void CapturadorEventRaisedHandler(object sender, CapturadorEventRaisedEventArgs args);
+    }
 }
