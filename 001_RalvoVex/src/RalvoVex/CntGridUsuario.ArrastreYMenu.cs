@@ -32,7 +32,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		Transferencia.DataDragDrop dragAdapter = new Transferencia.DataDragDrop(new DataObject(row), this, null, true);
 		DragDropEffects effect;
 		OLEStartDragEventArgs e = new OLEStartDragEventArgs(dragAdapter, (int)DragDropEffects.Copy);
-		csp?.Invoke(this, e);
+		GridOLEStartDragEvent?.Invoke(this, e);
 		(base.FindForm() as Form).focusRestoreControl = this;
 		// DoDragDrop blocks until the drop ends. The completion events therefore fire afterwards
 		// with the final effect, translated to the legacy constants.
@@ -54,7 +54,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		int x = point.X;
 		point = PointToClient(Cursor.Position);
 		OLEDragOverEventArgs oLEDragOverEventArgs = new OLEDragOverEventArgs(dragAdapter, ref oleEffect, keyboard, button, x, point.Y, lState);
-		csq?.Invoke(sender, oLEDragOverEventArgs);
+		OLEDragOverEvent?.Invoke(sender, oLEDragOverEventArgs);
 		// The handler's choice replaces e.Effect. Any value other than scroll, copy or move
 		// refuses the drop.
 		switch (oLEDragOverEventArgs.Effect)
@@ -177,7 +177,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		// not the hovered one.
 		int lColumnNumber = ((gridView.FocusedRowHandle < 0) ? (-5) : gridView.FocusedRowHandle);
 		GridFetchCellTipsEventArgs fetchArgs = new GridFetchCellTipsEventArgs(gridView.FocusedColumn.AbsoluteIndex, lColumnNumber, ResourceStrings.c(), true, appearance);
-		crw?.Invoke(this, fetchArgs);
+		GridFetchCellTipsEvent?.Invoke(this, fetchArgs);
 		string cellTip = fetchArgs.CellTip;
 		// Fall back to the control's ToolTipText. If both are empty, no tip is shown.
 		if (string.IsNullOrEmpty(cellTip))
@@ -280,7 +280,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 				pMenu[new Valor(ResourceStrings.XA())].Visible = false;
 			}
 			gridBeforeShowMenuEventArgs = new GridBeforeShowMenuEventArgs();
-			csn?.Invoke(this, gridBeforeShowMenuEventArgs);
+			BeforeShowMenuEvent?.Invoke(this, gridBeforeShowMenuEventArgs);
 			// A GridBeforeShowMenu handler can still cancel after all tools have been prepared.
 			if (gridBeforeShowMenuEventArgs.ACancel)
 			{
@@ -664,7 +664,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		}
 		else
 		{
-			cso?.Invoke(this, new GridMenuClickEventArgs(tool));
+			MenuClickEvent?.Invoke(this, new GridMenuClickEventArgs(tool));
 		}
 		if (ActivarScripts)
 		{

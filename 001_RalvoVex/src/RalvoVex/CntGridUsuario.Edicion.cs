@@ -481,7 +481,7 @@ namespace RalvoVex
                 }
             }
             CanUpdate();
-            csf?.Invoke(this, new System.EventArgs());
+            GridOnAddNewEvent?.Invoke(this, new System.EventArgs());
         }
 
         private void gridView_RowCellClick(object x, RowCellClickEventArgs y)

@@ -23,63 +23,63 @@ namespace RalvoVex
         /// </summary>
         public event ICntGridUsuario.GridComboSelectHandler GridComboSelect 
         {
-            add { crs += value; }
-            remove { crs -= value; }
+            add { GridComboSelectEvent += value; }
+            remove { GridComboSelectEvent -= value; }
         }
         public event ICntGridUsuario.GridComboCloseHandler GridComboClose
         {
-            add { crt += value; }
-            remove { crt -= value; }
+            add { GridComboCloseEvent += value; }
+            remove { GridComboCloseEvent -= value; }
         }
         public event EventHandler GridDblClick
         {
-            add { cru += value; }
-            remove { cru -= value; }
+            add { GridDblClickEvent += value; }
+            remove { GridDblClickEvent -= value; }
         }
         public event ICntGridUsuario.GridFetchCellStyleHandler GridFetchCellStyle
         {
-            add {crv += value;}
-            remove{crv -= value;}
+            add {GridFetchCellStyleEvent += value;}
+            remove{GridFetchCellStyleEvent -= value;}
         }
         public event ICntGridUsuario.GridFetchCellTipsHandler GridFetchCellTips
         {
-            add { crw += value; }
-            remove { crw -= value; }
+            add { GridFetchCellTipsEvent += value; }
+            remove { GridFetchCellTipsEvent -= value; }
         }
         public event ICntGridUsuario.GridFetchRowStyleHandler GridFetchRowStyle
         {
-            add { crx += value; }
-            remove { crx -= value; }
+            add { GridFetchRowStyleEvent += value; }
+            remove { GridFetchRowStyleEvent -= value; }
         }
         public event EventHandler GridGotFocus
         {
-            add { cry += value; }
-            remove { cry -= value; }
+            add { GridGotFocusEvent += value; }
+            remove { GridGotFocusEvent -= value; }
         }
         public event ICntGridUsuario.GridHeadClickHandler GridHeadClick
         {
-            add { crz += value; }
-            remove { crz -= value; }
+            add { GridHeadClickEvent += value; }
+            remove { GridHeadClickEvent -= value; }
         }
         public event KeyEventHandler GridKeyDown
         {
-            add { csa += value; }
-            remove { csa -= value; }
+            add { GridKeyDownEvent += value; }
+            remove { GridKeyDownEvent -= value; }
         }
         public event ICntGridUsuario.GridKeyPressHandler GridKeyPress
         {
-            add { csb += value; }
-            remove { csb -= value; }
+            add { GridKeyPressEvent += value; }
+            remove { GridKeyPressEvent -= value; }
         }
         public event EventHandler GridLoad
         {
-            add { csc += value; }
-            remove { csc -= value; }
+            add { GridLoadEvent += value; }
+            remove { GridLoadEvent -= value; }
         }
         public event EventHandler GridLostFocus
         {
-            add { csd += value; }
-            remove { csd -= value; }
+            add { GridLostFocusEvent += value; }
+            remove { GridLostFocusEvent -= value; }
         }
         /// <summary>
         /// Removing a handler that was never added leaves the field unchanged, as with any delegate
@@ -87,34 +87,34 @@ namespace RalvoVex
         /// </summary>
         public event ICntGridUsuario.GridMouseDownHandler GridMouseDown
         {
-            add { cse += value; }
-            remove { cse -= value; }
+            add { GridMouseDownEvent += value; }
+            remove { GridMouseDownEvent -= value; }
            
         }
         public event EventHandler GridOnAddNew
         {
-            add { csf += value; }
-            remove { csf -= value; }
+            add { GridOnAddNewEvent += value; }
+            remove { GridOnAddNewEvent -= value; }
         }
         public event ICntGridUsuario.GridRowColChangeHandler GridRowColChange
         {
-            add { csg += value; }
-            remove { csg -= value; }
+            add { GridRowColChangeEvent += value; }
+            remove { GridRowColChangeEvent -= value; }
         }
         public event ICntGridUsuario.GridRowChangeHandler GridRowChange
         {
-            add { csh += value; }
-            remove { csh -= value; }
+            add { GridRowChangeEvent += value; }
+            remove { GridRowChangeEvent -= value; }
         }
         public event EventHandler GridSelChange
         {
-            add { csi += value; }
-            remove { csi -= value; }
+            add { GridSelChangeEvent += value; }
+            remove { GridSelChangeEvent -= value; }
         }
         public event ICntGridUsuario.PropiedadValorHandler PropiedadValor
         {
-            add { csj += value; }
-            remove { csj -= value; }
+            add { PropiedadValorEvent += value; }
+            remove { PropiedadValorEvent -= value; }
         }
         /// <summary>
         /// BeforeGridLoad is stored in a different field from GridLoad. A form that needs both the
@@ -122,18 +122,18 @@ namespace RalvoVex
         /// </summary>
         public event ICntGridUsuario.BeforeGridLoadHandler BeforeGridLoad
         {
-            add { csk += value; }
-            remove { csk -= value; }
+            add { BeforeGridLoadEvent += value; }
+            remove { BeforeGridLoadEvent -= value; }
         }
         public event ICntGridUsuario.DropDownOpenHandler DropDownOpen
         {
-            add { csl += value; }
-            remove { csl -= value; }
+            add { DropDownOpenEvent += value; }
+            remove { DropDownOpenEvent -= value; }
         }
         public event ICntGridUsuario.GridComboSelChangeHandler GridComboSelChange
         {
-            add { csm += value; }
-            remove { csm -= value; }
+            add { GridComboSelChangeEvent += value; }
+            remove { GridComboSelChangeEvent -= value; }
         }
         /// <summary>
         /// This BeforeShowMenu is separate from MenuPersonalizado.BeforeShowMenu and has its own
@@ -141,8 +141,8 @@ namespace RalvoVex
         /// </summary>
         public event ICntGridUsuario.GridBeforeShowMenuEventHandler BeforeShowMenu
         {
-            add { csn += value; }
-            remove { csn -= value; }
+            add { BeforeShowMenuEvent += value; }
+            remove { BeforeShowMenuEvent -= value; }
         }
         /// <summary>
         /// This MenuClick is separate from MenuPersonalizado.MenuClick and uses
@@ -150,18 +150,18 @@ namespace RalvoVex
         /// </summary>
         public event ICntGridUsuario.GridMenuClickEventHandler MenuClick
         {
-            add { cso += value; }
-            remove { cso -= value; }
+            add { MenuClickEvent += value; }
+            remove { MenuClickEvent -= value; }
         }
         public event ICntGridUsuario.CntGridUsuarioOLEStartDragEventHandler GridOLEStartDrag
         {
-            add { csp += value; }
-            remove { csp -= value; }
+            add { GridOLEStartDragEvent += value; }
+            remove { GridOLEStartDragEvent -= value; }
         }
         public event ICntGridUsuario.CntGridUsuarioOLEDragOverEventHandler OLEDragOver
         {
-            add { csq += value; }
-            remove { csq -= value; }
+            add { OLEDragOverEvent += value; }
+            remove { OLEDragOverEvent -= value; }
         }
     }
 }

@@ -510,7 +510,7 @@ namespace RalvoVex
             }
 
             // All keys not consumed above are forwarded to the host.
-            this.csa?.Invoke(this, gridKeyDownEventArgs);
+            this.GridKeyDownEvent?.Invoke(this, gridKeyDownEventArgs);
 
         }
 

@@ -35,7 +35,7 @@ namespace RalvoVex
 			// Ojo no cambiar puntero del ratón era sizing column width       
 			if (tHit.InColumn && !gridView.IsSizingState && y.Button != System.Windows.Forms.MouseButtons.Right)
 			{
-				crz?.Invoke(this, new GridHeadClickEventArgs(tHit.Column.AbsoluteIndex));
+				GridHeadClickEvent?.Invoke(this, new GridHeadClickEventArgs(tHit.Column.AbsoluteIndex));
 			}
             // Clicks outside a data cell, such as on the header, the indicator or empty space,
             // stop here after any header notification.
@@ -128,7 +128,7 @@ namespace RalvoVex
 				this.pLastRow = (DraviVex.Valor)DBNull.Value;
 
 			GridRowColChangeEventArgs tRowColEv = new GridRowColChangeEventArgs(pLastRow, pLastCol);
-			csg?.Invoke(this, tRowColEv);
+			GridRowColChangeEvent?.Invoke(this, tRowColEv);
 
 			if (this.ActivarScripts)
 				this.EjecutaScriptRowCol(aou.atu.yq(), (int)pLastRow, pLastCol);
@@ -144,7 +144,7 @@ namespace RalvoVex
 					if (tRow == GridControl.InvalidRowHandle)
 						tRow = -1;
 					GridRowChangeEventArgs tRowEv = new GridRowChangeEventArgs(pLastRow, (DraviVex.Valor)tRow);
-					csh?.Invoke(this, tRowEv);
+					GridRowChangeEvent?.Invoke(this, tRowEv);
 				}
 
 				this.RecargaListasValores(false);
@@ -360,7 +360,7 @@ namespace RalvoVex
                 return;
 			string tSentencias = aou.atu.Za();
 			this.COut(tSentencias, $"{aou.atu.ZB()}{y.Action}{aou.atu.Zb()}{y.ControllerRow}");
-            csi?.Invoke(this, new EventArgs());
+            GridSelChangeEvent?.Invoke(this, new EventArgs());
         }
 
         /// <summary>
@@ -603,7 +603,7 @@ namespace RalvoVex
 
                 }
                 pLastDoubleClick = System.DateTime.Now;
-				cru?.Invoke(this, y);
+				GridDblClickEvent?.Invoke(this, y);
 				
 				// tb ejecutamos por coherencia script float que se llama hijo xxx o xxx_yyy siendo el nombre del form
                 // ojo la clase tiene que llamarse iguall ahí controlado. Buscará todos los form de la App y si encuentra clase
@@ -740,7 +740,7 @@ namespace RalvoVex
 							}
 
 			// esto en todos los casos tanto para grid edit o sólo lectura
-			csb?.Invoke(this, new GridKeyPressEventArgs(y.KeyChar));
+			GridKeyPressEvent?.Invoke(this, new GridKeyPressEventArgs(y.KeyChar));
 		}
 
 		/// <summary>

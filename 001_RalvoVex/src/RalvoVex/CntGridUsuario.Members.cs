@@ -466,7 +466,7 @@ namespace RalvoVex
 		private void gridLoad(bool moveFirst, bool nuevoElemento)
 		{
 			var antes = new BeforeGridLoadEventArgs();
-			csk?.Invoke(this, antes);
+			BeforeGridLoadEvent?.Invoke(this, antes);
 			if (antes.ACancel)
 				return;
 			if (!pRefrescaSinLoad && !SoloArray && !string.IsNullOrEmpty(From) && pCn != null)
@@ -490,7 +490,7 @@ namespace RalvoVex
 				gridView.FocusedRowHandle = 0;
 			else if (!pBookmark.IsBlank() && (int)pBookmark < gridView.RowCount)
 				gridView.FocusedRowHandle = (int)pBookmark;
-			csc?.Invoke(this, EventArgs.Empty);
+			GridLoadEvent?.Invoke(this, EventArgs.Empty);
 			if (ActivarScripts)
 				EjecutaScript("AfterLoad");
 		}
@@ -894,9 +894,9 @@ namespace RalvoVex
 
 		private void GridView_ColumnWidthChanged(object sender, ColumnEventArgs e) => GridColResize?.Invoke(this, new GridColResizeEventArgs(e.Column.AbsoluteIndex, 0));
 
-		private void Control_Enter(object sender, EventArgs e) => cry?.Invoke(this, e);
+		private void Control_Enter(object sender, EventArgs e) => GridGotFocusEvent?.Invoke(this, e);
 
-		private void Control_Leave(object sender, EventArgs e) => csd?.Invoke(this, e);
+		private void Control_Leave(object sender, EventArgs e) => GridLostFocusEvent?.Invoke(this, e);
 
 		/// <summary>
 		/// The new value of a check box cell is the opposite of the one it had.
@@ -943,7 +943,7 @@ namespace RalvoVex
 		{
 			if (!FetchRowStyle || e.RowHandle < 0)
 				return;
-			crx?.Invoke(this, new GridFetchRowStyleEventArgs(new Valor(e.RowHandle), new B.StyleDisp(e.Appearance, null)));
+			GridFetchRowStyleEvent?.Invoke(this, new GridFetchRowStyleEventArgs(new Valor(e.RowHandle), new B.StyleDisp(e.Appearance, null)));
 		}
 
 		/// <summary>
@@ -953,7 +953,7 @@ namespace RalvoVex
 		{
 			if (e.RowHandle < 0 || !(e.Column is ICntGridUsuarioColumn columna) || !columna.FetchStyle)
 				return;
-			crv?.Invoke(this, new GridFetchCellStyleEventArgs(0, 0, new Valor(e.RowHandle), e.Column.AbsoluteIndex, new B.StyleDisp(e.Appearance, e.Column)));
+			GridFetchCellStyleEvent?.Invoke(this, new GridFetchCellStyleEventArgs(0, 0, new Valor(e.RowHandle), e.Column.AbsoluteIndex, new B.StyleDisp(e.Appearance, e.Column)));
 		}
 
 		/// <summary>
@@ -972,7 +972,7 @@ namespace RalvoVex
 			if (combo == null)
 				return;
 			var origen = new DropDownOpenEventArgs(combo);
-			csl?.Invoke(this, origen);
+			DropDownOpenEvent?.Invoke(this, origen);
 		}
 
 		private void System_ComponentModel_BackgroundWorker_DoWork(object sender, DoWorkEventArgs e) => e.Result = pCn.GetDataTable((string)e.Argument, pSqlParams);

@@ -97,8 +97,8 @@ namespace RalvoVex
                         
                     // The external key handler is notified before navigation. Enter returns
                     // further down, so it is raised once for Enter, not twice.
-                    if (csa != null)
-                        csa(this, e);
+                    if (GridKeyDownEvent != null)
+                        GridKeyDownEvent(this, e);
 
                     // This branch runs when the focused column is not the last visible one, so
                     // Enter moves to the next column that is a tab stop.
@@ -280,8 +280,8 @@ namespace RalvoVex
                         break;
                 }
 
-                if (csa != null)
-                    csa(this, e);
+                if (GridKeyDownEvent != null)
+                    GridKeyDownEvent(this, e);
             }
             catch (Exception ex)
             {

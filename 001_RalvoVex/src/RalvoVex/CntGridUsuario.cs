@@ -335,59 +335,59 @@ namespace RalvoVex
 
 		public event ICntGridUsuario.GridColResizeHandler GridColResize;
 
-		private ICntGridUsuario.GridComboSelectHandler crs;
+		private ICntGridUsuario.GridComboSelectHandler GridComboSelectEvent;
 
-		private ICntGridUsuario.GridComboCloseHandler crt;
+		private ICntGridUsuario.GridComboCloseHandler GridComboCloseEvent;
 
-		private EventHandler cru;
+		private EventHandler GridDblClickEvent;
 
-		private ICntGridUsuario.GridFetchCellStyleHandler crv;
+		private ICntGridUsuario.GridFetchCellStyleHandler GridFetchCellStyleEvent;
 
-		private ICntGridUsuario.GridFetchCellTipsHandler crw;
+		private ICntGridUsuario.GridFetchCellTipsHandler GridFetchCellTipsEvent;
 
-		private ICntGridUsuario.GridFetchRowStyleHandler crx;
+		private ICntGridUsuario.GridFetchRowStyleHandler GridFetchRowStyleEvent;
 
-		private EventHandler cry;
+		private EventHandler GridGotFocusEvent;
 
-		private ICntGridUsuario.GridHeadClickHandler crz;
+		private ICntGridUsuario.GridHeadClickHandler GridHeadClickEvent;
 
-		private KeyEventHandler csa;
+		private KeyEventHandler GridKeyDownEvent;
 
-		private ICntGridUsuario.GridKeyPressHandler csb;
+		private ICntGridUsuario.GridKeyPressHandler GridKeyPressEvent;
 
-		private EventHandler csd;
+		private EventHandler GridLostFocusEvent;
 
-		private EventHandler csf;
+		private EventHandler GridOnAddNewEvent;
 
-		private ICntGridUsuario.GridMouseDownHandler cse;
+		private ICntGridUsuario.GridMouseDownHandler GridMouseDownEvent;
 
 		private EventHandler GridRowResizeEvent;
 
-		private ICntGridUsuario.GridRowColChangeHandler csg;
+		private ICntGridUsuario.GridRowColChangeHandler GridRowColChangeEvent;
 
-		private ICntGridUsuario.GridRowChangeHandler csh;
+		private ICntGridUsuario.GridRowChangeHandler GridRowChangeEvent;
 
 		private EventHandler OLECompleteDragEvent;
 
-		private ICntGridUsuario.PropiedadValorHandler csj;
+		private ICntGridUsuario.PropiedadValorHandler PropiedadValorEvent;
 
-		private ICntGridUsuario.BeforeGridLoadHandler csk;
+		private ICntGridUsuario.BeforeGridLoadHandler BeforeGridLoadEvent;
 
-		private ICntGridUsuario.DropDownOpenHandler csl;
+		private ICntGridUsuario.DropDownOpenHandler DropDownOpenEvent;
 
-		private ICntGridUsuario.GridComboSelChangeHandler csm;
+		private ICntGridUsuario.GridComboSelChangeHandler GridComboSelChangeEvent;
 
-		private ICntGridUsuario.GridBeforeShowMenuEventHandler csn;
+		private ICntGridUsuario.GridBeforeShowMenuEventHandler BeforeShowMenuEvent;
 
-		private ICntGridUsuario.GridMenuClickEventHandler cso;
+		private ICntGridUsuario.GridMenuClickEventHandler MenuClickEvent;
 
-		private ICntGridUsuario.CntGridUsuarioOLEStartDragEventHandler csp;
+		private ICntGridUsuario.CntGridUsuarioOLEStartDragEventHandler GridOLEStartDragEvent;
 
-		private ICntGridUsuario.CntGridUsuarioOLEDragOverEventHandler csq;
+		private ICntGridUsuario.CntGridUsuarioOLEDragOverEventHandler OLEDragOverEvent;
 
-		private EventHandler csc;
+		private EventHandler GridLoadEvent;
 
-		private EventHandler csi;
+		private EventHandler GridSelChangeEvent;
 
 		public event ICntGridUsuario.CntGridUsuarioOLEDragDropEventHandler OLEDragDrop;
 
