@@ -72,14 +72,14 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 			e.Effect = DragDropEffects.None;
 			break;
 		}
-		cqa = true;
+		pDragOverProcesado = true;
 	}
 
 	private void OnGridDragDrop(object sender, DragEventArgs e)
 	{
-		// cqa is set only by OnGridDragOver and cleared below. A drop counts only if a drag-over
+		// pDragOverProcesado is set only by OnGridDragOver and cleared below. A drop counts only if a drag-over
 		// was handled here since the last drop.
-		if (!cqa)
+		if (!pDragOverProcesado)
 		{
 			return;
 		}
@@ -94,7 +94,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 		GridOLEDragDrop?.Invoke(sender, oLEDragDropEventArgs);
 		DragDropEventArgs dragDropEventArgs = new DragDropEventArgs((IControl)(base.FindForm() as Form).focusRestoreControl, e.X, e.Y);
 		DragDrop?.Invoke(sender, dragDropEventArgs);
-		cqa = false;
+		pDragOverProcesado = false;
 	}
 
 	private void OnGridDragEnter(object sender, DragEventArgs e)
@@ -117,9 +117,9 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 
 	private void OnGridCustomDrawColumnHeader(object sender, ColumnHeaderCustomDrawEventArgs e)
 	{
-		if (cpz)
+		if (pMarcoCabeceras)
 		{
-			Pen pen = new Pen(cpw, 2f);
+			Pen pen = new Pen(pColorMarcoCabeceras, 2f);
 			e.Graphics.DrawRectangle(pen, e.Bounds);
 		}
 	}

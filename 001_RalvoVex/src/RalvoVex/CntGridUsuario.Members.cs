@@ -22,14 +22,14 @@ namespace RalvoVex
 	public partial class CntGridUsuario
 	{
 		#region Campos
-		bool cqa;                      // an OLE drag started here is running
-		internal bool cqc;             // double-click on a collection column opens nothing (A.K)
-		bool cqe = true;               // the user layout may be saved (PermitirGuardarConfiguracionUsuario)
-		bool cqg;                      // pLayoutRegistryApply: the registry layout is being applied
-		bool cqi;                      // pHasPersonalizacionUser: the user layout was applied
-		string cqh;                    // layout of the grid before any user layout was applied
-		bool cpz;                      // column headers get a frame of colour cpw
-		Color cpw;
+		bool pDragOverProcesado;                     // a drag-over was handled here since the last drop
+		internal bool pNoAbrirColeccion;             // double-click on a collection column opens nothing (A.K)
+		bool pPermitirGuardarConfiguracion = true;   // the user layout may be saved (PermitirGuardarConfiguracionUsuario)
+		bool pLayoutRegistryApply;                   // the registry layout is being applied
+		bool pHasPersonalizacionUser;                // the user layout was applied
+		string pLayoutInicial;                       // layout of the grid before any user layout was applied
+		bool pMarcoCabeceras;                        // column headers get a frame of colour pColorMarcoCabeceras
+		Color pColorMarcoCabeceras;
 		bool pColeccionMostrada;
 		bool pDataChanged;
 		bool pEditActive;
@@ -222,7 +222,7 @@ namespace RalvoVex
 		public bool FetchRowStyle { get => pFetchRowStyle; set => pFetchRowStyle = value; }
 		public bool ActivarScripts { get => pActivarScripts; set => pActivarScripts = value; }
 		bool ICntGridUsuario.ConfiguracionCargada => pHayPersonalizacion;
-		bool ICntGridUsuario.ConfiguracionModificada => cqi;
+		bool ICntGridUsuario.ConfiguracionModificada => pHasPersonalizacionUser;
 
 		/// <summary>
 		/// How a new row is added: edited through the collection's object, created from the
@@ -319,7 +319,7 @@ namespace RalvoVex
 			if (Columna(aCampo) is GridColumn columna)
 			{
 				gridView.Columns.Remove(columna);
-				cqb.Remove((ICntGridUsuarioColumn)columna);
+				pColumnasOrdenadas.Remove((ICntGridUsuarioColumn)columna);
 			}
 		}
 
@@ -529,7 +529,7 @@ namespace RalvoVex
 			{
 				GridClear(false);
 				gridView.Columns.Clear();
-				cqb.Clear();
+				pColumnasOrdenadas.Clear();
 			}
 			finally
 			{
@@ -805,13 +805,13 @@ namespace RalvoVex
 		private string RutaConfiguracionUsuario() => NombrePathRegistry();
 
 		/// <summary>
-		/// Puts back the layout the grid had before any user layout (cqh).
+		/// Puts back the layout the grid had before any user layout (pLayoutInicial).
 		/// </summary>
 		private void restaurarLayoutGridView(bool aRestaurar)
 		{
-			if (!aRestaurar || cqh == null)
+			if (!aRestaurar || pLayoutInicial == null)
 				return;
-			using (var memoria = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(cqh)))
+			using (var memoria = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(pLayoutInicial)))
 				gridView.RestoreLayoutFromStream(memoria);
 		}
 

@@ -483,26 +483,26 @@ namespace RalvoVex {
         if (pIdGrid == -1)
           DameIdGrid();
         // Saving is only allowed when both flags are set and the grid id is below 1.
-        return cqe && cqf && pIdGrid < 1;
+        return pPermitirGuardarConfiguracion && pSesionPermiteGuardarConfiguracion && pIdGrid < 1;
       }
       set {
-        cqe = value;
+        pPermitirGuardarConfiguracion = value;
         // Moving and hiding columns is only allowed when the user layout can be saved, so changes
         // the user makes can always be kept.
-        gridView.OptionsCustomization.AllowColumnMoving = cqe && cqf;
-        gridView.OptionsCustomization.AllowQuickHideColumns = cqe && cqf;
+        gridView.OptionsCustomization.AllowColumnMoving = pPermitirGuardarConfiguracion && pSesionPermiteGuardarConfiguracion;
+        gridView.OptionsCustomization.AllowQuickHideColumns = pPermitirGuardarConfiguracion && pSesionPermiteGuardarConfiguracion;
       }
     }
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
     public bool RestaurandoLayoutUsuario {
       get {
-        return cqg;
+        return pLayoutRegistryApply;
       }
     }
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
     public bool ConfiguracionUsuarioAplicada {
       get {
-        return cqi;
+        return pHasPersonalizacionUser;
       }
     }
     [Description("Si está activo se mostrará un panel con una animación indicando que los registros se están cargando")]
@@ -510,19 +510,19 @@ namespace RalvoVex {
     [DefaultValue(false)]
     public bool MuestraPanelCarga {
       get {
-        return ctd;
+        return pMuestraPanelCarga;
       }
       set {
-        ctd = value;
+        pMuestraPanelCarga = value;
       }
     }
     [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public bool PrevaleceEstiloSobreFoco {
       get {
-        return cte;
+        return pPrevaleceEstiloSobreFoco;
       }
       set {
-        cte = value;
+        pPrevaleceEstiloSobreFoco = value;
       }
     }
     public void GuardarConfiguracionUsuario() {

@@ -569,17 +569,17 @@ namespace RalvoVex
                 this.pMostrarEtiquetaConfiguracion = pCn.Sesion.EsAdmonUser & pHayPersonalizacion;
 
                 // Configuration is applied only when it exists, a refresh is pending and scripts
-                // are active for the session. cqb is cleared first so the column order is rebuilt
+                // are active for the session. pColumnasOrdenadas is cleared first so the column order is rebuilt
                 // from scratch.
                 if (pHayPersonalizacion & pRefrescarConfiguracion & pCn.Sesion.ScriptsActivo)
                 {
-                    cqb.Clear();
+                    pColumnasOrdenadas.Clear();
                     this.AplicaConfig(d);
                 }
 
-                // cqh takes one snapshot of the layout before any user layout is restored.
+                // pLayoutInicial takes one snapshot of the layout before any user layout is restored.
                 // SaveLayoutUser later restores this snapshot.
-                if (PermitirGuardarConfiguracionUsuario && (cqh == null))
+                if (PermitirGuardarConfiguracionUsuario && (pLayoutInicial == null))
                 {
                     using (MemoryStream mem = new MemoryStream())
                     {
@@ -587,7 +587,7 @@ namespace RalvoVex
                         mem.Position = 0;
                         StreamReader m = new StreamReader(mem);
 
-                        cqh = m.ReadToEnd();
+                        pLayoutInicial = m.ReadToEnd();
                     }
 
                     string r = this.NombrePathRegistry();
@@ -683,7 +683,7 @@ namespace RalvoVex
 
                 // Visibility and widths are skipped when a saved user layout has already been
                 // applied, so the layout keeps them.
-                bool aplicaAnchos = !PermitirGuardarConfiguracionUsuario || !cqi; //si hay personalizacionGrid no aplicamos gridview.RestooreLayout
+                bool aplicaAnchos = !PermitirGuardarConfiguracionUsuario || !pHasPersonalizacionUser; //si hay personalizacionGrid no aplicamos gridview.RestooreLayout
 
                 // Reset in finally as well, so an exception cannot leave the control in
                 // configuring mode.
@@ -825,7 +825,7 @@ namespace RalvoVex
 
                         DraviVex.Valor valorOrden = new DraviVex.Valor(order["orden"]);
                         o.Orden = (int)valorOrden;
-                        // Keeps cqb sorted by the stored Orden, so restoring a layout follows the
+                        // Keeps pColumnasOrdenadas sorted by the stored Orden, so restoring a layout follows the
                         // database order.
                         AddOrdenCol(o);//para loadlayout y que quede ordenado como en el de la BD y no como se ha quedado en el layout del usuario
 
@@ -875,22 +875,22 @@ namespace RalvoVex
         {
 
             //ordenamos la lista por orden
-            if (cqb.Count == 0)
+            if (pColumnasOrdenadas.Count == 0)
             {
-                cqb.Add(aCol);
+                pColumnasOrdenadas.Add(aCol);
                 return;
             }
 
-            for (int i = 0; i < cqb.Count; i++)
+            for (int i = 0; i < pColumnasOrdenadas.Count; i++)
             {
-                if (aCol.Orden < cqb[i].Orden)
+                if (aCol.Orden < pColumnasOrdenadas[i].Orden)
                 {
-                    cqb.Insert(i, aCol);
+                    pColumnasOrdenadas.Insert(i, aCol);
                     return;
                 }
             }
 
-            cqb.Add(aCol);
+            pColumnasOrdenadas.Add(aCol);
 
         }
 
@@ -901,21 +901,21 @@ namespace RalvoVex
             try
             {
                 if (!this.PermitirGuardarConfiguracionUsuario) { return; }
-                if (cqh == null) { return; }
+                if (pLayoutInicial == null) { return; }
 
                 System.IO.MemoryStream strm = new System.IO.MemoryStream();
                 StreamWriter w = new StreamWriter(strm);
-                w.Write(cqh);
+                w.Write(pLayoutInicial);
                 w.Flush();
                 strm.Position = 0;
 
-                // cqg is true only while the layout is being restored, so handlers can tell a
+                // pLayoutRegistryApply is true only while the layout is being restored, so handlers can tell a
                 // restore apart from a change made by the user.
-                cqg = true;
+                pLayoutRegistryApply = true;
 
                 gridView.RestoreLayoutFromStream(strm);
 
-                cqg = false;
+                pLayoutRegistryApply = false;
 
             }
             catch (Exception e)
@@ -928,14 +928,14 @@ namespace RalvoVex
             try
             {
 
-                string mens = $"pLayoutRegistryApply:{cqg}-pHasPersonalizacionUser:{cqi}";
+                string mens = $"pLayoutRegistryApply:{pLayoutRegistryApply}-pHasPersonalizacionUser:{pHasPersonalizacionUser}";
                 this.CrearInformeCntAvisoError("cntGridUsuario.LayoutRegistry", mens);
 
                 if (!this.PermitirGuardarConfiguracionUsuario) { return; }
 
-                // The registry layout is applied at most once per control. cqi stays true
+                // The registry layout is applied at most once per control. pHasPersonalizacionUser stays true
                 // afterwards.
-                if (cqi) { return; }
+                if (pHasPersonalizacionUser) { return; }
 
                 string r = this.NombrePathRegistry();
                 if (r.Length > 0)
@@ -944,11 +944,11 @@ namespace RalvoVex
                     // registry can find their editors.
                     gridControl.ForceInitialize();//para que cargue los repositorios del Customcontrol
 
-                    cqg = true;
+                    pLayoutRegistryApply = true;
                     gridView.RestoreLayoutFromRegistry(r);
-                    cqg = false;
+                    pLayoutRegistryApply = false;
 
-                    cqi = true;//para que no se repita en el evento PropertySetValue de CntGridLayout contando siempre las veces que se cambia el procesador
+                    pHasPersonalizacionUser = true;//para que no se repita en el evento PropertySetValue de CntGridLayout contando siempre las veces que se cambia el procesador
                 }
 
             }
@@ -958,7 +958,7 @@ namespace RalvoVex
             }
             finally
             {
-                cqg = false;
+                pLayoutRegistryApply = false;
             }
         }
     }

@@ -158,7 +158,7 @@ namespace RalvoVex
 
 		protected bool pConfigurable = true;
 
-		private List<ICntGridUsuarioColumn> cqb = new List<ICntGridUsuarioColumn>();
+		private List<ICntGridUsuarioColumn> pColumnasOrdenadas = new List<ICntGridUsuarioColumn>();
 
 		protected List<string> pLockedCells = new List<string>();
 
@@ -271,7 +271,7 @@ namespace RalvoVex
 
 		private bool _ABMLista;
 
-		private bool cqf;
+		private bool pSesionPermiteGuardarConfiguracion;
 
 		private bool _HayErroresProceso;
 
@@ -413,9 +413,9 @@ namespace RalvoVex
 
 		private bool _AllowDrop;
 
-		private bool ctd;
+		private bool pMuestraPanelCarga;
 
-		private bool cte;
+		private bool pPrevaleceEstiloSobreFoco;
 
 		private IContainer ctf;
 
@@ -576,7 +576,7 @@ namespace RalvoVex
 				_initialized = true;
 				// Session parameters decide whether grid settings are taken from the session and
 				// whether the loading panel is shown.
-				cqf = pCn.Sesion.ParametroBool(aou.atu.wi(), null);
+				pSesionPermiteGuardarConfiguracion = pCn.Sesion.ParametroBool(aou.atu.wi(), null);
 				MuestraPanelCarga = pCn.Sesion.ParametroBool(aou.atu.wJ(), null);
 				// Column moving and quick-hide are tied to whether the user may save their
 				// configuration, so layout changes the user cannot keep are not offered.

@@ -38,9 +38,9 @@ namespace A
 			DevExpress.XtraGrid.Views.Grid.GridView gridView = gridControl.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
 			RalvoVex.ICntGridUsuarioColumn iCntGridUsuarioColumn = gridView.Columns[gridView.FocusedColumn.AbsoluteIndex] as RalvoVex.ICntGridUsuarioColumn;
 			RalvoVex.ICntGridUsuario iCntGridUsuario = gridControl.Parent as RalvoVex.ICntGridUsuario;
-			// Both the collection name and its filter must be set, and the grid's cqc flag must be
+			// Both the collection name and its filter must be set, and the grid's pNoAbrirColeccion flag must be
 			// false.
-			if (!string.IsNullOrEmpty(iCntGridUsuarioColumn.Coleccion) && !string.IsNullOrEmpty(iCntGridUsuarioColumn.ColeccionWhere) && !(iCntGridUsuario as RalvoVex.CntGridUsuario).cqc)
+			if (!string.IsNullOrEmpty(iCntGridUsuarioColumn.Coleccion) && !string.IsNullOrEmpty(iCntGridUsuarioColumn.ColeccionWhere) && !(iCntGridUsuario as RalvoVex.CntGridUsuario).pNoAbrirColeccion)
 			{
 				TorvoDex.IConexion service = DraviVex.GalmeTix.Current.GetService<TorvoDex.IConexion>();
 				// Field placeholders in the filter are replaced with values from the focused row
