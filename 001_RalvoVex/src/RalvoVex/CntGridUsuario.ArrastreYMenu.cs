@@ -138,7 +138,7 @@ public partial class CntGridUsuario : XtraUserControl, ICntGridUsuario, IControl
 			// Set before the wait loop, because DoEvents can re-enter OnPaint and this block must
 			// run only once.
 			pMostrado = true;
-			while (ctg.IsBusy)
+			while (backgroundWorker1.IsBusy)
 			{
 				Application.DoEvents();
 			}

@@ -300,7 +300,7 @@ namespace RalvoVex {
     }
     public bool IsBusy {
       get {
-        return ctg.IsBusy;
+        return backgroundWorker1.IsBusy;
       }
     }
     public void Delete() {
@@ -586,20 +586,20 @@ namespace RalvoVex {
     protected override void Dispose(bool disposing) {
       // The container owns the bar manager and tooltip controller, so disposing it releases them
       // as well.
-      if (disposing && ctf != null) {
-        ctf.Dispose();
+      if (disposing && components != null) {
+        components.Dispose();
       }
       base.Dispose(disposing);
     }
     #endregion Component Designer generated code
     #region Component Designer
     private void InitializeComponent() {
-      this.ctf = new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       this.gridControl = new CntGridControl();
       this.gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
-      this._handle = new BarManager(ctf);
-      this.cti = new DevExpress.Utils.ToolTipController(this.ctf);
-      this.ctg = new System.ComponentModel.BackgroundWorker();
+      this._handle = new BarManager(components);
+      this.toolTipController = new DevExpress.Utils.ToolTipController(this.components);
+      this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
       ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.gridView)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this._handle)).BeginInit();
@@ -613,7 +613,7 @@ namespace RalvoVex {
       this.gridControl.Name = "gridControl";
       this.gridControl.Size = new System.Drawing.Size(406, 274);
       this.gridControl.TabIndex = 0;
-      this.gridControl.ToolTipController = this.cti;
+      this.gridControl.ToolTipController = this.toolTipController;
       this.gridControl.ViewCollection.AddRange(new BaseView[] {
             this.gridView});
       // 
@@ -626,10 +626,10 @@ namespace RalvoVex {
       this.gridView.OptionsEditForm.PopupEditFormWidth = 686;
       this.gridView.OptionsView.ShowGroupPanel = false;
       // 
-      // ctg
+      // backgroundWorker1
       // 
-      this.ctg.DoWork += new DoWorkEventHandler(this.System_ComponentModel_BackgroundWorker_DoWork);
-      this.ctg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
+      this.backgroundWorker1.DoWork += new DoWorkEventHandler(this.System_ComponentModel_BackgroundWorker_DoWork);
+      this.backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
       // 
       // CntGridUsuario
       // 

@@ -610,7 +610,7 @@ namespace RalvoVex
         {
             // Waits with DoEvents until the control is no longer busy. Other messages and events
             // can run during this wait, so reentrant calls are possible.
-            while (ctg.IsBusy)
+            while (backgroundWorker1.IsBusy)
             {
                 System.Windows.Forms.Application.DoEvents();
             }

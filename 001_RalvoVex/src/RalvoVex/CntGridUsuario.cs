@@ -417,17 +417,17 @@ namespace RalvoVex
 
 		private bool pPrevaleceEstiloSobreFoco;
 
-		private IContainer ctf;
+		private IContainer components;
 
 		protected CntGridControl gridControl;
 
 		protected GridView gridView;
 
-		private BackgroundWorker ctg;
+		private BackgroundWorker backgroundWorker1;
 
 		private BarManager _handle;
 
-		private ToolTipController cti;
+		private ToolTipController toolTipController;
 
 		#endregion
 
