@@ -505,7 +505,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			filaColor = value;
 			if (value)
 			{
-				((base.View.GridControl.Parent as CntGridUsuario)).A(this);
+				((base.View.GridControl.Parent as CntGridUsuario)).AsignaCampoFilaColor(this);
 			}
 		}
 	}
@@ -1651,7 +1651,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			}
 			if (value != visible)
 			{
-				cntGridUsuario.r();
+				cntGridUsuario.RefrescarInterno();
 			}
 			if (value != visible && cntGridUsuario.PermitirGuardarConfiguracionUsuario && cntGridUsuario.ConfiguracionUsuarioAplicada && !cntGridUsuario.RestaurandoLayoutUsuario)
 			{
@@ -1904,7 +1904,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 			{
 				base.OptionsColumn.AllowMerge = DevExpress.Utils.DefaultBoolean.False;
 			}
-			(base.View.GridControl.Parent as CntGridUsuario).N();
+			(base.View.GridControl.Parent as CntGridUsuario).ActualizaCombinarCeldas();
 		}
 	}
 

@@ -407,7 +407,7 @@ namespace RalvoVex
 		/// <summary>
 		/// A column that colours the whole row (FilaColor).
 		/// </summary>
-		internal void A(ICampoGrid aCampo) => pCampoFetchRowStyle = aCampo;
+		internal void AsignaCampoFilaColor(ICampoGrid aCampo) => pCampoFetchRowStyle = aCampo;
 
 		/// <summary>
 		/// A cell's value is about to change: GridBeforeColUpdate can cancel it.
@@ -422,7 +422,7 @@ namespace RalvoVex
 		/// <summary>
 		/// A column's merge setting changed: cells are merged when any column allows it.
 		/// </summary>
-		internal void N() => gridView.OptionsView.AllowCellMerge = gridView.Columns.Any(c => c.OptionsColumn.AllowMerge == DevExpress.Utils.DefaultBoolean.True);
+		internal void ActualizaCombinarCeldas() => gridView.OptionsView.AllowCellMerge = gridView.Columns.Any(c => c.OptionsColumn.AllowMerge == DevExpress.Utils.DefaultBoolean.True);
 
 		/// <summary>
 		/// The scaled column (ColumnaEscalada) takes the width the other visible columns leave.

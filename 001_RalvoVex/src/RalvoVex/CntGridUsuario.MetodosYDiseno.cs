@@ -325,9 +325,9 @@ namespace RalvoVex {
       // Funcionalidad no implementada en este grid no vinculado a BD
     }
     void ICntGridUsuario.RefrescarInterno() {
-      r();
+      RefrescarInterno();
     }
-    internal void r() {
+    internal void RefrescarInterno() {
       if (pLockedRefreshArray == null) {
         return;
       }
