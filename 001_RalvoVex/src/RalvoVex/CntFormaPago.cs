@@ -313,7 +313,7 @@ public class CntFormaPago : ComboUsuario, ICntFormaPago, IControlEnlazable, ICon
 		if (!EsFormaPagoValida(Columns[1].Value) && captionClicked)
 		{
 			captionClicked = false;
-			((Control)dyq).Focus();
+			((Control)cboCombo).Focus();
 		}
 		// Scripts run after every update, valid or not.
 		if (ActivarScripts)

@@ -36,7 +36,7 @@ namespace RalvoVex
 				}
 				else
 				{
-					((RepositoryItemLookUpEditBase)dyq.Properties).DataSource = null;
+					((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = null;
 				}
 			}
 		}
@@ -122,12 +122,12 @@ namespace RalvoVex
 			entityServerModeSource = null;
 			// An in-memory DataSource is replaced here, but an existing EntityServerModeSource is
 			// kept.
-			if (((RepositoryItemLookUpEditBase)dyq.Properties).DataSource == null || !(((RepositoryItemLookUpEditBase)dyq.Properties).DataSource is EntityServerModeSource))
+			if (((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource == null || !(((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource is EntityServerModeSource))
 			{
 				entityServerModeSource = CrearOrigenServidor(text);
-				((RepositoryItemLookUpEditBase)dyq.Properties).DataSource = entityServerModeSource;
+				((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = entityServerModeSource;
 			}
-			entityServerModeSource = (EntityServerModeSource)((RepositoryItemLookUpEditBase)dyq.Properties).DataSource;
+			entityServerModeSource = (EntityServerModeSource)((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource;
 			f(bMuestraMemoria: false);
 			// CrearConsultaEntidades returns null for key types other than string, int, short or
 			// byte. In that case the source stays without a query.
@@ -135,7 +135,7 @@ namespace RalvoVex
 			{
 				entityServerModeSource.QueryableSource = CrearConsultaEntidades(text);
 			}
-			((Control)dyq).Enabled = Enabled;
+			((Control)cboCombo).Enabled = Enabled;
 			dwj = true;
 			A(aou.atu.ahp(), $"{aou.atu.ahq()}{dwk}{aou.atu.ahR()}{dwm}{aou.atu.ahr()}{dwr}{aou.atu.ahS()}{dwt}");
 			// The popup opens only when a drop-down was requested, the control is visible, and dwt
@@ -144,24 +144,24 @@ namespace RalvoVex
 			{
 				if (!N)
 				{
-					((PopupBaseEdit)dyq).ShowPopup();
+					((PopupBaseEdit)cboCombo).ShowPopup();
 					// dwk is reset so that the next load does not open the popup again.
 					dwk = false;
 					if (dwq || N)
 					{
-						if (Enabled && ((TextEdit)dyq).MaskBox != null)
+						if (Enabled && ((TextEdit)cboCombo).MaskBox != null)
 						{
-							((Control)((TextEdit)dyq).MaskBox).Focus();
-							((TextEdit)dyq).SelectionStart = ((Control)dyq).Text.Length;
-							((TextEdit)dyq).SelectionLength = 0;
+							((Control)((TextEdit)cboCombo).MaskBox).Focus();
+							((TextEdit)cboCombo).SelectionStart = ((Control)cboCombo).Text.Length;
+							((TextEdit)cboCombo).SelectionLength = 0;
 							dwy = true;
 							dwq = false;
 						}
 					}
-					dws = ((Control)dyq).Text;
+					dws = ((Control)cboCombo).Text;
 					if (dwo && Count() > 0)
 					{
-						((Control)((TextEdit)dyq).MaskBox).Focus();
+						((Control)((TextEdit)cboCombo).MaskBox).Focus();
 					}
 				}
 			}
@@ -506,7 +506,7 @@ namespace RalvoVex
 			// Filter mode 2 means "starts with". Every other mode is reported as "contains".
 			get
 			{
-				if (((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupFilterMode == (PopupFilterMode)2)
+				if (((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupFilterMode == (PopupFilterMode)2)
 				{
 					return ETipoBusquedaCombos.EBusquedaEmpiezaPor;
 				}
@@ -516,15 +516,15 @@ namespace RalvoVex
 			{
 				if (value == ETipoBusquedaCombos.EBusquedaEmpiezaPor)
 				{
-					((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupFilterMode = (PopupFilterMode)2;
+					((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupFilterMode = (PopupFilterMode)2;
 					// The AutoSearch handler is attached only for "starts with" and is removed
 					// when switching back, so the search parameters apply only in that mode.
-					dyq.Properties.AutoSearch += new LookUpEditAutoSearchEventHandler(OnAutoSearch);
+					cboCombo.Properties.AutoSearch += new LookUpEditAutoSearchEventHandler(OnAutoSearch);
 				}
 				else
 				{
-					((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupFilterMode = (PopupFilterMode)1;
-					dyq.Properties.AutoSearch -= new LookUpEditAutoSearchEventHandler(OnAutoSearch);
+					((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupFilterMode = (PopupFilterMode)1;
+					cboCombo.Properties.AutoSearch -= new LookUpEditAutoSearchEventHandler(OnAutoSearch);
 				}
 			}
 		}
@@ -550,16 +550,16 @@ namespace RalvoVex
 		/// </summary>
 		public void AddItem(Valor C1, Valor C2 = null, Valor C3 = null)
 		{
-			if (((RepositoryItemLookUpEditBase)dyq.Properties).DataSource == null)
+			if (((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource == null)
 			{
 				ListaInternaCombo listaInternaCombo2 = new ListaInternaCombo();
-				((RepositoryItemLookUpEditBase)dyq.Properties).DataSource = listaInternaCombo2;
+				((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = listaInternaCombo2;
 				dvl = true;
 				f(bMuestraMemoria: true);
 			}
-			if (dvl && ((RepositoryItemLookUpEditBase)dyq.Properties).DataSource is ListaInternaCombo)
+			if (dvl && ((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource is ListaInternaCombo)
 			{
-				ListaInternaCombo listaInternaCombo = (ListaInternaCombo)((RepositoryItemLookUpEditBase)dyq.Properties).DataSource;
+				ListaInternaCombo listaInternaCombo = (ListaInternaCombo)((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource;
 				listaInternaCombo.Add(new RegistroCombo
 				{
 					C1Nombre = C1Nombre,
@@ -584,18 +584,18 @@ namespace RalvoVex
 		public void Clear()
 		{
 			dwt = false;
-			((RepositoryItemLookUpEditBase)dyq.Properties).DataSource = null;
-			((CollectionBase)((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupView.Columns).Clear();
-			((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupView.ClearColumnsFilter();
-			((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupView.ClearColumnErrors();
-			((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupView.ClearSorting();
-			((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupView.RefreshData();
-			((RepositoryItemGridLookUpEditBase)dyq.Properties).PopupView.RefreshEditor(true);
+			((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = null;
+			((CollectionBase)((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.Columns).Clear();
+			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.ClearColumnsFilter();
+			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.ClearColumnErrors();
+			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.ClearSorting();
+			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.RefreshData();
+			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.RefreshEditor(true);
 			dvn = null;
-			((BaseEdit)dyq).EditValue = null;
+			((BaseEdit)cboCombo).EditValue = null;
 			// dws tracks the text after the value has been cleared.
-			dws = ((Control)dyq).Text;
-			((Control)dyq).Refresh();
+			dws = ((Control)cboCombo).Text;
+			((Control)cboCombo).Refresh();
 			dwt = true;
 		}
 
@@ -723,7 +723,7 @@ namespace RalvoVex
 						}
 						cadenaSqlSelect.OrderBy = null;
 						string text5 = cadenaSqlSelect.ToString();
-						return iAsistente.Carga(text5, null, text4, NombreColumna(CActiva).Trim(), ((Control)dyq).Text, 0, 0, (IForm)FindForm(), load: false, JalsaVel.EAsistenteFoco.EFiltrarPor);
+						return iAsistente.Carga(text5, null, text4, NombreColumna(CActiva).Trim(), ((Control)cboCombo).Text, 0, 0, (IForm)FindForm(), load: false, JalsaVel.EAsistenteFoco.EFiltrarPor);
 					}
 				}
 				return null;
@@ -770,7 +770,7 @@ namespace RalvoVex
 		public void Recargar()
 		{
 			Valor text = Text;
-			if ((dwj || ((Control)dyq).Text == aou.atu.c()) && AgregarFueraDeLista)
+			if ((dwj || ((Control)cboCombo).Text == aou.atu.c()) && AgregarFueraDeLista)
 			{
 				Carga(true);
 			}
@@ -789,7 +789,7 @@ namespace RalvoVex
 				dwj = false;
 			}
 			dwt = false;
-			((Control)dyq).Refresh();
+			((Control)cboCombo).Refresh();
 			Text = text;
 			// For values outside the list, the restored text becomes the initial value again, so
 			// it survives the reload.

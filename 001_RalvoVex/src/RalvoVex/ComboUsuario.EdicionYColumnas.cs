@@ -179,12 +179,12 @@ namespace RalvoVex
 
         private void ComprobarCambioTexto(object sender, EventArgs e)
         {
-            var C = dyq.Text;
-            var E = dyq.EditValue == null ? aou.atu.eG() : dyq.EditValue.ToString();
+            var C = cboCombo.Text;
+            var E = cboCombo.EditValue == null ? aou.atu.eG() : cboCombo.EditValue.ToString();
             string s = aou.atu.aHz();
 
             // The state is logged before and after the check so the change decision can be traced.
-            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={dws} dvs={dvs} IsPopUpOpen={dyq.IsPopupOpen} o={o}");
+            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={dws} dvs={dvs} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
 
             var changed = false;
 
@@ -194,14 +194,14 @@ namespace RalvoVex
             {
                 // An empty text also counts, but Modificado is set only when tracking (dwt) is on,
                 // and a change event is raised only when the text really differs.
-                if (dws != dyq.Text || dyq.Text == aou.atu.c())
+                if (dws != cboCombo.Text || cboCombo.Text == aou.atu.c())
                 {
                     if (dwt)
                     {
                         Modificado = true;
-                        if (dws != dyq.Text)
+                        if (dws != cboCombo.Text)
                         {
-                            dws = dyq.Text;
+                            dws = cboCombo.Text;
                             changed = true;
                         }
                     }
@@ -209,7 +209,7 @@ namespace RalvoVex
             }
 
             s = aou.atu.ahb();
-            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={dws} dvs={dvs} IsPopUpOpen={dyq.IsPopupOpen} o={o}");
+            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={dws} dvs={dvs} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
 
             if (changed)
             {
@@ -242,9 +242,9 @@ namespace RalvoVex
             // F3 closes any open popup first, then behaves like a caption click.
             if (e.KeyCode == Keys.F3 && dvu)
             {
-                if (dyq.IsPopupOpen)
+                if (cboCombo.IsPopupOpen)
                 {
-                    dyq.ClosePopup();
+                    cboCombo.ClosePopup();
                 }
                 CaptionClicked(sender, EventArgs.Empty);
                 e.Handled = true;
@@ -262,7 +262,7 @@ namespace RalvoVex
             if(e.Control && e.KeyCode == Keys.V && System.Windows.Forms.Clipboard.ContainsText())
             {
                 N = true;
-                dyq.ShowPopup();
+                cboCombo.ShowPopup();
                 e.Handled = true;
             }
 
@@ -277,21 +277,21 @@ namespace RalvoVex
             // Back or Delete clears the value only when the whole text is selected, so deleting
             // part of the text still edits it normally. M is true only while the value is being
             // cleared.
-            if(dyq.SelectionLength == dyq.Text.Length && ReadOnly == false)
+            if(cboCombo.SelectionLength == cboCombo.Text.Length && ReadOnly == false)
             {
                 if(e.KeyData == Keys.Back || e.KeyData == Keys.Delete)
                 {
                     M = true;
-                    dyq.EditValue = System.DBNull.Value;
+                    cboCombo.EditValue = System.DBNull.Value;
                     // When values outside the list may be added, the text, the last seen text, the
                     // stored value and the mask box are all cleared as well, so none of them can
                     // bring the old value back.
                     if (Agregar && AgregarFueraDeLista)
                     {
-                        dyq.Text = aou.atu.c();
+                        cboCombo.Text = aou.atu.c();
                         dws = aou.atu.c();
                         dvp = new Valor(aou.atu.c());
-                        dyq.MaskBox.SetEditValue(null, aou.atu.c(), true);
+                        cboCombo.MaskBox.SetEditValue(null, aou.atu.c(), true);
                     }
                     e.Handled = true;
                     M = false;
@@ -300,25 +300,25 @@ namespace RalvoVex
 
             // A null EditValue, or an empty one with empty text, is turned into DBNull, so later
             // code has a single empty state to test.
-            if (dyq.EditValue == null)
+            if (cboCombo.EditValue == null)
             {
-                dyq.EditValue = System.DBNull.Value;
+                cboCombo.EditValue = System.DBNull.Value;
             }
-            else if (dyq.EditValue.ToString().Length == 0 && dyq.Text.Length == 0)
+            else if (cboCombo.EditValue.ToString().Length == 0 && cboCombo.Text.Length == 0)
             {
-                dyq.EditValue = System.DBNull.Value;
+                cboCombo.EditValue = System.DBNull.Value;
             }
 
             // dws records the text as it is after the key is handled. ComprobarCambioTexto and
             // Combo_EditValueChanging compare against it to detect edits.
-            dws = dyq.Text;
+            dws = cboCombo.Text;
 
             // Enter always moves focus. Tab is handled here only when values outside the list may
             // be added. Because && binds tighter than ||, this condition reads as Enter || (Tab &&
             // AgregarFueraDeLista).
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab && AgregarFueraDeLista)
             {
-                if (dyq.IsPopupOpen)
+                if (cboCombo.IsPopupOpen)
                 {
                     // dwt is turned off while the popup closes, so closing it does not mark the
                     // control as modified. It is turned back on afterwards.
@@ -326,11 +326,11 @@ namespace RalvoVex
                     // If text was typed but no value was picked and no row is focused, an
                     // auto-search for that text runs before the popup closes, so the matching row
                     // can still be chosen.
-                    if (!string.IsNullOrEmpty(dws) && dvp.IsBlank() && dyq.Properties.View.DataRowCount > 0 && dyq.Properties.PopupView.FocusedRowHandle < 0)
+                    if (!string.IsNullOrEmpty(dws) && dvp.IsBlank() && cboCombo.Properties.View.DataRowCount > 0 && cboCombo.Properties.PopupView.FocusedRowHandle < 0)
                     {
-                        dyq.StartAutoSearch(dws, false);
+                        cboCombo.StartAutoSearch(dws, false);
                     }
-                    dyq.ClosePopup();
+                    cboCombo.ClosePopup();
                     if (AgregarFueraDeLista) dwt = true;
                 }
                 ((Control)this.ParentForm).SelectNextControl(this, true, true, true, true);
@@ -351,17 +351,17 @@ namespace RalvoVex
             this.A(s, $"KeyDown e.KeyCode={e.KeyCode.ToString()}");
 
             if ((int)e.KeyCode == 0) return;
-            if (dyq.IsPopupOpen)
+            if (cboCombo.IsPopupOpen)
             {
                 // Any key with no focused row focuses the first row, so that Enter then closes the
                 // popup on a real row.
-                if (dyq.Properties.View.FocusedRowHandle < 0)
+                if (cboCombo.Properties.View.FocusedRowHandle < 0)
                 {
-                    dyq.Properties.View.FocusedRowHandle = 0;
+                    cboCombo.Properties.View.FocusedRowHandle = 0;
                 }
                 if (e.KeyCode == Keys.Enter)
                 {
-                    dyq.ClosePopup();
+                    cboCombo.ClosePopup();
                     e.Handled = true;
                 }
             }
@@ -382,8 +382,8 @@ namespace RalvoVex
             {
                 return;
             }
-            var myTxComboUsuario_Text = dyq.Text;
-            var myTxComboUsuario_EditValue = dyq.EditValue == null ? aou.atu.eG() : dyq.EditValue.ToString();
+            var myTxComboUsuario_Text = cboCombo.Text;
+            var myTxComboUsuario_EditValue = cboCombo.EditValue == null ? aou.atu.eG() : cboCombo.EditValue.ToString();
             var cData = aou.atu.c();
 
             if (e is DevExpress.XtraEditors.Controls.ChangingEventArgs cambio)
@@ -395,10 +395,10 @@ namespace RalvoVex
             // empty, or, for list-only combos, when a non-empty edit value differs from the old
             // value.
             var costring = dws != myTxComboUsuario_Text || myTxComboUsuario_Text == aou.atu.c() ||
-                (dyq.EditValue != null && !AgregarFueraDeLista && dyq.EditValue.ToString() != aou.atu.c() && dyq.EditValue.ToString() != (e as DevExpress.XtraEditors.Controls.ChangingEventArgs).OldValue.ToString());
+                (cboCombo.EditValue != null && !AgregarFueraDeLista && cboCombo.EditValue.ToString() != aou.atu.c() && cboCombo.EditValue.ToString() != (e as DevExpress.XtraEditors.Controls.ChangingEventArgs).OldValue.ToString());
             //Si el textbox del texto ha cambiado el estado es de modificado
             var s = aou.atu.ahe();
-            this.A(s, $"EditValueChanging E=\"{myTxComboUsuario_Text}\" C=\"{myTxComboUsuario_EditValue}\" Data=\"{cData}\" IsPopupOpen={dyq.IsPopupOpen} o={o} Hay={costring}");
+            this.A(s, $"EditValueChanging E=\"{myTxComboUsuario_Text}\" C=\"{myTxComboUsuario_EditValue}\" Data=\"{cData}\" IsPopupOpen={cboCombo.IsPopupOpen} o={o} Hay={costring}");
 
             // Modificado is set only outside the SetCampoTexto process (dvs) and while change
             // tracking (dwt) is on.
@@ -407,7 +407,7 @@ namespace RalvoVex
                 Modificado = true;
             }
 
-            if (dyq.EditValue != null && dyq.EditValue.ToString() != aou.atu.c())
+            if (cboCombo.EditValue != null && cboCombo.EditValue.ToString() != aou.atu.c())
             {
                 r = true;
             }
@@ -428,9 +428,9 @@ namespace RalvoVex
             {
                 return;
             }
-            var textoMascara = dyq.MaskBox.MaskBoxText;
-            var texto = dyq.Text;
-            var valorEdicion = dyq.EditValue == null ? aou.atu.eG() : dyq.EditValue.ToString();
+            var textoMascara = cboCombo.MaskBox.MaskBoxText;
+            var texto = cboCombo.Text;
+            var valorEdicion = cboCombo.EditValue == null ? aou.atu.eG() : cboCombo.EditValue.ToString();
             var diferencia = System.DateTime.Now - dwp;
 
             // A paste is detected by matching the text against the clipboard. The key-up time must
@@ -446,22 +446,22 @@ namespace RalvoVex
                 {
                     // N is set before ShowPopup so the popup opens only once for a paste. The
                     // Ctrl+V branch in Combo_KeyDown sets the same flag.
-                    if (m == true && N == false && dyq.IsPopupOpen == false)
+                    if (m == true && N == false && cboCombo.IsPopupOpen == false)
                     {
                         N = true;
-                        dyq.ShowPopup();
+                        cboCombo.ShowPopup();
                     }
                     return;
                 }
             }
 
             string s = aou.atu.ahH();
-            this.A(s, $"MaskBoxTextChanged E=\"{textoMascara}\" C=\"{texto}\" Data=\"{valorEdicion}\" popup={dyq.IsPopupOpen} o={o} m={m}");
+            this.A(s, $"MaskBoxTextChanged E=\"{textoMascara}\" C=\"{texto}\" Data=\"{valorEdicion}\" popup={cboCombo.IsPopupOpen} o={o} m={m}");
 
             if (n) { return; }
 
             //Si no estamos en proceso de carga inicial y no se están haciendo cambios en el proceso de crear el control útil para evitar un posterior desordenación del campo o de las descripciones
-            if (dwj == false && dwm == false && dvl == false && dwn == true && dwt && Visible ==true && dyq.MaskBox.EditText != aou.atu.c())
+            if (dwj == false && dwm == false && dvl == false && dwn == true && dwt && Visible ==true && cboCombo.MaskBox.EditText != aou.atu.c())
             {
                 //Si no estamos en el proceso de GotFocus porque si estamos en el proceso de GotFocus se actualiza el combobox con EnterGot que se ejecuta posterior a este evento
                 if (dwu == false)
@@ -481,34 +481,34 @@ namespace RalvoVex
                 Modificado = true;
             }
 
-            if (dwj == false && dwm == false && dvl == false && dwn == true && dwt && Visible == true && dyq.MaskBox.EditText == aou.atu.c())
+            if (dwj == false && dwm == false && dvl == false && dwn == true && dwt && Visible == true && cboCombo.MaskBox.EditText == aou.atu.c())
             {
                 //Si se ha escrito algo y no está configurado el combo para poder pedir datos de otra colección o se ha configurado pero trata como error o sin valores a el fallo en la búsqueda asegurándose de que el valor anterior era diferente a nada
-                if (dvo.ToString() != dyq.MaskBox.EditText)
+                if (dvo.ToString() != cboCombo.MaskBox.EditText)
                 {
                     if (AgregarFueraDeLista) //Si se permite añadir cosas fuera de la lista marca el dataset como modificado. Si se fuerza la búsqueda y no se encuentra elemento quiere decir que ha de estar a cero el dataset
                     {
                         Modificado = true;
                     }
-                    dyq.MaskBox.SetEditValue(null, aou.atu.c(), true);
+                    cboCombo.MaskBox.SetEditValue(null, aou.atu.c(), true);
                 }
             }
 
             //Si se trata de peticiones pasaremos a grabar el valor que llevamos al mostrar la forma de agregar nuevos elementos al combo sea igual que el valor que se ha escrito a no ser que no haya nada escrito, en ese caso se recarga el texto anterior
-            if (Agregar && AgregarFueraDeLista && (dvp != aou.atu.c() && dyq.MaskBox.EditText.Length == 0)) //Si no tiene texto recarga el anterior (al salir del combo)
+            if (Agregar && AgregarFueraDeLista && (dvp != aou.atu.c() && cboCombo.MaskBox.EditText.Length == 0)) //Si no tiene texto recarga el anterior (al salir del combo)
             {
                 if(dws != aou.atu.c())
                 {
-                    dyq.MaskBox.EditText = dws;
+                    cboCombo.MaskBox.EditText = dws;
                 }
                 else
                 {
-                    dyq.MaskBox.EditText = (string)dvp;
+                    cboCombo.MaskBox.EditText = (string)dvp;
                 }
                 return;
             }
 
-            if (Agregar && AgregarFueraDeLista && !object.Equals(dyq.EditValue, dyq.MaskBox.EditText))
+            if (Agregar && AgregarFueraDeLista && !object.Equals(cboCombo.EditValue, cboCombo.MaskBox.EditText))
             {
                 // dvk stops MaskBox_TextChanged from re-entering while EditText is rewritten
                 // below, and dvj stops Combo_EditValueChanging from running validation for the
@@ -516,9 +516,9 @@ namespace RalvoVex
                 // clear would leave both handlers muted.
                 dvk = true;
                 dvj = true;
-                dyq.EditValue = dyq.MaskBox.EditText;
-                dws = dyq.EditValue.ToString();
-                dyq.MaskBox.EditText = dws;
+                cboCombo.EditValue = cboCombo.MaskBox.EditText;
+                dws = cboCombo.EditValue.ToString();
+                cboCombo.MaskBox.EditText = dws;
                 dvk = false;
                 dvj = false;
             }
@@ -528,13 +528,13 @@ namespace RalvoVex
         {
             // The popup is closed only when the edit value is empty, before the previous value is
             // put back and validated again.
-            if (dyq.EditValue.ToString().Length == 0 && dyq.IsPopupOpen)
+            if (cboCombo.EditValue.ToString().Length == 0 && cboCombo.IsPopupOpen)
             {
-                dyq.ClosePopup();
+                cboCombo.ClosePopup();
             }
-            dyq.EditValue = dvo;
-            dyq.DoValidate();
-            dws = dyq.Text;
+            cboCombo.EditValue = dvo;
+            cboCombo.DoValidate();
+            dws = cboCombo.Text;
         }
 
         private void ValidarYActualizarValor()
@@ -543,7 +543,7 @@ namespace RalvoVex
             // early.
             dvh = false; //Si hemos llegado a este punto se pasa a indicar que no es el inicio del control
 
-            if (dyq.EditValue == null)
+            if (cboCombo.EditValue == null)
             {
                 return;
             }
@@ -551,7 +551,7 @@ namespace RalvoVex
             if (Modificado)
             {
                 //Valida que los datos son correctos y si lo son guarda el valor real del campo
-                if (CompruebaDatosOKYGuardaValorReal((Valor)dyq.EditValue.ToString(), this.Name))
+                if (CompruebaDatosOKYGuardaValorReal((Valor)cboCombo.EditValue.ToString(), this.Name))
                 {
                     Valor dvo_valor = dvo;
                     var dvoDistintoAdvp = false;
@@ -566,9 +566,9 @@ namespace RalvoVex
                     //Si se esta en un control que solo admite selección y tiene para cuando se tiene datos pero los datos del control no son correctos ni dándole a no se pone a nada
                     //No está así ya que si se tiene forzado a que no se sobreescriba en función de los que se encuentran y el campo está a vacío, los campos del formulario cogerían este como foco de los datos
                     //y los datos finales se verían afectados
-                    if (dwj && dvl == false && dwn == false && this.dyq.EditValue != System.DBNull.Value
-                                && dyq.Properties.GetRowByKeyValue(this.dyq.EditValue) == null
-                                && dyq.Properties.DataSource != null)
+                    if (dwj && dvl == false && dwn == false && this.cboCombo.EditValue != System.DBNull.Value
+                                && cboCombo.Properties.GetRowByKeyValue(this.cboCombo.EditValue) == null
+                                && cboCombo.Properties.DataSource != null)
                     {
                         dvoDistintoAdvp = false;
                     }
@@ -610,9 +610,9 @@ namespace RalvoVex
                     if (dvp != aou.atu.c() && !dvp.IsNull() && !dvl && !ai())
                     {
                         var d = AplicaFormato(dvp, TipoDato, Formato, Presentacion);
-                        if (d != dyq.Text)
+                        if (d != cboCombo.Text)
                         {
-                            dyq.Text = d.ToString();
+                            cboCombo.Text = d.ToString();
                         }
                     }
                     dvs = false;
@@ -760,7 +760,7 @@ namespace RalvoVex
             // any mode other than BestFitResizePopup reads as false.
             get
             {
-                if (this.dyq.Properties.BestFitMode == DevExpress.XtraEditors.Controls.BestFitMode.BestFitResizePopup)
+                if (this.cboCombo.Properties.BestFitMode == DevExpress.XtraEditors.Controls.BestFitMode.BestFitResizePopup)
                 {
                     return true;
                 }
@@ -774,11 +774,11 @@ namespace RalvoVex
             {
                 if (value)
                 {
-                    this.dyq.Properties.BestFitMode = DevExpress.XtraEditors.Controls.BestFitMode.BestFitResizePopup;
+                    this.cboCombo.Properties.BestFitMode = DevExpress.XtraEditors.Controls.BestFitMode.BestFitResizePopup;
                 }
                 else
                 {
-                    this.dyq.Properties.BestFitMode = DevExpress.XtraEditors.Controls.BestFitMode.None;
+                    this.cboCombo.Properties.BestFitMode = DevExpress.XtraEditors.Controls.BestFitMode.None;
                 }
             }
         }

@@ -81,7 +81,7 @@ namespace RalvoVex
         public Valor Caption { get => CaptionControl; set => CaptionControl = value; }
 
         [Browsable(false)]
-        public ICntLabel ControlLabel => dys;
+        public ICntLabel ControlLabel => lblCaption;
 
         [Browsable(false)]
         public int Index => this.GetIndex();
@@ -98,7 +98,7 @@ namespace RalvoVex
         /// The key of the selected row.
         /// </summary>
         [Browsable(false)]
-        public Valor ValorCombo => new Valor(dyq.EditValue);
+        public Valor ValorCombo => new Valor(cboCombo.EditValue);
 
         [Browsable(false)]
         public int ListCount => Count();
@@ -111,8 +111,8 @@ namespace RalvoVex
         {
             get
             {
-                object fila = dyq.Properties.GetRowByKeyValue(dyq.EditValue);
-                return fila == null || !(ListBindingHelper.GetList(dyq.Properties.DataSource) is IList lista) ? -1 : lista.IndexOf(fila);
+                object fila = cboCombo.Properties.GetRowByKeyValue(cboCombo.EditValue);
+                return fila == null || !(ListBindingHelper.GetList(cboCombo.Properties.DataSource) is IList lista) ? -1 : lista.IndexOf(fila);
             }
         }
 
@@ -155,7 +155,7 @@ namespace RalvoVex
         /// </summary>
         public Valor Column(Valor Index, bool tomarValorDirecto = false)
         {
-            object fila = dyq.Properties.GetRowByKeyValue(dyq.EditValue);
+            object fila = cboCombo.Properties.GetRowByKeyValue(cboCombo.EditValue);
             if (fila is RegistroCombo registro)
                 return registro.GetValor((int)Index);
             if (fila is DataRowView vista)
@@ -165,9 +165,9 @@ namespace RalvoVex
 
         public int Count()
         {
-            if (dyq.Properties.DataSource is ListaInternaCombo lista)
+            if (cboCombo.Properties.DataSource is ListaInternaCombo lista)
                 return lista.Count;
-            return (dyq.Properties.DataSource as DataTable ?? dvr)?.Rows.Count ?? 0;
+            return (cboCombo.Properties.DataSource as DataTable ?? dvr)?.Rows.Count ?? 0;
         }
 
         /// <summary>
@@ -185,8 +185,8 @@ namespace RalvoVex
             }
             dvq = ag();
             f(bMuestraMemoria: false);
-            if (!dyu.IsBusy)
-                dyu.RunWorkerAsync();
+            if (!cargaDatos.IsBusy)
+                cargaDatos.RunWorkerAsync();
         }
 
         public void SetDescripcionParams(string sql, params Valor[] parametros)
@@ -212,7 +212,7 @@ namespace RalvoVex
             if (bPrimeraConsulta && NColumnas == 0)
                 NColumnas = Math.Min(dvr.Columns.Count, 3);
             n = true;
-            dyq.Properties.DataSource = dvr;
+            cboCombo.Properties.DataSource = dvr;
             n = false;
             f(bMuestraMemoria: false);
         }
@@ -225,7 +225,7 @@ namespace RalvoVex
         /// <summary>
         /// The rows to show: the loaded table, or the current source when none was loaded.
         /// </summary>
-        private object ah() => (object)dvr ?? dyq.Properties.DataSource;
+        private object ah() => (object)dvr ?? cboCombo.Properties.DataSource;
 
         /// <summary>
         /// Rows loaded in memory can be filtered as the user types; server-mode rows cannot.
@@ -235,14 +235,14 @@ namespace RalvoVex
         /// <summary>
         /// Repaints the editor so the required-field frame follows the new value.
         /// </summary>
-        private void ae() => dyq.Invalidate();
+        private void ae() => cboCombo.Invalidate();
 
         /// <summary>
         /// A new column name is applied to columns already set up.
         /// </summary>
         private void aG()
         {
-            if (dyr.Columns.Count > 0)
+            if (vistaCombo.Columns.Count > 0)
                 f(dvl);
         }
 
@@ -264,8 +264,8 @@ namespace RalvoVex
         /// </summary>
         private void f(bool bMuestraMemoria)
         {
-            bool servidor = !bMuestraMemoria && dyq.Properties.DataSource is EntityServerModeSource;
-            dyr.Columns.Clear();
+            bool servidor = !bMuestraMemoria && cboCombo.Properties.DataSource is EntityServerModeSource;
+            vistaCombo.Columns.Clear();
             for (int i = 1; i <= Math.Max(1, Math.Min(NColumnas, 3)); i++)
             {
                 string campo = bMuestraMemoria ? (i == 1 ? nameof(RegistroCombo.C1Valor) : i == 2 ? nameof(RegistroCombo.C2Valor) : nameof(RegistroCombo.C3Valor))
@@ -273,11 +273,11 @@ namespace RalvoVex
                     : NombreColumna(i)?.ToUpper();
                 var columna = new GridColumn { FieldName = campo, Caption = string.IsNullOrEmpty(DescripColumna(i)) ? NombreColumna(i) : DescripColumna(i), Width = AnchuraColumna(i) };
                 columna.Visible = AnchuraColumna(i) > 0 || i == 1;
-                dyr.Columns.Add(columna);
+                vistaCombo.Columns.Add(columna);
                 if (i == Math.Max(1, CActiva))
                 {
-                    dyq.Properties.ValueMember = campo;
-                    dyq.Properties.DisplayMember = campo;
+                    cboCombo.Properties.ValueMember = campo;
+                    cboCombo.Properties.DisplayMember = campo;
                 }
             }
         }
@@ -289,13 +289,13 @@ namespace RalvoVex
         {
             int fila = Row;
             if (fila >= 0)
-                dyq.Properties.View.FocusedRowHandle = fila;
+                cboCombo.Properties.View.FocusedRowHandle = fila;
         }
 
         /// <summary>
         /// Same handling as Enter pressed in the editor.
         /// </summary>
-        private void KeyDevEnter() => Popup_KeyDown(dyq, new KeyEventArgs(Keys.Enter));
+        private void KeyDevEnter() => Popup_KeyDown(cboCombo, new KeyEventArgs(Keys.Enter));
 
         /// <summary>
         /// A "starts with" search is a filter of its own, not rewritten to ignore accents.

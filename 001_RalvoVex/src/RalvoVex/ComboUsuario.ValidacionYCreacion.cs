@@ -221,28 +221,28 @@ namespace RalvoVex
         {
             // The control may have been disposed while the query ran. In that case the result is
             // dropped.
-            if (this.dyq == null)
+            if (this.cboCombo == null)
                 return;
             if (this.IsDisposed)
                 return;
             // This flag is raised around the DataSource assignment and ShowPopup, so handlers can
             // tell these changes come from the control itself.
             this.n = true;
-            this.dyq.Properties.DataSource = this.dvr;
+            this.cboCombo.Properties.DataSource = this.dvr;
             this.n = false;
-            this.dyq.Enabled = this.Enabled;
+            this.cboCombo.Enabled = this.Enabled;
             A("CargaDatos_RunWorkerCompleted", $"dwk: {this.dwk}, dwm: {this.dwm}, dwr: {this.dwr}, dwt: {this.dwt}");
             // The drop-down opens only when a popup was requested, the control is visible, and
             // none of the blocking flags is set. Otherwise only dwy is set.
-            if (this.dyq.Properties.DataSource != null && this.dwk && !this.dwm && this.Visible && !this.dwr && this.dwt && !this.dww)
+            if (this.cboCombo.Properties.DataSource != null && this.dwk && !this.dwm && this.Visible && !this.dwr && this.dwt && !this.dww)
             {
                 this.n = true;
-                this.dyq.ShowPopup();
+                this.cboCombo.ShowPopup();
                 this.n = false;
                 // The popup request is used once and then cleared, so a later reload does not
                 // reopen the list by itself.
                 this.dwk = false;
-                if (this.dwq && this.Enabled && this.dyq.MaskBox != null)
+                if (this.dwq && this.Enabled && this.cboCombo.MaskBox != null)
                 {
                     // Internal events are blocked while aB runs, so its text changes do not fire
                     // the combo's own handlers.
@@ -252,9 +252,9 @@ namespace RalvoVex
                     this.dwq = false;
                     this.BloqueoEventos = false;
                 }
-                this.dws = this.dyq.Text;
+                this.dws = this.cboCombo.Text;
                 if (this.dwo && Count() > 0)
-                    this.dyq.MaskBox.Focus();
+                    this.cboCombo.MaskBox.Focus();
             }
             else
                 this.dwy = true;
@@ -456,86 +456,86 @@ namespace RalvoVex
         {
             // The container owns the tooltip controller, so disposing it also releases that
             // component.
-            if (disposing && this.dyp != null)
-                this.dyp.Dispose();
+            if (disposing && this.components != null)
+                this.components.Dispose();
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
-            this.dyp = new Container();
-            this.dyq = new A.R();
-            this.dyr = new GridView();
-            this.dys = new CntLabel();
-            this.dyt = new ToolTipController(this.dyp);
-            this.dyu = new BackgroundWorker();
-            ((ISupportInitialize)(this.dyq.Properties)).BeginInit();
-            ((ISupportInitialize)(this.dyr)).BeginInit();
+            this.components = new Container();
+            this.cboCombo = new A.R();
+            this.vistaCombo = new GridView();
+            this.lblCaption = new CntLabel();
+            this.toolTipController = new ToolTipController(this.components);
+            this.cargaDatos = new BackgroundWorker();
+            ((ISupportInitialize)(this.cboCombo.Properties)).BeginInit();
+            ((ISupportInitialize)(this.vistaCombo)).BeginInit();
             this.SuspendLayout();
             // 
-            // dyq
+            // cboCombo
             // 
-            this.dyq.Location = new Point(0, 0);
-            this.dyq.Name = "table";
-            this.dyq.Properties.AccessibleName = "table";
-            this.dyq.Properties.AutoHeight = false;
-            this.dyq.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton() });
-            this.dyq.Properties.NullText = "";
-            this.dyq.Properties.PopupView = this.dyr;
-            this.dyq.TabIndex = 0;
-            this.dyq.Properties.Appearance.Options.UseFont = true;
-            this.dyq.KeyPress += new KeyPressEventHandler(this.Combo_KeyPress);
-            this.dyq.KeyDown += new KeyEventHandler(this.Combo_KeyDown);
-            this.dyq.KeyUp += new KeyEventHandler(this.Combo_KeyUp);
-            this.dyq.TextChanged += new EventHandler(this.Combo_SeleccionaTexto);
-            this.dyq.Click += new EventHandler(this.Combo_Click);
-            this.dyq.MouseClick += new MouseEventHandler(this.Combo_MouseDown);
-            this.dyq.GotFocus += new EventHandler(this.ComprobarCambioTexto);
-            this.dyq.QueryPopUp += new CancelEventHandler(this.Combo_QueryPopUp);
-            this.dyq.Popup += new EventHandler(this.Combo_Popup);
-            this.dyq.QueryCloseUp += new CancelEventHandler(this.cboCombo_Validating);
-            this.dyq.ProcessNewValue += new ProcessNewValueEventHandler(this.cboCombo_ProcessNewValue);
-            this.dyq.DoubleClick += new EventHandler(this.Combo_DoubleClick);
-            this.dyq.EditValueChanged += new EventHandler(this.Combo_EditValueChanging);
-            this.dyq.MaskBox.TextChanged += new EventHandler(this.MaskBox_TextChanged);
-            this.dyq.MaskBox.KeyDown += new KeyEventHandler(this.Popup_KeyDown);
-            this.dyq.ButtonClick += new ButtonPressedEventHandler(this.Combo_ButtonPressed);
-            this.dyq.EnabledChanged += new EventHandler(this.ReiniciarEstadoFoco);
+            this.cboCombo.Location = new Point(0, 0);
+            this.cboCombo.Name = "table";
+            this.cboCombo.Properties.AccessibleName = "table";
+            this.cboCombo.Properties.AutoHeight = false;
+            this.cboCombo.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton() });
+            this.cboCombo.Properties.NullText = "";
+            this.cboCombo.Properties.PopupView = this.vistaCombo;
+            this.cboCombo.TabIndex = 0;
+            this.cboCombo.Properties.Appearance.Options.UseFont = true;
+            this.cboCombo.KeyPress += new KeyPressEventHandler(this.Combo_KeyPress);
+            this.cboCombo.KeyDown += new KeyEventHandler(this.Combo_KeyDown);
+            this.cboCombo.KeyUp += new KeyEventHandler(this.Combo_KeyUp);
+            this.cboCombo.TextChanged += new EventHandler(this.Combo_SeleccionaTexto);
+            this.cboCombo.Click += new EventHandler(this.Combo_Click);
+            this.cboCombo.MouseClick += new MouseEventHandler(this.Combo_MouseDown);
+            this.cboCombo.GotFocus += new EventHandler(this.ComprobarCambioTexto);
+            this.cboCombo.QueryPopUp += new CancelEventHandler(this.Combo_QueryPopUp);
+            this.cboCombo.Popup += new EventHandler(this.Combo_Popup);
+            this.cboCombo.QueryCloseUp += new CancelEventHandler(this.cboCombo_Validating);
+            this.cboCombo.ProcessNewValue += new ProcessNewValueEventHandler(this.cboCombo_ProcessNewValue);
+            this.cboCombo.DoubleClick += new EventHandler(this.Combo_DoubleClick);
+            this.cboCombo.EditValueChanged += new EventHandler(this.Combo_EditValueChanging);
+            this.cboCombo.MaskBox.TextChanged += new EventHandler(this.MaskBox_TextChanged);
+            this.cboCombo.MaskBox.KeyDown += new KeyEventHandler(this.Popup_KeyDown);
+            this.cboCombo.ButtonClick += new ButtonPressedEventHandler(this.Combo_ButtonPressed);
+            this.cboCombo.EnabledChanged += new EventHandler(this.ReiniciarEstadoFoco);
             // 
-            // dyr
+            // vistaCombo
             // 
-            this.dyr.FocusRectStyle = DrawFocusRectStyle.RowFocus;
-            this.dyr.Name = "tableView";
-            this.dyr.OptionsSelection.EnableAppearanceFocusedCell = false;
-            this.dyr.OptionsView.ShowGroupPanel = false;
-            this.dyr.DataError += new EventHandler<ColumnViewDataErrorEventArgs>(this.OnDataError);
+            this.vistaCombo.FocusRectStyle = DrawFocusRectStyle.RowFocus;
+            this.vistaCombo.Name = "tableView";
+            this.vistaCombo.OptionsSelection.EnableAppearanceFocusedCell = false;
+            this.vistaCombo.OptionsView.ShowGroupPanel = false;
+            this.vistaCombo.DataError += new EventHandler<ColumnViewDataErrorEventArgs>(this.OnDataError);
             // 
-            // dys
+            // lblCaption
             // 
-            this.dys.Location = new Point(0, 0);
-            this.dys.Name = "lblCaption";
-            this.dys.Size = new Size(47, 20);
-            this.dys.TabIndex = 0;
-            this.dys.Click += new EventHandler(this.CaptionClicked);
-            this.dys.MouseHover += new EventHandler(this.AhoraComboUsuario_MouseEnter);
+            this.lblCaption.Location = new Point(0, 0);
+            this.lblCaption.Name = "lblCaption";
+            this.lblCaption.Size = new Size(47, 20);
+            this.lblCaption.TabIndex = 0;
+            this.lblCaption.Click += new EventHandler(this.CaptionClicked);
+            this.lblCaption.MouseHover += new EventHandler(this.AhoraComboUsuario_MouseEnter);
             // 
-            // dyu
+            // cargaDatos
             // 
-            this.dyu.DoWork += new DoWorkEventHandler(this.CargaDatos_DoWork);
-            this.dyu.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.CargaDatos_RunWorkerCompleted);
+            this.cargaDatos.DoWork += new DoWorkEventHandler(this.CargaDatos_DoWork);
+            this.cargaDatos.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.CargaDatos_RunWorkerCompleted);
             // 
             // ComboUsuario
             // 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.Controls.Add(this.dys);
-            this.Controls.Add(this.dyq);
+            this.Controls.Add(this.lblCaption);
+            this.Controls.Add(this.cboCombo);
             this.Name = nameof(ComboUsuario);
             this.Size = new Size(291, 26);
             base.Resize += new EventHandler(this.AhoraGridCombo_Resize);
             this.Disposed += new EventHandler(this.cboCombo_Disposed);
-            ((ISupportInitialize)(this.dyq.Properties)).EndInit();
-            ((ISupportInitialize)(this.dyr)).EndInit();
+            ((ISupportInitialize)(this.cboCombo.Properties)).EndInit();
+            ((ISupportInitialize)(this.vistaCombo)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

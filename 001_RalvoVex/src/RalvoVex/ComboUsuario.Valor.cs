@@ -24,71 +24,71 @@ namespace RalvoVex
             // Logs entry to this method.
             this.A(aou.atu.aHP(), aou.atu.c());
             //si el combo no esta abierto o no hay nada cargado en el combo
-            if (!dyq.IsPopupOpen || dvr == null)
+            if (!cboCombo.IsPopupOpen || dvr == null)
             {
                 if (
                     !AgregarFueraDeLista &&
                     !Agregar &&
-                    dyq.EditValue != null)
+                    cboCombo.EditValue != null)
                 {
-                    dyq.MaskBox.EditText = dyq.EditValue.ToString();
-                    dyq.MaskBox.Focus();
-                    dyq.SelectionStart = dyq.Text.Length;
+                    cboCombo.MaskBox.EditText = cboCombo.EditValue.ToString();
+                    cboCombo.MaskBox.Focus();
+                    cboCombo.SelectionStart = cboCombo.Text.Length;
                 }
                 return;
             }
 
             //filtrar
-            if (((PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit).AutoSearchText.Length > 0)
+            if (((PopupBaseAutoSearchEdit)cboCombo.MaskBox.OwnerEdit).AutoSearchText.Length > 0)
             {
-                dyq.MaskBox.EditText = ((PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit).AutoSearchText;
+                cboCombo.MaskBox.EditText = ((PopupBaseAutoSearchEdit)cboCombo.MaskBox.OwnerEdit).AutoSearchText;
             }
-            else if (dyq.EditValue != null)
+            else if (cboCombo.EditValue != null)
             {
-                dyq.MaskBox.EditText = dyq.EditValue.ToString();
+                cboCombo.MaskBox.EditText = cboCombo.EditValue.ToString();
             }
-            dyq.SelectionStart = dyq.MaskBox.EditText.Length;
+            cboCombo.SelectionStart = cboCombo.MaskBox.EditText.Length;
             if (
                 dvr.Rows != null &&
                 dvr.Rows.Count > 0 &&
-                dyq.EditValue != null &&
+                cboCombo.EditValue != null &&
                 ak())
             {
                 // dvj marks this block as an internal text change; it must be reset before
                 // g(false) runs.
-                if (dyq.EditValue.ToString() != dyq.MaskBox.EditText)
+                if (cboCombo.EditValue.ToString() != cboCombo.MaskBox.EditText)
                 {
                     dvj = true;
                     if (AgregarFueraDeLista)
                     {
                         //Necesario para AgregarFueraDeLista
-                        dyq.EditValue = dyq.MaskBox.EditValue;
+                        cboCombo.EditValue = cboCombo.MaskBox.EditValue;
                     }
                     // An emptied editor must not clear the selection, so the previous value and
                     // text are put back.
-                    if (dyq.MaskBox.EditText.Length == 0)
+                    if (cboCombo.MaskBox.EditText.Length == 0)
                     {
                         //si es vacio reestablecer al EditText anterior
-                        dws = dyq.EditValue.ToString();
-                        dyq.MaskBox.EditValue = dyq.EditValue;
-                        dyq.MaskBox.EditText = dws;
+                        dws = cboCombo.EditValue.ToString();
+                        cboCombo.MaskBox.EditValue = cboCombo.EditValue;
+                        cboCombo.MaskBox.EditText = dws;
                     }
                     else if (AgregarFueraDeLista)
                     {
-                        dyq.EditValue = dyq.MaskBox.EditValue;
+                        cboCombo.EditValue = cboCombo.MaskBox.EditValue;
                     }
                     dvj = false;
 
                     g(false);
                 }
                 //Filtra las filas del grid del combo si deja de ser visible la fila seleccionada
-                dyq.Properties.View.ApplyFindFilter(dyq.MaskBox.EditText);
-                dyq.Properties.View.ApplyColumnsFilter();
-                dyq.Properties.View.FocusedRowHandle = 0;
+                cboCombo.Properties.View.ApplyFindFilter(cboCombo.MaskBox.EditText);
+                cboCombo.Properties.View.ApplyColumnsFilter();
+                cboCombo.Properties.View.FocusedRowHandle = 0;
             }
-            dyq.MaskBox.Focus();
-            dyq.SelectionStart = dyq.Text.Length;
-            dyq.SelectionLength = 0;
+            cboCombo.MaskBox.Focus();
+            cboCombo.SelectionStart = cboCombo.Text.Length;
+            cboCombo.SelectionLength = 0;
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace RalvoVex
                     if (value.ToString().Length == 0)
                     {
                         Text = DBNull.Value;
-                        dyq.MaskBox.SetEditValue(null, null, true);
+                        cboCombo.MaskBox.SetEditValue(null, null, true);
                     }
                     this.dwj = false;
                     this.dwn = true;
@@ -220,13 +220,13 @@ namespace RalvoVex
             if (am == aou.atu.c())
             {
                 //sencillo, datos desde un array
-                if (this.dyq.MaskBox != null)
+                if (this.cboCombo.MaskBox != null)
                 {
-                    this.dyq.MaskBox.SetEditValue(this.dyq.EditValue, ab, true);
+                    this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue, ab, true);
                 }
                 if (!this.dvl)
                 {
-                    this.dws = dyq.Text;
+                    this.dws = cboCombo.Text;
                 }
                 else
                 {
@@ -248,10 +248,10 @@ namespace RalvoVex
                                 //seleccionar la fila, sin avisar
                                 this.AsignaValorCombo(cb.GetValor(this.CActiva).ToString(), n == 1);
                                 //actualizar el valor
-                                this.dyq.MaskBox.SetEditValue(this.dyq.EditValue, cb.C1Valor.ToString(), true);
-                                this.dyq.DoValidate();
-                                this.dws = dyq.Text;
-                                this.dvp = new Valor(this.dyq.EditValue);
+                                this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue, cb.C1Valor.ToString(), true);
+                                this.cboCombo.DoValidate();
+                                this.dws = cboCombo.Text;
+                                this.dvp = new Valor(this.cboCombo.EditValue);
                                 // The break only leaves the inner column loop; the outer loop
                                 // keeps scanning the remaining records.
                                 break;
@@ -351,9 +351,9 @@ namespace RalvoVex
                     {
                         aq = (string)recordSet[1].Value;
                     }
-                    if (this.dyq.ForeColor != this.dwb)
+                    if (this.cboCombo.ForeColor != this.dwb)
                     {
-                        this.dyq.ForeColor = this.dwb;
+                        this.cboCombo.ForeColor = this.dwb;
                     }
                     // During initialisation an empty description ends the lookup early, with the
                     // text turned red to flag a code with no match, unless free entry outside the
@@ -363,9 +363,9 @@ namespace RalvoVex
                         if (!AgregarFueraDeLista)
                         {
                             need_return = true;
-                            this.dyq.ForeColor = Color.Red;
+                            this.cboCombo.ForeColor = Color.Red;
                         }
-                        this.dyq.MaskBox.SetEditValue(null, dvp, true);
+                        this.cboCombo.MaskBox.SetEditValue(null, dvp, true);
                         if (need_return)
                         {
                             return;
@@ -391,12 +391,12 @@ namespace RalvoVex
                         ab = aq;
                     }
                     this.AsignaValorCombo(ab, false);
-                    if (this.dyq.MaskBox != null)
+                    if (this.cboCombo.MaskBox != null)
                     {
                         // dvk is raised only around SetEditValue so that handlers triggered by
                         // this internal update can tell it apart from user input.
                         this.dvk = true;
-                        this.dyq.MaskBox.SetEditValue(this.dyq.EditValue,
+                        this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue,
                             aq,
                             true);
                         this.dvk = false;
@@ -413,7 +413,7 @@ namespace RalvoVex
                             A(am, false);
                         }
                     }
-                    this.dws = dyq.Text;
+                    this.dws = cboCombo.Text;
                     if (aq != aou.atu.c()
                         && dws == aou.atu.c())
                     {
@@ -421,7 +421,7 @@ namespace RalvoVex
                     }
                     if (!O && Visible)
                     {
-                        this.dyq.Properties.DataSource = this.ah();
+                        this.cboCombo.Properties.DataSource = this.ah();
                     }
                     // An empty description during initialisation, when no early return happened,
                     // keeps the entered code as the text rather than leaving it blank.
@@ -441,7 +441,7 @@ namespace RalvoVex
             set // override metodo set
             {
                 pBackColor = value;
-                this.dyq.Properties.Appearance.BackColor = pBackColor;
+                this.cboCombo.Properties.Appearance.BackColor = pBackColor;
             }
         }
 
@@ -505,9 +505,9 @@ namespace RalvoVex
         {
             set
             {
-                if (dyq.Text != value)
+                if (cboCombo.Text != value)
                 {
-                    dyq.Text = value;
+                    cboCombo.Text = value;
                 }
             }
         }
@@ -525,47 +525,47 @@ namespace RalvoVex
                 // value when dws is empty or the other flags require it.
                 if ((P && dws != aou.atu.c())
                     || (AgregarFueraDeLista
-                        && dyq.EditValue != null
-                        && dws != dyq.EditValue.ToString()))
+                        && cboCombo.EditValue != null
+                        && dws != cboCombo.EditValue.ToString()))
                 {
                     if (AgregarFueraDeLista)
                     {
                         if (dws.Length == 0
                             || r
                             || (M
-                                && dyq.EditValue == (object)(DBNull.Value)
+                                && cboCombo.EditValue == (object)(DBNull.Value)
                                 ))
                         {
-                            return new Valor(dyq.EditValue.ToString());
+                            return new Valor(cboCombo.EditValue.ToString());
                         }
                     }
                     return dws;
                 }
                 else if (AgregarFueraDeLista
-                    && dyq.EditValue != null
-                    && dws.Equals(dyq.EditValue)
+                    && cboCombo.EditValue != null
+                    && dws.Equals(cboCombo.EditValue)
                     && ai())
                 {
                     return dws;
                 }
                 else
-                    if (dyq.EditValue == null ||
-                    dyq.EditValue.ToString() == aou.atu.c())
+                    if (cboCombo.EditValue == null ||
+                    cboCombo.EditValue.ToString() == aou.atu.c())
                 {
                     return (Valor)aou.atu.c();
                 }
-                else if (dyq.EditValue != null &&
+                else if (cboCombo.EditValue != null &&
                     //obtener el valor original, sin formatear
                     this.dwz)
                 {
-                    return new Valor(dyq.EditValue.ToString());
+                    return new Valor(cboCombo.EditValue.ToString());
                 }
                 else if (
                     (Descripcion == null || this.Descripcion == aou.atu.c()) &&
-                    dyq.EditValue != null &&
-                    dyq.EditValue.ToString() != aou.atu.c())
+                    cboCombo.EditValue != null &&
+                    cboCombo.EditValue.ToString() != aou.atu.c())
                 {
-                    return dyq.EditValue.ToString();
+                    return cboCombo.EditValue.ToString();
                 }
                 return this.dvp;
 
@@ -575,7 +575,7 @@ namespace RalvoVex
                 if (
                     value is not null && //item in list
                     value.ToString().Length > 0 &&
-                    dyq.EditValue != null &&
+                    cboCombo.EditValue != null &&
                     Text.ToString().Length > 0 &&
                     AgregarFueraDeLista
                     )
@@ -586,15 +586,15 @@ namespace RalvoVex
                 {
                     value = new Valor(ValorEmpty.Value);
                 }
-                this.A(aou.atu.jA(), aou.atu.xK() + value + aou.atu.aHV() + dyq.EditValue + aou.atu.aHv() + dyq.Text);
+                this.A(aou.atu.jA(), aou.atu.xK() + value + aou.atu.aHV() + cboCombo.EditValue + aou.atu.aHv() + cboCombo.Text);
                 //se puede poner a 0 el combo pasando el texto vacio
                 if (
                     dvp.ToString().Length > 0 &&
                     dvp == value &&
                     //para extras sin agregar al grid
-                    dyq.EditValue != null &&
-                    dyq.MaskBox.EditText != aou.atu.c() &&
-                    dyq.MaskBox.EditValue.ToString() != aou.atu.c() &&
+                    cboCombo.EditValue != null &&
+                    cboCombo.MaskBox.EditText != aou.atu.c() &&
+                    cboCombo.MaskBox.EditValue.ToString() != aou.atu.c() &&
                     !AgregarFueraDeLista)
                 {
                     return;
@@ -625,14 +625,14 @@ namespace RalvoVex
                         BuscaValor(value, false);
                         ajusta_datasource = true;
                         this.dwt = true;
-                        this.dyq.Properties.DataSource = ah();
+                        this.cboCombo.Properties.DataSource = ah();
                     }
-                    if (this.dyq.MaskBox != null && CActiva == 1)
+                    if (this.cboCombo.MaskBox != null && CActiva == 1)
                     {
                         /* shortcut */
-                        this.dyq.MaskBox.SetEditValue(value.ToString(), value.ToString(), true);
+                        this.cboCombo.MaskBox.SetEditValue(value.ToString(), value.ToString(), true);
                     }
-                    this.dws = dyq.Text;
+                    this.dws = cboCombo.Text;
                     if ((Agregar || AgregarFueraDeLista)
                         && dwj
                         && this.ag() == this.Descripcion)
@@ -644,9 +644,9 @@ namespace RalvoVex
                                 if (cb.GetValor(CActiva) == value)
                                 {
                                     this.AsignaValorCombo(cb.GetValor(CActiva).ToString(), false);
-                                    this.dyq.MaskBox.SetEditValue(this.dyq.EditValue, cb.C1Valor.ToString(), true);
-                                    this.dyq.DoValidate();
-                                    dws = dyq.Text;
+                                    this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue, cb.C1Valor.ToString(), true);
+                                    this.cboCombo.DoValidate();
+                                    dws = cboCombo.Text;
                                     break;
                                 }
                             }
@@ -662,20 +662,20 @@ namespace RalvoVex
                         // are all cleared.
                         if (O)
                         {
-                            this.dyq.MaskBox.SetEditValue(null, aou.atu.c(), true);
-                            this.dyq.Text = aou.atu.c();
-                            this.dws = dyq.Text;
-                            this.dvp = dyq.Text;
+                            this.cboCombo.MaskBox.SetEditValue(null, aou.atu.c(), true);
+                            this.cboCombo.Text = aou.atu.c();
+                            this.dws = cboCombo.Text;
+                            this.dvp = cboCombo.Text;
                         }
-                        this.dws = dyq.Text;
+                        this.dws = cboCombo.Text;
                     }
                     // An empty stored value is filled from the editor value so that dvp is not
                     // left empty while the editor shows a value.
                     if (
                         this.dvp.ToString().Length == 0 &&
-                        dyq.EditValue != null && dyq.EditValue.ToString().Length > 0)
+                        cboCombo.EditValue != null && cboCombo.EditValue.ToString().Length > 0)
                     {
-                        this.dvp = new Valor(this.dyq.EditValue);
+                        this.dvp = new Valor(this.cboCombo.EditValue);
                     }
                 }
                 else
@@ -683,13 +683,13 @@ namespace RalvoVex
                     // Null, empty or DBNull values clear the editor completely and reset the
                     // stored values.
                     this.dwt = false;
-                    this.dyq.EditValue = null;
-                    if (this.dyq.MaskBox != null)
+                    this.cboCombo.EditValue = null;
+                    if (this.cboCombo.MaskBox != null)
                     {
-                        this.dyq.MaskBox.SetEditValue(null, aou.atu.c(), true);
+                        this.cboCombo.MaskBox.SetEditValue(null, aou.atu.c(), true);
                     }
-                    this.dws = dyq.Text;
-                    this.dvp = dyq.Text;
+                    this.dws = cboCombo.Text;
+                    this.dvp = cboCombo.Text;
 
                 }
                 ae();
@@ -698,7 +698,7 @@ namespace RalvoVex
         }
         private void AsignaValorCombo(Valor ab, bool al = false)
         {
-            string text = dyq.EditValue == null ? aou.atu.eG() : dyq.EditValue.ToString();
+            string text = cboCombo.EditValue == null ? aou.atu.eG() : cboCombo.EditValue.ToString();
             this.A(aou.atu.aHw(), aou.atu.aHX() + text + aou.atu.aHx() + ab);
             int n = 0;
             if (al)
@@ -779,9 +779,9 @@ namespace RalvoVex
                                 if (ccc.GetValor(1).ToString().Equals(ab.ToString(), StringComparison.OrdinalIgnoreCase))
                                 {
                                     AsignaValorCombo(ccc.GetValor(CActiva).ToString(), true);
-                                    dyq.MaskBox.SetEditValue(dyq.EditValue, ccc.C1Valor.ToString(), true);
-                                    dyq.DoValidate();
-                                    dws = dyq.Text; dvp = new Valor(dyq.EditValue);
+                                    cboCombo.MaskBox.SetEditValue(cboCombo.EditValue, ccc.C1Valor.ToString(), true);
+                                    cboCombo.DoValidate();
+                                    dws = cboCombo.Text; dvp = new Valor(cboCombo.EditValue);
                                     ab = dvp;
                                     break;
                                 }
@@ -818,16 +818,16 @@ namespace RalvoVex
                     break;
             }
 
-            if (newValue != dyq.EditValue)
+            if (newValue != cboCombo.EditValue)
             {
-                dyq.EditValue = newValue;
+                cboCombo.EditValue = newValue;
             }
-            this.dws = dyq.Text;
+            this.dws = cboCombo.Text;
             // When the editor shows no text but holds a value, that value becomes the display
             // text, except during initialisation.
-            if (dyq.Text.Length == 0 && dyq.EditValue != null && dyq.EditValue.ToString().Length > 0 && !this.dwr)
+            if (cboCombo.Text.Length == 0 && cboCombo.EditValue != null && cboCombo.EditValue.ToString().Length > 0 && !this.dwr)
             {
-                this.dws = dyq.EditValue.ToString();
+                this.dws = cboCombo.EditValue.ToString();
             }
         }
         #endregion
@@ -880,7 +880,7 @@ namespace RalvoVex
         /// </summary>
         public void SelectAll()
         {
-            dyq.SelectAll();
+            cboCombo.SelectAll();
         }
         [System.ComponentModel.Browsable(false)]
         public Valor Value

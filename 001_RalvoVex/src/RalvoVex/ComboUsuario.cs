@@ -145,12 +145,12 @@ namespace RalvoVex
         bool T = false;
         bool t = false;
 
-        private IContainer dyp;
-        internal A.R dyq;
-        private GridView dyr;
-        private CntLabel dys;
-        private DevExpress.Utils.ToolTipController dyt;
-        private BackgroundWorker dyu;
+        private IContainer components;
+        internal A.R cboCombo;
+        private GridView vistaCombo;
+        private CntLabel lblCaption;
+        private DevExpress.Utils.ToolTipController toolTipController;
+        private BackgroundWorker cargaDatos;
 
         bool dvh = true;
         Valor dvo = (Valor)aou.atu.c();
@@ -174,11 +174,11 @@ namespace RalvoVex
             InitializeComponent();
             this.Enter += Control_Enter;
             this.SizeChanged += Control_SizeChanged;
-            this.dyq.Properties.View.CustomDrawColumnHeader += cboCombo_CustomDrawColumnHeader;
-            this.dyq.Properties.View.SubstituteFilter += cboCombo_Filtrando;
-            dyq.Paint += Combo_Paint;
-            dyq.EditValueChanging += Combo_EditValueChanging;
-            dyq.CloseUp += Combo_CloseUp;
+            this.cboCombo.Properties.View.CustomDrawColumnHeader += cboCombo_CustomDrawColumnHeader;
+            this.cboCombo.Properties.View.SubstituteFilter += cboCombo_Filtrando;
+            cboCombo.Paint += Combo_Paint;
+            cboCombo.EditValueChanging += Combo_EditValueChanging;
+            cboCombo.CloseUp += Combo_CloseUp;
             this.GotFocus += Control_GotFocus;
 
             DraviVex.GalmeTix localizador = DraviVex.GalmeTix.Current;
@@ -256,17 +256,17 @@ namespace RalvoVex
                 }
             }
 
-            dyq.Properties.Buttons[0].Kind = DevExpress.XtraEditors.Controls.ButtonPredefines.Combo;
-            dyq.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
+            cboCombo.Properties.Buttons[0].Kind = DevExpress.XtraEditors.Controls.ButtonPredefines.Combo;
+            cboCombo.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
 
-            dyq.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            dyq.Properties.NullText = aou.atu.c();
+            cboCombo.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
+            cboCombo.Properties.NullText = aou.atu.c();
             // Validation on the inner editor is turned off. Value commits go through the
             // BeforeUpdate and AfterUpdate path in this control.
-            dyq.CausesValidation = false;
+            cboCombo.CausesValidation = false;
             this.CaptionVisible = false;
 
-            this.CaptionWidth = Convert.ToInt32(dys.Width);
+            this.CaptionWidth = Convert.ToInt32(lblCaption.Width);
             this.CaptionAlign = DraviVex.AlignmentConstants.vbLeftJustify;
             this.CaptionPosition = ECaptionPosition.eCaptionPositionLeft;
             this.FontBold = false;
@@ -343,8 +343,8 @@ namespace RalvoVex
             // precedence over whatever the style pass set.
             if (Q)
             {
-                dyq.Properties.AppearanceFocused.BackColor = colorFoco;  // se que el combobox se pone el color de focus en este punto
-                this.dys.ForeColor = colorTexto;
+                cboCombo.Properties.AppearanceFocused.BackColor = colorFoco;  // se que el combobox se pone el color de focus en este punto
+                this.lblCaption.ForeColor = colorTexto;
             }
 
 
@@ -363,8 +363,8 @@ namespace RalvoVex
 
             //Establecer Auto Complete Mode
             //===============================
-            dyq.Properties.SearchMode = DevExpress.XtraEditors.Repository.GridLookUpSearchMode.AutoSearch;
-            dyq.Properties.View.OptionsView.ShowIndicator = false;
+            cboCombo.Properties.SearchMode = DevExpress.XtraEditors.Repository.GridLookUpSearchMode.AutoSearch;
+            cboCombo.Properties.View.OptionsView.ShowIndicator = false;
 
             // The starts-with search mode is chosen from a session parameter, so it is set only
             // when a connection exists.
@@ -392,8 +392,8 @@ namespace RalvoVex
             
             // Focus is passed on to the inner editor. If it still cannot take focus while enabled,
             // a keystroke is sent as a fallback.
-            this.dyq.Focus(); 
-            if (!this.dyq.Focused && Enabled == true)
+            this.cboCombo.Focus(); 
+            if (!this.cboCombo.Focused && Enabled == true)
             {
                 System.Windows.Forms.SendKeys.Send(aou.atu.agX()); this.A(aou.atu.agx(), aou.atu.c());
             }
@@ -430,7 +430,7 @@ namespace RalvoVex
                     // The rectangle is one pixel smaller in each direction because DrawRectangle
                     // draws its outline width + 1 by height + 1 pixels. For a 100 by 20 control, the
                     // frame covers exactly 0..99 by 0..19.
-                    Rectangle marco = new Rectangle(dyq.ClientRectangle.Location, new Size(dyq.ClientRectangle.Width - 1, dyq.ClientRectangle.Height - 1));
+                    Rectangle marco = new Rectangle(cboCombo.ClientRectangle.Location, new Size(cboCombo.ClientRectangle.Width - 1, cboCombo.ClientRectangle.Height - 1));
                     grafico.DrawRectangle(new Pen(dwf), marco);
                 }
             }
@@ -447,27 +447,27 @@ namespace RalvoVex
         private void Control_Enter(object sender, EventArgs e)
         {
 
-            this.A(aou.atu.aHB(), aou.atu.c()); this.dyq.Focus();
+            this.A(aou.atu.aHB(), aou.atu.c()); this.cboCombo.Focus();
         }
 
         void Combo_Click(object sender, EventArgs e)
         {
-            this.A(aou.atu.aHb(), aou.atu.aHC() + this.dyq.SelectedText);
+            this.A(aou.atu.aHb(), aou.atu.aHC() + this.cboCombo.SelectedText);
 
             // The first click on an empty selection selects all the text, so typing replaces it.
             // Later clicks leave the selection to the user.
-            if (dyq.SelectedText == aou.atu.c() & seleccionPorUsuario == false)
+            if (cboCombo.SelectedText == aou.atu.c() & seleccionPorUsuario == false)
             {
                 seleccionPorUsuario = true;
-                dyq.SelectAll();
+                cboCombo.SelectAll();
             }
 
             string valor = claveItemNuevo.ToString();
-            string texto = dyq.Text;
+            string texto = cboCombo.Text;
             bool esOrigenBusqueda = false;
 
 
-            if (dyq.Properties.DataSource is not null && dyq.Properties.DataSource is DataTable && (dyq.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()) && System.Convert.ToBoolean((dyq.Properties.DataSource as DataTable).Rows[0][aou.atu.aHD()]))
+            if (cboCombo.Properties.DataSource is not null && cboCombo.Properties.DataSource is DataTable && (cboCombo.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()) && System.Convert.ToBoolean((cboCombo.Properties.DataSource as DataTable).Rows[0][aou.atu.aHD()]))
             {
                 esOrigenBusqueda = true;
             }
@@ -514,7 +514,7 @@ namespace RalvoVex
 
         private void Combo_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{dwj}{aou.atu.aHF()}{dyq.IsPopupOpen}");
+            this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{dwj}{aou.atu.aHF()}{cboCombo.IsPopupOpen}");
             G(true);
 
         }
@@ -535,9 +535,9 @@ namespace RalvoVex
 
         void Combo_SeleccionaTexto(object sender, EventArgs e)
         {
-            if (dyq.SelectedText == aou.atu.c())
+            if (cboCombo.SelectedText == aou.atu.c())
             {
-                dyq.SelectAll();
+                cboCombo.SelectAll();
 
             }
         }
@@ -635,9 +635,9 @@ namespace RalvoVex
 
                 // A data source that is still the search-origin table counts as not loaded. This
                 // forces the reload below on every opening until real rows replace it.
-                if (dwj && dyq.Properties.DataSource is not null)
+                if (dwj && cboCombo.Properties.DataSource is not null)
                 {
-                    var tabla = dyq.Properties.DataSource as DataTable;
+                    var tabla = cboCombo.Properties.DataSource as DataTable;
                     if (tabla != null && tabla.TableName.Equals(aou.atu.aHc()))
                     {
                         dwj = false;
@@ -647,18 +647,18 @@ namespace RalvoVex
                 // estamos en el caso de que hemos cargado LookUpDataSource por primera vez, por lo que debemos recargar los datos (LookUpDataSource no cargará ningún dato pues no tendrá un key asociado )
                 if (!dwj && !string.IsNullOrEmpty(ag()))
                 {
-                    if (dyq.Properties.DataSource is not null && dyq.Properties.DataSource is DataTable && (dyq.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()))
+                    if (cboCombo.Properties.DataSource is not null && cboCombo.Properties.DataSource is DataTable && (cboCombo.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()))
                     {
                         // While the data source is detached, these three flags are raised so the
                         // filter and value-change handlers skip the transient empty state. They
                         // are cleared in the same block, so they never stay raised past this swap.
                         dvk = true; dvj = true; dvm = true;
-                        dyq.Properties.DisplayMember = aou.atu.c();
-                        dyq.Properties.ValueMember = aou.atu.c();
+                        cboCombo.Properties.DisplayMember = aou.atu.c();
+                        cboCombo.Properties.ValueMember = aou.atu.c();
                         // Display and value members are emptied before the data source is set to
                         // null, so the editor never holds member names that point into a table
                         // that is gone.
-                        dyq.Properties.DataSource = null;
+                        cboCombo.Properties.DataSource = null;
                         dvk = false; dvj = false; dvm = false;
                     }
                     if (ai())
@@ -670,7 +670,7 @@ namespace RalvoVex
                     this.A(ag(), true);
                     // The loaded state follows whether the reload actually produced a data source.
                     // A failed load leaves it false, and the next popup request tries again.
-                    dwj = dyq.Properties.DataSource is not null;
+                    dwj = cboCombo.Properties.DataSource is not null;
                 }
 
                 bool sinEsquemaCombo = ai() == false && Count() == 0;
@@ -686,7 +686,7 @@ namespace RalvoVex
                     // The popup height comes from the grid's real content height, measured inside
                     // a 500 by 500 box scaled for the current DPI. A short list opens a short
                     // popup, and a long one is capped near that bound.
-                    this.dyq.Properties.PopupFormSize = new Size(dyq.Properties.PopupFormWidth, ((GridView)(this.dyq.Properties.View)).GetViewInfo().CalcRealViewHeight(new Rectangle(0, 0, GetScaledWidth(500), GetScaledHeight(500)), true));
+                    this.cboCombo.Properties.PopupFormSize = new Size(cboCombo.Properties.PopupFormWidth, ((GridView)(this.cboCombo.Properties.View)).GetViewInfo().CalcRealViewHeight(new Rectangle(0, 0, GetScaledWidth(500), GetScaledHeight(500)), true));
                 }
 
                 this.A(aou.atu.aHf(), $"{aou.atu.aHH()}{e.Cancel}");
@@ -705,12 +705,12 @@ namespace RalvoVex
 
         void Combo_Popup(object sender, EventArgs e)
         {
-            this.A(aou.atu.aHh(), $"{aou.atu.aHI()}{dyq.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{dwo}");
+            this.A(aou.atu.aHh(), $"{aou.atu.aHI()}{cboCombo.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{dwo}");
 
-            if (dyq is null || sender is null) return;
+            if (cboCombo is null || sender is null) return;
 
             // An empty combo with recargarSiVacio set reloads its data before the list is shown.
-            if (recargarSiVacio && dyq.Text == aou.atu.c())
+            if (recargarSiVacio && cboCombo.Text == aou.atu.c())
             {
                 aB();
             }
@@ -721,17 +721,17 @@ namespace RalvoVex
             // once.
             if (pegadoDesdeMenu | pegadoPendiente)
             {
-                ((DevExpress.XtraEditors.PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit).AutoSearchText = Clipboard.GetText();
+                ((DevExpress.XtraEditors.PopupBaseAutoSearchEdit)cboCombo.MaskBox.OwnerEdit).AutoSearchText = Clipboard.GetText();
                 pegadoDesdeMenu = false;
                 pegadoPendiente = false;
             }
 
             bool filtrar = false; // al entrar al combo puede estar fuera de lista
-            if (dyq.EditValue != null && (dyq.EditValue).ToString() != aou.atu.c())
+            if (cboCombo.EditValue != null && (cboCombo.EditValue).ToString() != aou.atu.c())
             {
                 filtrar = true;
             }
-            if (!filtrar && this.dyq.Text is not null) // Si lo he metido con intro claro que interesa que si hay algo empiece a filtrar
+            if (!filtrar && this.cboCombo.Text is not null) // Si lo he metido con intro claro que interesa que si hay algo empiece a filtrar
             {
                 filtrar = true;
             }
@@ -748,18 +748,18 @@ namespace RalvoVex
             // row is focused so Enter picks the best match.
             if (filtrar & dwo == false)
             {
-                var editorBusqueda = (DevExpress.XtraEditors.PopupBaseAutoSearchEdit)dyq.MaskBox.OwnerEdit;
+                var editorBusqueda = (DevExpress.XtraEditors.PopupBaseAutoSearchEdit)cboCombo.MaskBox.OwnerEdit;
                 string? textoBusqueda = editorBusqueda.AutoSearchText;
                 if (textoBusqueda is not null)
                 {
-                    dyq.StartAutoSearch(textoBusqueda, false);
+                    cboCombo.StartAutoSearch(textoBusqueda, false);
                 }
-                dyq.Properties.View.FocusedRowHandle = 0;
+                cboCombo.Properties.View.FocusedRowHandle = 0;
             }
 
             // Focus returns to the text box so typing keeps feeding the search while the popup is
             // open.
-            dyq.MaskBox.Focus();
+            cboCombo.MaskBox.Focus();
 
 
             DropDown?.Invoke(this, e);

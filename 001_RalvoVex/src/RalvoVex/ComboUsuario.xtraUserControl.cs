@@ -15,7 +15,7 @@ namespace RalvoVex
         {
             // The trace key is the user's login plus the editor name; the null-conditional calls
             // leave only the name when there is no user information.
-            string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, this.dyq.Name);
+            string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, this.cboCombo.Name);
 
             A(mStrCuenta, string.Concat(ADO.IGUAL, dwo, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
 
@@ -26,7 +26,7 @@ namespace RalvoVex
                 e.Cancel = true;
                 return;
             }
-            if (dyq == null)
+            if (cboCombo == null)
                 return;
 
             dwo = false;
@@ -69,11 +69,11 @@ namespace RalvoVex
         {
             try
 			{
-				A(dvc?.LoginActual?.Trim(), ADO.COMCHAR + this.dyq.Text);
+				A(dvc?.LoginActual?.Trim(), ADO.COMCHAR + this.cboCombo.Text);
 
 				// The typed text is kept so OnLeave can restore it after the editor reverts to a
 				// list value.
-				_strNotInList = dyq.Text; // Guardamos lo que ha puesto el usuario
+				_strNotInList = cboCombo.Text; // Guardamos lo que ha puesto el usuario
                 // Marks that a value outside the list was entered; OnLeave compares against
                 // _strNotInList only when this is set.
                 o = true;
@@ -146,7 +146,7 @@ namespace RalvoVex
         {
             // Unsubscribing from the view on dispose keeps the view from holding a reference to
             // this control through the handler.
-            this.dyq.Properties.View.SubstituteFilter -= new System.EventHandler<DevExpress.Data.SubstituteFilterEventArgs>(this.cboCombo_Filtrando);
+            this.cboCombo.Properties.View.SubstituteFilter -= new System.EventHandler<DevExpress.Data.SubstituteFilterEventArgs>(this.cboCombo_Filtrando);
         }
 
 		private void AhoraComboUsuario_MouseEnter(object sender, EventArgs e)
@@ -226,10 +226,10 @@ namespace RalvoVex
                 // assignment of true.
                 var changed = !(value == this.dwx);
                 this.dwx = value;
-                this.dys.Visible = this.dwx;
+                this.lblCaption.Visible = this.dwx;
 				if (changed & (value == true))
 				{
-					this.dys.Refresh();
+					this.lblCaption.Refresh();
 				}
                 this.AplicaEstilo();
 			}
@@ -276,19 +276,19 @@ namespace RalvoVex
                     return;
                 // The underline is set even before the handle exists; the colours wait for the
                 // handle, so setting CaptionLink early changes only the underline.
-                dys.FontUnderline = value;
+                lblCaption.FontUnderline = value;
                 if (!this.IsHandleCreated)
                     return;
                 if (value)
                 {
                     // With Q set, the themed link colour dwa is used; without it the link is plain
                     // blue, and switching the link off restores dvy only under Q.
-                    this.dys.ForeColor = Q ? colorNecesario : System.Drawing.Color.Blue;
+                    this.lblCaption.ForeColor = Q ? colorNecesario : System.Drawing.Color.Blue;
                 }
                 else
                 {
                     if (Q)
-                        this.dys.ForeColor = colorTexto;
+                        this.lblCaption.ForeColor = colorTexto;
                 }
             }
         }
@@ -322,13 +322,13 @@ namespace RalvoVex
                 switch (value)
                 {
                     case DraviVex.AlignmentConstants.vbLeftJustify:
-                        this.dys.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+                        this.lblCaption.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
                         break;
                     case DraviVex.AlignmentConstants.vbRightJustify:
-                        this.dys.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+                        this.lblCaption.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         break;
                     case DraviVex.AlignmentConstants.vbCenter:
-                        this.dys.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+                        this.lblCaption.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
                         break;
                 }
             }
@@ -360,23 +360,23 @@ namespace RalvoVex
 				this.p_Enabled = value;
 				// Disabling makes the editor read-only rather than disabled, so its text stays
 				// readable; ReadOnly maps back onto this property.
-				this.dyq.ReadOnly = !value;
+				this.cboCombo.ReadOnly = !value;
 				if (value)
 				{
 					if (this.Q)
 					{
-						this.dyq.Properties.Appearance.BackColor = this.pBackColor;
+						this.cboCombo.Properties.Appearance.BackColor = this.pBackColor;
 					}
 
 					// The inner editor is re-enabled explicitly because OnEnabledChanged may have
 					// disabled it.
-					this.dyq.Enabled = true;
+					this.cboCombo.Enabled = true;
 				}
 				else
 				{
 					if (this.Q)
 					{
-						this.dyq.Properties.Appearance.BackColor = this.colorFondoAlterno;
+						this.cboCombo.Properties.Appearance.BackColor = this.colorFondoAlterno;
 					}
 				}
 			}
@@ -418,25 +418,25 @@ namespace RalvoVex
                 // previous text.
                 if (this.CaptionControl.Trim() != ADO.VARIABLENULA)
                 {
-                    this.dys.Text = this.CaptionControl;
+                    this.lblCaption.Text = this.CaptionControl;
                 }
                 else
                 {
                     if (this.ObjPOrigen != null)
-                        this.dys.Text = this.ObjPOrigen;
+                        this.lblCaption.Text = this.ObjPOrigen;
 
                 }
             }
 
 			if (this.CaptionVisible == false)
 			{
-				this.dys.Visible = false;
-                dyq.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-                dyq.Dock = DockStyle.Fill;
+				this.lblCaption.Visible = false;
+                cboCombo.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+                cboCombo.Dock = DockStyle.Fill;
             }
 			else
 			{
-                dys.AutoSizeMode = LabelAutoSizeMode.None;
+                lblCaption.AutoSizeMode = LabelAutoSizeMode.None;
                 // The caption width is scaled to the current DPI, so its value is given at
                 // design-time scale.
                 Int32 w = this.GetScaledWidth(this.pCaptionWidth);
@@ -449,39 +449,39 @@ namespace RalvoVex
 
 						// Dock must be cleared before Location and Size take effect, since a
 						// docked control ignores them.
-						dyq.Dock = DockStyle.None;
+						cboCombo.Dock = DockStyle.None;
 
                         // Establecemos el tamaño correcto para el caption y el control
-                        dyq.Location = new System.Drawing.Point(w, 0);
-						this.dys.Size = new System.Drawing.Size(w, this.Size.Height);
-						this.dyq.Size = new System.Drawing.Size(this.Size.Width - w, this.Height);
+                        cboCombo.Location = new System.Drawing.Point(w, 0);
+						this.lblCaption.Size = new System.Drawing.Size(w, this.Size.Height);
+						this.cboCombo.Size = new System.Drawing.Size(this.Size.Width - w, this.Height);
 
 						// Vertical centring: with an editor height of 20 and a label height of 14,
 						// the label top is 10 - 7 = 3.
-						this.dys.Location = new System.Drawing.Point(0, dyq.Height / 2 - this.dys.Height / 2); // Centramos la etiqueta
+						this.lblCaption.Location = new System.Drawing.Point(0, cboCombo.Height / 2 - this.lblCaption.Height / 2); // Centramos la etiqueta
 
-                        dyq.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+                        cboCombo.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                         break;
                     case ECaptionPosition.eCaptionPositionRight:
-						dyq.Dock = DockStyle.None;
-						this.dyq.Size = new System.Drawing.Size(this.Size.Width - w, this.Height);
-                        this.dys.Location = new System.Drawing.Point(this.Width - w, dyq.Height / 2 - this.dys.Height / 2); // Centramos la etiqueta
+						cboCombo.Dock = DockStyle.None;
+						this.cboCombo.Size = new System.Drawing.Size(this.Size.Width - w, this.Height);
+                        this.lblCaption.Location = new System.Drawing.Point(this.Width - w, cboCombo.Height / 2 - this.lblCaption.Height / 2); // Centramos la etiqueta
                         // Docking left after sizing keeps the editor on the left while the label
                         // stays in the freed right-hand strip.
-                        dyq.Dock = DockStyle.Left;
+                        cboCombo.Dock = DockStyle.Left;
                         break;
                     case ECaptionPosition.eCaptionPositionTop:
-						dyq.Dock = DockStyle.None;
-						this.dys.Width = dyq.Width;
+						cboCombo.Dock = DockStyle.None;
+						this.lblCaption.Width = cboCombo.Width;
                         // The label sits slightly above the top edge and behind the editor, so the
                         // editor is drawn over any overlap.
-                        this.dys.Location = new System.Drawing.Point(dyq.Location.X, -5);
-                        this.dys.SendToBack();
+                        this.lblCaption.Location = new System.Drawing.Point(cboCombo.Location.X, -5);
+                        this.lblCaption.SendToBack();
                         // The editor keeps its own height and is pinned to the bottom of the
                         // control, leaving the top for the caption.
-                        this.dyq.Location = new System.Drawing.Point(0, this.Height - dyq.Height);
-                        this.dyq.Size = new System.Drawing.Size(this.Size.Width, dyq.Height);
-						this.dyq.BringToFront();
+                        this.cboCombo.Location = new System.Drawing.Point(0, this.Height - cboCombo.Height);
+                        this.cboCombo.Size = new System.Drawing.Size(this.Size.Width, cboCombo.Height);
+						this.cboCombo.BringToFront();
 						break;
 
                     default:
@@ -499,11 +499,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dyq.Font;
+                return this.cboCombo.Font;
             }
             set
             {
-                this.dyq.Font = value;
+                this.cboCombo.Font = value;
             }
         }
 
@@ -514,11 +514,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dyq.Font.Bold;
+                return this.cboCombo.Font.Bold;
             }
             set
             {
-                this.dyq.Font = this.dyq.Font.CambiaEstilo(System.Drawing.FontStyle.Bold, value);
+                this.cboCombo.Font = this.cboCombo.Font.CambiaEstilo(System.Drawing.FontStyle.Bold, value);
             }
         }
 
@@ -529,11 +529,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dyq.Font.Italic;
+                return this.cboCombo.Font.Italic;
             }
             set
             {
-                this.dyq.Font = this.dyq.Font.CambiaEstilo(System.Drawing.FontStyle.Italic, value);
+                this.cboCombo.Font = this.cboCombo.Font.CambiaEstilo(System.Drawing.FontStyle.Italic, value);
             }
         }
 
@@ -544,11 +544,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dyq.Font.Underline;
+                return this.cboCombo.Font.Underline;
             }
             set
             {
-                this.dyq.Font = this.dyq.Font.CambiaEstilo(System.Drawing.FontStyle.Underline, value);
+                this.cboCombo.Font = this.cboCombo.Font.CambiaEstilo(System.Drawing.FontStyle.Underline, value);
             }
         }
         [DefaultValue(false)]
@@ -558,11 +558,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dyq.Font.Strikeout;
+                return this.cboCombo.Font.Strikeout;
             }
             set
             {
-                this.dyq.Font = this.dyq.Font.CambiaEstilo(System.Drawing.FontStyle.Strikeout, value);
+                this.cboCombo.Font = this.cboCombo.Font.CambiaEstilo(System.Drawing.FontStyle.Strikeout, value);
             }
         }
 
@@ -573,11 +573,11 @@ namespace RalvoVex
         {
             get
             {
-                return dyq.Font.Name;
+                return cboCombo.Font.Name;
             }
             set
             {
-                this.dyq.Font = this.dyq.Font.CambiaFuente(value);
+                this.cboCombo.Font = this.cboCombo.Font.CambiaFuente(value);
             }
         }
 
@@ -588,11 +588,11 @@ namespace RalvoVex
         {
             get
             {
-                return (Decimal)this.dyq.Font.Size;
+                return (Decimal)this.cboCombo.Font.Size;
             }
             set
             {
-                this.dyq.Font = this.dyq.Font.CambiaFuente(null, (Single)value);
+                this.cboCombo.Font = this.cboCombo.Font.CambiaFuente(null, (Single)value);
             }
         }
 
@@ -668,10 +668,10 @@ namespace RalvoVex
 
         public new System.Drawing.Color ForeColor
         {
-            get => this.dyq.ForeColor;
+            get => this.cboCombo.ForeColor;
             set
             {
-                this.dyq.ForeColor = value;
+                this.cboCombo.ForeColor = value;
                 // dwb keeps a copy of the colour assigned here, alongside the editor's own colour.
                 dwb = value;
             }
@@ -682,8 +682,8 @@ namespace RalvoVex
         [Description("Determina el formato del borde del control")]
         public EBorderStyles BorderStyle
         {
-            get => (EBorderStyles)this.dyq.BorderStyle;
-            set => this.dyq.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
+            get => (EBorderStyles)this.cboCombo.BorderStyle;
+            set => this.cboCombo.BorderStyle = (DevExpress.XtraEditors.Controls.BorderStyles)value;
         }
         #endregion
 
@@ -696,8 +696,8 @@ namespace RalvoVex
                 // The first scale seen is recorded as the base for GetScaledWidth and
                 // GetScaledHeight and passed on to both child controls.
                 pInitialAutoScaleDimensions = this.AutoScaleDimensions;
-                dys.InitialAutoScaleDimensions = pInitialAutoScaleDimensions;
-                dyq.pSizeF = pInitialAutoScaleDimensions;
+                lblCaption.InitialAutoScaleDimensions = pInitialAutoScaleDimensions;
+                cboCombo.pSizeF = pInitialAutoScaleDimensions;
             }
 
             // The handle is created early only when the form is an IfrmDDA_Pantalla and no handle
@@ -713,7 +713,7 @@ namespace RalvoVex
             // dwl is true while the editor's Enabled is being synchronised with the base state.
             dwl = true;
             base.OnEnabledChanged(e);
-            this.dyq.Enabled = base.Enabled;
+            this.cboCombo.Enabled = base.Enabled;
             dwl = false;
         }
 
@@ -723,15 +723,15 @@ namespace RalvoVex
             {
                 // Choosing the add-new entry runs the same handling as pressing Enter before the
                 // value is read.
-                if (dyq.EditValue != null && dyq.EditValue.ToString() == ADO.ADDNEW)
+                if (cboCombo.EditValue != null && cboCombo.EditValue.ToString() == ADO.ADDNEW)
                     KeyDevEnter();
 
-                string mStrDevolver = (dyq.EditValue == null) ? ADO.VARIABLENULL : dyq.EditValue.ToString();
-                string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, dyq.Name);
-                A(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, dwj, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, dyq.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
+                string mStrDevolver = (cboCombo.EditValue == null) ? ADO.VARIABLENULL : cboCombo.EditValue.ToString();
+                string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, cboCombo.Name);
+                A(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, dwj, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, cboCombo.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
 
                 if (dwj == true &&
-                    this.dyq != null &&
+                    this.cboCombo != null &&
                     AgregarFueraDeLista == false &&
                     dvr != null &&
                     dvr.Rows.Count > 0)
@@ -741,10 +741,10 @@ namespace RalvoVex
 				// the change is notified only when o is false.
 				if (Agregar == true &&
 					AgregarFueraDeLista == true &&
-					_strNotInList == dyq.MaskBox.EditText)
+					_strNotInList == cboCombo.MaskBox.EditText)
 				{
-					dyq.EditValue = _strNotInList;
-					dyq.MaskBox.SetEditValue(dyq.EditValue, _strNotInList, true);
+					cboCombo.EditValue = _strNotInList;
+					cboCombo.MaskBox.SetEditValue(cboCombo.EditValue, _strNotInList, true);
 					if (o == false)
 					{
 						Modificado = true;
@@ -760,35 +760,35 @@ namespace RalvoVex
                     dvj = true;
                     // A null EditValue leaves the visible text empty before the typed value is
                     // applied.
-                    dyq.Text = dyq.EditValue?.ToString() ?? string.Empty;
-					dyq.EditValue = _strNotInList;
-					_strNotInList = dyq.EditValue.ToString();
-					_pValor = (DraviVex.Valor)dyq.EditValue.ToString();
-					dyq.MaskBox.SetEditValue(dyq.EditValue, _strNotInList, true);
+                    cboCombo.Text = cboCombo.EditValue?.ToString() ?? string.Empty;
+					cboCombo.EditValue = _strNotInList;
+					_strNotInList = cboCombo.EditValue.ToString();
+					_pValor = (DraviVex.Valor)cboCombo.EditValue.ToString();
+					cboCombo.MaskBox.SetEditValue(cboCombo.EditValue, _strNotInList, true);
 					dvj = false;
 				}
 
                 // A typed value that differs from the current edit value is applied and reported
                 // as a modification.
-                if (o && dyq.EditValue != null && (_strNotInList != ADO.VARIABLENULA && _strNotInList != dyq.EditValue.ToString()))
+                if (o && cboCombo.EditValue != null && (_strNotInList != ADO.VARIABLENULA && _strNotInList != cboCombo.EditValue.ToString()))
                 {                  
                     AsignaValorCombo(_strNotInList);
 
-                    if (this.dyq != null && _strNotInList != ADO.VARIABLENULA)
+                    if (this.cboCombo != null && _strNotInList != ADO.VARIABLENULA)
                     {
                         Modificado = true;
                         showSelectItem();
                         aK();
 					}
 				}
-				if (dyq.EditValue != null)
+				if (cboCombo.EditValue != null)
                 {
                     // Finally, the visible text is forced back to the typed value if the editor
                     // has replaced it.
-                    if ((Agregar == true && AgregarFueraDeLista == true && this._strNotInList.Length > 0 && this.dyq.MaskBox.EditText != this._strNotInList) ||
-                        (AgregarFueraDeLista == true && Agregar == true && dyq.EditValue.ToString() != _strNotInList))
+                    if ((Agregar == true && AgregarFueraDeLista == true && this._strNotInList.Length > 0 && this.cboCombo.MaskBox.EditText != this._strNotInList) ||
+                        (AgregarFueraDeLista == true && Agregar == true && cboCombo.EditValue.ToString() != _strNotInList))
                     {
-                        dyq.MaskBox.EditText = _strNotInList;
+                        cboCombo.MaskBox.EditText = _strNotInList;
 						if (_pValor.ToString() != _strNotInList)
                             _pValor = (DraviVex.Valor)_strNotInList;
                     }
@@ -825,7 +825,7 @@ namespace RalvoVex
         {
             get
             {
-                return dyq.ReadOnly;
+                return cboCombo.ReadOnly;
             }
             set
             {
@@ -864,11 +864,11 @@ namespace RalvoVex
         {
             get
             {
-                return dyt.GetToolTip(this.dyq);
+                return toolTipController.GetToolTip(this.cboCombo);
             }
             set
             {
-                dyt.SetToolTip(this.dyq, value);
+                toolTipController.SetToolTip(this.cboCombo, value);
             }
         }
 
