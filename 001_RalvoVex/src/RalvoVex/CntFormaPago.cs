@@ -339,7 +339,7 @@ public class CntFormaPago : ComboUsuario, ICntFormaPago, IControlEnlazable, ICon
 		// Nothing is opened when no method is chosen.
 		if (Value != aou.atu.c())
 		{
-			dvc.Obj.DameObjeto(aou.atu.aoo(), aou.atu.aoP(), new Valor[] { Value.ToString() })?.Show((IForm)base.FindForm());
+			conexion.Obj.DameObjeto(aou.atu.aoo(), aou.atu.aoP(), new Valor[] { Value.ToString() })?.Show((IForm)base.FindForm());
 		}
 		base.OnDoubleClick(e);
 	}
@@ -356,13 +356,13 @@ public class CntFormaPago : ComboUsuario, ICntFormaPago, IControlEnlazable, ICon
 			{
 				return true;
 			}
-			if ((bool)dvc.DameValorCampo(aou.atu.aop(), new Valor[] { valor.ToString() }))
+			if ((bool)conexion.DameValorCampo(aou.atu.aop(), new Valor[] { valor.ToString() }))
 			{
 				// Only a confirmed valid code updates the value Leave falls back to.
 				lastValidValue = Value;
 				return true;
 			}
-			DraviVex.VBA.Interaction.MsgBox(dvc.Traducir(24303, aou.atu.aoQ()), VbMsgBoxStyle.vbExclamation, dvc.Traducir(95, aou.atu.TJ()));
+			DraviVex.VBA.Interaction.MsgBox(conexion.Traducir(24303, aou.atu.aoQ()), VbMsgBoxStyle.vbExclamation, conexion.Traducir(95, aou.atu.TJ()));
 			return false;
 		}
 		catch

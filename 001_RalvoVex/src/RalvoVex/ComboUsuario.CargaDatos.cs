@@ -78,8 +78,8 @@ namespace RalvoVex
 				{
 					return false;
 				}
-				int num = dvc.CuentaRegistrosCache(text, pSqlParams);
-				int num2 = (int)dvc.Sesion.ParametroValor(aou.atu.zm(), null);
+				int num = conexion.CuentaRegistrosCache(text, pSqlParams);
+				int num2 = (int)conexion.Sesion.ParametroValor(aou.atu.zm(), null);
 				bool value2 = false;
 				// Rows are paged on the server only when the list reaches the session threshold
 				// and its key column has no duplicates. For example, with 5000 rows and a
@@ -96,7 +96,7 @@ namespace RalvoVex
 		private void OnDataError(object sender, ColumnViewDataErrorEventArgs e)
 		{
 			A(aou.atu.ahP(), aou.atu.wp() + e.DataException.Message + aou.atu.BD() + e.DisplayMessage);
-			dvc.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.ahP(), 0, e.DataException.Message, false);
+			conexion.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.ahP(), 0, e.DataException.Message, false);
 			e.Handled = true;
 		}
 
@@ -110,10 +110,10 @@ namespace RalvoVex
 			string text = ObtenerConsultaServidor();
 			A(aou.atu.ahp(), aou.atu.ahl() + text);
 			EntityServerModeSource entityServerModeSource;
-			if (dvg == null)
+			if (contextoErp == null)
 			{
 				DraviVex.GalmeTix current = DraviVex.GalmeTix.Current;
-				dvg = current.GetService<IDbContextERP>();
+				contextoErp = current.GetService<IDbContextERP>();
 			}
 			if (string.IsNullOrEmpty(text))
 			{
@@ -189,7 +189,7 @@ namespace RalvoVex
 				CadenaSqlSelect cadenaSqlSelect = CadenaSqlSelect.ParseSql(text);
 				if (pEsquema == null)
 				{
-					pEsquema = dvc.GetCachedSchema(text);
+					pEsquema = conexion.GetCachedSchema(text);
 				}
 				// CActiva picks which column acts as the key: 1, 2 or any other value for the
 				// third column. The schema must therefore have enough columns.
@@ -391,7 +391,7 @@ namespace RalvoVex
 			}
 			catch (Exception ex)
 			{
-				dvc.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.zU(), 0, ex.Message, false);
+				conexion.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.zU(), 0, ex.Message, false);
 				return aou.atu.c();
 			}
 		}
@@ -404,7 +404,7 @@ namespace RalvoVex
 		{
 			if (pEsquema == null)
 			{
-				pEsquema = dvc.GetCachedSchema(sql);
+				pEsquema = conexion.GetCachedSchema(sql);
 			}
 			Type type = null;
 			DataColumn dataColumn = ((CActiva == 1) ? pEsquema.Columns[0] : ((CActiva == 2) ? pEsquema.Columns[1] : pEsquema.Columns[2]));
@@ -427,16 +427,16 @@ namespace RalvoVex
 		{
 			if (pEsquema == null)
 			{
-				pEsquema = dvc.GetCachedSchema(sql);
+				pEsquema = conexion.GetCachedSchema(sql);
 			}
 			DataColumn dataColumn = ((CActiva == 1) ? pEsquema.Columns[0] : ((CActiva == 2) ? pEsquema.Columns[1] : pEsquema.Columns[2]));
 			if (dataColumn.DataType == typeof(string))
 			{
-				return RelationalQueryableExtensions.FromSqlRaw<RowComboClaveString>(dvg.CombosString, sql, Array.Empty<object>()).AsNoTracking();
+				return RelationalQueryableExtensions.FromSqlRaw<RowComboClaveString>(contextoErp.CombosString, sql, Array.Empty<object>()).AsNoTracking();
 			}
 			if (dataColumn.DataType == typeof(int) || dataColumn.DataType == typeof(short) || dataColumn.DataType == typeof(byte))
 			{
-				return RelationalQueryableExtensions.FromSqlRaw<RowComboClaveInt>(dvg.CombosInt, sql, Array.Empty<object>()).AsNoTracking();
+				return RelationalQueryableExtensions.FromSqlRaw<RowComboClaveInt>(contextoErp.CombosInt, sql, Array.Empty<object>()).AsNoTracking();
 			}
 			return null;
 		}
@@ -451,7 +451,7 @@ namespace RalvoVex
 			string text = consultaSql.ToString();
 			if (pEsquema == null)
 			{
-				pEsquema = dvc.GetCachedSchema(text);
+				pEsquema = conexion.GetCachedSchema(text);
 			}
 			DataColumn dataColumn = ((CActiva == 1) ? pEsquema.Columns[0] : ((CActiva == 2) ? pEsquema.Columns[1] : pEsquema.Columns[2]));
 			string text2 = aou.atu.zn();
@@ -496,7 +496,7 @@ namespace RalvoVex
 				}
 			}
 			string text9 = aou.atu.ahV() + text5 + aou.atu.D() + text2 + aou.atu.D() + text3 + aou.atu.D() + text4 + aou.atu.aX();
-			return dvc.CuentaRegistrosCache(text9) == totalRegistros;
+			return conexion.CuentaRegistrosCache(text9) == totalRegistros;
 		}
 
 		[Browsable(false)]
@@ -610,7 +610,7 @@ namespace RalvoVex
 			{
 				if (Descripcion != aou.atu.c())
 				{
-					JalsaVel.IAsistente iAsistente = (JalsaVel.IAsistente)dvc.AhoraProceso(aou.atu.aGM(), out var _, dvc);
+					JalsaVel.IAsistente iAsistente = (JalsaVel.IAsistente)conexion.AhoraProceso(aou.atu.aGM(), out var _, conexion);
 					if (iAsistente != null)
 					{
 						bool flag = true;
@@ -673,17 +673,17 @@ namespace RalvoVex
 								// For a non-default language, the caption is looked up first in
 								// one cache table and then in a second one. If both lookups fail,
 								// the column's data field name is used.
-								if (dvc.Sesion.IdIdioma != 0)
+								if (conexion.Sesion.IdIdioma != 0)
 								{
 									string text3 = aou.atu.c();
-									foreach (object item in new DataView(dvc.CacheAplicacion(aou.atu.ahv()), string.Format(aou.atu.ahW(), text2, dvc.Sesion.IdIdioma), aou.atu.ahw(), DataViewRowState.CurrentRows))
+									foreach (object item in new DataView(conexion.CacheAplicacion(aou.atu.ahv()), string.Format(aou.atu.ahW(), text2, conexion.Sesion.IdIdioma), aou.atu.ahw(), DataViewRowState.CurrentRows))
 									{
 										text3 = ((DataRowView)item)[aou.atu.ahw()].ToString();
 										break;
 									}
 									if (text3 == aou.atu.c())
 									{
-										foreach (object item2 in new DataView(dvc.CacheAplicacion(aou.atu.RB()), string.Format(aou.atu.ahX(), text2), aou.atu.ahw(), DataViewRowState.CurrentRows))
+										foreach (object item2 in new DataView(conexion.CacheAplicacion(aou.atu.RB()), string.Format(aou.atu.ahX(), text2), aou.atu.ahw(), DataViewRowState.CurrentRows))
 										{
 											text3 = ((DataRowView)item2)[aou.atu.cc()].ToString();
 											break;
@@ -732,11 +732,11 @@ namespace RalvoVex
 			{
 				if (Columns.Count != NColumnas)
 				{
-					dvd.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, dvc.Traducir(0, aou.atu.ahx() + ex.ToString()), false);
+					tracer.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, conexion.Traducir(0, aou.atu.ahx() + ex.ToString()), false);
 				}
 				else
 				{
-					dvd.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, dvc.Traducir(0, aou.atu.bx() + ex.ToString()), false);
+					tracer.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.YO(), 0, conexion.Traducir(0, aou.atu.bx() + ex.ToString()), false);
 				}
 				return null;
 			}
@@ -818,8 +818,8 @@ namespace RalvoVex
 				// o false and skips the change notification.
 				if (notInListEventArgs.MuestraMensaje)
 				{
-					string text = CUtil.Sprintf(dvc.Traducir(19661, aou.atu.ahY()), valorEscrito);
-					string text2 = dvc.Traducir(19680, aou.atu.ahy());
+					string text = CUtil.Sprintf(conexion.Traducir(19661, aou.atu.ahY()), valorEscrito);
+					string text2 = conexion.Traducir(19680, aou.atu.ahy());
 					throw new ArgumentNullException(aou.atu.CV(), text + aou.atu.M() + text2);
 				}
 				LanzaAfterUpdate(this, EventArgs.Empty);

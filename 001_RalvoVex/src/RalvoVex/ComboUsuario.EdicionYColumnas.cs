@@ -99,7 +99,7 @@ namespace RalvoVex
             Valor resultado;
             // The collection search assistant is used only when a collection is set and the
             // session parameter enables it.
-            if (Coleccion != null && Coleccion != aou.atu.c() && dvc.Sesion.ParametroBool(aou.atu.aGm(), null))
+            if (Coleccion != null && Coleccion != aou.atu.c() && conexion.Sesion.ParametroBool(aou.atu.aGm(), null))
             {
                 var coleccion = CargarDesdeColeccion(Coleccion, Descripcion, Text);
                 if (coleccion.ToString() != aou.atu.c() && coleccion != Text.ToString())
@@ -131,7 +131,7 @@ namespace RalvoVex
             {
                 if (this.TipoDato == ETipoDato.Date)
                 {
-                    var iformFechas = (JalsaVel.IFrmFechas)dvc.AhoraProceso(aou.atu.Wf(), out ba, dvc);
+                    var iformFechas = (JalsaVel.IFrmFechas)conexion.AhoraProceso(aou.atu.Wf(), out ba, conexion);
                     iformFechas.Ver(this, false, false);
                 }
             }
@@ -146,19 +146,19 @@ namespace RalvoVex
             string s = aou.atu.c();
             // Only the first row of the filtered and sorted view is used. With no rows, s stays at
             // its initial value and the method returns ValorEmpty.
-            foreach (DataRowView du in new DataView(dvc.CacheSesion(aou.atu.aGN()), string.Format(aou.atu.aHy(), coleccion), aou.atu.aGO(), DataViewRowState.CurrentRows))
+            foreach (DataRowView du in new DataView(conexion.CacheSesion(aou.atu.aGN()), string.Format(aou.atu.aHy(), coleccion), aou.atu.aGO(), DataViewRowState.CurrentRows))
             {
                 s = du.Row[aou.atu.aGo()].ToString();
                 break;
             }
             if (s != aou.atu.c())
             {
-                var i = (IItem)dvc.Obj.DameObjeto(aou.atu.ev(), aou.atu.aHZ() + s + aou.atu.O(), false, false, false);
+                var i = (IItem)conexion.Obj.DameObjeto(aou.atu.ev(), aou.atu.aHZ() + s + aou.atu.O(), false, false, false);
                 if (i != null)
                 {
                     Valor v1;
                     bool ba;
-                    var frmA = (JalsaVel.IFrmAsistenteBuscador)dvc.AhoraProceso(aou.atu.aGQ(), out ba);
+                    var frmA = (JalsaVel.IFrmAsistenteBuscador)conexion.AhoraProceso(aou.atu.aGQ(), out ba);
                     frmA.NombreForm = frmA.GetType().Name + aou.atu.Fc() + coleccion;
                     v1 = valorActual;
                     if (frmA.Carga(i, ref v1, (DraviVex.IForm)FindForm(), descripcion, aou.atu.c()) == true)
@@ -644,13 +644,13 @@ namespace RalvoVex
                 IItemColeccion collection = null;
                 if (enlaceObjetos != null)
                 {
-                    strWhere = dvc.Obj.ReemplazaCamposSql(ColeccionWhere, enlaceObjetos, (Valor)null);
-                    if (strWhere != aou.atu.c()) collection = (IItemColeccion)dvc.Obj.DameObjeto(Coleccion, strWhere, false, false, false);
+                    strWhere = conexion.Obj.ReemplazaCamposSql(ColeccionWhere, enlaceObjetos, (Valor)null);
+                    if (strWhere != aou.atu.c()) collection = (IItemColeccion)conexion.Obj.DameObjeto(Coleccion, strWhere, false, false, false);
                 }
                 else
                 {
-                    strWhere = dvc.Obj.ReemplazaCamposSql(ColeccionWhere, (IComboUsuario)this);
-                    if (strWhere != aou.atu.c()) collection = (IItemColeccion)dvc.Obj.DameObjeto(Coleccion, strWhere, false, false, false);
+                    strWhere = conexion.Obj.ReemplazaCamposSql(ColeccionWhere, (IComboUsuario)this);
+                    if (strWhere != aou.atu.c()) collection = (IItemColeccion)conexion.Obj.DameObjeto(Coleccion, strWhere, false, false, false);
                 }
                 if (collection != null)
                 {

@@ -144,7 +144,7 @@ namespace RalvoVex
                 // one.
                 this.dvp = ConstantesStr.VacioString;
                 NTexto = ConstantesStr.VacioString;
-                this.dvd.Trace(TorvoDex.TracerOrigen.TError, nameof(ComboUsuario), System.Reflection.MethodInfo.GetCurrentMethod().Name, 0, this.dvc.Traducir(0, "Error: " + ex.ToString ()), false);
+                this.tracer.Trace(TorvoDex.TracerOrigen.TError, nameof(ComboUsuario), System.Reflection.MethodInfo.GetCurrentMethod().Name, 0, this.conexion.Traducir(0, "Error: " + ex.ToString ()), false);
                 TodoOK = false;
             }
             return TodoOK;
@@ -187,7 +187,7 @@ namespace RalvoVex
             }
             catch (Exception ex)
             {
-                this.dvd.Trace(TorvoDex.TracerOrigen.TError, nameof(ComboUsuario), System.Reflection.MethodInfo.GetCurrentMethod().Name, 0, this.dvc.Traducir(0, "Error: " + ex.ToString ()), false);
+                this.tracer.Trace(TorvoDex.TracerOrigen.TError, nameof(ComboUsuario), System.Reflection.MethodInfo.GetCurrentMethod().Name, 0, this.conexion.Traducir(0, "Error: " + ex.ToString ()), false);
                 // The error result is the boolean false wrapped as a Valor, not the empty string.
                 return false;
             }
@@ -202,7 +202,7 @@ namespace RalvoVex
         {
             // This runs on the BackgroundWorker thread, so it only fills the table and touches no
             // UI control. The result is assigned to the combo in RunWorkerCompleted.
-            this.dvr = this.dvc.GetDataTable(this.dvq, this.pSqlParams);
+            this.dvr = this.conexion.GetDataTable(this.dvq, this.pSqlParams);
             if (this.dvr != null)
                 foreach (System.Data.DataColumn dc in this.dvr.Columns)
                 {

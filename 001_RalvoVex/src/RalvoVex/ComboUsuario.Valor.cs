@@ -333,7 +333,7 @@ namespace RalvoVex
                     // hold.
                     string cmdText = consultaBase + Convert.ToString(list.Count - 1);
                     Valor[] parametros = list.ToArray();
-                    IRecordSet recordSet = this.dvc.OpenResultSet(cmdText, parametros);
+                    IRecordSet recordSet = this.conexion.OpenResultSet(cmdText, parametros);
                     // O is set when the count field returned by the lookup is zero, meaning the
                     // code was not found; later steps use it to clear the text or skip reloading
                     // the data source.

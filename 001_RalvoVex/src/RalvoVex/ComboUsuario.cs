@@ -30,7 +30,7 @@ namespace RalvoVex
 
         #region "-> Declaraciones"
         protected bool pDesignMode = false;
-        internal readonly IConexion dvc; private readonly ITracer dvd; private readonly IObjetos objetos;
+        internal readonly IConexion conexion; private readonly ITracer tracer; private readonly IObjetos objetos;
         protected ICntScriptControl pScript;
         protected int pCaptionWidth;
         protected SizeF pInitialAutoScaleDimensions;
@@ -50,7 +50,7 @@ namespace RalvoVex
         protected Color pBackColor;
 
         bool contextoCargado;
-        private IDbContextERP dvg;
+        private IDbContextERP contextoErp;
         protected Valor[] pSqlParams;
 
         bool seleccionPorUsuario = false;
@@ -187,8 +187,8 @@ namespace RalvoVex
             pDesignMode = (localizador == null);
             if ((localizador != null))
             {
-                dvc = localizador.GetService<TorvoDex.IConexion>();
-                dvd = localizador.GetService<TorvoDex.ITracer>();
+                conexion = localizador.GetService<TorvoDex.IConexion>();
+                tracer = localizador.GetService<TorvoDex.ITracer>();
                 objetos = localizador.GetService<TorvoDex.IObjetos>();
 
 
@@ -368,9 +368,9 @@ namespace RalvoVex
 
             // The starts-with search mode is chosen from a session parameter, so it is set only
             // when a connection exists.
-            if (dvc is not null)
+            if (conexion is not null)
             {
-                if (dvc.Sesion.ParametroBool(aou.atu.xk()))
+                if (conexion.Sesion.ParametroBool(aou.atu.xk()))
                 {
                     TipoBusquedaCombo = ETipoBusquedaCombos.EBusquedaEmpiezaPor;
                 }

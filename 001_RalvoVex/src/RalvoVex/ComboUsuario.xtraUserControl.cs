@@ -15,7 +15,7 @@ namespace RalvoVex
         {
             // The trace key is the user's login plus the editor name; the null-conditional calls
             // leave only the name when there is no user information.
-            string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, this.cboCombo.Name);
+            string mStrCuenta = string.Concat(conexion?.LoginActual?.Trim(), ADO.COMCHAR, this.cboCombo.Name);
 
             A(mStrCuenta, string.Concat(ADO.IGUAL, dwo, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
 
@@ -69,7 +69,7 @@ namespace RalvoVex
         {
             try
 			{
-				A(dvc?.LoginActual?.Trim(), ADO.COMCHAR + this.cboCombo.Text);
+				A(conexion?.LoginActual?.Trim(), ADO.COMCHAR + this.cboCombo.Text);
 
 				// The typed text is kept so OnLeave can restore it after the editor reverts to a
 				// list value.
@@ -85,7 +85,7 @@ namespace RalvoVex
             }
             catch (Exception ex)
             {
-                dvd.Trace(TracerOrigen.TError, ADO.METODOACCION, dvc.LoginActual?.Trim(), 0, dvc.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
+                tracer.Trace(TracerOrigen.TError, ADO.METODOACCION, conexion.LoginActual?.Trim(), 0, conexion.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
             }
 
         }
@@ -616,7 +616,7 @@ namespace RalvoVex
         protected void EjecutaScript(string nombre)
         {
 
-            if (dvc == null)
+            if (conexion == null)
                 return;
 
             DraviVex.IForm iform = (DraviVex.IForm)this.FindForm();
@@ -633,7 +633,7 @@ namespace RalvoVex
         /// <param name="nombre">nombre del script o evento</param>
         protected void EjecutaScriptDescripcion(string nombre)
         {
-            if (dvc == null)
+            if (conexion == null)
                 return;
 
             DraviVex.IForm iform = (DraviVex.IForm)this.FindForm();
@@ -727,7 +727,7 @@ namespace RalvoVex
                     KeyDevEnter();
 
                 string mStrDevolver = (cboCombo.EditValue == null) ? ADO.VARIABLENULL : cboCombo.EditValue.ToString();
-                string mStrCuenta = string.Concat(dvc?.LoginActual?.Trim(), ADO.COMCHAR, cboCombo.Name);
+                string mStrCuenta = string.Concat(conexion?.LoginActual?.Trim(), ADO.COMCHAR, cboCombo.Name);
                 A(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, dwj, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, cboCombo.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
 
                 if (dwj == true &&
@@ -800,7 +800,7 @@ namespace RalvoVex
             {
                 // Any failure during leave is traced instead of thrown, so focus changes are not
                 // interrupted; base.OnLeave is then skipped.
-                dvd.Trace(TracerOrigen.TError, ADO.METODOACCION, dvc?.LoginActual?.Trim(), 0, dvc.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
+                tracer.Trace(TracerOrigen.TError, ADO.METODOACCION, conexion?.LoginActual?.Trim(), 0, conexion.Traducir(0, ADO.MSGERROR + ex.ToString()), false);
             }
         }
 
