@@ -12,21 +12,21 @@ namespace RalvoVex
         [Browsable(false)]
         public Valor ObjetoSincrono
         {
-            get { return dxu; }
+            get { return objetoSincrono; }
         }
 
         [Browsable(false)]
         internal int ContadorInterno
         {
-            get { return dxv; }
-            set { dxv = value; }
+            get { return contadorInterno; }
+            set { contadorInterno = value; }
         }
 
         [Browsable(false)]
         internal bool IndicadorInterno
         {
-            get { return dxw; }
-            set { dxw = value; }
+            get { return indicadorInterno; }
+            set { indicadorInterno = value; }
         }
 
         public event IControlEnlazable.CaptionClickEventHandler CaptionClick
@@ -46,7 +46,7 @@ namespace RalvoVex
             // This runs for editable controls, and for locked ones only when CaptionLinkOnLocked
             // allows it. A script can cancel it, and so can a CaptionClick handler through
             // ACancel.
-            if (dvu && ReadOnly == false || dvu && ReadOnly == true && CaptionLinkOnLocked)
+            if (captionLink && ReadOnly == false || captionLink && ReadOnly == true && CaptionLinkOnLocked)
             {
                 bool cancel = false;
                 if (ActivarScripts)
@@ -240,7 +240,7 @@ namespace RalvoVex
             this.A(s, $"KeyDown e.KeyCode={e.KeyCode.ToString()}");
 
             // F3 closes any open popup first, then behaves like a caption click.
-            if (e.KeyCode == Keys.F3 && dvu)
+            if (e.KeyCode == Keys.F3 && captionLink)
             {
                 if (cboCombo.IsPopupOpen)
                 {
@@ -664,12 +664,12 @@ namespace RalvoVex
         [Description("Nombre de la columna SQL a mostrar en la primera columna del combo")]
         public string C1Nombre
         {
-            get { return dxa; }
+            get { return c1Nombre; }
             set
             {
                 // Changing a column name calls aG right away, so the combo follows the new column.
                 // The type and width setters do not do this.
-                dxa = value; aG();
+                c1Nombre = value; aG();
             }
         }
 
@@ -678,10 +678,10 @@ namespace RalvoVex
         [Description("Nombre de la columna SQL a mostrar en la segunda columna del combo")]
         public string C2Nombre
         {
-            get { return dxb; }
+            get { return c2Nombre; }
             set
             {
-                dxb = value; aG();
+                c2Nombre = value; aG();
             }
         }
 
@@ -690,10 +690,10 @@ namespace RalvoVex
         [Description("Nombre de la columna SQL a mostrar en la tercera columna del combo")]
         public string C3Nombre
         {
-            get { return dxc; }
+            get { return c3Nombre; }
             set
             {
-                dxc = value; aG();
+                c3Nombre = value; aG();
             }
         }
 
@@ -702,8 +702,8 @@ namespace RalvoVex
         [Description("Tipo de dato a mostrar en la primera columna del combo")]
         public ETipoDatoColumnaCombo C1TipoDato
         {
-            get { return dxy; }
-            set { dxy = value; }
+            get { return c1TipoDato; }
+            set { c1TipoDato = value; }
         }
 
         [DefaultValue(ETipoDatoColumnaCombo.Texto)]
@@ -711,8 +711,8 @@ namespace RalvoVex
         [Description("Tipo de dato a mostrar en la segunda columna del combo")]
         public ETipoDatoColumnaCombo C2TipoDato
         {
-            get { return dxz; }
-            set { dxz = value; }
+            get { return c2TipoDato; }
+            set { c2TipoDato = value; }
         }
 
         [DefaultValue(ETipoDatoColumnaCombo.Texto)]
@@ -720,8 +720,8 @@ namespace RalvoVex
         [Description("Tipo de dato a mostrar en la tercera columna del combo")]
         public ETipoDatoColumnaCombo C3TipoDato
         {
-            get { return dya; }
-            set { dya = value; }
+            get { return c3TipoDato; }
+            set { c3TipoDato = value; }
         }
 
         [DefaultValue(50)]
@@ -729,8 +729,8 @@ namespace RalvoVex
         [Description("Tamaño de la primera columna del combo")]
         public int C1Anchura
         {
-            get { return dyb; }
-            set { dyb = value; }
+            get { return c1Anchura; }
+            set { c1Anchura = value; }
         }
 
         [DefaultValue(0)]
@@ -738,8 +738,8 @@ namespace RalvoVex
         [Description("Tamaño de la segunda columna del combo")]
         public int C2Anchura
         {
-            get { return dyc; }
-            set { dyc = value; }
+            get { return c2Anchura; }
+            set { c2Anchura = value; }
         }
 
         [DefaultValue(0)]
@@ -747,8 +747,8 @@ namespace RalvoVex
         [Description("Tamaño de la tercera columna del combo")]
         public int C3Anchura
         {
-            get { return dyd; }
-            set { dyd = value; }
+            get { return c3Anchura; }
+            set { c3Anchura = value; }
         }
 
         [DefaultValue(false)]
@@ -788,8 +788,8 @@ namespace RalvoVex
         [Description("Descripción a mostrar de la primera columna del combo. Si OcultarDescripColumnas está a true no se mostrará ")]
         public string C1Descrip
         {
-            get { return dye; }
-            set { dye = value; }
+            get { return c1Descrip; }
+            set { c1Descrip = value; }
         }
     }
 }

@@ -18,12 +18,12 @@ namespace RalvoVex
         bool dwr;                    // Inicializa in progress
         bool dwt;                    // change tracking on (off while the control itself rewrites the value)
         internal bool dwu;            // the form was disabled (set by Form.Enabled)
-        bool dwv, dww, dwx, dwy, dwz, dyo;
+        bool dwv, dww, captionVisible, dwy, dwz, bloqueoEventos;
         bool m, n, o, r, M, N, O, P, R;
         internal bool S;             // force Inicializa again after Recargar (set by ComboUsuarioMult)
         internal int f_;             // position of the combo inside a ComboUsuarioMult
         internal bool g_;
-        bool dxt;
+        bool resized;
         int nColumnas;
         string coleccionWhere;
         string datoCampoDependiente;

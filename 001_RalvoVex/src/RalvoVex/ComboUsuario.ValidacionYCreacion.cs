@@ -32,8 +32,8 @@ namespace RalvoVex
         /// </summary>
         internal bool BloqueoEventos
         {
-            get { return this.dyo; }
-            set { this.dyo = value; }
+            get { return this.bloqueoEventos; }
+            set { this.bloqueoEventos = value; }
         }
 
         /// <summary>

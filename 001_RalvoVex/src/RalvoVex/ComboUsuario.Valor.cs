@@ -100,11 +100,11 @@ namespace RalvoVex
         {
             get
             {
-                return t;
+                return modificado;
             }
             set
             {
-                t = value;
+                modificado = value;
             }
         }
         /// <summary>
@@ -117,11 +117,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxm;
+                return objOrigen;
             }
             set
             {
-                dxm = value;
+                objOrigen = value;
             }
         }
         /// <summary>
@@ -134,11 +134,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxn;
+                return objPOrigen;
             }
             set
             {
-                dxn = value;
+                objPOrigen = value;
             }
         }
         [System.ComponentModel.Browsable(false)]
@@ -457,11 +457,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxo;
+                return necesario;
             }
             set
             {
-                dxo = value;
+                necesario = value;
             }
         }
         /// <summary>
@@ -474,11 +474,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxp;
+                return captionIdRecurso;
             }
             set
             {
-                dxp = value;
+                captionIdRecurso = value;
             }
         }
         /// <summary>
@@ -490,11 +490,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxq;
+                return actualizable;
             }
             set
             {
-                dxq = value;
+                actualizable = value;
             }
         }
         /// <summary>
@@ -956,11 +956,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxr;
+                return tablaOrigen;
             }
             set
             {
-                dxr = value;
+                tablaOrigen = value;
             }
         }
         /// <summary>
@@ -972,11 +972,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxs;
+                return tablaCOrigen;
             }
             set
             {
-                dxs = value;
+                tablaCOrigen = value;
             }
         }
         [System.ComponentModel.DefaultValue(false)]
@@ -985,11 +985,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxt;
+                return resized;
             }
             set
             {
-                dxt = value;
+                resized = value;
             }
         }
 

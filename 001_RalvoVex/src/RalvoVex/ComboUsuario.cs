@@ -63,10 +63,10 @@ namespace RalvoVex
         string dvq;
         DataTable dvr = null;
         bool dvs = false;
-        string dvt = null;
-        bool dvu = false;
-        AlignmentConstants dvv;
-        ECaptionPosition dvw;
+        string captionControl = null;
+        bool captionLink = false;
+        AlignmentConstants captionAlign;
+        ECaptionPosition captionPosition;
         string scriptModo;
 
         // colores basados en los colores de los skin de la aplicación
@@ -112,28 +112,28 @@ namespace RalvoVex
 
         bool ejecutandoScript = false;
         bool bloqueado = false;
-        ETipoDato dxj;
-        EFormatoCampo dxk;
-        EFormatoCampo dxl;
-        bool dxo = false;
-        string dxm;
-        string dxn;
-        bool dxq = false;
-        int dxp;
-        bool s = false;
-        string dxr;
-        string dxs;
+        ETipoDato tipoDato;
+        EFormatoCampo formato;
+        EFormatoCampo presentacion;
+        bool necesario = false;
+        string objOrigen;
+        string objPOrigen;
+        bool actualizable = false;
+        int captionIdRecurso;
+        bool captionLinkOnLocked = false;
+        string tablaOrigen;
+        string tablaCOrigen;
         bool agregar = false;
-        private readonly Valor dxu;
-        int dxv;
-        bool dxw = false;
-        ETipoDatoColumnaCombo dxy;
-        ETipoDatoColumnaCombo dxz;
-        ETipoDatoColumnaCombo dya;
-        int dyb;
-        int dyc;
-        int dyd;
-        string dye;
+        private readonly Valor objetoSincrono;
+        int contadorInterno;
+        bool indicadorInterno = false;
+        ETipoDatoColumnaCombo c1TipoDato;
+        ETipoDatoColumnaCombo c2TipoDato;
+        ETipoDatoColumnaCombo c3TipoDato;
+        int c1Anchura;
+        int c2Anchura;
+        int c3Anchura;
+        string c1Descrip;
         string c2Descrip;
         string c3Descrip;
         int columnaActiva;
@@ -142,8 +142,8 @@ namespace RalvoVex
         string descripcion;
         string coleccion;
         bool autorizadoPintado = false;
-        bool T = false;
-        bool t = false;
+        bool activarScripts = false;
+        bool modificado = false;
 
         private IContainer components;
         internal A.R cboCombo;
@@ -161,9 +161,9 @@ namespace RalvoVex
         string claveItemNuevo = aou.atu.c();
         bool permitirRecarga = true;
         bool estiloPendiente = true;
-        string dxa = aou.atu.c();
-        string dxb = aou.atu.c();
-        string dxc = aou.atu.c();
+        string c1Nombre = aou.atu.c();
+        string c2Nombre = aou.atu.c();
+        string c3Nombre = aou.atu.c();
         #endregion
 
         #region "-> Constructor/Destructor"

@@ -218,15 +218,15 @@ namespace RalvoVex
 		{
 			get
 			{
-                return this.dwx;
+                return this.captionVisible;
 			}
 			set
 			{
                 // The label is refreshed only on a change from hidden to visible, not on every
                 // assignment of true.
-                var changed = !(value == this.dwx);
-                this.dwx = value;
-                this.lblCaption.Visible = this.dwx;
+                var changed = !(value == this.captionVisible);
+                this.captionVisible = value;
+                this.lblCaption.Visible = this.captionVisible;
 				if (changed & (value == true))
 				{
 					this.lblCaption.Refresh();
@@ -240,11 +240,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dvt;
+                return this.captionControl;
             }
             set
             {
-                this.dvt = value;
+                this.captionControl = value;
                 this.AplicaEstilo();
             }
         }
@@ -254,11 +254,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.s;
+                return this.captionLinkOnLocked;
             }
             set
             {
-                this.s = value;
+                this.captionLinkOnLocked = value;
             }
         }
 
@@ -267,11 +267,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dvu;
+                return this.captionLink;
             }
             set
             {
-                this.dvu = value;
+                this.captionLink = value;
                 if (this.DesignMode == true)
                     return;
                 // The underline is set even before the handle exists; the colours wait for the
@@ -312,11 +312,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dvv;
+                return this.captionAlign;
             }
             set
             {
-                this.dvv = value;
+                this.captionAlign = value;
                 // Alignment values other than the three listed leave the current horizontal
                 // alignment unchanged.
                 switch (value)
@@ -339,11 +339,11 @@ namespace RalvoVex
         {
             get
             {
-                return this.dvw;
+                return this.captionPosition;
             }
             set
             {
-                this.dvw = value;
+                this.captionPosition = value;
                 this.AplicaEstilo();
             }
         }
@@ -602,11 +602,11 @@ namespace RalvoVex
         {
             get
             {
-                return T;
+                return activarScripts;
             }
             set
             {
-                T = value;
+                activarScripts = value;
             }
         }
         /// <summary>
@@ -838,11 +838,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxj;
+                return tipoDato;
             }
             set
             {
-                dxj = value;
+                tipoDato = value;
             }
         }
         
@@ -851,11 +851,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxk;
+                return formato;
             }
             set
             {
-                dxk = value;
+                formato = value;
             }
         }
 
@@ -877,11 +877,11 @@ namespace RalvoVex
         {
             get
             {
-                return dxl;
+                return presentacion;
             }
             set
             {
-                dxl = value;
+                presentacion = value;
             }
         }
         #endregion
