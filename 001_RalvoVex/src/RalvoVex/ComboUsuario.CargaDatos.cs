@@ -136,17 +136,17 @@ namespace RalvoVex
 				entityServerModeSource.QueryableSource = CrearConsultaEntidades(text);
 			}
 			((Control)cboCombo).Enabled = Enabled;
-			dwj = true;
-			A(aou.atu.ahp(), $"{aou.atu.ahq()}{dwk}{aou.atu.ahR()}{dwm}{aou.atu.ahr()}{dwr}{aou.atu.ahS()}{dwt}");
-			// The popup opens only when a drop-down was requested, the control is visible, and dwt
+			datosCargados = true;
+			A(aou.atu.ahp(), $"{aou.atu.ahq()}{popupPendiente}{aou.atu.ahR()}{dwm}{aou.atu.ahr()}{inicializando}{aou.atu.ahS()}{seguirCambios}");
+			// The popup opens only when a drop-down was requested, the control is visible, and seguirCambios
 			// allows it. Otherwise dwy records that the request was deferred.
-			if (dwk && !dwm && base.Visible && !dwr && dwt)
+			if (popupPendiente && !dwm && base.Visible && !inicializando && seguirCambios)
 			{
 				if (!N)
 				{
 					((PopupBaseEdit)cboCombo).ShowPopup();
-					// dwk is reset so that the next load does not open the popup again.
-					dwk = false;
+					// popupPendiente is reset so that the next load does not open the popup again.
+					popupPendiente = false;
 					if (dwq || N)
 					{
 						if (Enabled && ((TextEdit)cboCombo).MaskBox != null)
@@ -158,8 +158,8 @@ namespace RalvoVex
 							dwq = false;
 						}
 					}
-					dws = ((Control)cboCombo).Text;
-					if (dwo && Count() > 0)
+					ultimoTexto = ((Control)cboCombo).Text;
+					if (abiertoPorBoton && Count() > 0)
 					{
 						((Control)((TextEdit)cboCombo).MaskBox).Focus();
 					}
@@ -536,9 +536,9 @@ namespace RalvoVex
 
 		public void Refresh()
 		{
-			// Lists filled by AddItem, marked by dvl, are not reloaded, because that would discard
+			// Lists filled by AddItem, marked by usaListaInterna, are not reloaded, because that would discard
 			// the rows added by hand.
-			if (!dvl)
+			if (!usaListaInterna)
 			{
 				Recargar();
 			}
@@ -554,10 +554,10 @@ namespace RalvoVex
 			{
 				ListaInternaCombo listaInternaCombo2 = new ListaInternaCombo();
 				((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = listaInternaCombo2;
-				dvl = true;
+				usaListaInterna = true;
 				f(bMuestraMemoria: true);
 			}
-			if (dvl && ((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource is ListaInternaCombo)
+			if (usaListaInterna && ((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource is ListaInternaCombo)
 			{
 				ListaInternaCombo listaInternaCombo = (ListaInternaCombo)((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource;
 				listaInternaCombo.Add(new RegistroCombo
@@ -569,21 +569,21 @@ namespace RalvoVex
 					C2Valor = C2,
 					C3Valor = C3
 				});
-				// dvn keeps a reference to the same list, and dwj marks the contents as changed
+				// listaInterna keeps a reference to the same list, and datosCargados marks the contents as changed
 				// for Recargar.
-				dvn = listaInternaCombo;
-				dwj = true;
+				listaInterna = listaInternaCombo;
+				datosCargados = true;
 			}
 		}
 
 		/// <summary>
-		/// dwt is held false while the grid and editor are reset and set back to true at the end.
+		/// seguirCambios is held false while the grid and editor are reset and set back to true at the end.
 		/// Anything that checks it, such as opening the popup, is therefore suppressed during the
 		/// reset.
 		/// </summary>
 		public void Clear()
 		{
-			dwt = false;
+			seguirCambios = false;
 			((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = null;
 			((CollectionBase)((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.Columns).Clear();
 			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.ClearColumnsFilter();
@@ -591,12 +591,12 @@ namespace RalvoVex
 			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.ClearSorting();
 			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.RefreshData();
 			((RepositoryItemGridLookUpEditBase)cboCombo.Properties).PopupView.RefreshEditor(true);
-			dvn = null;
+			listaInterna = null;
 			((BaseEdit)cboCombo).EditValue = null;
-			// dws tracks the text after the value has been cleared.
-			dws = ((Control)cboCombo).Text;
+			// ultimoTexto tracks the text after the value has been cleared.
+			ultimoTexto = ((Control)cboCombo).Text;
 			((Control)cboCombo).Refresh();
-			dwt = true;
+			seguirCambios = true;
 		}
 
 		/// <summary>
@@ -770,7 +770,7 @@ namespace RalvoVex
 		public void Recargar()
 		{
 			Valor text = Text;
-			if ((dwj || ((Control)cboCombo).Text == aou.atu.c()) && AgregarFueraDeLista)
+			if ((datosCargados || ((Control)cboCombo).Text == aou.atu.c()) && AgregarFueraDeLista)
 			{
 				Carga(true);
 			}
@@ -778,26 +778,26 @@ namespace RalvoVex
 			{
 				if (text.ToString().Length > 0)
 				{
-					// A hidden control whose last text differs from dvp clears Inicializa, so the
+					// A hidden control whose last text differs from valorReal clears Inicializa, so the
 					// reload does not reapply an outdated initial value.
-					if (!base.Visible && !AgregarFueraDeLista && dws != dvp.ToString())
+					if (!base.Visible && !AgregarFueraDeLista && ultimoTexto != valorReal.ToString())
 					{
 						Inicializa = aou.atu.c();
 					}
 					Carga(true);
 				}
-				dwj = false;
+				datosCargados = false;
 			}
-			dwt = false;
+			seguirCambios = false;
 			((Control)cboCombo).Refresh();
 			Text = text;
 			// For values outside the list, the restored text becomes the initial value again, so
 			// it survives the reload.
-			if (dwj && AgregarFueraDeLista || S)
+			if (datosCargados && AgregarFueraDeLista || fuerzaInicializacionEnRecarga)
 			{
 				Inicializa = text;
 			}
-			dwt = true;
+			seguirCambios = true;
 		}
 
 		/// <summary>

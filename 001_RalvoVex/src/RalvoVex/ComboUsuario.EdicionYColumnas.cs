@@ -67,10 +67,10 @@ namespace RalvoVex
                         // Adding values is allowed only while the combo reloads, so the value just
                         // picked in the assistant is kept even if it is not yet in the list. The
                         // previous setting is then restored.
-                        var bPermitirAgregarValor = dwk;
-                        dwk = true;
+                        var bPermitirAgregarValor = popupPendiente;
+                        popupPendiente = true;
                         RecargarCombo();
-                        dwk = bPermitirAgregarValor;
+                        popupPendiente = bPermitirAgregarValor;
                         ((Control)this.ParentForm).SelectNextControl(this, true, true, true, true);
                         return;
                     }
@@ -117,7 +117,7 @@ namespace RalvoVex
             if (resultado is not null && resultado != aou.atu.c())
             {
                 Text = resultado;
-                dvp = resultado;
+                valorReal = resultado;
                 Value = resultado;
                 return true;
             }
@@ -184,24 +184,24 @@ namespace RalvoVex
             string s = aou.atu.aHz();
 
             // The state is logged before and after the check so the change decision can be traced.
-            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={dws} dvs={dvs} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
+            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={ultimoTexto} dvs={asignandoTexto} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
 
             var changed = false;
 
             //Si no estamos en el proceso SetCampoTexto y el texto inicial es diferente al final se actualiza el dataset del formulario
             //O si no hay texto dentro
-            if (dvs == false)
+            if (asignandoTexto == false)
             {
-                // An empty text also counts, but Modificado is set only when tracking (dwt) is on,
+                // An empty text also counts, but Modificado is set only when tracking (seguirCambios) is on,
                 // and a change event is raised only when the text really differs.
-                if (dws != cboCombo.Text || cboCombo.Text == aou.atu.c())
+                if (ultimoTexto != cboCombo.Text || cboCombo.Text == aou.atu.c())
                 {
-                    if (dwt)
+                    if (seguirCambios)
                     {
                         Modificado = true;
-                        if (dws != cboCombo.Text)
+                        if (ultimoTexto != cboCombo.Text)
                         {
-                            dws = cboCombo.Text;
+                            ultimoTexto = cboCombo.Text;
                             changed = true;
                         }
                     }
@@ -209,7 +209,7 @@ namespace RalvoVex
             }
 
             s = aou.atu.ahb();
-            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={dws} dvs={dvs} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
+            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={ultimoTexto} dvs={asignandoTexto} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
 
             if (changed)
             {
@@ -289,8 +289,8 @@ namespace RalvoVex
                     if (Agregar && AgregarFueraDeLista)
                     {
                         cboCombo.Text = aou.atu.c();
-                        dws = aou.atu.c();
-                        dvp = new Valor(aou.atu.c());
+                        ultimoTexto = aou.atu.c();
+                        valorReal = new Valor(aou.atu.c());
                         cboCombo.MaskBox.SetEditValue(null, aou.atu.c(), true);
                     }
                     e.Handled = true;
@@ -309,9 +309,9 @@ namespace RalvoVex
                 cboCombo.EditValue = System.DBNull.Value;
             }
 
-            // dws records the text as it is after the key is handled. ComprobarCambioTexto and
+            // ultimoTexto records the text as it is after the key is handled. ComprobarCambioTexto and
             // Combo_EditValueChanging compare against it to detect edits.
-            dws = cboCombo.Text;
+            ultimoTexto = cboCombo.Text;
 
             // Enter always moves focus. Tab is handled here only when values outside the list may
             // be added. Because && binds tighter than ||, this condition reads as Enter || (Tab &&
@@ -320,18 +320,18 @@ namespace RalvoVex
             {
                 if (cboCombo.IsPopupOpen)
                 {
-                    // dwt is turned off while the popup closes, so closing it does not mark the
+                    // seguirCambios is turned off while the popup closes, so closing it does not mark the
                     // control as modified. It is turned back on afterwards.
-                    if (AgregarFueraDeLista && !dwj) dwt = false;
+                    if (AgregarFueraDeLista && !datosCargados) seguirCambios = false;
                     // If text was typed but no value was picked and no row is focused, an
                     // auto-search for that text runs before the popup closes, so the matching row
                     // can still be chosen.
-                    if (!string.IsNullOrEmpty(dws) && dvp.IsBlank() && cboCombo.Properties.View.DataRowCount > 0 && cboCombo.Properties.PopupView.FocusedRowHandle < 0)
+                    if (!string.IsNullOrEmpty(ultimoTexto) && valorReal.IsBlank() && cboCombo.Properties.View.DataRowCount > 0 && cboCombo.Properties.PopupView.FocusedRowHandle < 0)
                     {
-                        cboCombo.StartAutoSearch(dws, false);
+                        cboCombo.StartAutoSearch(ultimoTexto, false);
                     }
                     cboCombo.ClosePopup();
-                    if (AgregarFueraDeLista) dwt = true;
+                    if (AgregarFueraDeLista) seguirCambios = true;
                 }
                 ((Control)this.ParentForm).SelectNextControl(this, true, true, true, true);
                 pEnterFalso = false;
@@ -371,14 +371,14 @@ namespace RalvoVex
         {
             if (Enabled || dwv)
             {
-                dwu = false;
+                formularioDeshabilitado = false;
                 dwv = false;
             }
         }
 
         private void Combo_EditValueChanging(object sender, EventArgs e)
         {
-            if (dvj == true)
+            if (ignorarCambioValor == true)
             {
                 return;
             }
@@ -394,15 +394,15 @@ namespace RalvoVex
             // A change counts when the text differs from the last seen text, when the text is
             // empty, or, for list-only combos, when a non-empty edit value differs from the old
             // value.
-            var costring = dws != myTxComboUsuario_Text || myTxComboUsuario_Text == aou.atu.c() ||
+            var costring = ultimoTexto != myTxComboUsuario_Text || myTxComboUsuario_Text == aou.atu.c() ||
                 (cboCombo.EditValue != null && !AgregarFueraDeLista && cboCombo.EditValue.ToString() != aou.atu.c() && cboCombo.EditValue.ToString() != (e as DevExpress.XtraEditors.Controls.ChangingEventArgs).OldValue.ToString());
             //Si el textbox del texto ha cambiado el estado es de modificado
             var s = aou.atu.ahe();
             this.A(s, $"EditValueChanging E=\"{myTxComboUsuario_Text}\" C=\"{myTxComboUsuario_EditValue}\" Data=\"{cData}\" IsPopupOpen={cboCombo.IsPopupOpen} o={o} Hay={costring}");
 
-            // Modificado is set only outside the SetCampoTexto process (dvs) and while change
-            // tracking (dwt) is on.
-            if (dvs == false && costring && dwt)
+            // Modificado is set only outside the SetCampoTexto process (asignandoTexto) and while change
+            // tracking (seguirCambios) is on.
+            if (asignandoTexto == false && costring && seguirCambios)
             {
                 Modificado = true;
             }
@@ -417,21 +417,21 @@ namespace RalvoVex
 
         private void Combo_KeyUp(object sender, KeyEventArgs e)
         {
-            this.dwp = System.DateTime.Now;
+            this.momentoKeyUp = System.DateTime.Now;
             string s = aou.atu.ahG();
-            this.A(s, $"KeyUp dwp={dwp}");
+            this.A(s, $"KeyUp dwp={momentoKeyUp}");
         }
 
         private void MaskBox_TextChanged(object sender, EventArgs e)
         {
-            if (dvk == true)
+            if (ignorarCambioTexto == true)
             {
                 return;
             }
             var textoMascara = cboCombo.MaskBox.MaskBoxText;
             var texto = cboCombo.Text;
             var valorEdicion = cboCombo.EditValue == null ? aou.atu.eG() : cboCombo.EditValue.ToString();
-            var diferencia = System.DateTime.Now - dwp;
+            var diferencia = System.DateTime.Now - momentoKeyUp;
 
             // A paste is detected by matching the text against the clipboard. The key-up time must
             // be over 500 ms old, so text just typed that happens to equal the clipboard is not
@@ -440,7 +440,7 @@ namespace RalvoVex
             // clipboard.
             m = !string.IsNullOrEmpty(texto) && texto == System.Windows.Forms.Clipboard.GetText() && diferencia.TotalMilliseconds > 500 && texto != valorEdicion;
 
-            if (!string.IsNullOrEmpty(texto) && texto == System.Windows.Forms.Clipboard.GetText() && !dwj)
+            if (!string.IsNullOrEmpty(texto) && texto == System.Windows.Forms.Clipboard.GetText() && !datosCargados)
             {
                 if (texto == valorEdicion || m == true)
                 {
@@ -461,17 +461,17 @@ namespace RalvoVex
             if (n) { return; }
 
             //Si no estamos en proceso de carga inicial y no se están haciendo cambios en el proceso de crear el control útil para evitar un posterior desordenación del campo o de las descripciones
-            if (dwj == false && dwm == false && dvl == false && dwn == true && dwt && Visible ==true && cboCombo.MaskBox.EditText != aou.atu.c())
+            if (datosCargados == false && dwm == false && usaListaInterna == false && dwn == true && seguirCambios && Visible ==true && cboCombo.MaskBox.EditText != aou.atu.c())
             {
                 //Si no estamos en el proceso de GotFocus porque si estamos en el proceso de GotFocus se actualiza el combobox con EnterGot que se ejecuta posterior a este evento
-                if (dwu == false)
+                if (formularioDeshabilitado == false)
                 {
                     dwq = true;
                     G(true);
                     dwn = false;
                     return;
                 }
-                dwu = false;
+                formularioDeshabilitado = false;
                 return;
             }
 
@@ -481,10 +481,10 @@ namespace RalvoVex
                 Modificado = true;
             }
 
-            if (dwj == false && dwm == false && dvl == false && dwn == true && dwt && Visible == true && cboCombo.MaskBox.EditText == aou.atu.c())
+            if (datosCargados == false && dwm == false && usaListaInterna == false && dwn == true && seguirCambios && Visible == true && cboCombo.MaskBox.EditText == aou.atu.c())
             {
                 //Si se ha escrito algo y no está configurado el combo para poder pedir datos de otra colección o se ha configurado pero trata como error o sin valores a el fallo en la búsqueda asegurándose de que el valor anterior era diferente a nada
-                if (dvo.ToString() != cboCombo.MaskBox.EditText)
+                if (valorConfirmado.ToString() != cboCombo.MaskBox.EditText)
                 {
                     if (AgregarFueraDeLista) //Si se permite añadir cosas fuera de la lista marca el dataset como modificado. Si se fuerza la búsqueda y no se encuentra elemento quiere decir que ha de estar a cero el dataset
                     {
@@ -495,32 +495,32 @@ namespace RalvoVex
             }
 
             //Si se trata de peticiones pasaremos a grabar el valor que llevamos al mostrar la forma de agregar nuevos elementos al combo sea igual que el valor que se ha escrito a no ser que no haya nada escrito, en ese caso se recarga el texto anterior
-            if (Agregar && AgregarFueraDeLista && (dvp != aou.atu.c() && cboCombo.MaskBox.EditText.Length == 0)) //Si no tiene texto recarga el anterior (al salir del combo)
+            if (Agregar && AgregarFueraDeLista && (valorReal != aou.atu.c() && cboCombo.MaskBox.EditText.Length == 0)) //Si no tiene texto recarga el anterior (al salir del combo)
             {
-                if(dws != aou.atu.c())
+                if(ultimoTexto != aou.atu.c())
                 {
-                    cboCombo.MaskBox.EditText = dws;
+                    cboCombo.MaskBox.EditText = ultimoTexto;
                 }
                 else
                 {
-                    cboCombo.MaskBox.EditText = (string)dvp;
+                    cboCombo.MaskBox.EditText = (string)valorReal;
                 }
                 return;
             }
 
             if (Agregar && AgregarFueraDeLista && !object.Equals(cboCombo.EditValue, cboCombo.MaskBox.EditText))
             {
-                // dvk stops MaskBox_TextChanged from re-entering while EditText is rewritten
-                // below, and dvj stops Combo_EditValueChanging from running validation for the
+                // ignorarCambioTexto stops MaskBox_TextChanged from re-entering while EditText is rewritten
+                // below, and ignorarCambioValor stops Combo_EditValueChanging from running validation for the
                 // EditValue set here. Both are cleared afterwards, so an exception between set and
                 // clear would leave both handlers muted.
-                dvk = true;
-                dvj = true;
+                ignorarCambioTexto = true;
+                ignorarCambioValor = true;
                 cboCombo.EditValue = cboCombo.MaskBox.EditText;
-                dws = cboCombo.EditValue.ToString();
-                cboCombo.MaskBox.EditText = dws;
-                dvk = false;
-                dvj = false;
+                ultimoTexto = cboCombo.EditValue.ToString();
+                cboCombo.MaskBox.EditText = ultimoTexto;
+                ignorarCambioTexto = false;
+                ignorarCambioValor = false;
             }
         }
 
@@ -532,9 +532,9 @@ namespace RalvoVex
             {
                 cboCombo.ClosePopup();
             }
-            cboCombo.EditValue = dvo;
+            cboCombo.EditValue = valorConfirmado;
             cboCombo.DoValidate();
-            dws = cboCombo.Text;
+            ultimoTexto = cboCombo.Text;
         }
 
         private void ValidarYActualizarValor()
@@ -553,34 +553,34 @@ namespace RalvoVex
                 //Valida que los datos son correctos y si lo son guarda el valor real del campo
                 if (CompruebaDatosOKYGuardaValorReal((Valor)cboCombo.EditValue.ToString(), this.Name))
                 {
-                    Valor dvo_valor = dvo;
-                    var dvoDistintoAdvp = false;
-                    // dvo holds the committed value. dvoDistintoAdvp decides whether the update
+                    Valor valorConfirmadoPrevio = valorConfirmado;
+                    var valorConfirmadoCambia = false;
+                    // valorConfirmado holds the committed value. valorConfirmadoCambia decides whether the update
                     // events run, so an unchanged value does not fire them.
-                    if (dvo != dvp)
+                    if (valorConfirmado != valorReal)
                     {
-                        dvo = dvp;
-                        dvoDistintoAdvp = true;
+                        valorConfirmado = valorReal;
+                        valorConfirmadoCambia = true;
                     }
 
                     //Si se esta en un control que solo admite selección y tiene para cuando se tiene datos pero los datos del control no son correctos ni dándole a no se pone a nada
                     //No está así ya que si se tiene forzado a que no se sobreescriba en función de los que se encuentran y el campo está a vacío, los campos del formulario cogerían este como foco de los datos
                     //y los datos finales se verían afectados
-                    if (dwj && dvl == false && dwn == false && this.cboCombo.EditValue != System.DBNull.Value
+                    if (datosCargados && usaListaInterna == false && dwn == false && this.cboCombo.EditValue != System.DBNull.Value
                                 && cboCombo.Properties.GetRowByKeyValue(this.cboCombo.EditValue) == null
                                 && cboCombo.Properties.DataSource != null)
                     {
-                        dvoDistintoAdvp = false;
+                        valorConfirmadoCambia = false;
                     }
 
-                    if (dwt && dvoDistintoAdvp)
+                    if (seguirCambios && valorConfirmadoCambia)
                     {
                         var cancelarUpdate = false;
-                        // Modificado is cleared and dvs set before BeforeUpdate, so handlers that
-                        // set the text do not start a second commit. dvs is cleared again when
+                        // Modificado is cleared and asignandoTexto set before BeforeUpdate, so handlers that
+                        // set the text do not start a second commit. asignandoTexto is cleared again when
                         // validation passes.
                         Modificado = false;
-                        dvs = true;
+                        asignandoTexto = true;
                         BeforeUpdateEventArgs beu = new BeforeUpdateEventArgs(cancelarUpdate);
                         this.LanzaBeforeUpdate(this, beu);
                         if (!beu.Cancel)
@@ -599,28 +599,28 @@ namespace RalvoVex
                         {
                             // On cancel, the previous committed value is put back with tracking
                             // off, so the restore is not treated as a user edit.
-                            dwt = false;
-                            dvo = dvo_valor;
-                            Text = dvo_valor;
-                            dwt = true;
+                            seguirCambios = false;
+                            valorConfirmado = valorConfirmadoPrevio;
+                            Text = valorConfirmadoPrevio;
+                            seguirCambios = true;
                         }
                     }
                     // The stored value is shown formatted once the commit is done, but not while
-                    // loading (dvl) or when ai() is true.
-                    if (dvp != aou.atu.c() && !dvp.IsNull() && !dvl && !ai())
+                    // loading (usaListaInterna) or when ai() is true.
+                    if (valorReal != aou.atu.c() && !valorReal.IsNull() && !usaListaInterna && !ai())
                     {
-                        var d = AplicaFormato(dvp, TipoDato, Formato, Presentacion);
+                        var d = AplicaFormato(valorReal, TipoDato, Formato, Presentacion);
                         if (d != cboCombo.Text)
                         {
                             cboCombo.Text = d.ToString();
                         }
                     }
-                    dvs = false;
+                    asignandoTexto = false;
                 }
                 else
                 {
                     // When validation fails, the text returns to the last committed value.
-                    this.Text = dvo;
+                    this.Text = valorConfirmado;
                 }
             }
             r = false;
@@ -628,13 +628,13 @@ namespace RalvoVex
 
         private void MostrarObjetoAsociado()
         {
-            MuestraObjetoEventArgs moe = new MuestraObjetoEventArgs(dwh);
-            // Handlers receive dwh before it is used. When dwh is null, the collection is opened
+            MuestraObjetoEventArgs moe = new MuestraObjetoEventArgs(objetoAsociado);
+            // Handlers receive objetoAsociado before it is used. When objetoAsociado is null, the collection is opened
             // only if ColeccionWhere produces a non-empty filter.
             this.LanzaMuestraObjeto(this, moe);
-            if (dwh != null)
+            if (objetoAsociado != null)
             {
-                dwh.Show(null, false, false);
+                objetoAsociado.Show(null, false, false);
             }
             else
             {

@@ -14,14 +14,14 @@ namespace RalvoVex
     public partial class ComboUsuario
     {
         #region Campos
-        string dws = string.Empty;   // last text shown by the editor
-        bool dwr;                    // Inicializa in progress
-        bool dwt;                    // change tracking on (off while the control itself rewrites the value)
-        internal bool dwu;            // the form was disabled (set by Form.Enabled)
+        string ultimoTexto = string.Empty;                    // last text shown by the editor
+        bool inicializando;                                   // Inicializa in progress
+        bool seguirCambios;                                   // change tracking on (off while the control itself rewrites the value)
+        internal bool formularioDeshabilitado;                // the form was disabled (set by Form.Enabled)
         bool dwv, dww, captionVisible, dwy, dwz, bloqueoEventos;
         bool m, n, o, r, M, N, O, P, R;
-        internal bool S;             // force Inicializa again after Recargar (set by ComboUsuarioMult)
-        internal int f_;             // position of the combo inside a ComboUsuarioMult
+        internal bool fuerzaInicializacionEnRecarga;          // force Inicializa again after Recargar (set by ComboUsuarioMult)
+        internal int indiceEnMult;                            // position of the combo inside a ComboUsuarioMult
         internal bool g_;
         bool resized;
         int nColumnas;
@@ -125,7 +125,7 @@ namespace RalvoVex
             get
             {
                 var matriz = new DataAccess.XArrayDB();
-                matriz.LoadFromDataTable(dvr);
+                matriz.LoadFromDataTable(tablaDatos);
                 return matriz;
             }
         }
@@ -167,7 +167,7 @@ namespace RalvoVex
         {
             if (cboCombo.Properties.DataSource is ListaInternaCombo lista)
                 return lista.Count;
-            return (cboCombo.Properties.DataSource as DataTable ?? dvr)?.Rows.Count ?? 0;
+            return (cboCombo.Properties.DataSource as DataTable ?? tablaDatos)?.Rows.Count ?? 0;
         }
 
         /// <summary>
@@ -177,13 +177,13 @@ namespace RalvoVex
         public void Carga(bool Borra = true)
         {
             if (Borra)
-                dvr = null;
+                tablaDatos = null;
             if (ai())
             {
                 CargarDataSource();
                 return;
             }
-            dvq = ag();
+            consultaCarga = ag();
             f(bMuestraMemoria: false);
             if (!cargaDatos.IsBusy)
                 cargaDatos.RunWorkerAsync();
@@ -205,14 +205,14 @@ namespace RalvoVex
         {
             if (string.IsNullOrEmpty(sql))
                 return;
-            dvq = sql;
+            consultaCarga = sql;
             CargaDatos_DoWork(this, null);
-            if (dvr == null)
+            if (tablaDatos == null)
                 return;
             if (bPrimeraConsulta && NColumnas == 0)
-                NColumnas = Math.Min(dvr.Columns.Count, 3);
+                NColumnas = Math.Min(tablaDatos.Columns.Count, 3);
             n = true;
-            cboCombo.Properties.DataSource = dvr;
+            cboCombo.Properties.DataSource = tablaDatos;
             n = false;
             f(bMuestraMemoria: false);
         }
@@ -225,7 +225,7 @@ namespace RalvoVex
         /// <summary>
         /// The rows to show: the loaded table, or the current source when none was loaded.
         /// </summary>
-        private object ah() => (object)dvr ?? cboCombo.Properties.DataSource;
+        private object ah() => (object)tablaDatos ?? cboCombo.Properties.DataSource;
 
         /// <summary>
         /// Rows loaded in memory can be filtered as the user types; server-mode rows cannot.
@@ -243,7 +243,7 @@ namespace RalvoVex
         private void aG()
         {
             if (vistaCombo.Columns.Count > 0)
-                f(dvl);
+                f(usaListaInterna);
         }
 
         /// <summary>

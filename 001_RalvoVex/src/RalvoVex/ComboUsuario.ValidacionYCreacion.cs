@@ -56,25 +56,25 @@ namespace RalvoVex
                 {
                     if ((this.TipoDato ==  ETipoDato.String) || (this.TipoDato == ETipoDato.Moneda))
                     {
-                        this.dvp = DBNull.Value;
+                        this.valorReal = DBNull.Value;
                     }
                     else
                     {
-                        this.dvp = ConstantesStr.VacioString;
+                        this.valorReal = ConstantesStr.VacioString;
                     }
                 }
                 // When this flag is set, the typed value is stored exactly as given and no type
                 // check runs.
-                if (this.dvl)
+                if (this.usaListaInterna)
                 {
-                    this.dvp = NTexto;
+                    this.valorReal = NTexto;
                     return TodoOK;
                 }
 
                 switch (this.TipoDato)
                 {
                     case  ETipoDato.String:
-                        this.dvp = NTexto.ToString();
+                        this.valorReal = NTexto.ToString();
                         break;
                     case  ETipoDato.Numeric:
                         decimal resNum;
@@ -82,7 +82,7 @@ namespace RalvoVex
                         // to parse.
                         if (NTexto == ConstantesStr.VacioString)
                         {
-                            this.dvp = (Valor)ConstantesStr.VacioString;
+                            this.valorReal = (Valor)ConstantesStr.VacioString;
                             break;
                         }
                         // The parse only validates the text. A failure throws, and the catch below
@@ -92,9 +92,9 @@ namespace RalvoVex
                         // With SinDecimales the value is rounded to whole units, so "12.6" is
                         // stored as 13.
                         if ((this.Formato == EFormatoCampo.SinDecimales))
-                            this.dvp = Math.Round((decimal)NTexto, 0);
+                            this.valorReal = Math.Round((decimal)NTexto, 0);
                         else
-                            this.dvp = (decimal)NTexto;
+                            this.valorReal = (decimal)NTexto;
                         break;
                     case ETipoDato.Moneda:
                         // Only the text before the first space is kept, so a currency suffix is
@@ -102,13 +102,13 @@ namespace RalvoVex
                         string textoSinMoneda = NTexto.ToString().Split(' ')[0];
                         if (textoSinMoneda==ConstantesStr.VacioString)
                         {
-                            this.dvp = (Valor)ConstantesStr.VacioString;
+                            this.valorReal = (Valor)ConstantesStr.VacioString;
                             break;
                         }
                         decimal resNum2;
                         if (!decimal.TryParse(textoSinMoneda, out resNum2))
                             throw new ArgumentNullException(NombreCampo, ConstantesStr.ErrorFormatoNumerico);
-                        this.dvp = System.Convert.ToDecimal(textoSinMoneda);
+                        this.valorReal = System.Convert.ToDecimal(textoSinMoneda);
                         break;
                     case ETipoDato.Date:
                         DateTime resFecha;
@@ -124,14 +124,14 @@ namespace RalvoVex
                                 throw new ArgumentNullException(NombreCampo, ConstantesStr.ErrorFormatoFecha);
                         // The stored value is the date text as entered or reshaped, not a
                         // DateTime.
-                        this.dvp = NTexto;
+                        this.valorReal = NTexto;
                         break;
                     case ETipoDato.NIF:
-                        this.dvp = NTexto;
+                        this.valorReal = NTexto;
                         break;
 
                     default:
-                        this.dvp = NTexto;
+                        this.valorReal = NTexto;
                         break;
                 }
 
@@ -142,7 +142,7 @@ namespace RalvoVex
                 // On any failure the stored value and the local copy are both emptied and the
                 // error is traced, so callers see false and an empty value, never a half-converted
                 // one.
-                this.dvp = ConstantesStr.VacioString;
+                this.valorReal = ConstantesStr.VacioString;
                 NTexto = ConstantesStr.VacioString;
                 this.tracer.Trace(TorvoDex.TracerOrigen.TError, nameof(ComboUsuario), System.Reflection.MethodInfo.GetCurrentMethod().Name, 0, this.conexion.Traducir(0, "Error: " + ex.ToString ()), false);
                 TodoOK = false;
@@ -202,9 +202,9 @@ namespace RalvoVex
         {
             // This runs on the BackgroundWorker thread, so it only fills the table and touches no
             // UI control. The result is assigned to the combo in RunWorkerCompleted.
-            this.dvr = this.conexion.GetDataTable(this.dvq, this.pSqlParams);
-            if (this.dvr != null)
-                foreach (System.Data.DataColumn dc in this.dvr.Columns)
+            this.tablaDatos = this.conexion.GetDataTable(this.consultaCarga, this.pSqlParams);
+            if (this.tablaDatos != null)
+                foreach (System.Data.DataColumn dc in this.tablaDatos.Columns)
                 {
                     // Column names are upper-cased so later lookups by column name do not depend
                     // on the case the query returns.
@@ -228,20 +228,20 @@ namespace RalvoVex
             // This flag is raised around the DataSource assignment and ShowPopup, so handlers can
             // tell these changes come from the control itself.
             this.n = true;
-            this.cboCombo.Properties.DataSource = this.dvr;
+            this.cboCombo.Properties.DataSource = this.tablaDatos;
             this.n = false;
             this.cboCombo.Enabled = this.Enabled;
-            A("CargaDatos_RunWorkerCompleted", $"dwk: {this.dwk}, dwm: {this.dwm}, dwr: {this.dwr}, dwt: {this.dwt}");
+            A("CargaDatos_RunWorkerCompleted", $"dwk: {this.popupPendiente}, dwm: {this.dwm}, dwr: {this.inicializando}, dwt: {this.seguirCambios}");
             // The drop-down opens only when a popup was requested, the control is visible, and
             // none of the blocking flags is set. Otherwise only dwy is set.
-            if (this.cboCombo.Properties.DataSource != null && this.dwk && !this.dwm && this.Visible && !this.dwr && this.dwt && !this.dww)
+            if (this.cboCombo.Properties.DataSource != null && this.popupPendiente && !this.dwm && this.Visible && !this.inicializando && this.seguirCambios && !this.dww)
             {
                 this.n = true;
                 this.cboCombo.ShowPopup();
                 this.n = false;
                 // The popup request is used once and then cleared, so a later reload does not
                 // reopen the list by itself.
-                this.dwk = false;
+                this.popupPendiente = false;
                 if (this.dwq && this.Enabled && this.cboCombo.MaskBox != null)
                 {
                     // Internal events are blocked while aB runs, so its text changes do not fire
@@ -252,8 +252,8 @@ namespace RalvoVex
                     this.dwq = false;
                     this.BloqueoEventos = false;
                 }
-                this.dws = this.cboCombo.Text;
-                if (this.dwo && Count() > 0)
+                this.ultimoTexto = this.cboCombo.Text;
+                if (this.abiertoPorBoton && Count() > 0)
                     this.cboCombo.MaskBox.Focus();
             }
             else
@@ -270,10 +270,10 @@ namespace RalvoVex
         /// <param name="mostrarPopup">Indica si debe mostrarse el desplegable al terminar.</param>
         private void G(bool mostrarPopup = false)
         {
-            if (!this.dwj && this.scriptModo != null)
+            if (!this.datosCargados && this.scriptModo != null)
             {
-                // A popup is requested only if the caller asked for one and dwl is not set.
-                this.dwk = mostrarPopup && !this.dwl;
+                // A popup is requested only if the caller asked for one and sincronizandoEnabled is not set.
+                this.popupPendiente = mostrarPopup && !this.sincronizandoEnabled;
                 Carga(true);
             }
         }

@@ -24,7 +24,7 @@ namespace RalvoVex
             // Logs entry to this method.
             this.A(aou.atu.aHP(), aou.atu.c());
             //si el combo no esta abierto o no hay nada cargado en el combo
-            if (!cboCombo.IsPopupOpen || dvr == null)
+            if (!cboCombo.IsPopupOpen || tablaDatos == null)
             {
                 if (
                     !AgregarFueraDeLista &&
@@ -49,16 +49,16 @@ namespace RalvoVex
             }
             cboCombo.SelectionStart = cboCombo.MaskBox.EditText.Length;
             if (
-                dvr.Rows != null &&
-                dvr.Rows.Count > 0 &&
+                tablaDatos.Rows != null &&
+                tablaDatos.Rows.Count > 0 &&
                 cboCombo.EditValue != null &&
                 ak())
             {
-                // dvj marks this block as an internal text change; it must be reset before
+                // ignorarCambioValor marks this block as an internal text change; it must be reset before
                 // g(false) runs.
                 if (cboCombo.EditValue.ToString() != cboCombo.MaskBox.EditText)
                 {
-                    dvj = true;
+                    ignorarCambioValor = true;
                     if (AgregarFueraDeLista)
                     {
                         //Necesario para AgregarFueraDeLista
@@ -69,15 +69,15 @@ namespace RalvoVex
                     if (cboCombo.MaskBox.EditText.Length == 0)
                     {
                         //si es vacio reestablecer al EditText anterior
-                        dws = cboCombo.EditValue.ToString();
+                        ultimoTexto = cboCombo.EditValue.ToString();
                         cboCombo.MaskBox.EditValue = cboCombo.EditValue;
-                        cboCombo.MaskBox.EditText = dws;
+                        cboCombo.MaskBox.EditText = ultimoTexto;
                     }
                     else if (AgregarFueraDeLista)
                     {
                         cboCombo.EditValue = cboCombo.MaskBox.EditValue;
                     }
-                    dvj = false;
+                    ignorarCambioValor = false;
 
                     g(false);
                 }
@@ -146,45 +146,45 @@ namespace RalvoVex
         {
             set
             {
-                // Initialisation resets state: the internal row cache dvr is cleared so the next
-                // lookup reloads data, and dwr marks that initialisation is in progress until the
+                // Initialisation resets state: the internal row cache tablaDatos is cleared so the next
+                // lookup reloads data, and inicializando marks that initialisation is in progress until the
                 // end of this setter.
                 this.A(aou.atu.aHp(), aou.atu.aHQ() + value);
                 this.r = false;
-                this.dwr = true;
-                this.dvr = null;
+                this.inicializando = true;
+                this.tablaDatos = null;
                 bool text_changed = false;
-                // A disabled form is recorded in dwu so that later steps can behave differently.
+                // A disabled form is recorded in formularioDeshabilitado so that later steps can behave differently.
                 if (FindForm() != null && !FindForm().Enabled)
                 {
-                    this.dwu = true;
+                    this.formularioDeshabilitado = true;
                 }
                 if (CompruebaDatosOKYGuardaValorReal(value, Name))
                 {
                     // When the real stored value changes, the modified flag is cleared because the
                     // new value comes from the data source and not from the user.
-                    if (dvo != dvp)
+                    if (valorConfirmado != valorReal)
                     {
-                        dvo = dvp;
+                        valorConfirmado = valorReal;
                         Modificado = false;
                     }
                     if (!Modificado)
                     {
-                        this.dvs = true;
+                        this.asignandoTexto = true;
                     }//y si no se ha modificado actualizar el texto
-                    if (!dvp.IsNull() && Text != dvp)
+                    if (!valorReal.IsNull() && Text != valorReal)
                     {
-                        Text = dvp;
+                        Text = valorReal;
                         text_changed = true;
                     }
-                    this.dvs = false;
+                    this.asignandoTexto = false;
                 }
                 this.seleccionPorUsuario = false;
                 // For query-driven combos (ag() not empty and no internal list), the description
                 // is looked up unless the text was already set above.
-                if (!this.dvl && this.ag() != aou.atu.c())
+                if (!this.usaListaInterna && this.ag() != aou.atu.c())
                 {
-                    this.dwt = false;
+                    this.seguirCambios = false;
                     if (!text_changed)
                     {
                         BuscaValor(value, false);
@@ -197,17 +197,17 @@ namespace RalvoVex
                         Text = DBNull.Value;
                         cboCombo.MaskBox.SetEditValue(null, null, true);
                     }
-                    this.dwj = false;
+                    this.datosCargados = false;
                     this.dwn = true;
                     this.Modificado = false;
-                    this.dwt = true;
+                    this.seguirCambios = true;
                 }//Rellenar lista interna, desde el codigo
                 // Combos filled from an internal list look the value up in that list instead.
-                if (dvl && value.ToString() != aou.atu.c())
+                if (usaListaInterna && value.ToString() != aou.atu.c())
                 {
                     BuscaValor(value);
                 }
-                this.dwr = false;
+                this.inicializando = false;
             }
         }
 
@@ -224,14 +224,14 @@ namespace RalvoVex
                 {
                     this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue, ab, true);
                 }
-                if (!this.dvl)
+                if (!this.usaListaInterna)
                 {
-                    this.dws = cboCombo.Text;
+                    this.ultimoTexto = cboCombo.Text;
                 }
                 else
                 {
                     //buscar de la lista interna de registros
-                    foreach (RegistroCombo cb in this.dvn)
+                    foreach (RegistroCombo cb in this.listaInterna)
                     {
                         // Two passes per record: n = 1 compares against the column before the
                         // active one and n = 0 against the active one itself. Column indexes of
@@ -250,8 +250,8 @@ namespace RalvoVex
                                 //actualizar el valor
                                 this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue, cb.C1Valor.ToString(), true);
                                 this.cboCombo.DoValidate();
-                                this.dws = cboCombo.Text;
-                                this.dvp = new Valor(this.cboCombo.EditValue);
+                                this.ultimoTexto = cboCombo.Text;
+                                this.valorReal = new Valor(this.cboCombo.EditValue);
                                 // The break only leaves the inner column loop; the outer loop
                                 // keeps scanning the remaining records.
                                 break;
@@ -351,27 +351,27 @@ namespace RalvoVex
                     {
                         aq = (string)recordSet[1].Value;
                     }
-                    if (this.cboCombo.ForeColor != this.dwb)
+                    if (this.cboCombo.ForeColor != this.colorTextoAsignado)
                     {
-                        this.cboCombo.ForeColor = this.dwb;
+                        this.cboCombo.ForeColor = this.colorTextoAsignado;
                     }
                     // During initialisation an empty description ends the lookup early, with the
                     // text turned red to flag a code with no match, unless free entry outside the
                     // list is allowed.
-                    if (dwr && aq == aou.atu.c())
+                    if (inicializando && aq == aou.atu.c())
                     {
                         if (!AgregarFueraDeLista)
                         {
                             need_return = true;
                             this.cboCombo.ForeColor = Color.Red;
                         }
-                        this.cboCombo.MaskBox.SetEditValue(null, dvp, true);
+                        this.cboCombo.MaskBox.SetEditValue(null, valorReal, true);
                         if (need_return)
                         {
                             return;
                         }
                     }
-                    else if (dvr == null & al)
+                    else if (tablaDatos == null & al)
                     {
                         /* si no hay info cargada,
                             * mostrar nueva info, pero pasar o ocultar el panel para no
@@ -393,13 +393,13 @@ namespace RalvoVex
                     this.AsignaValorCombo(ab, false);
                     if (this.cboCombo.MaskBox != null)
                     {
-                        // dvk is raised only around SetEditValue so that handlers triggered by
+                        // ignorarCambioTexto is raised only around SetEditValue so that handlers triggered by
                         // this internal update can tell it apart from user input.
-                        this.dvk = true;
+                        this.ignorarCambioTexto = true;
                         this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue,
                             aq,
                             true);
-                        this.dvk = false;
+                        this.ignorarCambioTexto = false;
                         if (!Visible && !Enabled)
                         {
                             this.dwv = true;
@@ -413,11 +413,11 @@ namespace RalvoVex
                             A(am, false);
                         }
                     }
-                    this.dws = cboCombo.Text;
+                    this.ultimoTexto = cboCombo.Text;
                     if (aq != aou.atu.c()
-                        && dws == aou.atu.c())
+                        && ultimoTexto == aou.atu.c())
                     {
-                        dws = aq;
+                        ultimoTexto = aq;
                     }
                     if (!O && Visible)
                     {
@@ -426,7 +426,7 @@ namespace RalvoVex
                     // An empty description during initialisation, when no early return happened,
                     // keeps the entered code as the text rather than leaving it blank.
                     if (aq == aou.atu.c() //esta vacio
-                        && dwr &&
+                        && inicializando &&
                         !need_return)
                     {
                         G(false);
@@ -520,17 +520,17 @@ namespace RalvoVex
         {
             get
             {
-                // Text returns the stored display text dws when it is set, or when free entry is
+                // Text returns the stored display text ultimoTexto when it is set, or when free entry is
                 // allowed and it differs from the editor value. Free entry returns the raw editor
-                // value when dws is empty or the other flags require it.
-                if ((P && dws != aou.atu.c())
+                // value when ultimoTexto is empty or the other flags require it.
+                if ((P && ultimoTexto != aou.atu.c())
                     || (AgregarFueraDeLista
                         && cboCombo.EditValue != null
-                        && dws != cboCombo.EditValue.ToString()))
+                        && ultimoTexto != cboCombo.EditValue.ToString()))
                 {
                     if (AgregarFueraDeLista)
                     {
-                        if (dws.Length == 0
+                        if (ultimoTexto.Length == 0
                             || r
                             || (M
                                 && cboCombo.EditValue == (object)(DBNull.Value)
@@ -539,14 +539,14 @@ namespace RalvoVex
                             return new Valor(cboCombo.EditValue.ToString());
                         }
                     }
-                    return dws;
+                    return ultimoTexto;
                 }
                 else if (AgregarFueraDeLista
                     && cboCombo.EditValue != null
-                    && dws.Equals(cboCombo.EditValue)
+                    && ultimoTexto.Equals(cboCombo.EditValue)
                     && ai())
                 {
-                    return dws;
+                    return ultimoTexto;
                 }
                 else
                     if (cboCombo.EditValue == null ||
@@ -567,7 +567,7 @@ namespace RalvoVex
                 {
                     return cboCombo.EditValue.ToString();
                 }
-                return this.dvp;
+                return this.valorReal;
 
             }
             set
@@ -589,8 +589,8 @@ namespace RalvoVex
                 this.A(aou.atu.jA(), aou.atu.xK() + value + aou.atu.aHV() + cboCombo.EditValue + aou.atu.aHv() + cboCombo.Text);
                 //se puede poner a 0 el combo pasando el texto vacio
                 if (
-                    dvp.ToString().Length > 0 &&
-                    dvp == value &&
+                    valorReal.ToString().Length > 0 &&
+                    valorReal == value &&
                     //para extras sin agregar al grid
                     cboCombo.EditValue != null &&
                     cboCombo.MaskBox.EditText != aou.atu.c() &&
@@ -619,12 +619,12 @@ namespace RalvoVex
                         this.AsignaValorCombo(value, false);
                     }
                     /* cuando en table y column no vienen datos, sino en query solo, no ajustarlo otra vez */
-                    if (!dvl && ag() != aou.atu.c() && this.dvr == null)
+                    if (!usaListaInterna && ag() != aou.atu.c() && this.tablaDatos == null)
                     {
-                        this.dwt = false;
+                        this.seguirCambios = false;
                         BuscaValor(value, false);
                         ajusta_datasource = true;
-                        this.dwt = true;
+                        this.seguirCambios = true;
                         this.cboCombo.Properties.DataSource = ah();
                     }
                     if (this.cboCombo.MaskBox != null && CActiva == 1)
@@ -632,27 +632,27 @@ namespace RalvoVex
                         /* shortcut */
                         this.cboCombo.MaskBox.SetEditValue(value.ToString(), value.ToString(), true);
                     }
-                    this.dws = cboCombo.Text;
+                    this.ultimoTexto = cboCombo.Text;
                     if ((Agregar || AgregarFueraDeLista)
-                        && dwj
+                        && datosCargados
                         && this.ag() == this.Descripcion)
                     {
-                        if (dvn != null)
+                        if (listaInterna != null)
                         {
-                            foreach (RegistroCombo cb in dvn)
+                            foreach (RegistroCombo cb in listaInterna)
                             {
                                 if (cb.GetValor(CActiva) == value)
                                 {
                                     this.AsignaValorCombo(cb.GetValor(CActiva).ToString(), false);
                                     this.cboCombo.MaskBox.SetEditValue(this.cboCombo.EditValue, cb.C1Valor.ToString(), true);
                                     this.cboCombo.DoValidate();
-                                    dws = cboCombo.Text;
+                                    ultimoTexto = cboCombo.Text;
                                     break;
                                 }
                             }
                         }
                     }
-                    else if (!dwr && dwt)
+                    else if (!inicializando && seguirCambios)
                     {
                         if (!ajusta_datasource)
                         {
@@ -664,36 +664,36 @@ namespace RalvoVex
                         {
                             this.cboCombo.MaskBox.SetEditValue(null, aou.atu.c(), true);
                             this.cboCombo.Text = aou.atu.c();
-                            this.dws = cboCombo.Text;
-                            this.dvp = cboCombo.Text;
+                            this.ultimoTexto = cboCombo.Text;
+                            this.valorReal = cboCombo.Text;
                         }
-                        this.dws = cboCombo.Text;
+                        this.ultimoTexto = cboCombo.Text;
                     }
-                    // An empty stored value is filled from the editor value so that dvp is not
+                    // An empty stored value is filled from the editor value so that valorReal is not
                     // left empty while the editor shows a value.
                     if (
-                        this.dvp.ToString().Length == 0 &&
+                        this.valorReal.ToString().Length == 0 &&
                         cboCombo.EditValue != null && cboCombo.EditValue.ToString().Length > 0)
                     {
-                        this.dvp = new Valor(this.cboCombo.EditValue);
+                        this.valorReal = new Valor(this.cboCombo.EditValue);
                     }
                 }
                 else
                 {
                     // Null, empty or DBNull values clear the editor completely and reset the
                     // stored values.
-                    this.dwt = false;
+                    this.seguirCambios = false;
                     this.cboCombo.EditValue = null;
                     if (this.cboCombo.MaskBox != null)
                     {
                         this.cboCombo.MaskBox.SetEditValue(null, aou.atu.c(), true);
                     }
-                    this.dws = cboCombo.Text;
-                    this.dvp = cboCombo.Text;
+                    this.ultimoTexto = cboCombo.Text;
+                    this.valorReal = cboCombo.Text;
 
                 }
                 ae();
-                this.dwt = true;
+                this.seguirCambios = true;
             }
         }
         private void AsignaValorCombo(Valor ab, bool al = false)
@@ -721,9 +721,9 @@ namespace RalvoVex
                     }
                     else
                     {
-                        // With an internal list (dvl) values are wrapped in Valor; otherwise the
+                        // With an internal list (usaListaInterna) values are wrapped in Valor; otherwise the
                         // raw CLR value is stored.
-                        newValue = !dvl ? (object)res : new Valor(res);
+                        newValue = !usaListaInterna ? (object)res : new Valor(res);
                     }
                     break;
                 case ETipoDatoColumnaCombo.Byte:
@@ -735,7 +735,7 @@ namespace RalvoVex
                     else
                     {
                         // Byte columns are widened to short, so "200" is stored as the short 200.
-                        newValue = !dvl ? (short)resByte : (Valor)(short)resByte;
+                        newValue = !usaListaInterna ? (short)resByte : (Valor)(short)resByte;
                     }
                     break;
                 case ETipoDatoColumnaCombo.Doble:
@@ -746,12 +746,12 @@ namespace RalvoVex
                     }
                     else
                     {
-                        newValue = !dvl ? (object)numberDouble : new Valor(numberDouble);
+                        newValue = !usaListaInterna ? (object)numberDouble : new Valor(numberDouble);
                     }
                     break;
                 case ETipoDatoColumnaCombo.Entero:
                 case ETipoDatoColumnaCombo.Long:
-                    if (!dvl)
+                    if (!usaListaInterna)
                     {
                         if (int.TryParse(ab, out _))
                         {
@@ -774,15 +774,15 @@ namespace RalvoVex
                             // With an internal list, a non-numeric entry is matched
                             // case-insensitively against the first column, and the matching record
                             // supplies the integer value that is parsed next.
-                            foreach (RegistroCombo ccc in dvn)
+                            foreach (RegistroCombo ccc in listaInterna)
                             {
                                 if (ccc.GetValor(1).ToString().Equals(ab.ToString(), StringComparison.OrdinalIgnoreCase))
                                 {
                                     AsignaValorCombo(ccc.GetValor(CActiva).ToString(), true);
                                     cboCombo.MaskBox.SetEditValue(cboCombo.EditValue, ccc.C1Valor.ToString(), true);
                                     cboCombo.DoValidate();
-                                    dws = cboCombo.Text; dvp = new Valor(cboCombo.EditValue);
-                                    ab = dvp;
+                                    ultimoTexto = cboCombo.Text; valorReal = new Valor(cboCombo.EditValue);
+                                    ab = valorReal;
                                     break;
                                 }
                             }
@@ -798,7 +798,7 @@ namespace RalvoVex
                     }
                     else
                     {
-                        newValue = !dvl ? (object)dt : new Valor(dt);
+                        newValue = !usaListaInterna ? (object)dt : new Valor(dt);
                     }
                     break;
                 case ETipoDatoColumnaCombo.Simple:
@@ -810,11 +810,11 @@ namespace RalvoVex
                     }
                     else
                     {
-                        newValue = !dvl ? (object)x : new Valor(x);
+                        newValue = !usaListaInterna ? (object)x : new Valor(x);
                     }
                     break;
                 default:
-                    newValue = dvl ? new Valor(ab.ToString()) : (object)ab.ToString();
+                    newValue = usaListaInterna ? new Valor(ab.ToString()) : (object)ab.ToString();
                     break;
             }
 
@@ -822,12 +822,12 @@ namespace RalvoVex
             {
                 cboCombo.EditValue = newValue;
             }
-            this.dws = cboCombo.Text;
+            this.ultimoTexto = cboCombo.Text;
             // When the editor shows no text but holds a value, that value becomes the display
             // text, except during initialisation.
-            if (cboCombo.Text.Length == 0 && cboCombo.EditValue != null && cboCombo.EditValue.ToString().Length > 0 && !this.dwr)
+            if (cboCombo.Text.Length == 0 && cboCombo.EditValue != null && cboCombo.EditValue.ToString().Length > 0 && !this.inicializando)
             {
-                this.dws = cboCombo.EditValue.ToString();
+                this.ultimoTexto = cboCombo.EditValue.ToString();
             }
         }
         #endregion

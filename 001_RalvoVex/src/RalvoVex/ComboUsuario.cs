@@ -54,15 +54,15 @@ namespace RalvoVex
         protected Valor[] pSqlParams;
 
         bool seleccionPorUsuario = false;
-        bool dvj = false;
-        bool dvk = false;
-        bool dvl = false;
+        bool ignorarCambioValor = false;
+        bool ignorarCambioTexto = false;
+        bool usaListaInterna = false;
         bool dvm = false;
 
-        ListaInternaCombo dvn = null;
-        string dvq;
-        DataTable dvr = null;
-        bool dvs = false;
+        ListaInternaCombo listaInterna = null;
+        string consultaCarga;
+        DataTable tablaDatos = null;
+        bool asignandoTexto = false;
         string captionControl = null;
         bool captionLink = false;
         AlignmentConstants captionAlign;
@@ -73,20 +73,20 @@ namespace RalvoVex
         Color colorTexto;
         Color colorFoco;
         Color colorNecesario;
-        Color dwb;
+        Color colorTextoAsignado;
         Color colorFondo;
         Color colorFondoAlterno;
         Color colorResaltado;
 
-        internal IItem dwh;
+        internal IItem objetoAsociado;
         string dwi;
 
-        bool dwj = false;
-        bool dwk = false;
-        bool dwl = false;
+        bool datosCargados = false;
+        bool popupPendiente = false;
+        bool sincronizandoEnabled = false;
         bool dwm = false;
         bool dwn = false;
-        bool dwo = false;
+        bool abiertoPorBoton = false;
         bool dwq = false;
         bool saliendo = false;
 
@@ -104,7 +104,7 @@ namespace RalvoVex
         bool ordenAplicado = false;
         bool agregandoItem = false;
         bool esquemaCargado = false;
-        bool Q = false;
+        bool paletaCargada = false;
         bool coloresValidos = false;
         bool recalcularAnchura = false;
         bool verificando = false;
@@ -153,11 +153,11 @@ namespace RalvoVex
         private BackgroundWorker cargaDatos;
 
         bool dvh = true;
-        Valor dvo = (Valor)aou.atu.c();
-        Valor dvp = (Valor)aou.atu.c();
-        Color dwf = Color.Transparent;
-        Color dwg = Color.Transparent;
-        DateTime dwp = DateTime.MinValue;
+        Valor valorConfirmado = (Valor)aou.atu.c();
+        Valor valorReal = (Valor)aou.atu.c();
+        Color colorMarco = Color.Transparent;
+        Color colorFondoControl = Color.Transparent;
+        DateTime momentoKeyUp = DateTime.MinValue;
         string claveItemNuevo = aou.atu.c();
         bool permitirRecarga = true;
         bool estiloPendiente = true;
@@ -231,28 +231,28 @@ namespace RalvoVex
                     SvgColor colorBorde = paleta.GetSvgColor(aou.atu.aCx());
                     if (colorBorde != null)
                     {
-                        dwf = colorBorde.Value;
+                        colorMarco = colorBorde.Value;
                     }
                     SvgColor colorFondoCtl = paleta.GetSvgColor(aou.atu.aCY());
                     if (colorFondoCtl != null)
                     {
-                        dwg = colorFondoCtl.Value;
+                        colorFondoControl = colorFondoCtl.Value;
                     }
 
 
                     // Border colours are drawn only when both the frame colour and the control
                     // background colour were found in the palette. Combo_Paint checks this flag,
                     // so a skin lacking either colour draws no required-field frame.
-                    if (dwf != Color.Transparent && dwg != Color.Transparent)
+                    if (colorMarco != Color.Transparent && colorFondoControl != Color.Transparent)
                     {
                         coloresValidos = true;
                     }
-                    Q = true;
+                    paletaCargada = true;
                 }
 
                 else
                 {
-                    Q = false;
+                    paletaCargada = false;
                 }
             }
 
@@ -290,9 +290,9 @@ namespace RalvoVex
             // The flag stays raised only while the initial null text is assigned, so code that
             // reads it can tell this construction-time assignment apart from a real change of
             // value. It must be lowered straight after the assignment.
-            dvs = true;
+            asignandoTexto = true;
             this.Text = (Valor)System.DBNull.Value;
-            dvs = false;
+            asignandoTexto = false;
 
             this.Tag = aou.atu.c();
 
@@ -341,7 +341,7 @@ namespace RalvoVex
             AplicaEstilo();
             // Focus and caption colours are applied after AplicaEstilo, so the skin colours take
             // precedence over whatever the style pass set.
-            if (Q)
+            if (paletaCargada)
             {
                 cboCombo.Properties.AppearanceFocused.BackColor = colorFoco;  // se que el combobox se pone el color de focus en este punto
                 this.lblCaption.ForeColor = colorTexto;
@@ -431,7 +431,7 @@ namespace RalvoVex
                     // draws its outline width + 1 by height + 1 pixels. For a 100 by 20 control, the
                     // frame covers exactly 0..99 by 0..19.
                     Rectangle marco = new Rectangle(cboCombo.ClientRectangle.Location, new Size(cboCombo.ClientRectangle.Width - 1, cboCombo.ClientRectangle.Height - 1));
-                    grafico.DrawRectangle(new Pen(dwf), marco);
+                    grafico.DrawRectangle(new Pen(colorMarco), marco);
                 }
             }
         }
@@ -474,9 +474,9 @@ namespace RalvoVex
 
             // The update runs when a pending value exists and the text was cleared, or when the
             // list is the search origin. The pending value becomes the candidate.
-            if ((dvp.ToString() != aou.atu.c() & texto.Length == 0) | esOrigenBusqueda)
+            if ((valorReal.ToString() != aou.atu.c() & texto.Length == 0) | esOrigenBusqueda)
             {
-                valor = dvp.ToString();
+                valor = valorReal.ToString();
                 this.aK();
 
                 Modificado = true;
@@ -488,8 +488,8 @@ namespace RalvoVex
                 // that order.
                 if (args.Cancel == false)
                 {
-                    dvo = (Valor)valor;
-                    dvp = (Valor)valor;
+                    valorConfirmado = (Valor)valor;
+                    valorReal = (Valor)valor;
                     this.ActualizaObjeto();
                     aK();
 
@@ -505,7 +505,7 @@ namespace RalvoVex
                 {
                     // On cancel, the text goes back to the last confirmed value, so the editor
                     // does not show a value that was rejected.
-                    Text = dvo;
+                    Text = valorConfirmado;
                 }
             }
             this.OnClick(e);
@@ -514,7 +514,7 @@ namespace RalvoVex
 
         private void Combo_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{dwj}{aou.atu.aHF()}{cboCombo.IsPopupOpen}");
+            this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{datosCargados}{aou.atu.aHF()}{cboCombo.IsPopupOpen}");
             G(true);
 
         }
@@ -601,7 +601,7 @@ namespace RalvoVex
         {
             try
             {
-                this.A(aou.atu.aHf(), $"{aou.atu.aHe()}{dwj}");
+                this.A(aou.atu.aHf(), $"{aou.atu.aHe()}{datosCargados}");
 
                 // A missing sender cannot be inspected, so the popup is refused.
                 if (sender is null)
@@ -630,47 +630,47 @@ namespace RalvoVex
                 // popup. Combo_Popup then skips auto-filtering, so the full list is shown.
                 if (infoControl.ButtonInfoByPoint(control.PointToClient(Control.MousePosition)) != null)
                 {
-                    dwo = true;
+                    abiertoPorBoton = true;
                 }
 
                 // A data source that is still the search-origin table counts as not loaded. This
                 // forces the reload below on every opening until real rows replace it.
-                if (dwj && cboCombo.Properties.DataSource is not null)
+                if (datosCargados && cboCombo.Properties.DataSource is not null)
                 {
                     var tabla = cboCombo.Properties.DataSource as DataTable;
                     if (tabla != null && tabla.TableName.Equals(aou.atu.aHc()))
                     {
-                        dwj = false;
+                        datosCargados = false;
                     }
                 }
 
                 // estamos en el caso de que hemos cargado LookUpDataSource por primera vez, por lo que debemos recargar los datos (LookUpDataSource no cargará ningún dato pues no tendrá un key asociado )
-                if (!dwj && !string.IsNullOrEmpty(ag()))
+                if (!datosCargados && !string.IsNullOrEmpty(ag()))
                 {
                     if (cboCombo.Properties.DataSource is not null && cboCombo.Properties.DataSource is DataTable && (cboCombo.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()))
                     {
                         // While the data source is detached, these three flags are raised so the
                         // filter and value-change handlers skip the transient empty state. They
                         // are cleared in the same block, so they never stay raised past this swap.
-                        dvk = true; dvj = true; dvm = true;
+                        ignorarCambioTexto = true; ignorarCambioValor = true; dvm = true;
                         cboCombo.Properties.DisplayMember = aou.atu.c();
                         cboCombo.Properties.ValueMember = aou.atu.c();
                         // Display and value members are emptied before the data source is set to
                         // null, so the editor never holds member names that point into a table
                         // that is gone.
                         cboCombo.Properties.DataSource = null;
-                        dvk = false; dvj = false; dvm = false;
+                        ignorarCambioTexto = false; ignorarCambioValor = false; dvm = false;
                     }
                     if (ai())
                     {
                         // When the current key is the new-item placeholder, this is marked as a
                         // value move so the reload keeps the value.
-                        dwk = true;
+                        popupPendiente = true;
                     }
                     this.A(ag(), true);
                     // The loaded state follows whether the reload actually produced a data source.
                     // A failed load leaves it false, and the next popup request tries again.
-                    dwj = cboCombo.Properties.DataSource is not null;
+                    datosCargados = cboCombo.Properties.DataSource is not null;
                 }
 
                 bool sinEsquemaCombo = ai() == false && Count() == 0;
@@ -678,7 +678,7 @@ namespace RalvoVex
                 // The popup is refused when there is no data source, when the search origin has
                 // not been loaded, or when the combo has no schema and no rows. A closed dropdown
                 // is preferred to an empty grid.
-                e.Cancel = (control.Properties.DataSource is null || !dwj) | sinEsquemaCombo;
+                e.Cancel = (control.Properties.DataSource is null || !datosCargados) | sinEsquemaCombo;
 
 
                 if (!e.Cancel)
@@ -705,7 +705,7 @@ namespace RalvoVex
 
         void Combo_Popup(object sender, EventArgs e)
         {
-            this.A(aou.atu.aHh(), $"{aou.atu.aHI()}{cboCombo.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{dwo}");
+            this.A(aou.atu.aHh(), $"{aou.atu.aHI()}{cboCombo.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{abiertoPorBoton}");
 
             if (cboCombo is null || sender is null) return;
 
@@ -746,7 +746,7 @@ namespace RalvoVex
 
             // Filtering applies only when the popup was not opened by the button. Then the first
             // row is focused so Enter picks the best match.
-            if (filtrar & dwo == false)
+            if (filtrar & abiertoPorBoton == false)
             {
                 var editorBusqueda = (DevExpress.XtraEditors.PopupBaseAutoSearchEdit)cboCombo.MaskBox.OwnerEdit;
                 string? textoBusqueda = editorBusqueda.AutoSearchText;

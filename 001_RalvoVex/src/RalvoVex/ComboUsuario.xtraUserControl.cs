@@ -17,9 +17,9 @@ namespace RalvoVex
             // leave only the name when there is no user information.
             string mStrCuenta = string.Concat(conexion?.LoginActual?.Trim(), ADO.COMCHAR, this.cboCombo.Name);
 
-            A(mStrCuenta, string.Concat(ADO.IGUAL, dwo, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
+            A(mStrCuenta, string.Concat(ADO.IGUAL, abiertoPorBoton, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
 
-            // While dvm is set, focus cannot leave the combo; returning here also keeps dwo
+            // While dvm is set, focus cannot leave the combo; returning here also keeps abiertoPorBoton
             // unchanged.
             if (dvm)
             {
@@ -29,7 +29,7 @@ namespace RalvoVex
             if (cboCombo == null)
                 return;
 
-            dwo = false;
+            abiertoPorBoton = false;
         }
 
         public event IComboUsuario.NotInListEventHandler NotInList
@@ -281,13 +281,13 @@ namespace RalvoVex
                     return;
                 if (value)
                 {
-                    // With Q set, the themed link colour dwa is used; without it the link is plain
-                    // blue, and switching the link off restores dvy only under Q.
-                    this.lblCaption.ForeColor = Q ? colorNecesario : System.Drawing.Color.Blue;
+                    // With paletaCargada set, the themed link colour colorNecesario is used; without it the link is plain
+                    // blue, and switching the link off restores colorTexto only under paletaCargada.
+                    this.lblCaption.ForeColor = paletaCargada ? colorNecesario : System.Drawing.Color.Blue;
                 }
                 else
                 {
-                    if (Q)
+                    if (paletaCargada)
                         this.lblCaption.ForeColor = colorTexto;
                 }
             }
@@ -363,7 +363,7 @@ namespace RalvoVex
 				this.cboCombo.ReadOnly = !value;
 				if (value)
 				{
-					if (this.Q)
+					if (this.paletaCargada)
 					{
 						this.cboCombo.Properties.Appearance.BackColor = this.pBackColor;
 					}
@@ -374,7 +374,7 @@ namespace RalvoVex
 				}
 				else
 				{
-					if (this.Q)
+					if (this.paletaCargada)
 					{
 						this.cboCombo.Properties.Appearance.BackColor = this.colorFondoAlterno;
 					}
@@ -672,8 +672,8 @@ namespace RalvoVex
             set
             {
                 this.cboCombo.ForeColor = value;
-                // dwb keeps a copy of the colour assigned here, alongside the editor's own colour.
-                dwb = value;
+                // colorTextoAsignado keeps a copy of the colour assigned here, alongside the editor's own colour.
+                colorTextoAsignado = value;
             }
         }
 
@@ -710,11 +710,11 @@ namespace RalvoVex
 
         protected override void OnEnabledChanged(EventArgs e)
         {
-            // dwl is true while the editor's Enabled is being synchronised with the base state.
-            dwl = true;
+            // sincronizandoEnabled is true while the editor's Enabled is being synchronised with the base state.
+            sincronizandoEnabled = true;
             base.OnEnabledChanged(e);
             this.cboCombo.Enabled = base.Enabled;
-            dwl = false;
+            sincronizandoEnabled = false;
         }
 
         protected override void OnLeave(EventArgs e)
@@ -728,13 +728,13 @@ namespace RalvoVex
 
                 string mStrDevolver = (cboCombo.EditValue == null) ? ADO.VARIABLENULL : cboCombo.EditValue.ToString();
                 string mStrCuenta = string.Concat(conexion?.LoginActual?.Trim(), ADO.COMCHAR, cboCombo.Name);
-                A(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, dwj, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, cboCombo.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
+                A(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, datosCargados, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, cboCombo.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
 
-                if (dwj == true &&
+                if (datosCargados == true &&
                     this.cboCombo != null &&
                     AgregarFueraDeLista == false &&
-                    dvr != null &&
-                    dvr.Rows.Count > 0)
+                    tablaDatos != null &&
+                    tablaDatos.Rows.Count > 0)
                     showSelectItem();
 
 				// If the visible text still matches the typed value, it becomes the edit value;
@@ -755,9 +755,9 @@ namespace RalvoVex
 				else if (Agregar == true &&
 						 AgregarFueraDeLista == true)
 				{
-                    // dvj is set while the editor text and value are being rewritten so that this
+                    // ignorarCambioValor is set while the editor text and value are being rewritten so that this
                     // rewrite is marked as internal; it is cleared afterwards.
-                    dvj = true;
+                    ignorarCambioValor = true;
                     // A null EditValue leaves the visible text empty before the typed value is
                     // applied.
                     cboCombo.Text = cboCombo.EditValue?.ToString() ?? string.Empty;
@@ -765,7 +765,7 @@ namespace RalvoVex
 					_strNotInList = cboCombo.EditValue.ToString();
 					_pValor = (DraviVex.Valor)cboCombo.EditValue.ToString();
 					cboCombo.MaskBox.SetEditValue(cboCombo.EditValue, _strNotInList, true);
-					dvj = false;
+					ignorarCambioValor = false;
 				}
 
                 // A typed value that differs from the current edit value is applied and reported
@@ -809,10 +809,10 @@ namespace RalvoVex
             if (e.Column == null)
                 return;
 
-            if (Q)
+            if (paletaCargada)
             {
                 // Colouring is enabled only for headers that already have a back colour; all
-                // headers get dwe when Q is set.
+                // headers get colorResaltado when paletaCargada is set.
                 if (e.Column.AppearanceHeader.BackColor != System.Drawing.Color.Empty)
                     e.Info.AllowColoring = true;
                 e.Column.AppearanceHeader.BackColor = colorResaltado;

@@ -95,7 +95,7 @@ namespace RalvoVex
 				i = 0;
 				for (; i < combos.Count; i++)
 				{
-					if (i != combo.f_)
+					if (i != combo.indiceEnMult)
 					{
 						combos[i].Text = (Valor)aou.atu.c();
 					}
@@ -103,7 +103,7 @@ namespace RalvoVex
 			}
 			else
 			{
-				ActualizaDependientes(combo.f_);
+				ActualizaDependientes(combo.indiceEnMult);
 			}
 			AfterUpdate?.Invoke(this, e);
 		}
@@ -116,7 +116,7 @@ namespace RalvoVex
 				return;
 			}
 			bool esPrincipal;
-			esPrincipal = combo.f_ == 0;
+			esPrincipal = combo.indiceEnMult == 0;
 			if (esPrincipal)
 			{
 				NotInList?.Invoke(combo, e);
@@ -131,7 +131,7 @@ namespace RalvoVex
 				return;
 			}
 			bool esPrincipal;
-			esPrincipal = combo.f_ == 0;
+			esPrincipal = combo.indiceEnMult == 0;
 			if (esPrincipal)
 			{
 				BeforeUpdate?.Invoke(combo, e);
@@ -146,13 +146,13 @@ namespace RalvoVex
 				return;
 			}
 			bool esPrincipal;
-			esPrincipal = combo.f_ == 0;
+			esPrincipal = combo.indiceEnMult == 0;
 			if (esPrincipal)
 			{
 				MuestraObjetoComboUsuarioMultEventArgs args;
 				args = new MuestraObjetoComboUsuarioMultEventArgs();
-				args.AComboIndex = combo.f_;
-				args.AObj = combo.dwh;
+				args.AComboIndex = combo.indiceEnMult;
+				args.AObj = combo.objetoAsociado;
 				MuestraObjeto?.Invoke(combo, args);
 			}
 		}
@@ -165,7 +165,7 @@ namespace RalvoVex
 				return;
 			}
 			bool esPrincipal;
-			esPrincipal = combo.f_ == 0;
+			esPrincipal = combo.indiceEnMult == 0;
 			if (esPrincipal)
 			{
 				CaptionClick?.Invoke(combo, e);
@@ -397,7 +397,7 @@ namespace RalvoVex
 			combo = new ComboUsuario();
 			int indice;
 			indice = combos.Count();
-			combo.f_ = indice;
+			combo.indiceEnMult = indice;
 			SuscribeEventos(combo);
 			combos.Add(indice, combo);
 			combos[indice].Visible = true;
@@ -1100,7 +1100,7 @@ namespace RalvoVex
 			SuspendLayout();
 			comboPrincipal = new ComboUsuario();
 			comboPrincipal.Name = aou.atu.agu();
-			comboPrincipal.f_ = 0;
+			comboPrincipal.indiceEnMult = 0;
 			AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			AutoScaleMode = AutoScaleMode.Dpi;
 			Name = aou.atu.agV();
@@ -1387,7 +1387,7 @@ namespace RalvoVex
 		{
 			for (int i = 0; i < combos.Count; i++)
 			{
-				combos[i].S = FuerzaInicializacionEnRecarga;
+				combos[i].fuerzaInicializacionEnRecarga = FuerzaInicializacionEnRecarga;
 				combos[i].Recargar();
 			}
 		}

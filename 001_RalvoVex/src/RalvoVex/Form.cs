@@ -806,7 +806,7 @@ namespace RalvoVex
                 {
                     foreach (ComboUsuario t in System.Linq.Enumerable.OfType<ComboUsuario>(ControlesFormulario()))
                     {
-                        (t as ComboUsuario).dwu = true;
+                        (t as ComboUsuario).formularioDeshabilitado = true;
                     }
                 }
             }
