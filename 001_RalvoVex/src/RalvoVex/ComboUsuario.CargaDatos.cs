@@ -812,7 +812,7 @@ namespace RalvoVex
 				// P is true only while the not-in-list handlers run.
 				P = true;
 				NotInListEventArgs notInListEventArgs = new NotInListEventArgs(false);
-				this.dxh?.Invoke(this, notInListEventArgs);
+				this.NotInListEvent?.Invoke(this, notInListEventArgs);
 				P = false;
 				// A handler that sets MuestraMensaje rejects the typed value. The exception leaves
 				// o false and skips the change notification.

@@ -31,8 +31,8 @@ namespace RalvoVex
 
         public event IControlEnlazable.CaptionClickEventHandler CaptionClick
         {
-            add { dxx += value; }
-            remove { dxx -= value; }
+            add { CaptionClickEvent += value; }
+            remove { CaptionClickEvent -= value; }
         }
 
         //Metodo que muestra los datos de la colección asociada al combo
@@ -58,7 +58,7 @@ namespace RalvoVex
                     }
                 }
                 var cece = new CaptionClickEventArgs(cancel);
-                this.dxx?.Invoke(this, cece);
+                this.CaptionClickEvent?.Invoke(this, cece);
                 cancel = cece.ACancel;
                 if (!cancel)
                 {

@@ -32,9 +32,9 @@ namespace RalvoVex
         bool _lblCaptionAplicandoEstilo;
         Valor _pValor;
         bool p_Enabled = true;
-        IComboUsuario.NotInListEventHandler dxh;
-        EventHandler dxi;
-        IControlEnlazable.CaptionClickEventHandler dxx;
+        IComboUsuario.NotInListEventHandler NotInListEvent;
+        EventHandler ResizeEvent;
+        IControlEnlazable.CaptionClickEventHandler CaptionClickEvent;
         #endregion
 
         #region IComboUsuario

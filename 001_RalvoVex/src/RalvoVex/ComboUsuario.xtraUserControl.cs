@@ -39,7 +39,7 @@ namespace RalvoVex
                 // Lock-free add: combine with the current delegate and publish it only if the
                 // field still holds the value read; otherwise retry with the newer value, so
                 // concurrent subscribers are never lost.
-                IComboUsuario.NotInListEventHandler obEvent = dxh;// Guarda el evento actual
+                IComboUsuario.NotInListEventHandler obEvent = NotInListEvent;// Guarda el evento actual
                 IComboUsuario.NotInListEventHandler objEvent;
                 do
                 {
@@ -47,12 +47,12 @@ namespace RalvoVex
                     // Delegate.Combine with a null current value simply returns the new handler,
                     // so the first subscription needs no special case.
                     IComboUsuario.NotInListEventHandler objHandel = (IComboUsuario.NotInListEventHandler)System.Delegate.Combine(objEvent, value);
-                    obEvent = System.Threading.Interlocked.CompareExchange(ref this.dxh, objHandel, objEvent);
+                    obEvent = System.Threading.Interlocked.CompareExchange(ref this.NotInListEvent, objHandel, objEvent);
                 } while (obEvent != objEvent);
             }
             remove
             {
-                IComboUsuario.NotInListEventHandler objEvent = dxh;
+                IComboUsuario.NotInListEventHandler objEvent = NotInListEvent;
                 IComboUsuario.NotInListEventHandler objHandler;
                 do
                 {
@@ -60,7 +60,7 @@ namespace RalvoVex
                     // Delegate.Remove returns null once the last handler goes, which leaves the
                     // field null and the event with no subscribers.
                     IComboUsuario.NotInListEventHandler objNewValue = (IComboUsuario.NotInListEventHandler)System.Delegate.Remove(objEvent, value);
-                    objEvent = System.Threading.Interlocked.CompareExchange(ref this.dxh, objNewValue, objHandler);
+                    objEvent = System.Threading.Interlocked.CompareExchange(ref this.NotInListEvent, objNewValue, objHandler);
                 } while (objEvent != objHandler);
             }
         }
@@ -104,26 +104,26 @@ namespace RalvoVex
         {
             add
             {
-                EventHandler? obEvent = dxi;// Guarda el evento actual
+                EventHandler? obEvent = ResizeEvent;// Guarda el evento actual
                 EventHandler? objEvent;
                 do
                 {
                     objEvent = obEvent;
                     // Same compare-and-swap loop as NotInList; it retries until no other thread
-                    // has replaced dxi between the read and the exchange.
+                    // has replaced ResizeEvent between the read and the exchange.
                     EventHandler? objHandel = (EventHandler)System.Delegate.Combine(objEvent, value);// Combina el evento en un solo delegado
-                    obEvent = System.Threading.Interlocked.CompareExchange(ref this.dxi, objHandel, objEvent);// Almacenar el evento en una sola operación atómica
+                    obEvent = System.Threading.Interlocked.CompareExchange(ref this.ResizeEvent, objHandel, objEvent);// Almacenar el evento en una sola operación atómica
                 } while (obEvent != objEvent);
             }
             remove
             {
-                EventHandler? objEvent = dxi;
+                EventHandler? objEvent = ResizeEvent;
                 EventHandler objHandler;
                 do
                 {
                     objHandler = objEvent;
                     EventHandler? objNewValue = (EventHandler)System.Delegate.Remove(objEvent, value);
-                    objEvent = System.Threading.Interlocked.CompareExchange(ref this.dxi, objNewValue, objHandler);
+                    objEvent = System.Threading.Interlocked.CompareExchange(ref this.ResizeEvent, objNewValue, objHandler);
                 } while (objEvent != objHandler);
             }
         }
@@ -137,7 +137,7 @@ namespace RalvoVex
                 // AplicaEstilo also sets this flag, so resizes caused while the caption is being
                 // laid out never reach Resize subscribers.
                 this._lblCaptionAplicandoEstilo = true;
-                this.dxi?.Invoke(this, e);
+                this.ResizeEvent?.Invoke(this, e);
                 this._lblCaptionAplicandoEstilo = false;
             }
         }
