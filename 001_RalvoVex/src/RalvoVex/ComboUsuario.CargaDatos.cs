@@ -45,7 +45,7 @@ namespace RalvoVex
 		/// Server mode is never used in design mode. An explicit ConsultaServidor value takes
 		/// priority over the computed one.
 		/// </summary>
-		private bool ai()
+		private bool UsaConsultaServidor()
 		{
 			if (pDesignMode)
 			{
@@ -64,7 +64,7 @@ namespace RalvoVex
 				{
 					return false;
 				}
-				string text = ag();
+				string text = ConsultaCombo();
 				if (string.IsNullOrEmpty(text))
 				{
 					return false;
@@ -128,7 +128,7 @@ namespace RalvoVex
 				((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = entityServerModeSource;
 			}
 			entityServerModeSource = (EntityServerModeSource)((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource;
-			f(bMuestraMemoria: false);
+			ConfiguraColumnas(bMuestraMemoria: false);
 			// CrearConsultaEntidades returns null for key types other than string, int, short or
 			// byte. In that case the source stays without a query.
 			if (entityServerModeSource.QueryableSource == null)
@@ -185,7 +185,7 @@ namespace RalvoVex
 				{
 					return aou.atu.c();
 				}
-				string text = ag();
+				string text = ConsultaCombo();
 				CadenaSqlSelect cadenaSqlSelect = CadenaSqlSelect.ParseSql(text);
 				if (pEsquema == null)
 				{
@@ -555,7 +555,7 @@ namespace RalvoVex
 				ListaInternaCombo listaInternaCombo2 = new ListaInternaCombo();
 				((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource = listaInternaCombo2;
 				usaListaInterna = true;
-				f(bMuestraMemoria: true);
+				ConfiguraColumnas(bMuestraMemoria: true);
 			}
 			if (usaListaInterna && ((RepositoryItemLookUpEditBase)cboCombo.Properties).DataSource is ListaInternaCombo)
 			{
@@ -618,7 +618,7 @@ namespace RalvoVex
 						// The columns are loaded from the query first if they are not known yet.
 						if (NColumnas == 0)
 						{
-							A(ag(), bPrimeraConsulta: true);
+							CargaInmediata(ConsultaCombo(), bPrimeraConsulta: true);
 						}
 						for (int i = 1; i <= NColumnas; i++)
 						{
@@ -708,7 +708,7 @@ namespace RalvoVex
 								iAsistente.AddField(text2, text2, ETipoDato.String, 0, autosize: false, i == CActiva, searchfiled: false, eFormatoCampo);
 							}
 						}
-						CadenaSqlSelect cadenaSqlSelect = CadenaSqlSelect.ParseSql(ag());
+						CadenaSqlSelect cadenaSqlSelect = CadenaSqlSelect.ParseSql(ConsultaCombo());
 						if (cadenaSqlSelect.OrderBy != null)
 						{
 							cadenaSqlSelect.OrderBy = cadenaSqlSelect.QuitarAlias(cadenaSqlSelect.OrderBy);
@@ -746,7 +746,7 @@ namespace RalvoVex
 		{
 			// The column type code decides the result: 0 depends on whether the value is numeric,
 			// 8 is text, 7 is a date, and all other codes are numeric.
-			switch (Convert.ToInt32(I(NColumna)))
+			switch (Convert.ToInt32(TipoDatoColumna(NColumna)))
 			{
 			case 0:
 				if (Valor.IsNumeric())
@@ -827,7 +827,7 @@ namespace RalvoVex
 			o = true;
 		}
 
-		internal void aK()
+		internal void MarcaEnlaceModificado()
 		{
 			// Only a control bound to both a source object and a source property marks its binding
 			// as modified.

@@ -467,7 +467,7 @@ namespace RalvoVex
                 if (formularioDeshabilitado == false)
                 {
                     dwq = true;
-                    G(true);
+                    LanzaCarga(true);
                     dwn = false;
                     return;
                 }
@@ -585,10 +585,10 @@ namespace RalvoVex
                         this.LanzaBeforeUpdate(this, beu);
                         if (!beu.Cancel)
                         {
-                            // The object is updated before aK, D and the after-update script run,
+                            // The object is updated before MarcaEnlaceModificado, LanzaAfterUpdate and the after-update script run,
                             // so they see the new value.
                             ActualizaObjeto();
-                            aK();
+                            MarcaEnlaceModificado();
                             LanzaAfterUpdate(this, EventArgs.Empty);
                             if (ActivarScripts)
                             {
@@ -606,8 +606,8 @@ namespace RalvoVex
                         }
                     }
                     // The stored value is shown formatted once the commit is done, but not while
-                    // loading (usaListaInterna) or when ai() is true.
-                    if (valorReal != aou.atu.c() && !valorReal.IsNull() && !usaListaInterna && !ai())
+                    // loading (usaListaInterna) or when UsaConsultaServidor() is true.
+                    if (valorReal != aou.atu.c() && !valorReal.IsNull() && !usaListaInterna && !UsaConsultaServidor())
                     {
                         var d = AplicaFormato(valorReal, TipoDato, Formato, Presentacion);
                         if (d != cboCombo.Text)
@@ -667,9 +667,9 @@ namespace RalvoVex
             get { return c1Nombre; }
             set
             {
-                // Changing a column name calls aG right away, so the combo follows the new column.
+                // Changing a column name calls ActualizaColumnas right away, so the combo follows the new column.
                 // The type and width setters do not do this.
-                c1Nombre = value; aG();
+                c1Nombre = value; ActualizaColumnas();
             }
         }
 
@@ -681,7 +681,7 @@ namespace RalvoVex
             get { return c2Nombre; }
             set
             {
-                c2Nombre = value; aG();
+                c2Nombre = value; ActualizaColumnas();
             }
         }
 
@@ -693,7 +693,7 @@ namespace RalvoVex
             get { return c3Nombre; }
             set
             {
-                c3Nombre = value; aG();
+                c3Nombre = value; ActualizaColumnas();
             }
         }
 

@@ -178,13 +178,13 @@ namespace RalvoVex
         {
             if (Borra)
                 tablaDatos = null;
-            if (ai())
+            if (UsaConsultaServidor())
             {
                 CargarDataSource();
                 return;
             }
-            consultaCarga = ag();
-            f(bMuestraMemoria: false);
+            consultaCarga = ConsultaCombo();
+            ConfiguraColumnas(bMuestraMemoria: false);
             if (!cargaDatos.IsBusy)
                 cargaDatos.RunWorkerAsync();
         }
@@ -201,7 +201,7 @@ namespace RalvoVex
         /// Runs the query now (not on the worker) and shows its rows; the first query also takes the
         /// number of columns from the result.
         /// </summary>
-        private void A(string sql, bool bPrimeraConsulta)
+        private void CargaInmediata(string sql, bool bPrimeraConsulta)
         {
             if (string.IsNullOrEmpty(sql))
                 return;
@@ -214,55 +214,55 @@ namespace RalvoVex
             n = true;
             cboCombo.Properties.DataSource = tablaDatos;
             n = false;
-            f(bMuestraMemoria: false);
+            ConfiguraColumnas(bMuestraMemoria: false);
         }
 
         /// <summary>
         /// The query the combo runs.
         /// </summary>
-        private string ag() => Descripcion ?? string.Empty;
+        private string ConsultaCombo() => Descripcion ?? string.Empty;
 
         /// <summary>
         /// The rows to show: the loaded table, or the current source when none was loaded.
         /// </summary>
-        private object ah() => (object)tablaDatos ?? cboCombo.Properties.DataSource;
+        private object DatosCombo() => (object)tablaDatos ?? cboCombo.Properties.DataSource;
 
         /// <summary>
         /// Rows loaded in memory can be filtered as the user types; server-mode rows cannot.
         /// </summary>
-        private bool ak() => !ai();
+        private bool PermiteFiltrarEnMemoria() => !UsaConsultaServidor();
 
         /// <summary>
         /// Repaints the editor so the required-field frame follows the new value.
         /// </summary>
-        private void ae() => cboCombo.Invalidate();
+        private void RepintaEditor() => cboCombo.Invalidate();
 
         /// <summary>
         /// A new column name is applied to columns already set up.
         /// </summary>
-        private void aG()
+        private void ActualizaColumnas()
         {
             if (vistaCombo.Columns.Count > 0)
-                f(usaListaInterna);
+                ConfiguraColumnas(usaListaInterna);
         }
 
         /// <summary>
         /// Reloads the combos that depend on this one.
         /// </summary>
-        private void aH()
+        private void RecargaHijos()
         {
             foreach (ComboUsuario hijo in pCombosHijos ?? new System.Collections.Generic.List<ComboUsuario>())
                 hijo.Recargar();
         }
 
-        private void g(bool bModificado) => Modificado = bModificado;
+        private void AsignaModificado(bool bModificado) => Modificado = bModificado;
 
         /// <summary>
         /// Sets up the popup columns C1 to C3 and the key/display member (column CActiva): over the
         /// in-memory list (RegistroCombo), the server-mode rows (RowComboClave*) or the loaded table
         /// (upper-cased column names).
         /// </summary>
-        private void f(bool bMuestraMemoria)
+        private void ConfiguraColumnas(bool bMuestraMemoria)
         {
             bool servidor = !bMuestraMemoria && cboCombo.Properties.DataSource is EntityServerModeSource;
             vistaCombo.Columns.Clear();

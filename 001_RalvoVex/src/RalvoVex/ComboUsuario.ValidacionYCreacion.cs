@@ -268,7 +268,7 @@ namespace RalvoVex
         /// Lanza la carga del combo si no está en carga perezosa.
         /// </summary>
         /// <param name="mostrarPopup">Indica si debe mostrarse el desplegable al terminar.</param>
-        private void G(bool mostrarPopup = false)
+        private void LanzaCarga(bool mostrarPopup = false)
         {
             if (!this.datosCargados && this.scriptModo != null)
             {
@@ -306,7 +306,7 @@ namespace RalvoVex
             return tabla;
         }
 
-        internal ETipoDatoColumnaCombo I(int columna)
+        internal ETipoDatoColumnaCombo TipoDatoColumna(int columna)
         {
             switch (columna)
             {

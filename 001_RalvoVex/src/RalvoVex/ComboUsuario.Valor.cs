@@ -52,10 +52,10 @@ namespace RalvoVex
                 tablaDatos.Rows != null &&
                 tablaDatos.Rows.Count > 0 &&
                 cboCombo.EditValue != null &&
-                ak())
+                PermiteFiltrarEnMemoria())
             {
                 // ignorarCambioValor marks this block as an internal text change; it must be reset before
-                // g(false) runs.
+                // AsignaModificado(false) runs.
                 if (cboCombo.EditValue.ToString() != cboCombo.MaskBox.EditText)
                 {
                     ignorarCambioValor = true;
@@ -79,7 +79,7 @@ namespace RalvoVex
                     }
                     ignorarCambioValor = false;
 
-                    g(false);
+                    AsignaModificado(false);
                 }
                 //Filtra las filas del grid del combo si deja de ser visible la fila seleccionada
                 cboCombo.Properties.View.ApplyFindFilter(cboCombo.MaskBox.EditText);
@@ -180,9 +180,9 @@ namespace RalvoVex
                     this.asignandoTexto = false;
                 }
                 this.seleccionPorUsuario = false;
-                // For query-driven combos (ag() not empty and no internal list), the description
+                // For query-driven combos (ConsultaCombo() not empty and no internal list), the description
                 // is looked up unless the text was already set above.
-                if (!this.usaListaInterna && this.ag() != aou.atu.c())
+                if (!this.usaListaInterna && this.ConsultaCombo() != aou.atu.c())
                 {
                     this.seguirCambios = false;
                     if (!text_changed)
@@ -213,7 +213,7 @@ namespace RalvoVex
 
         private void BuscaValor(Valor ab, bool al = true)
         {
-            string am = this.ag();
+            string am = this.ConsultaCombo();
             string an = aou.atu.c();
             string bg = aou.atu.aHq();
             this.A(bg, aou.atu.aHR() + ab);
@@ -377,7 +377,7 @@ namespace RalvoVex
                             * mostrar nueva info, pero pasar o ocultar el panel para no
                             * afectar al usuario */
                         bool pass = !Visible;
-                        this.A(am, pass);
+                        this.CargaInmediata(am, pass);
                     }
                     // When the description matches the code in value but not in exact form (for
                     // example a different case), the code is replaced by the form stored in the
@@ -408,9 +408,9 @@ namespace RalvoVex
                         {
                             this.dww = true;
                         }
-                        if (ai() && !Enabled && !Visible)
+                        if (UsaConsultaServidor() && !Enabled && !Visible)
                         {
-                            A(am, false);
+                            CargaInmediata(am, false);
                         }
                     }
                     this.ultimoTexto = cboCombo.Text;
@@ -421,7 +421,7 @@ namespace RalvoVex
                     }
                     if (!O && Visible)
                     {
-                        this.cboCombo.Properties.DataSource = this.ah();
+                        this.cboCombo.Properties.DataSource = this.DatosCombo();
                     }
                     // An empty description during initialisation, when no early return happened,
                     // keeps the entered code as the text rather than leaving it blank.
@@ -429,7 +429,7 @@ namespace RalvoVex
                         && inicializando &&
                         !need_return)
                     {
-                        G(false);
+                        LanzaCarga(false);
                         this.Text = ab;
                     }
                 }
@@ -544,7 +544,7 @@ namespace RalvoVex
                 else if (AgregarFueraDeLista
                     && cboCombo.EditValue != null
                     && ultimoTexto.Equals(cboCombo.EditValue)
-                    && ai())
+                    && UsaConsultaServidor())
                 {
                     return ultimoTexto;
                 }
@@ -580,7 +580,7 @@ namespace RalvoVex
                     AgregarFueraDeLista
                     )
                 {
-                    G(false);
+                    LanzaCarga(false);
                 }
                 if (value is null)
                 {
@@ -619,13 +619,13 @@ namespace RalvoVex
                         this.AsignaValorCombo(value, false);
                     }
                     /* cuando en table y column no vienen datos, sino en query solo, no ajustarlo otra vez */
-                    if (!usaListaInterna && ag() != aou.atu.c() && this.tablaDatos == null)
+                    if (!usaListaInterna && ConsultaCombo() != aou.atu.c() && this.tablaDatos == null)
                     {
                         this.seguirCambios = false;
                         BuscaValor(value, false);
                         ajusta_datasource = true;
                         this.seguirCambios = true;
-                        this.cboCombo.Properties.DataSource = ah();
+                        this.cboCombo.Properties.DataSource = DatosCombo();
                     }
                     if (this.cboCombo.MaskBox != null && CActiva == 1)
                     {
@@ -635,7 +635,7 @@ namespace RalvoVex
                     this.ultimoTexto = cboCombo.Text;
                     if ((Agregar || AgregarFueraDeLista)
                         && datosCargados
-                        && this.ag() == this.Descripcion)
+                        && this.ConsultaCombo() == this.Descripcion)
                     {
                         if (listaInterna != null)
                         {
@@ -692,7 +692,7 @@ namespace RalvoVex
                     this.valorReal = cboCombo.Text;
 
                 }
-                ae();
+                RepintaEditor();
                 this.seguirCambios = true;
             }
         }
@@ -708,7 +708,7 @@ namespace RalvoVex
             // The data type comes from the active column, or from the previous column when al is
             // set. The value is converted to that type, and anything that fails to parse becomes
             // DBNull.
-            ETipoDatoColumnaCombo tDato = I(CActiva - n);
+            ETipoDatoColumnaCombo tDato = TipoDatoColumna(CActiva - n);
             //El tipo de datos del campo de lookup es el que se usa para devolver el resultado.
             object newValue;
             switch (tDato)
@@ -896,7 +896,7 @@ namespace RalvoVex
                 }
                 else if (CActiva >= 1 && CActiva <= 3)
                 {
-                    switch (I(CActiva))
+                    switch (TipoDatoColumna(CActiva))
                     {
                         case ETipoDatoColumnaCombo.Boolean:
 
@@ -922,8 +922,8 @@ namespace RalvoVex
             }
             set
             {
-                // g(false) runs before the value is assigned through Text.
-                G(false);
+                // AsignaModificado(false) runs before the value is assigned through Text.
+                LanzaCarga(false);
                 this.Text = value;
             }
         }

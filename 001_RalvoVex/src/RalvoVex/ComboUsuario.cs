@@ -381,7 +381,7 @@ namespace RalvoVex
             pCombosHijos = new List<ComboUsuario>();
 
 
-            g(false);
+            AsignaModificado(false);
         }
 
 
@@ -413,7 +413,7 @@ namespace RalvoVex
             // While an item is being added, a change away from the new-item key is cancelled. This
             // applies unless values outside the list are allowed or a paste is pending, so the
             // placeholder key is not lost before the new record is resolved.
-            if (agregandoItem && e.OldValue is not null && e.OldValue.Equals(claveItemNuevo) && ai() && !pAgregarFueraDeLista && ai() && !pegadoPendiente)
+            if (agregandoItem && e.OldValue is not null && e.OldValue.Equals(claveItemNuevo) && UsaConsultaServidor() && !pAgregarFueraDeLista && UsaConsultaServidor() && !pegadoPendiente)
             {
                 e.Cancel = true;
             }
@@ -477,7 +477,7 @@ namespace RalvoVex
             if ((valorReal.ToString() != aou.atu.c() & texto.Length == 0) | esOrigenBusqueda)
             {
                 valor = valorReal.ToString();
-                this.aK();
+                this.MarcaEnlaceModificado();
 
                 Modificado = true;
                 BeforeUpdateEventArgs args = new BeforeUpdateEventArgs(false);
@@ -491,7 +491,7 @@ namespace RalvoVex
                     valorConfirmado = (Valor)valor;
                     valorReal = (Valor)valor;
                     this.ActualizaObjeto();
-                    aK();
+                    MarcaEnlaceModificado();
 
                     LanzaAfterUpdate(this, System.EventArgs.Empty); // se lanza a menos de que se cancele la acción 
 
@@ -515,7 +515,7 @@ namespace RalvoVex
         private void Combo_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
             this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{datosCargados}{aou.atu.aHF()}{cboCombo.IsPopupOpen}");
-            G(true);
+            LanzaCarga(true);
 
         }
 
@@ -572,7 +572,7 @@ namespace RalvoVex
 
         void LanzaAfterUpdate(object sender, System.EventArgs e)
         {
-            aH();
+            RecargaHijos();
 
             // cambiamos la llamada al suscriptor del evento usando Invoke
             AfterUpdate?.Invoke(this, e);
@@ -645,7 +645,7 @@ namespace RalvoVex
                 }
 
                 // estamos en el caso de que hemos cargado LookUpDataSource por primera vez, por lo que debemos recargar los datos (LookUpDataSource no cargará ningún dato pues no tendrá un key asociado )
-                if (!datosCargados && !string.IsNullOrEmpty(ag()))
+                if (!datosCargados && !string.IsNullOrEmpty(ConsultaCombo()))
                 {
                     if (cboCombo.Properties.DataSource is not null && cboCombo.Properties.DataSource is DataTable && (cboCombo.Properties.DataSource as DataTable).TableName.Equals(aou.atu.aHc()))
                     {
@@ -661,19 +661,19 @@ namespace RalvoVex
                         cboCombo.Properties.DataSource = null;
                         ignorarCambioTexto = false; ignorarCambioValor = false; dvm = false;
                     }
-                    if (ai())
+                    if (UsaConsultaServidor())
                     {
                         // When the current key is the new-item placeholder, this is marked as a
                         // value move so the reload keeps the value.
                         popupPendiente = true;
                     }
-                    this.A(ag(), true);
+                    this.CargaInmediata(ConsultaCombo(), true);
                     // The loaded state follows whether the reload actually produced a data source.
                     // A failed load leaves it false, and the next popup request tries again.
                     datosCargados = cboCombo.Properties.DataSource is not null;
                 }
 
-                bool sinEsquemaCombo = ai() == false && Count() == 0;
+                bool sinEsquemaCombo = UsaConsultaServidor() == false && Count() == 0;
 
                 // The popup is refused when there is no data source, when the search origin has
                 // not been loaded, or when the combo has no schema and no rows. A closed dropdown
@@ -739,7 +739,7 @@ namespace RalvoVex
             // si el key es ObjetoSistema.ItemNuevo no existe en la tabla y si hemos inicializado en código a que agregue fuera de lista, no podemos filtrar... 
             // pensando en lo que más interesa que es facilitar el trabajo cuando el combo es longo y poner el código para X cosas que quieras tiene MUCHO MÁS SENTIDO que no filtre y deje a piñón
             // lo que el desarrollador ha meditado o mirado desde el punto de vista de usabilidad que es meterlos fuera de lista
-            if (ai() & AgregarFueraDeLista)
+            if (UsaConsultaServidor() & AgregarFueraDeLista)
             {
                 filtrar = false;
             }

@@ -749,7 +749,7 @@ namespace RalvoVex
 					{
 						Modificado = true;
 						showSelectItem();
-                        aK();
+                        MarcaEnlaceModificado();
 					}
 				}
 				else if (Agregar == true &&
@@ -778,7 +778,7 @@ namespace RalvoVex
                     {
                         Modificado = true;
                         showSelectItem();
-                        aK();
+                        MarcaEnlaceModificado();
 					}
 				}
 				if (cboCombo.EditValue != null)

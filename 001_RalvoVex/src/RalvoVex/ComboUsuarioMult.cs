@@ -304,7 +304,7 @@ namespace RalvoVex
 			texto = aou.atu.c();
 			texto = (string)combos[indice].Text;
 			ETipoDatoColumnaCombo tipo;
-			tipo = combos[indice].I(combos[indice].CActiva);
+			tipo = combos[indice].TipoDatoColumna(combos[indice].CActiva);
 			switch (tipo)
 			{
 				case ETipoDatoColumnaCombo.Simple:
@@ -733,7 +733,7 @@ namespace RalvoVex
 			set
 			{
 				Inicializa = value;
-				combos[0].aK();
+				combos[0].MarcaEnlaceModificado();
 				AfterUpdate?.Invoke(this, new EventArgs());
 			}
 		}
