@@ -95,7 +95,7 @@ namespace RalvoVex
 
 		private void OnDataError(object sender, ColumnViewDataErrorEventArgs e)
 		{
-			A(aou.atu.ahP(), aou.atu.wp() + e.DataException.Message + aou.atu.BD() + e.DisplayMessage);
+			Traza(aou.atu.ahP(), aou.atu.wp() + e.DataException.Message + aou.atu.BD() + e.DisplayMessage);
 			conexion.Tr.Trace(TracerOrigen.TError, aou.atu.zt(), aou.atu.ahP(), 0, e.DataException.Message, false);
 			e.Handled = true;
 		}
@@ -108,7 +108,7 @@ namespace RalvoVex
 		private void CargarDataSource()
 		{
 			string text = ObtenerConsultaServidor();
-			A(aou.atu.ahp(), aou.atu.ahl() + text);
+			Traza(aou.atu.ahp(), aou.atu.ahl() + text);
 			EntityServerModeSource entityServerModeSource;
 			if (contextoErp == null)
 			{
@@ -137,7 +137,7 @@ namespace RalvoVex
 			}
 			((Control)cboCombo).Enabled = Enabled;
 			datosCargados = true;
-			A(aou.atu.ahp(), $"{aou.atu.ahq()}{popupPendiente}{aou.atu.ahR()}{dwm}{aou.atu.ahr()}{inicializando}{aou.atu.ahS()}{seguirCambios}");
+			Traza(aou.atu.ahp(), $"{aou.atu.ahq()}{popupPendiente}{aou.atu.ahR()}{dwm}{aou.atu.ahr()}{inicializando}{aou.atu.ahS()}{seguirCambios}");
 			// The popup opens only when a drop-down was requested, the control is visible, and seguirCambios
 			// allows it. Otherwise dwy records that the request was deferred.
 			if (popupPendiente && !dwm && base.Visible && !inicializando && seguirCambios)

@@ -184,7 +184,7 @@ namespace RalvoVex
             string s = aou.atu.aHz();
 
             // The state is logged before and after the check so the change decision can be traced.
-            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={ultimoTexto} dvs={asignandoTexto} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
+            this.Traza(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={ultimoTexto} dvs={asignandoTexto} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
 
             var changed = false;
 
@@ -209,7 +209,7 @@ namespace RalvoVex
             }
 
             s = aou.atu.ahb();
-            this.A(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={ultimoTexto} dvs={asignandoTexto} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
+            this.Traza(s, $"GotFocus C=\"{C}\" E=\"{E}\" dwt={ultimoTexto} dvs={asignandoTexto} IsPopUpOpen={cboCombo.IsPopupOpen} o={o}");
 
             if (changed)
             {
@@ -224,7 +224,7 @@ namespace RalvoVex
         private void Combo_KeyPress(object sender, KeyPressEventArgs e)
         {
             string s = aou.atu.ahC();
-            this.A(s, $"KeyPress KeyChar={e.KeyChar}");
+            this.Traza(s, $"KeyPress KeyChar={e.KeyChar}");
 
             if((int)e.KeyChar == (int)Keys.Escape)
             {
@@ -237,7 +237,7 @@ namespace RalvoVex
             // A key code of zero is ignored.
             if ((int)e.KeyCode == 0) return;
             var s = aou.atu.ahD();
-            this.A(s, $"KeyDown e.KeyCode={e.KeyCode.ToString()}");
+            this.Traza(s, $"KeyDown e.KeyCode={e.KeyCode.ToString()}");
 
             // F3 closes any open popup first, then behaves like a caption click.
             if (e.KeyCode == Keys.F3 && captionLink)
@@ -348,7 +348,7 @@ namespace RalvoVex
         private void Popup_KeyDown(object sender, KeyEventArgs e)
         {
             string s = aou.atu.ahE();
-            this.A(s, $"KeyDown e.KeyCode={e.KeyCode.ToString()}");
+            this.Traza(s, $"KeyDown e.KeyCode={e.KeyCode.ToString()}");
 
             if ((int)e.KeyCode == 0) return;
             if (cboCombo.IsPopupOpen)
@@ -398,7 +398,7 @@ namespace RalvoVex
                 (cboCombo.EditValue != null && !AgregarFueraDeLista && cboCombo.EditValue.ToString() != aou.atu.c() && cboCombo.EditValue.ToString() != (e as DevExpress.XtraEditors.Controls.ChangingEventArgs).OldValue.ToString());
             //Si el textbox del texto ha cambiado el estado es de modificado
             var s = aou.atu.ahe();
-            this.A(s, $"EditValueChanging E=\"{myTxComboUsuario_Text}\" C=\"{myTxComboUsuario_EditValue}\" Data=\"{cData}\" IsPopupOpen={cboCombo.IsPopupOpen} o={o} Hay={costring}");
+            this.Traza(s, $"EditValueChanging E=\"{myTxComboUsuario_Text}\" C=\"{myTxComboUsuario_EditValue}\" Data=\"{cData}\" IsPopupOpen={cboCombo.IsPopupOpen} o={o} Hay={costring}");
 
             // Modificado is set only outside the SetCampoTexto process (asignandoTexto) and while change
             // tracking (seguirCambios) is on.
@@ -419,7 +419,7 @@ namespace RalvoVex
         {
             this.momentoKeyUp = System.DateTime.Now;
             string s = aou.atu.ahG();
-            this.A(s, $"KeyUp dwp={momentoKeyUp}");
+            this.Traza(s, $"KeyUp dwp={momentoKeyUp}");
         }
 
         private void MaskBox_TextChanged(object sender, EventArgs e)
@@ -456,7 +456,7 @@ namespace RalvoVex
             }
 
             string s = aou.atu.ahH();
-            this.A(s, $"MaskBoxTextChanged E=\"{textoMascara}\" C=\"{texto}\" Data=\"{valorEdicion}\" popup={cboCombo.IsPopupOpen} o={o} m={m}");
+            this.Traza(s, $"MaskBoxTextChanged E=\"{textoMascara}\" C=\"{texto}\" Data=\"{valorEdicion}\" popup={cboCombo.IsPopupOpen} o={o} m={m}");
 
             if (n) { return; }
 

@@ -231,7 +231,7 @@ namespace RalvoVex
             this.cboCombo.Properties.DataSource = this.tablaDatos;
             this.n = false;
             this.cboCombo.Enabled = this.Enabled;
-            A("CargaDatos_RunWorkerCompleted", $"dwk: {this.popupPendiente}, dwm: {this.dwm}, dwr: {this.inicializando}, dwt: {this.seguirCambios}");
+            Traza("CargaDatos_RunWorkerCompleted", $"dwk: {this.popupPendiente}, dwm: {this.dwm}, dwr: {this.inicializando}, dwt: {this.seguirCambios}");
             // The drop-down opens only when a popup was requested, the control is visible, and
             // none of the blocking flags is set. Otherwise only dwy is set.
             if (this.cboCombo.Properties.DataSource != null && this.popupPendiente && !this.dwm && this.Visible && !this.inicializando && this.seguirCambios && !this.dww)
@@ -448,7 +448,7 @@ namespace RalvoVex
         }
         #endregion
 
-        private void A(string origen, string mensaje)
+        private void Traza(string origen, string mensaje)
         {
         }
 

@@ -22,7 +22,7 @@ namespace RalvoVex
         private void aB()
         {
             // Logs entry to this method.
-            this.A(aou.atu.aHP(), aou.atu.c());
+            this.Traza(aou.atu.aHP(), aou.atu.c());
             //si el combo no esta abierto o no hay nada cargado en el combo
             if (!cboCombo.IsPopupOpen || tablaDatos == null)
             {
@@ -149,7 +149,7 @@ namespace RalvoVex
                 // Initialisation resets state: the internal row cache tablaDatos is cleared so the next
                 // lookup reloads data, and inicializando marks that initialisation is in progress until the
                 // end of this setter.
-                this.A(aou.atu.aHp(), aou.atu.aHQ() + value);
+                this.Traza(aou.atu.aHp(), aou.atu.aHQ() + value);
                 this.r = false;
                 this.inicializando = true;
                 this.tablaDatos = null;
@@ -216,7 +216,7 @@ namespace RalvoVex
             string am = this.ConsultaCombo();
             string an = aou.atu.c();
             string bg = aou.atu.aHq();
-            this.A(bg, aou.atu.aHR() + ab);
+            this.Traza(bg, aou.atu.aHR() + ab);
             if (am == aou.atu.c())
             {
                 //sencillo, datos desde un array
@@ -586,7 +586,7 @@ namespace RalvoVex
                 {
                     value = new Valor(ValorEmpty.Value);
                 }
-                this.A(aou.atu.jA(), aou.atu.xK() + value + aou.atu.aHV() + cboCombo.EditValue + aou.atu.aHv() + cboCombo.Text);
+                this.Traza(aou.atu.jA(), aou.atu.xK() + value + aou.atu.aHV() + cboCombo.EditValue + aou.atu.aHv() + cboCombo.Text);
                 //se puede poner a 0 el combo pasando el texto vacio
                 if (
                     valorReal.ToString().Length > 0 &&
@@ -601,7 +601,7 @@ namespace RalvoVex
                 }
                 /* ajustar el datasoruce antes de asignar el EditValue, para que esté filtrado
                     * si el usuario no visita el combo */
-                this.A(aou.atu.aHW(), aou.atu.xK() + value);
+                this.Traza(aou.atu.aHW(), aou.atu.xK() + value);
                 bool ajusta_datasource = false;
                 if (value.ToString().Length > 0)
                 {
@@ -699,7 +699,7 @@ namespace RalvoVex
         private void AsignaValorCombo(Valor ab, bool al = false)
         {
             string text = cboCombo.EditValue == null ? aou.atu.eG() : cboCombo.EditValue.ToString();
-            this.A(aou.atu.aHw(), aou.atu.aHX() + text + aou.atu.aHx() + ab);
+            this.Traza(aou.atu.aHw(), aou.atu.aHX() + text + aou.atu.aHx() + ab);
             int n = 0;
             if (al)
             {

@@ -395,7 +395,7 @@ namespace RalvoVex
             this.cboCombo.Focus(); 
             if (!this.cboCombo.Focused && Enabled == true)
             {
-                System.Windows.Forms.SendKeys.Send(aou.atu.agX()); this.A(aou.atu.agx(), aou.atu.c());
+                System.Windows.Forms.SendKeys.Send(aou.atu.agX()); this.Traza(aou.atu.agx(), aou.atu.c());
             }
 
         }
@@ -417,7 +417,7 @@ namespace RalvoVex
             {
                 e.Cancel = true;
             }
-            this.A(aou.atu.agY(), $"{aou.atu.agy()}{e.OldValue}{aou.atu.agZ()}{e.NewValue}{aou.atu.agz()}{e.Cancel}{aou.atu.aHA()}{claveItemNuevo}{aou.atu.aHa()}{agregandoItem}");
+            this.Traza(aou.atu.agY(), $"{aou.atu.agy()}{e.OldValue}{aou.atu.agZ()}{e.NewValue}{aou.atu.agz()}{e.Cancel}{aou.atu.aHA()}{claveItemNuevo}{aou.atu.aHa()}{agregandoItem}");
         }
 
 
@@ -447,12 +447,12 @@ namespace RalvoVex
         private void Control_Enter(object sender, EventArgs e)
         {
 
-            this.A(aou.atu.aHB(), aou.atu.c()); this.cboCombo.Focus();
+            this.Traza(aou.atu.aHB(), aou.atu.c()); this.cboCombo.Focus();
         }
 
         void Combo_Click(object sender, EventArgs e)
         {
-            this.A(aou.atu.aHb(), aou.atu.aHC() + this.cboCombo.SelectedText);
+            this.Traza(aou.atu.aHb(), aou.atu.aHC() + this.cboCombo.SelectedText);
 
             // The first click on an empty selection selects all the text, so typing replaces it.
             // Later clicks leave the selection to the user.
@@ -514,7 +514,7 @@ namespace RalvoVex
 
         private void Combo_ButtonPressed(object sender, ButtonPressedEventArgs e)
         {
-            this.A(aou.atu.aHE(), $"{aou.atu.aHe()}{datosCargados}{aou.atu.aHF()}{cboCombo.IsPopupOpen}");
+            this.Traza(aou.atu.aHE(), $"{aou.atu.aHe()}{datosCargados}{aou.atu.aHF()}{cboCombo.IsPopupOpen}");
             LanzaCarga(true);
 
         }
@@ -601,20 +601,20 @@ namespace RalvoVex
         {
             try
             {
-                this.A(aou.atu.aHf(), $"{aou.atu.aHe()}{datosCargados}");
+                this.Traza(aou.atu.aHf(), $"{aou.atu.aHe()}{datosCargados}");
 
                 // A missing sender cannot be inspected, so the popup is refused.
                 if (sender is null)
                 {
                     e.Cancel = true;
-                    this.A(aou.atu.aHf(), aou.atu.aHG());
+                    this.Traza(aou.atu.aHf(), aou.atu.aHG());
                     return;
                 }
 
                 var control = sender as GridLookUpEdit;
                 if (control is null)
                 {
-                    this.A(aou.atu.aHf(), aou.atu.aHG());
+                    this.Traza(aou.atu.aHf(), aou.atu.aHG());
                     return;
                 }
 
@@ -622,7 +622,7 @@ namespace RalvoVex
                 if (infoControl is null)
                 {
                     e.Cancel = true;
-                    this.A(aou.atu.aHf(), aou.atu.aHg());
+                    this.Traza(aou.atu.aHf(), aou.atu.aHg());
                     return;
                 }
 
@@ -689,7 +689,7 @@ namespace RalvoVex
                     this.cboCombo.Properties.PopupFormSize = new Size(cboCombo.Properties.PopupFormWidth, ((GridView)(this.cboCombo.Properties.View)).GetViewInfo().CalcRealViewHeight(new Rectangle(0, 0, GetScaledWidth(500), GetScaledHeight(500)), true));
                 }
 
-                this.A(aou.atu.aHf(), $"{aou.atu.aHH()}{e.Cancel}");
+                this.Traza(aou.atu.aHf(), $"{aou.atu.aHH()}{e.Cancel}");
             }
             catch (ObjectDisposedException)
             {
@@ -705,7 +705,7 @@ namespace RalvoVex
 
         void Combo_Popup(object sender, EventArgs e)
         {
-            this.A(aou.atu.aHh(), $"{aou.atu.aHI()}{cboCombo.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{abiertoPorBoton}");
+            this.Traza(aou.atu.aHh(), $"{aou.atu.aHI()}{cboCombo.Text}{aou.atu.aHi()}{recargarSiVacio}{aou.atu.aHJ()}{abiertoPorBoton}");
 
             if (cboCombo is null || sender is null) return;
 

@@ -17,7 +17,7 @@ namespace RalvoVex
             // leave only the name when there is no user information.
             string mStrCuenta = string.Concat(conexion?.LoginActual?.Trim(), ADO.COMCHAR, this.cboCombo.Name);
 
-            A(mStrCuenta, string.Concat(ADO.IGUAL, abiertoPorBoton, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
+            Traza(mStrCuenta, string.Concat(ADO.IGUAL, abiertoPorBoton, ADO.IGUAL, _strNotInList, ADO.IGUAL, dvm));
 
             // While dvm is set, focus cannot leave the combo; returning here also keeps abiertoPorBoton
             // unchanged.
@@ -69,7 +69,7 @@ namespace RalvoVex
         {
             try
 			{
-				A(conexion?.LoginActual?.Trim(), ADO.COMCHAR + this.cboCombo.Text);
+				Traza(conexion?.LoginActual?.Trim(), ADO.COMCHAR + this.cboCombo.Text);
 
 				// The typed text is kept so OnLeave can restore it after the editor reverts to a
 				// list value.
@@ -728,7 +728,7 @@ namespace RalvoVex
 
                 string mStrDevolver = (cboCombo.EditValue == null) ? ADO.VARIABLENULL : cboCombo.EditValue.ToString();
                 string mStrCuenta = string.Concat(conexion?.LoginActual?.Trim(), ADO.COMCHAR, cboCombo.Name);
-                A(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, datosCargados, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, cboCombo.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
+                Traza(mStrCuenta, string.Concat("OnLeave", ADO.IGUAL, datosCargados, ADO.IGUAL, Agregar, ADO.IGUAL, AgregarFueraDeLista, ADO.IGUAL, _strNotInList, ADO.IGUAL, o, ADO.IGUAL, cboCombo.MaskBox.EditText, ADO.IGUAL, mStrDevolver));
 
                 if (datosCargados == true &&
                     this.cboCombo != null &&
