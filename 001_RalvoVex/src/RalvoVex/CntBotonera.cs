@@ -194,7 +194,7 @@ namespace RalvoVex
                     ((Control)barBotonera.StandaloneBarDockControl).BringToFront();
                 }
 
-                // Issue #1993: Botonera propagada bajo botonera del padre.
+                // Botonera propagada bajo botonera del padre.
                 if (pStandaloneBarDockControl != null)
                 {
                     ((Control)pStandaloneBarDockControl).Visible = value;
@@ -298,7 +298,7 @@ namespace RalvoVex
                 // Stays false when no object is assigned, so the rules below then depend on
                 // SeguridadObjeto alone.
                 bool nuevoPrevio = false;
-                // #1426: Si tenemos un objeto asignado
+                // Si tenemos un objeto asignado
                 //Leemos la seguridad de este
                 //Necesitamos la seguridad actualizada para mostrar los campos correctos (los debemos ocultar)
                 if (Objeto != null && Objeto.Entorno.ValoresMenu(Objeto.Estado()) != EMenu.eMenuRefrescar && SeguridadObjeto != EMenu.eMenuNinguno)
@@ -308,7 +308,7 @@ namespace RalvoVex
                     // only runs when the state is not a refresh and security has not been set to
                     // none.
                     pSeguridadObjeto = EMenu.eMenusTodos ^ Objeto.Entorno.ValoresMenu(Objeto.Estado());
-                    // #1427: Cuando el objeto nuevo esté guardado, mostraremos siempre los botones Buscar (Asociados) y Traducir
+                    // Cuando el objeto nuevo esté guardado, mostraremos siempre los botones Buscar (Asociados) y Traducir
                     nuevoPrevio = Objeto.Nuevo;
                 }
 
@@ -386,7 +386,7 @@ namespace RalvoVex
                                 if (pObj.Objetos[formulario.Tipo].Visibles[claveHijo])
                                 {
                                     IObjeto objHijo = pObj.Objetos[claveHijo];
-                                    // #1671: Comprobar que no está ocultos para este formulario
+                                    // Comprobar que no está ocultos para este formulario
                                     if (objHijo.Permision != EPermUsu.ePerm_NotShow && !pObj.Objetos[formulario.Tipo].ColeccionExcluida(padre.Clave, claveHijo))
                                     {
                                         var item = BotonAdd((string)objHijo[atu.DescrW], objHijo.Clave.ToString(), "BtnAsociados", ETipo_Menu.eTipo_Menu_Boton,
@@ -437,14 +437,14 @@ namespace RalvoVex
                     btnABHSign.Enabled = !Objeto.Nuevo;
                 }
 
-                // Issue #1231: Botón Agentes 
+                // Botón Agentes 
                 btnAgente.Visible = false;
                 //Primero cargamos la lista de agentes si el formulario tiene
                 if (FindForm() != null && FindForm() is IForm)
                 {
                     var form = FindForm() as IForm;
                     string nomClase = form.GetType().Assembly.GetName().Name + "." + form.Name;
-                    // Issue #2546: Añadir Caché de aplicación para que no espere
+                    // Añadir Caché de aplicación para que no espere
                     var rows = pCn.CacheAplicacion(EDataBase.dbNTAgentes)?.Select("AgtNombreForm = '" + nomClase + "'");
                     if (rows != null && rows.Length > 0  && Parent == form)
                     {
@@ -459,7 +459,7 @@ namespace RalvoVex
                     }
 
                 }
-                // Issue #924: Información Extendida
+                // Información Extendida
                 btnAyuda.Visible = false;
                 // Same lookup as for agents, against the help cache. Here a match does show the
                 // help button.
@@ -467,7 +467,7 @@ namespace RalvoVex
                 {
                     var form = FindForm() as IForm;
                     string nomClase = form.GetType().Assembly.GetName().Name + "." + form.Name;
-                    // Issue #2546: Añadir Caché de aplicación para que no espere
+                    // Añadir Caché de aplicación para que no espere
                     var rows = pCn.CacheAplicacion(EDataBase.dbNTAyudas)?.Select("AgtNombreForm = '" + nomClase + "'");
 
                     if (rows != null && rows.Length > 0 && Parent == form)
@@ -576,7 +576,7 @@ namespace RalvoVex
                 btnVer = BotonAdd(pTextIW, "Ver", string.Empty, ETipo_Menu.eTipo_Menu_Boton, false, cntIVer, string.Empty, 0, string.Empty, string.Empty);
                 pColTools.Add(btnVer, btnVer.Name);
 
-                // Issue #1231 Botón Agente
+                // Botón Agente
                 btnAgente = BotonAdd(string.Empty, "WallP", string.Empty, ETipo_Menu.eTipo_Menu_Boton, false, cntIAgente, string.Empty, 0, string.Empty, string.Empty);
                 // Agent and help buttons are aligned to the right, apart from the standard
                 // buttons.
@@ -586,7 +586,7 @@ namespace RalvoVex
 
                 pColTools.Add(btnVer, btnAgente.Name);
 
-                // Issue #924 Información Extendida Ctrl+F1
+                // Información Extendida Ctrl+F1
                 btnAyuda = BotonAdd(string.Empty, "Extend", string.Empty, ETipo_Menu.eTipo_Menu_Boton, false, cntIAyuda, string.Empty, 0, string.Empty, string.Empty);
                 btnAyuda.ForzarColorIcono = true;
                 (btnAyuda as AhoraTool).Item.Alignment = BarItemLinkAlignment.Right;
