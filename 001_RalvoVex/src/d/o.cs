@@ -1018,7 +1018,6 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
         {
             return DraviVex.ValorEmpty.Value;
         }
-        System.Data.DataTable dataTable = null;
         if (DataSource is DevExpress.Data.Linq.EntityServerModeSource)
         {
             // In server mode the rows are not held locally, so the values are read from the row
@@ -1046,7 +1045,6 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
             }
             return DraviVex.ValorEmpty.Value;
         }
-        dataTable = (System.Data.DataTable)DataSource;
         return new DraviVex.Valor(((System.Data.DataRowView)filaElegida).Row[campo]);
     }
 
