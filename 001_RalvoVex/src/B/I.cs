@@ -3,7 +3,7 @@ using DraviVex;
 namespace B
 {
     /// <summary>
-    /// The columns of a grid combo (d.o), keyed by field name.
+    /// The columns of a grid combo (RepositoryItemComboGrid), keyed by field name.
     /// </summary>
     internal class I : VB6Collection<ICntGridUsuarioComboColumn>, ICntGridUsuarioComboColumns
     {

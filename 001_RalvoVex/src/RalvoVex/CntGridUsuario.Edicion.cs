@@ -128,7 +128,7 @@ namespace RalvoVex
             }
             // The combo repository item is looked up by the name "cmb" + column name. Columns
             // without such an item skip this block.
-            var combo = gridControl.RepositoryItems["cmb" + CampoActual] as global::d.o;
+            var combo = gridControl.RepositoryItems["cmb" + CampoActual] as RepositoryItemComboGrid;
             if (combo != null)
             {
                 combo.TextoInicial = null;
@@ -296,7 +296,7 @@ namespace RalvoVex
             //Los combos que tengan el currenteditvalue como filtro tendremos que volver a cargarlos
             foreach (ICampoGrid campoFiltraCombo in (from DevExpress.XtraGrid.Columns.GridColumn g in gridView.Columns where !string.IsNullOrEmpty(((E.CntGridUsuarioColumn)g).FiltroCombo) select g))
             {
-                var repoCombo = gridControl.RepositoryItems["cmb" + campoFiltraCombo.Nombre] as global::d.o;
+                var repoCombo = gridControl.RepositoryItems["cmb" + campoFiltraCombo.Nombre] as RepositoryItemComboGrid;
                 if (repoCombo != null)
                 {
                     repoCombo.CargaCombo();
@@ -330,7 +330,7 @@ namespace RalvoVex
             var campo = gridView.FocusedColumn as ICampoGrid;
             // A value picked in a combo takes the place of the editor value. It is cleared once
             // used, so it is applied a single time.
-            var edit = this.gridControl.RepositoryItems["cmb" + campo.Nombre] as global::d.o;
+            var edit = this.gridControl.RepositoryItems["cmb" + campo.Nombre] as RepositoryItemComboGrid;
             if (edit != null && edit.TextoEscrito != null)
             {
                 y.Value = edit.TextoEscrito;

@@ -329,12 +329,12 @@ namespace RalvoVex
 		public IComboGrid Combo(string aCampo, Valor aSql = null, Valor[] paramSql = null)
 		{
 			string nombre = "cmb" + aCampo;
-			var combo = gridControl.RepositoryItems[nombre] as global::d.o;
+			var combo = gridControl.RepositoryItems[nombre] as RepositoryItemComboGrid;
 			if (aSql is null || aSql.IsBlank())
 				return combo;
 			if (combo == null && Columna(aCampo) is ICntGridUsuarioColumn columna)
 			{
-				combo = new global::d.o(columna, gridView) { Name = nombre };
+				combo = new RepositoryItemComboGrid(columna, gridView) { Name = nombre };
 				gridControl.RepositoryItems.Add(combo);
 				((GridColumn)columna).ColumnEdit = combo;
 			}
@@ -385,14 +385,14 @@ namespace RalvoVex
 
 		public void CargaCombo(int ColIndex, bool forzarRecarga = false)
 		{
-			var combo = Combo(NombreCampo(ColIndex)) as global::d.o;
+			var combo = Combo(NombreCampo(ColIndex)) as RepositoryItemComboGrid;
 			if (combo != null && (forzarRecarga || !combo.Cargado))
 				combo.CargaCombo();
 		}
 
 		public bool DatoEnCombo(string aCampo, Valor aValue)
 		{
-			var combo = Combo(aCampo) as global::d.o;
+			var combo = Combo(aCampo) as RepositoryItemComboGrid;
 			if (combo == null)
 				return false;
 			if (!combo.Cargado)

@@ -29,7 +29,7 @@ namespace A
 				DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView)base.Properties.PopupView;
 				// The owning editor's Tag carries the combo controller; without it Tab does
 				// nothing at all, not even the base handling.
-				global::d.o gridCombo = ((base.OwnerEdit as K).Tag as global::d.o);
+				RalvoVex.RepositoryItemComboGrid gridCombo = ((base.OwnerEdit as K).Tag as RalvoVex.RepositoryItemComboGrid);
 				if (gridCombo == null)
 				{
 					return;

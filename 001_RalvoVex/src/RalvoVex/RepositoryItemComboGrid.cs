@@ -1,4 +1,4 @@
-namespace d;
+namespace RalvoVex;
 
 using System.Linq;
 
@@ -16,7 +16,7 @@ using Microsoft.EntityFrameworkCore;
 /// Search drop-down editor for a user grid column. Loads its list from the column's SQL on first
 /// open; large lists are served by paged server-mode queries instead of a full DataTable.
 /// </summary>
-internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBuscable
+internal class RepositoryItemComboGrid : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBuscable
 {
     protected RalvoVex.ICntGridUsuarioColumn columna;
 
@@ -52,7 +52,7 @@ internal class o : RepositoryItemSearchLookUpEdit, IComboGrid, RalvoVex.IComboBu
 
     private object? filaElegida;
 
-    internal o(RalvoVex.ICntGridUsuarioColumn columna, GridView vista)
+    internal RepositoryItemComboGrid(RalvoVex.ICntGridUsuarioColumn columna, GridView vista)
     {
         this.columna = columna;
         this.vista = vista;
