@@ -48,7 +48,7 @@ internal class RepositoryItemComboGrid : RepositoryItemSearchLookUpEdit, IComboG
 
     private string sqlActual;
 
-    private readonly B.I columnas = new B.I();
+    private readonly B.GridUsuarioComboColumns columnas = new B.GridUsuarioComboColumns();
 
     private object? filaElegida;
 

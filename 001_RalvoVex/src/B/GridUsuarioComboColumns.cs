@@ -5,7 +5,7 @@ namespace B
     /// <summary>
     /// The columns of a grid combo (RepositoryItemComboGrid), keyed by field name.
     /// </summary>
-    internal class I : VB6Collection<ICntGridUsuarioComboColumn>, ICntGridUsuarioComboColumns
+    internal class GridUsuarioComboColumns : VB6Collection<ICntGridUsuarioComboColumn>, ICntGridUsuarioComboColumns
     {
     }
 }
