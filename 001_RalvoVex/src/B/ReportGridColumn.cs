@@ -12,7 +12,7 @@ namespace B
     /// </summary>
     internal class ReportGridColumn : GridColumn, ICntReportColumn
     {
-        private N editOptions;
+        private ReportRecordItemEditOptions editOptions;
 
         private CntReport report;
 
@@ -200,7 +200,7 @@ namespace B
         {
 			// Edit options hold a back-reference to this column, so they are created once and
 			// shared through EditOptions.
-			editOptions = new N(this);
+			editOptions = new ReportRecordItemEditOptions(this);
 			report = f;
 		}
 

@@ -8,12 +8,12 @@ namespace B
 	/// Edit options of a report grid column (ReportGridColumn.EditOptions): AllowEdit maps onto the
 	/// column's own option, the buttons become the column's editor, the rest is kept here.
 	/// </summary>
-	internal class N : ICntReportRecordItemEditOptions
+	internal class ReportRecordItemEditOptions : ICntReportRecordItemEditOptions
 	{
 		private readonly ReportGridColumn column;
 		private readonly Restricciones constraints = new Restricciones();
 
-		internal N(ReportGridColumn column)
+		internal ReportRecordItemEditOptions(ReportGridColumn column)
 		{
 			this.column = column;
 		}
