@@ -41,7 +41,7 @@ namespace B
 		/// </summary>
 		public void Add(string caption, int data)
         {
-			Add(new V()
+			Add(new TreeListRecordItemConstraint()
             {
 				Caption = caption,
 				Data = data

@@ -5,7 +5,7 @@ namespace B
     /// <summary>
     /// One allowed choice of a tree-grid cell: its caption and the int data it stands for.
     /// </summary>
-    class V : ICntTreeListRecordItemConstraint
+    class TreeListRecordItemConstraint : ICntTreeListRecordItemConstraint
     {
         public string Caption { get; set; }
 
