@@ -118,7 +118,7 @@ namespace B
 		/// Children are copied into a list when read; later additions to the node are not
 		/// reflected.
 		/// </summary>
-		public ICntTreeListRows Childs { get => new W(node.Nodes.ToList()); }
+		public ICntTreeListRows Childs { get => new TreeListRows(node.Nodes.ToList()); }
 
 		public bool Selected
 		{

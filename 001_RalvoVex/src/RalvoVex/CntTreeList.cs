@@ -71,9 +71,9 @@ namespace RalvoVex
         /// </summary>
         public int Columna => columns.IndexOf(base.FocusedColumn as ICntTreeListColumn);
 
-        public ICntTreeListRows Rows => new W(Nodes.ToList());
+        public ICntTreeListRows Rows => new TreeListRows(Nodes.ToList());
 
-        public ICntTreeListRows SelectedRows => new W(Selection.ToList());
+        public ICntTreeListRows SelectedRows => new TreeListRows(Selection.ToList());
 
         public ICntTreeListRow FocusedRow
         {

@@ -9,11 +9,11 @@ namespace B
     /// <summary>
     /// Rows over a fixed list of nodes; each read wraps the node in a new TreeListRow.
     /// </summary>
-    class W : ICntTreeListRows
+    class TreeListRows : ICntTreeListRows
     {
         readonly List<TreeListNode> nodes;
 
-        internal W(List<TreeListNode> nodes)
+        internal TreeListRows(List<TreeListNode> nodes)
         {
             this.nodes = nodes;
         }
