@@ -9,9 +9,9 @@ namespace B
     /// </summary>
     class TreeListRecordItem : ICntTreeListRecordItem
     {
-        readonly T record;
+        readonly TreeListRecord record;
 
-        internal TreeListRecordItem(T record)
+        internal TreeListRecordItem(TreeListRecord record)
         {
             this.record = record;
         }

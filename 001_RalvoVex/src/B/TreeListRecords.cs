@@ -8,16 +8,16 @@ namespace B
     /// </summary>
     class TreeListRecords : List<ICntTreeListRecord>, ICntTreeListRecords
     {
-        readonly T parentRecord;
+        readonly TreeListRecord parentRecord;
 
-        internal TreeListRecords(T parentRecord)
+        internal TreeListRecords(TreeListRecord parentRecord)
         {
             this.parentRecord = parentRecord;
         }
 
         public ICntTreeListRecord Add()
         {
-            T record = new T(this, parentRecord);
+            TreeListRecord record = new TreeListRecord(this, parentRecord);
             Add(record);
             return record;
         }

@@ -58,7 +58,7 @@ namespace B
 	class TreeListRow : ICntTreeListRow
     {
 		internal TreeListNode node;
-		T record;
+		TreeListRecord record;
 
 		internal TreeListRow(TreeListNode node)
         {
@@ -76,7 +76,7 @@ namespace B
 				// Record is resolved once from the text of the node's first column and cached;
 				// later changes to that cell are not picked up by this row object.
 				var treeList = (CntTreeList)node.TreeList;
-				record = (T)treeList.A(node[0].ToString());
+				record = (TreeListRecord)treeList.A(node[0].ToString());
 				return record;
 			}
 		}

@@ -42,16 +42,16 @@ namespace RalvoVex
         /// <summary>
         /// The record with the given key, searched through every level; null when none has it.
         /// </summary>
-        internal T A(string key)
+        internal TreeListRecord A(string key)
         {
             return FindRecord(records, key);
         }
 
-        private static T FindRecord(ICntTreeListRecords list, string key)
+        private static TreeListRecord FindRecord(ICntTreeListRecords list, string key)
         {
-            foreach (T record in list)
+            foreach (TreeListRecord record in list)
             {
-                T found = record.Key == key ? record : FindRecord(record.Childs, key);
+                TreeListRecord found = record.Key == key ? record : FindRecord(record.Childs, key);
                 if (found != null)
                 {
                     return found;
@@ -88,18 +88,18 @@ namespace RalvoVex
         {
             BeginUnboundLoad();
             Nodes.Clear();
-            foreach (T record in records)
+            foreach (TreeListRecord record in records)
             {
                 AppendRecord(record, -1);
             }
             EndUnboundLoad();
         }
 
-        private void AppendRecord(T record, int parentNodeId)
+        private void AppendRecord(TreeListRecord record, int parentNodeId)
         {
             TreeListNode node = AppendNode(new object[] { record.Key }.Concat(record.Select(item => item.Value?.ToObject())).ToArray(), parentNodeId);
             node.Expanded = record.Expanded;
-            foreach (T child in record.Childs)
+            foreach (TreeListRecord child in record.Childs)
             {
                 AppendRecord(child, node.Id);
             }

@@ -10,9 +10,9 @@ namespace B
     /// A record of the tree grid: its items in column order and its child records. Key is what the
     /// grid writes in the hidden first cell of the record's node, so a row finds its record again.
     /// </summary>
-    class T : List<ICntTreeListRecordItem>, ICntTreeListRecord
+    class TreeListRecord : List<ICntTreeListRecordItem>, ICntTreeListRecord
     {
-        internal T(TreeListRecords records, T parentRecord)
+        internal TreeListRecord(TreeListRecords records, TreeListRecord parentRecord)
         {
             Records = records;
             ParentRecord = parentRecord;
