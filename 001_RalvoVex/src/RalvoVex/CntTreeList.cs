@@ -15,7 +15,7 @@ namespace RalvoVex
     /// <summary>
     /// Tree-structured grid: Records hold the data and Populate turns them into nodes, child
     /// records under their parent. The first, hidden column of each node keeps its record's key,
-    /// which a row reads back through A; item N of a record shows in column N.
+    /// which a row reads back through RecordByKey; item N of a record shows in column N.
     /// </summary>
     public class CntTreeList : TreeList, ICntTreeList
     {
@@ -42,7 +42,7 @@ namespace RalvoVex
         /// <summary>
         /// The record with the given key, searched through every level; null when none has it.
         /// </summary>
-        internal TreeListRecord A(string key)
+        internal TreeListRecord RecordByKey(string key)
         {
             return FindRecord(records, key);
         }
@@ -152,7 +152,7 @@ namespace RalvoVex
         public void ExportarTexto(string path)
         {
             List<string> lines = new List<string>();
-            NodesIterator.DoOperation(node => lines.Add(string.Join("\t", A(node[0].ToString()).Select(item => item.Value?.ToString()))));
+            NodesIterator.DoOperation(node => lines.Add(string.Join("\t", RecordByKey(node[0].ToString()).Select(item => item.Value?.ToString()))));
             File.WriteAllLines(path, lines);
         }
 
