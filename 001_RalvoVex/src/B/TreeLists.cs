@@ -76,7 +76,7 @@ namespace B
 				// Record is resolved once from the text of the node's first column and cached;
 				// later changes to that cell are not picked up by this row object.
 				var treeList = (CntTreeList)node.TreeList;
-				record = (TreeListRecord)treeList.RecordByKey(node[0].ToString());
+				record = treeList.RecordByKey(node[0].ToString());
 				return record;
 			}
 		}
