@@ -124,15 +124,9 @@ namespace RalvoVex
         // new support for compilation by roslyn
         public void AddCode(string code)
         {
+            // The script loaded from earlier code is released before the new code is taken.
+            Reset();
             this.codigo = code;
-
-            if (this.asmref != null)
-            {
-                if (this.asmref.Target != null)
-                    ((ScriptAssemblyLoadContext)this.asmref.Target).Unload();
-                this.asmref = null;
-                this.pProcedures.Clear();
-            }
 
             if (string.IsNullOrEmpty(code))
                 return;
