@@ -1618,9 +1618,9 @@ namespace DraviVex
                         return RalvoVex.Culture.CultureInfo.ModelCulture.Yes();
                     }
                 default:
-                    // Byte arrays are decoded as UTF-8 text and returned as is, without
-                    // delimiters.
-                    if (objValor is byte[]) { return System.Text.Encoding.UTF8.GetString((byte[])objValor); }
+                    // Byte arrays are decoded as UTF-8 text and written as text, delimited and
+                    // escaped like a string.
+                    if (objValor is byte[]) { return new Valor(System.Text.Encoding.UTF8.GetString((byte[])objValor)).ToSqlString(); }
                     throw new NotSupportedException();
             }
         }
