@@ -314,17 +314,15 @@ namespace RalvoVex
 				case ETipoDatoColumnaCombo.Fecha:
 					return string.IsNullOrEmpty(texto) ? string.Empty : DateTime.Parse(texto).ToString(aou.atu.hk());
 				case ETipoDatoColumnaCombo.Boolean:
-					return texto;
+					return string.IsNullOrEmpty(texto) ? string.Empty : bool.Parse(texto).ToString();
 				case ETipoDatoColumnaCombo.Texto:
 					return Entrecomilla(texto);
 				case ETipoDatoColumnaCombo.Variant:
 					return texto;
 				case ETipoDatoColumnaCombo.Entero:
-					return texto;
 				case ETipoDatoColumnaCombo.Long:
-					return texto;
 				case ETipoDatoColumnaCombo.Byte:
-					return texto;
+					return string.IsNullOrEmpty(texto) ? string.Empty : long.Parse(texto).ToString();
 				default:
 					return Entrecomilla(texto);
 			}
