@@ -168,12 +168,10 @@ namespace DataAccess
                 }
                 if (Grid != null)
                 {
-                    // When a grid is attached, the row is read from the grid view at that position
-                    // instead of from the table. If the grid shows rows in another order, the two
-                    // can differ.
-                    var row = ((Grid as RalvoVex.CntGridUsuario).ObtenerGridView().GetRow(iRow - rowLowerBound) as DataRowView).Row;
+                    // When a grid is attached, the row is still the table row at that position,
+                    // the one the setter writes, whatever order or filter the grid shows.
                     var field = table.Rows[iRow - rowLowerBound];
-                    return new DraviVex.Valor(row[iColumn - columnLowerBound]);
+                    return new DraviVex.Valor(field[iColumn - columnLowerBound]);
                 }
                 return new DraviVex.Valor(table.Rows[iRow - rowLowerBound][iColumn - columnLowerBound]);
             }
@@ -456,7 +454,7 @@ namespace DataAccess
         public int Find(int iRowStart, int iColumn, DraviVex.Valor varSval, DraviVex.XORDER direct = DraviVex.XORDER.XORDER_ASCEND, DraviVex.XCOMP compType = DraviVex.XCOMP.XCOMP_DEFAULT, DraviVex.XTYPE varType = DraviVex.XTYPE.XTYPE_DEFAULT)
         {
             var increment = direct == DraviVex.XORDER.XORDER_ASCEND ? 1 : -1;
-            for (int i = iRowStart; direct == DraviVex.XORDER.XORDER_ASCEND ? i < table.Rows.Count : i > -1; i += increment)
+            for (int i = iRowStart; direct == DraviVex.XORDER.XORDER_ASCEND ? i - rowLowerBound < table.Rows.Count : i - rowLowerBound > -1; i += increment)
             {
                 var val = new DraviVex.Valor(table.Rows[i - rowLowerBound][iColumn - columnLowerBound]);
                 if (compType == DraviVex.XCOMP.XCOMP_DEFAULT)
