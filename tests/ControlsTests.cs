@@ -101,6 +101,17 @@ namespace Tests
             }
         }
 
+        // The check box hands its caption out as the project's label.
+        [Fact]
+        public void CheckBoxUser_HandsItsCaptionOutAsALabel()
+        {
+            using (var form = new Form())
+            {
+                var chk = EnFormulario(form, new CheckBoxUser());
+                Assert.IsType<CntLabel>(chk.ControlLabel);
+            }
+        }
+
         private static void InvokeOnClick(Control control) =>
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
 

@@ -502,8 +502,7 @@ namespace RalvoVex
         {
             get
             {
-                // The label is exposed through a cast to CntLabel, so this only works when
-                // lblCaption really is that type at run time.
+                // The caption is created as a CntLabel, so the cast holds.
                 return (CntLabel)(object)lblCaption;
             }
         }
@@ -1133,7 +1132,7 @@ namespace RalvoVex
         {
             this.components = new System.ComponentModel.Container();
             this.chkContenido = new DevExpress.XtraEditors.CheckEdit();
-            this.lblCaption = new DevExpress.XtraEditors.LabelControl();
+            this.lblCaption = new CntLabel();
             this.tipChekbxUsr = new DevExpress.Utils.ToolTipController(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.chkContenido.Properties)).BeginInit();
             this.SuspendLayout();
