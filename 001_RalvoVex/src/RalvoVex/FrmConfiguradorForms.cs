@@ -331,9 +331,9 @@ namespace RalvoVex
                     ((CntTimer)objCopia).Enabled = false;
                 }
                 //Deshabilito la botonera
-                if (edc is CntBotonera)
+                if (objCopia is CntBotonera)
                 {
-                    ((CntBotonera)edc).HabilitaBotones(false);
+                    ((CntBotonera)objCopia).HabilitaBotones(false);
                 }
 
                 //A estos controles no les hago copia recursivamente.
@@ -721,12 +721,12 @@ namespace RalvoVex
             obji3.AccessibleName = obji3.Name;
             this.menuContextual.AddItem(obji3);
 
-            obji1 = new DevExpress.XtraBars.BarButtonItem(this.barManager, "TextoMultilinea");
+            obji1 = new DevExpress.XtraBars.BarButtonItem(this.barManager, "TextoUsuario");
             obji1.Name = "miTexto";
             obji1.AccessibleName = obji1.Name;
             obji3.AddItem(obji1);
 
-            obji1 = new DevExpress.XtraBars.BarButtonItem(this.barManager, "TextoUsuario");
+            obji1 = new DevExpress.XtraBars.BarButtonItem(this.barManager, "TextoMultilinea");
             obji1.Name = "miTextoMultilinea";
             obji1.AccessibleName = obji1.Name;
             obji3.AddItem(obji1);
