@@ -17,7 +17,7 @@ namespace Renravia.Outlook
     {
       get
       {
-        return this.userProperties[index];
+        return new OutlookUserProperty(this.userProperties[index]);
       }
     }
 
