@@ -560,7 +560,7 @@ namespace DraviVex
 
         public bool Insert(string tabla, ICampoClaveCollection propiedades, bool acualizarPropiedades = false, bool obsoleto = false, string? usuario = null, string? orden = null)
         {
-            string statement = $"insert {tabla} {{0}} values {{1}}";
+            string statement = $"insert {tabla} ({{0}}) values ({{1}})";
             StringBuilder columnaSql = new StringBuilder();
             StringBuilder valorSql = new StringBuilder();
             List<Valor> vals = new List<Valor>();
