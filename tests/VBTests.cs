@@ -14,6 +14,8 @@ public class VBTests {
         Assert.Equal(Color.Red.ToArgb(), Conversion.CColors(255).ToArgb());
         Assert.Equal(Color.Empty, Conversion.CColors(new Valor(DBNull.Value)));
         Assert.Equal(2m, DraviVex.VBA.Math.Round(2.5m));
+        Assert.Equal(4, DraviVex.VBA.Information.VarType(new Valor(1.5f)));
+        Assert.Equal(14, DraviVex.VBA.Information.VarType(new Valor(1.5)));
     }
 
     [Fact]

@@ -189,7 +189,7 @@ namespace DraviVex.VBA
             Type tipo = obj.ToObject().GetType();
 
             TypeCode typecode = Type.GetTypeCode(tipo);
-            // Every integer width maps to 3 and every floating or decimal type to 14; any other
+            // Every integer width maps to 3; Single is 4, Double 5 and Decimal 14; any other
             // type code throws.
             switch (typecode)
             {
@@ -202,7 +202,9 @@ namespace DraviVex.VBA
                 case TypeCode.String:
                     return 8;
                 case TypeCode.Single:
+                    return 4;
                 case TypeCode.Double:
+                    return 5;
                 case TypeCode.Decimal:
                     return 14;
                 case TypeCode.DateTime:
