@@ -1172,9 +1172,9 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		get
 		{
 			CntGridUsuario cntGridUsuario = base.View.GridControl.Parent as CntGridUsuario;
-			if (cntGridUsuario != null)
+			if (cntGridUsuario?.Combo(Nombre) is IComboGrid comboGrid)
 			{
-				return (cntGridUsuario.Combo(Nombre)).TipoBusquedaCombo;
+				return comboGrid.TipoBusquedaCombo;
 			}
 			return ETipoBusquedaCombos.EBusquedaContiene;
 		}
