@@ -62,10 +62,14 @@ namespace Tests
         }
 
         // An unresolved last name skips the computation and gives 0 with aerBadToken; commas are
-        // computed as decimal points; inside the event manager form nothing is evaluated.
+        // computed as decimal points; a sum that fails gives 0 with its error; inside the event
+        // manager form nothing is evaluated.
         [Theory]
         [InlineData("2 + b", "", 0, IAwkErrorSettings.aerBadToken)]
         [InlineData("2,5 * 4", "", 10, IAwkErrorSettings.aerNone)]
+        [InlineData("1,5 / 0", "", 0, IAwkErrorSettings.aerDivBy0)]
+        [InlineData("1 / 0", "", 0, IAwkErrorSettings.aerOverflow)]
+        [InlineData("2 * * 3", "", 0, IAwkErrorSettings.aerSyntax)]
         [InlineData("2 + b", "frmGestorEventosMant", 1, IAwkErrorSettings.aerNone)]
         public void CntAwk_Rules(string formula, string nombreForm, int esperado, IAwkErrorSettings error)
         {

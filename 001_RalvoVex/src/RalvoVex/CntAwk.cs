@@ -86,8 +86,15 @@ namespace RalvoVex
                         var d = (decimal)Convert.ToDecimal(dt.Compute(sExpr2.Replace(",", "."), ""));
                         return d;
                     }
+                    // A failed sum gives 0 with its error, unless an unresolved name already
+                    // explains it. An integer division by zero computes as infinity and fails
+                    // the conversion as an overflow.
+                    catch (DivideByZeroException)
+                    { _Error = IAwkErrorSettings.aerDivBy0; return 0; }
+                    catch (OverflowException)
+                    { _Error = IAwkErrorSettings.aerOverflow; return 0; }
                     catch
-                    { return 0; }
+                    { if (_Error == IAwkErrorSettings.aerNone) { _Error = IAwkErrorSettings.aerSyntax; } return 0; }
                 }
                 // Reached only when the last token was an unresolved name, so parsing the whole
                 // text usually fails and 0 is returned.
