@@ -39,6 +39,7 @@ public class VBTests {
         Assert.Equal(4, Strings.InStrRev("abcabc", "a"));
         Assert.Equal(new[] { "a", "b,c" }, Strings.Split("a,b,c", ",", 2));
         Assert.Equal("xxx", Strings.String(3, "x"));
+        Assert.Equal(new[] { 65, 66, 49 }, Strings.StrConv("ab1", VbStrConv.vbUpperCase));
         Assert.Throws<FormatException>(() => Strings.String(3, "xy"));
         Assert.Equal(new DateTime(2021, 1, 31), DraviVex.VBA.DateTime.DateSerial(2020, 13, 31));
         Assert.Equal(2, DraviVex.VBA.DateTime.DateDiff("m", new DateTime(2020, 12, 31), new DateTime(2021, 2, 1)));

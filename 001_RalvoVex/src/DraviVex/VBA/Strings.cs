@@ -373,9 +373,8 @@ namespace DraviVex.VBA
         #region StrConv
         public static int[] StrConv(string str, VbStrConv conv)
         {
-            // Each character of the converted text becomes its numeric digit value, and characters
-            // that are not digits give -1.
-            return Microsoft.VisualBasic.Strings.StrConv(str, (Microsoft.VisualBasic.VbStrConv)conv).ToCharArray().Select(c => (int)char.GetNumericValue(c)).ToArray();
+            // Each character of the converted text becomes its character code.
+            return Microsoft.VisualBasic.Strings.StrConv(str, (Microsoft.VisualBasic.VbStrConv)conv).ToCharArray().Select(c => (int)c).ToArray();
         }
 
         public static int[] StrConv(int[] charArray, VbStrConv conv)
