@@ -661,7 +661,8 @@ namespace RalvoVex
                     (btnAsociados as AhoraTool).Childs.Clear();
                 }
 
-                for (int i = 1; i < pColTools.Count; i++)
+                // Walked from the end, so removing an item does not skip the one after it.
+                for (int i = pColTools.Count; i >= 1; i--)
                 {
                     if (pColTools[(Valor)i].Group == "BtnAsociados")
                     {
@@ -670,7 +671,7 @@ namespace RalvoVex
                     }
                 }
 
-                for (int i = 1; i < pColTools.Count; i++)
+                for (int i = pColTools.Count; i >= 1; i--)
                 {
                     if (pColTools[(Valor)i].Name == "BtnAsociados")
                     {
