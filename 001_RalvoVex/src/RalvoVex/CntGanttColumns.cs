@@ -20,7 +20,8 @@ namespace RalvoVex
 		/// <summary>
 		/// The field name comes from the prefix plus the index, so two columns with the same index
 		/// would share one data-table column. In that case DataTable.Columns.Add throws a
-		/// duplicate-name error after the tree column has already been added.
+		/// duplicate-name error after the tree column has already been added; DeleteAll frees the
+		/// names again.
 		/// </summary>
 		public ICntGanttColumn Add(int index, string caption, int width, bool resizable)
 		{
@@ -45,8 +46,12 @@ namespace RalvoVex
 
 		public void DeleteAll()
 		{
-			// This clears only the tree columns. The data-table columns named in Add stay in
-			// place, so adding the same indexes again can collide.
+			// Each tree column's data-table column goes with it, so the same indexes can be added
+			// again.
+			foreach (var columna in parentControl.GetResourcesTree().Columns)
+			{
+				parentControl.resourceTable.Columns.Remove(columna.FieldName);
+			}
 			parentControl.GetResourcesTree().Columns.Clear();
 		}
 
