@@ -116,6 +116,23 @@ namespace Tests
             }
         }
 
+        // Page script reaches the browser control only on pages it writes itself or reads from a
+        // local file.
+        [Fact]
+        public void CntWebBrowser_OnlyLocalPagesReachTheControlFromScript()
+        {
+            using (var web = new CntWebBrowser())
+            {
+                Navegando(web, "http://example.invalid/");
+                Assert.Null(web.ObjectForScripting);
+                Navegando(web, "about:blank");
+                Assert.Same(web, web.ObjectForScripting);
+            }
+        }
+
+        private static void Navegando(WebBrowser web, string url) =>
+            typeof(WebBrowser).GetMethod("OnNavigating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(web, new object[] { new WebBrowserNavigatingEventArgs(new Uri(url), "") });
+
         private static void InvokeOnClick(Control control) =>
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
 

@@ -8,9 +8,15 @@ namespace RalvoVex {
 		public CntWebBrowser() {
 			InitializeComponent();
 			// Exposes this control to page script as window.external, so its public members are
-			// callable from the loaded HTML.
+			// callable from the loaded HTML; only pages written through InnerHTML or read from a
+			// local file get it.
 			ObjectForScripting = this;
 			LostFocus += CntWebBrowser_LostFocus;
+			Navigating += CntWebBrowser_Navigating;
+		}
+
+		private void CntWebBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e) {
+			ObjectForScripting = e.Url.IsFile || e.Url.AbsoluteUri == "about:blank" ? this : null;
 		}
 
 		/// <summary>
