@@ -39,7 +39,8 @@ public class FrmCambiaCrystalDB : Form, IFrmCambiaCrystalDB
         Botonera.BotonesMantenimiento = EBotonesMant.eBotMant_AceptarCerrar;
         Botonera.SeguridadObjeto = EMenu.eMenuNinguno;
 
-        // The buttons start disabled; HabilitaBotones is not called again in this form.
+        // Builds the Accept and Close buttons; the argument is the new-record flag and disables
+        // nothing.
         Botonera.HabilitaBotones(false);
 
         // Starts from the report path parameter of the session, and the user can then browse away
