@@ -166,13 +166,8 @@ namespace DataAccess
                 {
                     return new DraviVex.Valor((Grid as RalvoVex.CntGridUsuario).ObtenerGridView().EditingValue);
                 }
-                if (Grid != null)
-                {
-                    // When a grid is attached, the row is still the table row at that position,
-                    // the one the setter writes, whatever order or filter the grid shows.
-                    var field = table.Rows[iRow - rowLowerBound];
-                    return new DraviVex.Valor(field[iColumn - columnLowerBound]);
-                }
+                // With a grid attached too, the row is the table row at that position, the one the
+                // setter writes, whatever order or filter the grid shows.
                 return new DraviVex.Valor(table.Rows[iRow - rowLowerBound][iColumn - columnLowerBound]);
             }
             set
