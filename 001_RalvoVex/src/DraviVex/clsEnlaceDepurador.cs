@@ -521,6 +521,7 @@ namespace DraviVex
             try
             {
                 EOrigenCodigoDepurador l_origen = m_origen;
+                IItem l_item = m_itemOrigen;
                 // A whole-project session mixes all three kinds of code, so the file's namespace
                 // picks the target. A namespace matching none of the three leaves l_origen as
                 // EOrigenProyecto, no case below matches, and the method returns true without
@@ -535,13 +536,13 @@ namespace DraviVex
                     {
                         l_origen = EOrigenCodigoDepurador.EOrigenScript;
                         // For screen scripts and DDAs, the item being updated is looked up by
-                        // class and replaces m_itemOrigen.
-                        m_itemOrigen = (IItem)m_conexion.Obj.DameObjeto(aou.atu.NV(), aou.atu.Nv(), new Valor[] { (Valor)clase }, false, false, false);
+                        // class into a local, so two files saved together each write their own item.
+                        l_item = (IItem)m_conexion.Obj.DameObjeto(aou.atu.NV(), aou.atu.Nv(), new Valor[] { (Valor)clase }, false, false, false);
                     }
                     else if (nameSpace == aou.atu.Nu())                                                                 // DDAs
                     {
                         l_origen = EOrigenCodigoDepurador.EOrigenDDA;
-                        m_itemOrigen = (IItem)m_conexion.Obj.DameObjeto(aou.atu.NW(), aou.atu.Nw(), new Valor[] { (Valor)clase }, false, false, false);
+                        l_item = (IItem)m_conexion.Obj.DameObjeto(aou.atu.NW(), aou.atu.Nw(), new Valor[] { (Valor)clase }, false, false, false);
                     }
                 }
                 switch (l_origen)
@@ -557,8 +558,8 @@ namespace DraviVex
                         break;
 
                     case EOrigenCodigoDepurador.EOrigenScript:
-                        ((IItemColeccion)m_itemOrigen)[aou.atu.Nx()] = (Valor)codigo;
-                        m_itemOrigen.Update(false, true);
+                        ((IItemColeccion)l_item)[aou.atu.Nx()] = (Valor)codigo;
+                        l_item.Update(false, true);
                         // The open syntax editor is kept in step with the saved script. It is only
                         // set when the session started from DepurarScript.
                         if (m_editor != null)
@@ -568,8 +569,8 @@ namespace DraviVex
                         break;
 
                     case EOrigenCodigoDepurador.EOrigenDDA:
-                        ((IItemColeccion)m_itemOrigen)[aou.atu.fC()] = (Valor)codigo;
-                        m_itemOrigen.Update(false, true);
+                        ((IItemColeccion)l_item)[aou.atu.fC()] = (Valor)codigo;
+                        l_item.Update(false, true);
                         // DDA code is cached at application level, not session level, so that
                         // cache is the one refreshed.
                         m_conexion.RefrescaCacheAplicacion(aou.atu.lD()); 
