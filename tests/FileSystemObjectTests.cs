@@ -23,6 +23,10 @@ public class FileSystemObjectTests {
         Assert.Equal(("uno", "dos!"), (r.ReadLine(), r.ReadLine()));
         Assert.True(r.AtEndOfStream);
         r.Close();
+        File.WriteAllBytes(datos, System.Text.Encoding.Default.GetBytes("1+1 año"));
+        r = fso.OpenTextFile(datos, IOMode.ForReading);
+        Assert.Equal("1+1 año", r.ReadLine());
+        r.Close();
 
         Assert.Equal(("datos", "txt", ""), (fso.GetBaseName(datos), fso.GetExtensionName(datos), fso.GetExtensionName(copia)));
         fso.CopyFile(datos, copia);

@@ -135,8 +135,9 @@ namespace DraviVex
                 _mode = mode;
                 if (encoding == null)
                 {
-                    // When no encoding is given, UTF-7 is used for both reading and writing.
-                    encoding = Encoding.UTF7;
+                    // When no encoding is given, the system's default code page is used for both
+                    // reading and writing.
+                    encoding = Encoding.Default;
                 }
                 FileMode fm;
                 switch (mode)
