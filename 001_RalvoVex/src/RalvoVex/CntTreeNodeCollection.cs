@@ -285,23 +285,24 @@ namespace RalvoVex
         }
 
         /// <summary>
-        /// Appended at root level (parent id -1) with no key assigned.
+        /// The node itself moves to the root level, with no key assigned.
         /// </summary>
         public void Add(ICntTreeNode Item)
         {
             ownerTree.BeginUnboundLoad();
-            ownerTree.AppendNode(Item, -1);
+            ownerTree.MoveNode((TreeListNode)Item, null);
             ownerTree.EndUnboundLoad();
         }
 
         /// <summary>
-        /// The key is set before appending and is not checked for blanks or duplicates.
+        /// The key is set before the node moves to the root level and is not checked for blanks
+        /// or duplicates.
         /// </summary>
         public void Add(ICntTreeNode item, string key)
         {
             item.Key = key;
             ownerTree.BeginUnboundLoad();
-            ownerTree.AppendNode(item, -1);
+            ownerTree.MoveNode((TreeListNode)item, null);
             ownerTree.EndUnboundLoad();
         }
 
@@ -326,7 +327,8 @@ namespace RalvoVex
             TreeListNode beforeNode = FindNode(ownerTree.Nodes, before) as TreeListNode;
             item.Key = key;
             ownerTree.BeginUnboundLoad();
-            TreeListNode newItem = ownerTree.AppendNode(item, beforeNode?.ParentNode?.Id ?? -1);
+            TreeListNode newItem = (TreeListNode)item;
+            ownerTree.MoveNode(newItem, beforeNode?.ParentNode);
             if (beforeNode != null)
             {
                 ownerTree.SetNodeIndex(newItem, ownerTree.GetNodeIndex(beforeNode));
