@@ -1296,11 +1296,13 @@ namespace RalvoVex
                 ICntTreeNode nombreControl = arbolControles.Nodes["NOD:" + viejoNombre];
                 ICntTreeNode parent = nombreControl.Parent;
 
-                this.arbolControles.Nodes.Remove(nombreControl.Key);
-
                 // The node is re-added under the same parent with the new key. It lands at the end
-                // of that parent's children.
-                arbolControles.Nodes.Add(parent.Key, ETreeNodeRelationship.tnrChild, "NOD:" + nuevoNombre, nuevoNombre);
+                // of that parent's children, and a container's children move under it before the
+                // old node leaves the tree.
+                ICntTreeNode nodoNuevo = arbolControles.Nodes.Add(parent.Key, ETreeNodeRelationship.tnrChild, "NOD:" + nuevoNombre, nuevoNombre);
+                while (nombreControl.Child != null) nombreControl.Child.Parent = nodoNuevo;
+
+                this.arbolControles.Nodes.Remove(nombreControl.Key);
             }
             catch (Exception ex)
             {
