@@ -334,9 +334,8 @@ namespace RalvoVex
                 var formulario = ObjetoFormulario;
                 if (formulario != null)
                 {
-                    // First throws if no object has this form's type as its child collection, and
-                    // the catch at the end only traces the error.
-                    padre = pObj.Objetos.First(aObj => aObj.HijoColeccion == formulario.Tipo);
+                    // No object with this form's type as its child collection leaves padre null.
+                    padre = pObj.Objetos.FirstOrDefault(aObj => aObj.HijoColeccion == formulario.Tipo);
                 }
 
                 // Opciones por defecto
@@ -387,7 +386,7 @@ namespace RalvoVex
                                 {
                                     IObjeto objHijo = pObj.Objetos[claveHijo];
                                     // Comprobar que no está ocultos para este formulario
-                                    if (objHijo.Permision != EPermUsu.ePerm_NotShow && !pObj.Objetos[formulario.Tipo].ColeccionExcluida(padre.Clave, claveHijo))
+                                    if (objHijo.Permision != EPermUsu.ePerm_NotShow && !pObj.Objetos[formulario.Tipo].ColeccionExcluida(padre?.Clave, claveHijo))
                                     {
                                         var item = BotonAdd((string)objHijo[atu.DescrW], objHijo.Clave.ToString(), "BtnAsociados", ETipo_Menu.eTipo_Menu_Boton,
                                                   false, objHijo[atu.Nm].ToString(), string.Empty, 0, string.Empty, string.Empty);
@@ -403,9 +402,13 @@ namespace RalvoVex
                         }
 
                         // --> Botón Traducir.
+                        // Like the related-records menu, these buttons are added only once.
                         if (pBotTradAdd)
                         {
-                            btnTraducir = BotonAdd(DescrTraducir, "BtnTraducir", string.Empty, ETipo_Menu.eTipo_Menu_Boton, false, null, string.Empty, 0, string.Empty, string.Empty);
+                            if (btnTraducir == null)
+                            {
+                                btnTraducir = BotonAdd(DescrTraducir, "BtnTraducir", string.Empty, ETipo_Menu.eTipo_Menu_Boton, false, null, string.Empty, 0, string.Empty, string.Empty);
+                            }
                             btnTraducir.Enabled = !formulario.Nuevo;
                             btnTraducir.Group = "BtnTraducir";
                         }
@@ -413,7 +416,10 @@ namespace RalvoVex
                         // --> Botón ABHSign para ficheros firmados.
                         if (pBotFirma)
                         {
-                            btnABHSign = BotonAdd(DescrFirmar, "BotonFirma", string.Empty, ETipo_Menu.eTipo_Menu_Boton, true, null, string.Empty, 0, string.Empty, string.Empty);
+                            if (btnABHSign == null)
+                            {
+                                btnABHSign = BotonAdd(DescrFirmar, "BotonFirma", string.Empty, ETipo_Menu.eTipo_Menu_Boton, true, null, string.Empty, 0, string.Empty, string.Empty);
+                            }
                             btnABHSign.Enabled = !formulario.Nuevo;
                             btnABHSign.Name = "BotonFirma";
                         }
