@@ -1180,7 +1180,7 @@ internal class CntGridUsuarioColumn : GridColumn, ICntGridUsuarioColumn, ICampoG
 		}
 		set
 		{
-			if (Combo.Length <= 0)
+			if (string.IsNullOrEmpty(Combo))
 			{
 				return;
 			}
