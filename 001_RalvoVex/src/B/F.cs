@@ -517,8 +517,8 @@ namespace B
 
         public Valor Estilo(string aPropiedad)
         {
-            // With no matching style row FirstOrDefault yields null and the indexer throws.
-            return Conversion.CVar(c.CacheSesion("StyleSheetSesion").AsEnumerable().FirstOrDefault(row => row[Variables.cColParametro].ToString().Equals(aPropiedad, StringComparison.OrdinalIgnoreCase))["@Valor"]);
+            // With no matching style row the value is empty.
+            return Conversion.CVar(c.CacheSesion("StyleSheetSesion").AsEnumerable().FirstOrDefault(row => row[Variables.cColParametro].ToString().Equals(aPropiedad, StringComparison.OrdinalIgnoreCase))?["@Valor"]);
         }
 
         /// <summary>
