@@ -177,8 +177,10 @@ namespace DraviVex
                         if (ds.Tables.Count < 1)
                             throw new Exception($"Se ha producido un error recuperando el recordset para el procedimiento almacenado {nombre}");
 
+                        // A text command has no parameters to read back.
                         if (parametros != null &&
-                            parametros.Length > 0)
+                            parametros.Length > 0 &&
+                            cmd.Parameters.Count > 0)
                         {
                             parametros[0] = new Valor(cmd.Parameters[0].Value);
                         }
